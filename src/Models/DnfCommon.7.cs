@@ -1,0 +1,41 @@
+using GMTool.Models.DnfSql.d_taiwan;
+using SqlSugar;
+using System.Linq.Expressions;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+
+namespace GMTool.Models
+{
+    internal partial class DnfCommon
+    {
+        internal async Task<List<dnf_event_log>> GetEventLogsAsync()
+        {
+            // Sets the session character set to utf8 before the read.
+            await (this.object_0 as SqlSugar.SqlSugarClient).Ado.ExecuteCommandAsync("set names utf8");
+            // Left join keeps log rows whose event type has no matching event_id, and only the
+            // dnf_event_log columns are mapped.
+            List<dnf_event_log> event_Infos = await (this.object_0 as SqlSugar.SqlSugarClient).Queryable<dnf_event_log, dnf_event_info>((A, B) => new JoinQueryInfos(
+             JoinType.Left,
+             (int)A.event_type == B.event_id
+             )).Select<dnf_event_log>().ToListAsync();
+            // Callers get an empty list rather than null.
+            return event_Infos ?? new List<dnf_event_log>();
+        }
+
+
+        internal async Task<List<dnf_event_info>> GetEventInfosAsync()
+        {
+            await (this.object_0 as SqlSugar.SqlSugarClient).Ado.ExecuteCommandAsync("set names utf8");
+            return (await (this.object_0 as SqlSugar.SqlSugarClient).Queryable<dnf_event_info>().ToListAsync()) ?? new List<dnf_event_info>();
+        }
+
+        internal async Task<bool> AddEventLogAsync(dnf_event_log party)
+        {
+            int val = await (this.object_0 as SqlSugar.SqlSugarClient).Insertable(party).ExecuteCommandAsync();
+            // True only if at least one row was inserted.
+            return (val > 0);
+        }
+    }
+}

@@ -1,0 +1,59 @@
+using DevExpressEx.Grids;
+using GMTool.Models;
+using GMTool.Models.DnfSql.Enums;
+using GMTool.Models.DnfSql.GMTool_2021;
+using GMTool.UI.Comman;
+using SqlSugar;
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace GMTool.UI.Dock.CdkeyFolder
+{
+    public partial class DockCdkeyEx : DevExpress.XtraEditors.XtraUserControl
+    {
+        private async void DockCdkeyEx_Load(object sender, EventArgs e)
+        {
+            this.method_18(1, "");
+            await Task.Run(new Func<Task>(this.CreateCdkTablesAsync));
+            this.method_18(0, null);
+        }
+
+        private async Task CreateCdkTablesAsync()
+        {
+            try
+            {
+                SqlSugarClient db = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
+                db.CodeFirst.SetStringDefaultLength(200).InitTables(typeof(CdkModel));
+                db.CodeFirst.SetStringDefaultLength(200).InitTables(typeof(CdkeyPostalItem));
+                await this.RefreshCdkModelsAsync(db);
+            }
+            catch (Exception ex)
+            {
+                string message = "创建CDKEY数据表时发生错误 请重启GMTool \r\n\r\nErr:" + ex.Message;
+                AppCore.smethod_1(message, false, null);
+                AppCore.smethod_0(message, true, null);
+            }
+        }
+
+        private async Task RefreshCdkModelsAsync(SqlSugarClient db = null)
+        {
+            try
+            {
+                if (db == null)
+                {
+                    db = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
+                }
+                DnfCommon dnfCommon = new DnfCommon(null);
+                GridEx<CdkModel> grid = this.GridCdkModel;
+                List<CdkModel> models = await dnfCommon.method_17(db, true);
+                grid.SetDatas(models);
+                this.method_11((uint)this.GridCdkModel.GetAllDatas().Count);
+            }
+            catch (Exception ex)
+            {
+                AppCore.smethod_1("刷新CDK模板列表时发生错误：" + ex.Message, false, null);
+            }
+        }
+    }
+}

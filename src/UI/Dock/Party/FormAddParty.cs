@@ -1,0 +1,244 @@
+namespace GMTool.UI.Dock.Party
+{
+    using DevExpress.XtraEditors;
+    using DevExpressEx.Grids;
+    using Fawm;
+    using GMTool.Extensions;
+    using GMTool.Helpers;
+    using GMTool.Models;
+    using GMTool.Models.DnfSql;
+    using GMTool.Models.DnfSql.d_taiwan;
+    using GMTool.Models.DnfSql.Enums;
+    using GMTool.UI.Exui;
+    using SqlSugar;
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Threading.Tasks;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// 添加活动
+    /// </summary>
+    public class FormAddParty : XtraForm
+    {
+        private GridEx<dnf_event_info> eventGrid;
+        private IContainer components;
+        private PanelControl panelControl1;
+        private SimpleButton BtnAdd;
+        private PanelControl panelControl2;
+        private TextNumber textNumber2;
+        private LabelControl labelControl2;
+        private TextNumber textNumber1;
+        private LabelControl labelControl1;
+        private TextNumber eventID;
+        private LabelControl labelControl3;
+
+        /// <summary>
+        /// 添加活动
+        /// </summary>
+        public FormAddParty()
+        {
+            GridEx<dnf_event_info> th1 = new GridEx<dnf_event_info>();
+            th1.Dock = DockStyle.Fill;
+            this.eventGrid = th1;
+            this.components = null;
+            this.InitializeComponent();
+            this.panelControl2.Controls.Add(this.eventGrid);
+            base.Load += new EventHandler(this.FormAddParty_Load);
+            this.eventGrid.View.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(this.GridView_FocusedRowChanged);
+        }
+
+        private void GridView_FocusedRowChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs e)
+        {
+            dnf_event_info o = this.eventGrid.GetFocusedData;
+            if (o != null)
+            {
+                this.eventID.Text = o.event_id.ToString();
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new Container();
+            this.panelControl1 = new PanelControl();
+            this.BtnAdd = new SimpleButton();
+            this.panelControl2 = new PanelControl();
+            this.labelControl1 = new LabelControl();
+            this.labelControl2 = new LabelControl();
+            this.labelControl3 = new LabelControl();
+            this.eventID = new GMTool.UI.Exui.TextNumber(this.components);
+            this.textNumber2 = new GMTool.UI.Exui.TextNumber(this.components);
+            this.textNumber1 = new GMTool.UI.Exui.TextNumber(this.components);
+            this.panelControl1.BeginInit();
+            this.panelControl1.SuspendLayout();
+            this.panelControl2.BeginInit();
+            this.eventID.Properties.BeginInit();
+            this.textNumber2.Properties.BeginInit();
+            this.textNumber1.Properties.BeginInit();
+            base.SuspendLayout();
+            this.panelControl1.Controls.Add(this.eventID);
+            this.panelControl1.Controls.Add(this.labelControl3);
+            this.panelControl1.Controls.Add(this.textNumber2);
+            this.panelControl1.Controls.Add(this.labelControl2);
+            this.panelControl1.Controls.Add(this.textNumber1);
+            this.panelControl1.Controls.Add(this.labelControl1);
+            this.panelControl1.Controls.Add(this.BtnAdd);
+            this.panelControl1.Dock = DockStyle.Bottom;
+            this.panelControl1.Location = new System.Drawing.Point(0, 0x11a);
+            this.panelControl1.Name = "panelControl1";
+            this.panelControl1.Size = new System.Drawing.Size(0x2c9, 0x43);
+            this.panelControl1.TabIndex = 0;
+            this.BtnAdd.Anchor = AnchorStyles.Right | AnchorStyles.Top;
+            this.BtnAdd.Location = new System.Drawing.Point(0x20b, 0x16);
+            this.BtnAdd.Name = "BtnAdd";
+            this.BtnAdd.Size = new System.Drawing.Size(0x9b, 0x21);
+            this.BtnAdd.TabIndex = 0;
+            this.BtnAdd.Text = "添加";
+            this.BtnAdd.Click += new EventHandler(this.BtnAdd_Click);
+            this.panelControl2.Dock = DockStyle.Fill;
+            this.panelControl2.Location = new System.Drawing.Point(0, 0);
+            this.panelControl2.Name = "panelControl2";
+            this.panelControl2.Size = new System.Drawing.Size(0x2c9, 0x11a);
+            this.panelControl2.TabIndex = 1;
+            this.labelControl1.Anchor = AnchorStyles.Right | AnchorStyles.Top;
+            this.labelControl1.Location = new System.Drawing.Point(0x128, 30);
+            this.labelControl1.Name = "labelControl1";
+            this.labelControl1.Size = new System.Drawing.Size(0x2b, 14);
+            this.labelControl1.TabIndex = 1;
+            this.labelControl1.Text = "参数1：";
+            this.labelControl2.Anchor = AnchorStyles.Right | AnchorStyles.Top;
+            this.labelControl2.Location = new System.Drawing.Point(0x192, 30);
+            this.labelControl2.Name = "labelControl2";
+            this.labelControl2.Size = new System.Drawing.Size(0x2b, 14);
+            this.labelControl2.TabIndex = 3;
+            this.labelControl2.Text = "参数2：";
+            this.labelControl3.Anchor = AnchorStyles.Right | AnchorStyles.Top;
+            this.labelControl3.Location = new System.Drawing.Point(0x98, 0x1f);
+            this.labelControl3.Name = "labelControl3";
+            this.labelControl3.Size = new System.Drawing.Size(60, 14);
+            this.labelControl3.TabIndex = 5;
+            this.labelControl3.Text = "活动编号：";
+            this.eventID.Anchor = AnchorStyles.Right | AnchorStyles.Top;
+            this.eventID.Location = new System.Drawing.Point(0xd8, 0x1c);
+            this.eventID.Name = "eventID";
+            this.eventID.Size = new System.Drawing.Size(0x4a, 20);
+            this.eventID.TabIndex = 6;
+            this.textNumber2.Anchor = AnchorStyles.Right | AnchorStyles.Top;
+            this.textNumber2.Location = new System.Drawing.Point(450, 0x1c);
+            this.textNumber2.Name = "textNumber2";
+            this.textNumber2.Size = new System.Drawing.Size(0x2f, 20);
+            this.textNumber2.TabIndex = 4;
+            this.textNumber1.Anchor = AnchorStyles.Right | AnchorStyles.Top;
+            this.textNumber1.Location = new System.Drawing.Point(0x158, 0x1c);
+            this.textNumber1.Name = "textNumber1";
+            this.textNumber1.Size = new System.Drawing.Size(0x2f, 20);
+            this.textNumber1.TabIndex = 2;
+            base.AutoScaleDimensions = new System.Drawing.SizeF(7f, 14f);
+            base.AutoScaleMode = AutoScaleMode.Font;
+            base.ClientSize = new System.Drawing.Size(0x2c9, 0x15d);
+            base.Controls.Add(this.panelControl2);
+            base.Controls.Add(this.panelControl1);
+            base.Name = "FormAddParty";
+            this.Text = "添加活动";
+            this.panelControl1.EndInit();
+            this.panelControl1.ResumeLayout(false);
+            this.panelControl1.PerformLayout();
+            this.panelControl2.EndInit();
+            this.eventID.Properties.EndInit();
+            this.textNumber2.Properties.EndInit();
+            this.textNumber1.Properties.EndInit();
+            base.ResumeLayout(false);
+        }
+
+        private async void FormAddParty_Load(object sender, EventArgs e)
+        {
+            Dictionary<string, string> m;
+            base.Enabled = false;
+            this.ShowLoading(true);
+            await Task.Run(() => this.LoadEventsAsync());
+            m = new Dictionary<string, string>
+            {
+                {
+                    "Checked",
+                    null
+                },
+                {
+                    "event_id",
+                    null
+                },
+                {
+                    "event_explain",
+                    null
+                }
+            };
+            this.eventGrid.SetColumnsVis(m, true, false, false);
+            this.ShowLoading(false);
+            base.Enabled = true;
+        }
+
+        private async Task LoadEventsAsync()
+        {
+            try
+            {
+                List<dnf_event_info> list = await new DnfCommon(AppCore.NowSql.Db(Database.d_taiwan, null, true)).method_31();
+                this.eventGrid.SetDatas(list);
+            }
+            catch (Exception ex)
+            {
+                AppCore.smethod_1("加载活动模板时发生错误：" + ex.Message, true, null);
+            }
+        }
+
+        private async void BtnAdd_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                SqlSugarClient db;
+
+                int check = this.eventID.Text.ObjToInt();
+                if (check <= 0)
+                {
+                    AppCore.smethod_0("", true, this);
+                }
+                else
+                {
+                    int occTime = checked((int)StrHelper.TimeToLong(DateTime.Now));
+                    dnf_event_log model = new dnf_event_log
+                    {
+                        end_time = 0,
+                        start_time = 0,
+                        event_type = checked((byte)this.eventID.Text.ObjToInt()),
+                        parameter1 = this.textNumber1.Text.ObjToInt(),
+                        parameter2 = this.textNumber2.Text.ObjToInt(),
+                        occ_time = occTime,
+                        etc = string.Empty,
+                        event_flag = 0,
+                        expl = string.Empty,
+                        m_id = 0,
+                        server_id = 0,
+                        event_explain = ".."
+                    };
+                    db = AppCore.NowSql.Db(Database.d_taiwan, null, true);
+                    if (await new DnfCommon(db).method_32(model))
+                    {
+                        this.DialogResult = DialogResult.OK;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                AppCore.smethod_1("添加活动时发生错误：" + ex.Message, true, this);
+            }
+        }
+    }
+}

@@ -1,0 +1,92 @@
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraSplashScreen;
+using GMTool.Models.DnfSql.taiwan_cain_2nd;
+using GMTool.Models.UI;
+using GMTool.UI.Dock.UserTool.CharacGrids;
+using GMTool.UI.Dock.UserTool.ItemGrids;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+
+namespace GMTool.UI.Dock.UserTool.BackupsCharac {
+    public partial class FormBackupsCharac : XtraForm {
+        private async void btnClone_Click(object sender, EventArgs e)
+        {
+            CharacAllData dataA = ((CharacGridEx)GridA).CheckData;
+            CharacAllData dataB = ((CharacGridEx)Grid_B).CheckData;
+            if (dataA == null)
+            {
+                AppCore.smethod_0("", true, null);
+            }
+            else if (dataB == null)
+            {
+                AppCore.smethod_0("", true, null);
+            }
+            else if (XtraMessageBox.Show("您确定要将：[" + dataA.charac_name + "] 的选中信息克隆到: [" + dataB.charac_name + "] ?", "GMTool", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            {
+                Enabled = false;
+                ((Control)(object)aot).Visible = true;
+                await Task.Run(new Func<Task>(CloneAsync));
+                ((Control)(object)aot).Visible = false;
+                Enabled = true;
+                d(null);
+            }
+        }
+
+        private async Task CloneAsync()
+        {
+            CharacAllData dataA = ((CharacGridEx)GridA).CheckData;
+            CharacAllData dataB = ((CharacGridEx)Grid_B).CheckData;
+            try
+            {
+                object_0 = AppCore.NowSql.Db(GMTool.Models.DnfSql.Enums.Database.taiwan_cain_2nd, null, true);
+                await Task.Run(() => method_6((uint)dataA.charac_no, (uint)dataB.charac_no));
+                await Task.Run(() => method_4((uint)dataA.charac_no, (uint)dataB.charac_no));
+                await Task.Run(() => method_3((uint)dataA.charac_no, (uint)dataB.charac_no));
+                await Task.Run(() => ClonePostalAsync((uint)dataA.charac_no, (uint)dataB.charac_no));
+                await Task.Run(() => method_5(dataA, dataB));
+                AppCore.smethod_0("", false, null);
+            }
+            catch (Exception ex)
+            {
+                AppCore.smethod_0("克隆时发生错误：" + ex.Message, true, null);
+            }
+        }
+
+        private async Task<bool> ClonePostalAsync(uint cidA, uint CidB)
+        {
+            int sourceCharacNo = (int)cidA;
+            int targetCharacNo = (int)CidB;
+            if (((CheckEdit)checkPostal).Checked)
+            {
+                d("正在克隆邮件....");
+                SqlSugar.SqlSugarClient db = (SqlSugar.SqlSugarClient)object_0;
+                List<PostalSend> postals = await db.Queryable<PostalSend>().Where((PostalSend a) => a.receive_charac_no == sourceCharacNo).Where((PostalSend a) => !a.delete_flag).Where((PostalSend a) => !a.avata_flag && !a.creature_flag)
+                    .ToListAsync();
+                if (postals != null)
+                {
+                    foreach (PostalSend item in postals)
+                    {
+                        item.receive_charac_no = targetCharacNo;
+                    }
+                    await db.Deleteable<PostalSend>().Where((PostalSend a) => a.receive_charac_no == targetCharacNo).ExecuteCommandAsync();
+                    await db.Deleteable<Letter>().Where((Letter a) => a.charac_no == targetCharacNo).ExecuteCommandAsync();
+                    await db.Insertable(postals).ExecuteCommandAsync();
+                    List<Letter> letters = await db.Queryable<Letter>().Where((Letter a) => a.charac_no == sourceCharacNo).ToListAsync();
+                    if (letters != null)
+                    {
+                        foreach (Letter item2 in letters)
+                        {
+                            item2.charac_no = targetCharacNo;
+                        }
+                        await db.Insertable(letters).ExecuteCommandAsync();
+                    }
+                }
+            }
+            return true;
+        }
+    }
+}

@@ -1,0 +1,91 @@
+using System;
+using System.Threading.Tasks;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using SqlSugar;
+using GMTool.Helpers;
+using GMTool.Helpers.BLL;
+using GMTool.Helpers.BLL.DBHelper;
+using GMTool.Helpers.Common;
+using GMTool.Helpers.DBUtility;
+using GMTool.Models.App;
+using GMTool.Models.DnfSql;
+using GMTool.Models.DnfSql.Enums;
+using GMTool.Models.DnfSql.GMTool_2021;
+using GMTool.UI.Dock.UserTool.CharacGrids;
+
+namespace GMTool.UI.Dock.UserTool.BackupsCharac
+{
+	public partial class FormBackupsCharac : XtraForm
+	{
+		private async void BarDeleteChecked_ItemClick(object sender, ItemClickEventArgs e)
+		{
+			AppCore.b(true);
+			try
+			{
+				BackUps_Data data = ((CharacGridEx)this.characGridEx3).BackupsCheckData;
+				if (data == null)
+				{
+					AppCore.smethod_0("", true, null);
+					return;
+				}
+				SqlSugarClient db = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
+				int deleted = await db.Deleteable<BackUps_Data>(data).ExecuteCommandAsync();
+				if (deleted == 1)
+				{
+					await db.Deleteable<Backups_account_cargo>().Where(a => a.FromId == data.FromId).ExecuteCommandAsync();
+					await db.Deleteable<Backups_charac_inven_expand>().Where(a => a.FromId == data.FromId).ExecuteCommandAsync();
+					await db.Deleteable<Backups_creature_items>().Where(a => a.FromId == data.FromId).ExecuteCommandAsync();
+					await db.Deleteable<Backups_Letter>().Where(a => a.FromId == data.FromId).ExecuteCommandAsync();
+					await db.Deleteable<Backups_Postal>().Where(a => a.FromId == data.FromId).ExecuteCommandAsync();
+					await db.Deleteable<Backups_user_items>().Where(a => a.FromId == data.FromId).ExecuteCommandAsync();
+					((CharacGridEx)this.characGridEx3).DeleteFocusRow();
+				}
+				else
+				{
+					AppCore.smethod_0("", true, null);
+				}
+			}
+			catch (Exception ex)
+			{
+				AppCore.smethod_0(ex.Message, true, null);
+			}
+			AppCore.b(false);
+		}
+
+		private async void BackCopyBackups_ItemClick(object sender, ItemClickEventArgs e)
+		{
+			BackUps_Data data = ((CharacGridEx)this.characGridEx3).BackupsCheckData;
+			if (data == null)
+			{
+				AppCore.smethod_0("", true, null);
+				return;
+			}
+			this.Enabled = false;
+			AppCore.b(true);
+			await Task.Run(() => this.RestoreBackupsAsync());
+			AppCore.b(false);
+			this.Enabled = true;
+		}
+
+		private async Task RestoreBackupsAsync()
+		{
+			try
+			{
+				BackUps_Data charData = ((CharacGridEx)this.characGridEx3).BackupsCheckData;
+				this.object_1 = AppCore.NowSql.Db(Database.taiwan_cain_2nd, null, true);
+				this.object_2 = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
+				await Task.Run(() => this.method_14((uint)charData.charac_no));
+				await this.method_13(charData);
+				await this.method_12((uint)charData.charac_no);
+				await this.method_11((uint)charData.charac_no);
+				await this.method_10((uint)charData.charac_no);
+				AppCore.smethod_0("", false, null);
+			}
+			catch (Exception ex)
+			{
+				AppCore.smethod_0("恢复失败：" + ex.Message, false, null);
+			}
+		}
+	}
+}

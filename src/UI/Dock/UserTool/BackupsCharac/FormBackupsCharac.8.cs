@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using GMTool.Models.DnfSql.GMTool_2021;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using SqlSugar;
+using GMTool.UI.Dock.UserTool.DB;
+using GMTool.Common;
+using System.Linq.Expressions;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.Data;
+using GMTool.Models.DnfSql.taiwan_cain_2nd;
+
+namespace GMTool.UI.Dock.UserTool.BackupsCharac
+{
+    public partial class FormBackupsCharac : DevExpress.XtraEditors.XtraForm
+    {
+		/// <summary>
+		/// Runs only when checkPostal is ticked, and always returns true.
+		/// </summary>
+		private async Task<bool> method_10(uint cid)
+        {
+            if (checkPostal.Checked)
+			{
+				d("正在克隆邮件....");
+				// Casting cid to int wraps values above int.MaxValue; 4294967295 becomes -1.
+				List<Backups_Postal> postals = await object_2.Queryable<Backups_Postal>().Where((Backups_Postal a) => a.receive_charac_no == (int)cid).ToListAsync();
+				// An empty backup list still passes this check, so the live rows below are still
+				// deleted.
+				if (postals != null)
+				{
+					// Live rows are deleted before the backup copies are inserted, so a restore
+					// replaces the mail instead of duplicating it. Letters are cleared here even
+					// if their backup is empty.
+					await object_1.Deleteable<PostalSend>().Where((PostalSend a) => a.receive_charac_no == (int)cid).ExecuteCommandAsync();
+					await object_1.Deleteable<Letter>().Where((Letter a) => a.charac_no == (int)cid).ExecuteCommandAsync();
+					await object_1.Insertable<PostalSend>(method_8<List<PostalSend>>(postals)).ExecuteCommandAsync();
+					List<Backups_Letter> letters = await object_2.Queryable<Backups_Letter>().Where((Backups_Letter a) => a.charac_no == (int)cid).ToListAsync();
+					if (letters != null)
+					{
+						await object_1.Insertable<Letter>(method_8<List<Letter>>(letters)).ExecuteCommandAsync();
+					}
+				}
+			}
+			return true;
+        }
+		
+		private async Task<bool> method_11(uint cid)
+        {
+            if (checkCre.Checked)
+			{
+				d("正在克隆宠物....");
+				List<Backups_creature_items> creatures = await object_2.Queryable<Backups_creature_items>().Where((Backups_creature_items a) => a.charac_no == (int)cid).ToListAsync();
+				if (creatures != null)
+				{
+					// Same delete-then-insert order as the mail restore.
+					await object_1.Deleteable<Creature_Items>().Where((Creature_Items a) => a.charac_no == (int)cid).ExecuteCommandAsync();
+					await object_1.Insertable<Creature_Items>(method_8<List<Creature_Items>>(creatures)).ExecuteCommandAsync();
+				}
+			}
+			return true;
+        }
+    }
+}

@@ -1,0 +1,108 @@
+using System.Collections.Generic;
+using System.Linq;
+using static GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data.BytesHelper;
+
+namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
+{
+    class CreEquipentInventoryData
+    {
+        internal List<ItemData> ItemDatas { get; set; }
+
+        public void Init(byte[] bytes1, byte[] bytes2)
+        {
+            var dataSplit = StrHelper.SplitAry(bytes1, 61);
+            ItemDatas = new List<ItemData>();
+
+            foreach (var item in dataSplit)
+            {
+                ItemDatas.Add(new ItemData { Datas = item });
+
+            }
+
+            var dataSplit2 = StrHelper.SplitAry(bytes2, 61);
+
+            foreach (var item in dataSplit2)
+            {
+                ItemDatas.Add(new ItemData { Datas = item });
+
+
+            }
+
+        }
+
+
+
+        /// <summary>
+        /// 前三格
+        /// </summary>
+        public string GetSaveDatasStr1
+        {
+            get
+            {
+                var hexString = smethod_8(GetDatas1());
+
+                return hexString;
+            }
+        }
+
+        /// <summary>
+        /// 前三个
+        /// </summary>
+        public byte[] GetDatas1()
+        {
+            var byteList = new List<byte>();
+
+            int cout = 0;
+            foreach (var item in ItemDatas)
+            {
+                cout++;
+                byteList.AddRange(item.Datas.ToList());
+
+                if (cout == 3)
+                {
+                    break;
+                }
+            }
+
+            byteList.RemoveAt(byteList.Count - 1);
+            var bytes = byteList.ToArray();
+            return bytes;
+        }
+
+
+        /// <summary>
+        /// 第四格起的所有格子
+        /// </summary>
+        public byte[] GetDatas2()
+        {
+            var byteList = new List<byte>();
+           
+            for (int i = 3; i < ItemDatas.Count; i++)
+            {
+                byteList.AddRange(ItemDatas[i].Datas.ToList());
+
+            }
+            var bytes = byteList.ToArray();
+            return bytes;
+        }
+
+        /// <summary>
+        /// 取得保存用的Bytes
+        /// </summary>
+
+        public string GetSaveDatasStr2
+        {
+            get
+            {
+                var byteList = new List<byte>();
+                var hexString = smethod_8(byteList.ToArray());
+
+                return hexString;
+            }
+        }
+
+
+
+    }
+
+}

@@ -1,0 +1,210 @@
+using GMTool.Models.DnfSql.Enums;
+using GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Enums;
+using GMTool.UI.Exui.Grids;
+
+using System;
+
+namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
+{
+    internal class ItemData : GridExData
+    {
+        #region 具体字段
+        internal byte[] Datas { get; set; }
+
+        public string ItemName
+        {
+            get
+            {
+                string result;
+
+
+                if (this.ItemTypeGrid == ItemTypeDecrypt.空白)
+                {
+                    result = null;
+                    return result;
+                }
+
+                if (AppCore.gameData_0.ItemDatas.ContainsKey(ItemCode))
+                {
+                    var itemName = AppCore.gameData_0.ItemDatas[ItemCode];
+
+                    if (string.IsNullOrEmpty(itemName))
+                    {
+                        result = "未知物品";
+                    }
+                    else
+                    {
+                        result = itemName;
+                    }
+                }
+                else
+                {
+                    result = "未知物品";
+                }
+
+                return result;
+
+            }
+        }
+
+
+        /// <summary>
+        /// 类型
+        /// </summary>
+        public byte ItemType
+        {
+            get
+            {
+                byte result = Datas[0];
+                return result;
+            }
+            set
+            {
+                Datas[0] = value;
+            }
+
+        }
+
+        /// <summary>
+        /// 类型
+        /// </summary>
+        public ItemTypeDecrypt ItemTypeGrid
+        {
+            get
+            {
+                var result = (ItemTypeDecrypt)ItemType;
+                return result;
+            }
+            set
+            {
+
+                ItemType = (byte)value;
+            }
+        }
+
+        /// <summary>
+        /// 道具ID
+        /// </summary>
+        public int ItemCode
+        {
+            get
+            {
+                int num = BitConverter.ToInt32(Datas, 1);
+                return num;
+            }
+            set
+            {
+                Datas = BytesHelper.smethod_6(Datas, BitConverter.GetBytes(value), 1, 5);
+            }
+        }
+
+        /// <summary>
+        /// 强化值
+        /// </summary>
+        public byte Upgrade
+        {
+            get
+            {
+                byte index = Datas[5];
+                return index;
+            }
+
+            set
+            {
+                Datas[5] = value;
+            }
+        }
+
+        /// <summary>
+        /// 数量
+        /// </summary>
+        public int ItemNum
+        {
+            get
+            {
+                int num = BitConverter.ToInt32(Datas, 6);
+                return num;
+            }
+            set
+            {
+                Datas = BytesHelper.smethod_6(Datas, BitConverter.GetBytes(value), 6, 10);
+            }
+        }
+
+
+
+        /// <summary>
+        /// 耐久度
+        /// </summary>
+        public byte Endurance
+        {
+            get
+            {
+                byte index = Datas[10];
+                return index;
+            }
+            set
+            {
+                Datas[10] = value;
+            }
+        }
+
+
+        /// <summary>
+        /// 增幅
+        /// </summary>
+        public byte amplify_option
+        {
+            get
+            {
+                byte index = Datas[16];
+                return index;
+            }
+            set
+            {
+                Datas[16] = value;
+            }
+        }
+
+        /// <summary>
+        /// 增幅
+        /// </summary>
+        public Amplify_optionStyle Amplify_option_Style
+        {
+            get
+            {
+                var result = (Amplify_optionStyle)amplify_option;
+                return result;
+            }
+            set
+            {
+                amplify_option = (byte)value;
+            }
+        }
+
+
+
+        public byte seperate_upgrade
+        {
+            get
+            {
+                var index = Datas[50];
+
+                return index;
+            }
+
+            set
+            {
+                Datas[50] = value;
+            }
+        }
+
+        #endregion
+
+    }
+
+
+
+
+
+}

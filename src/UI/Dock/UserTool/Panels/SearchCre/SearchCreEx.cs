@@ -1,0 +1,440 @@
+using DevExpress.Utils;
+using DevExpress.XtraBars.Navigation;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using GMTool.Models.DnfSql.d_taiwan;
+using GMTool.Models.DnfSql.Enums;
+using GMTool.Models.DnfSql.GMTool_2021;
+using GMTool.Models.DnfSql.taiwan_cain;
+using GMTool.Models.UI;
+using GMTool.UI.Dock.UserTool.Panels.SearchCre.Data;
+using GMTool.UI.Exui;
+using GMTool.UI.Exui.Grids;
+using GMTool.UI.Exui.SearchItemDataUI;
+using SqlSugar;
+using System;
+using System.Windows.Forms;
+
+namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
+{
+	public partial class SearchCreEx : XtraUserControl
+	{
+		public SearchCreEx()
+		{
+			this.InitializeComponent();
+			this.NavBarTop.SelectedItem = this.NavBarTop.Items[0];
+			this.NavBarTop.SelectedItemChanged += this.NavBarTop_SelectedItemChanged;
+			this.TabIndex.ShowTabHeader = DefaultBoolean.False;
+			this.ComSearchCharacStyle.SelectedIndexChanged += this.ComSearchCharacStyle_SelectedIndexChanged;
+		}
+
+		private void NavBarTop_SelectedItemChanged(object sender, NavigationBarItemEventArgs e)
+		{
+			this.TabIndex.SelectedTabPageIndex = ((e.Item.Text == "点券消费记录") ? 0 : 1);
+		}
+
+		private CreStyle Search2Style
+		{
+			get
+			{
+				return (CreStyle)this.ComCreStyle2.SelectedIndex;
+			}
+		}
+
+		private void SearchCreEx_Load(object sender, EventArgs e)
+		{
+			this.InitSearch1Grid();
+			this.InitSearch2Grid();
+		}
+
+		private Searcy2Style Search2Type
+		{
+			get
+			{
+				return (Searcy2Style)this.comSearcyStyle.SelectedIndex;
+			}
+		}
+
+		private void InitSearch2Grid()
+		{
+			this.gridEx2.ShowColumnHeaders = true;
+			this.gridEx2.ShowSearchPanel = false;
+			this.gridEx2.AddColumns(new GridColumn[]
+			{
+				new GridColumnEx
+				{
+					FieldName = "accountname",
+					AllowEdit = false,
+					HAlignment = HorzAlignment.Center,
+					Caption = "账号",
+					Width = 100
+				},
+				new GridColumnEx
+				{
+					FieldName = "cera",
+					AllowEdit = false,
+					HAlignment = HorzAlignment.Center,
+					Caption = "点券",
+					Width = 120
+				},
+				new GridColumnEx
+				{
+					FieldName = "cera_point",
+					AllowEdit = false,
+					HAlignment = HorzAlignment.Center,
+					Caption = "代币券",
+					Visible = true,
+					Width = 100
+				}
+			});
+			this.BtnSearch2.Click += this.BtnSearch2_Click;
+			this.comSearcyStyle.SelectedIndexChanged += this.comSearcyStyle_SelectedIndexChanged;
+		}
+
+		private void comSearcyStyle_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			bool flag = this.Search2Type == Searcy2Style.大于等于此金额;
+			if (flag)
+			{
+				this.textNumber.Visible = true;
+				this.BtnSearch2.Left = this.textNumber.Left + this.textNumber.Width + 5;
+			}
+			else
+			{
+				this.textNumber.Visible = false;
+				this.BtnSearch2.Left = this.textNumber.Left;
+			}
+		}
+
+		private void SetFormEnable(bool vis)
+		{
+			base.Enabled = !vis;
+			this.ProgressPanel2.Visible = vis;
+		}
+
+		private void SetGridColumnView()
+		{
+			CreStyle creStyle = (CreStyle)this.ComCreStyle2.SelectedIndex;
+			bool flag = creStyle == CreStyle.点券;
+			if (flag)
+			{
+				for (int i = 0; i < this.gridEx2.View.Columns.Count; i++)
+				{
+					bool flag2 = this.gridEx2.View.Columns[i].Caption == creStyle.ToString();
+					if (flag2)
+					{
+						this.gridEx2.View.Columns[i].Visible = true;
+					}
+					else
+					{
+						bool flag3 = this.gridEx2.View.Columns[i].Caption == CreStyle.代币券.ToString();
+						if (flag3)
+						{
+							this.gridEx2.View.Columns[i].Visible = false;
+						}
+					}
+				}
+			}
+			else
+			{
+				for (int j = 0; j < this.gridEx2.View.Columns.Count; j++)
+				{
+					bool flag4 = this.gridEx2.View.Columns[j].Caption == creStyle.ToString();
+					if (flag4)
+					{
+						this.gridEx2.View.Columns[j].Visible = true;
+					}
+					else
+					{
+						bool flag5 = this.gridEx2.View.Columns[j].Caption == CreStyle.点券.ToString();
+						if (flag5)
+						{
+							this.gridEx2.View.Columns[j].Visible = false;
+						}
+					}
+				}
+			}
+		}
+
+		private void InitSearch1Grid()
+		{
+			this.gridEx1.ShowColumnHeaders = true;
+			this.gridEx1.ShowSearchPanel = false;
+			this.gridEx1.AddColumns(new GridColumn[]
+			{
+				new GridColumnEx
+				{
+					FieldName = "Checked",
+					AllowEdit = false,
+					Width = 15,
+					HAlignment = HorzAlignment.Default,
+					Visible = true
+				},
+				new GridColumnEx
+				{
+					FieldName = "accountname",
+					AllowEdit = false,
+					HAlignment = HorzAlignment.Center,
+					Caption = "账号",
+					Width = 100
+				},
+				new GridColumnEx
+				{
+					FieldName = "charac_id",
+					AllowEdit = false,
+					HAlignment = HorzAlignment.Center,
+					Caption = "角色名",
+					Width = 120
+				},
+				new GridColumnEx
+				{
+					FieldName = "ItemNames",
+					AllowEdit = false,
+					HAlignment = HorzAlignment.Center,
+					Caption = "商城编号",
+					Visible = true,
+					Width = 100
+				},
+				new GridColumnEx
+				{
+					FieldName = "cera",
+					AllowEdit = false,
+					HAlignment = HorzAlignment.Center,
+					Caption = "价格",
+					Visible = true,
+					Width = 100
+				},
+				new GridColumnEx
+				{
+					FieldName = "befor_cera",
+					AllowEdit = false,
+					HAlignment = HorzAlignment.Center,
+					Caption = "消费前剩余点券",
+					Visible = true
+				},
+				new GridColumnEx
+				{
+					FieldName = "after_cera",
+					AllowEdit = false,
+					HAlignment = HorzAlignment.Center,
+					Caption = "消费后剩余点券",
+					Visible = true
+				},
+				new GridColumnEx
+				{
+					FieldName = "NowCre",
+					AllowEdit = false,
+					HAlignment = HorzAlignment.Center,
+					Caption = "现有点券",
+					Visible = true
+				},
+				new GridColumnEx
+				{
+					FieldName = "occ_dateStr",
+					AllowEdit = false,
+					HAlignment = HorzAlignment.Center,
+					Caption = "消费日期",
+					Width = 200,
+					Visible = true
+				}
+			});
+		}
+
+		private void ComSearchCharacStyle_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			SearchCharacStyle searchCharacStyle = (SearchCharacStyle)this.ComSearchCharacStyle.SelectedIndex;
+			bool flag = searchCharacStyle == SearchCharacStyle.商城编号;
+			if (flag)
+			{
+				this.SimpleButton.Left = this.TextSelectShopId.Left + this.TextSelectShopId.Width + 5;
+				this.TextSelectShopId.Visible = true;
+			}
+			else
+			{
+				this.TextSelectShopId.Visible = false;
+				this.SimpleButton.Left = this.TextSelectShopId.Left;
+			}
+		}
+
+		private CreStyle NowCreStyle
+		{
+			get
+			{
+				return (CreStyle)this.ComCreStyle.SelectedIndex;
+			}
+		}
+
+		private void gridEx1_RowClick<T>(object sender, RowClickEventArgs e) where T : GridExData
+		{
+			this.gridEx1.RowClick<T>(e);
+		}
+
+		private void gridEx1_KeyDown<T>(object sender, KeyEventArgs e) where T : GridExData
+		{
+			this.gridEx1.CheckedAll<T>(e, true);
+		}
+
+		private void SetGridVisible(bool vis)
+		{
+			bool flag = vis;
+			if (flag)
+			{
+				this.gridEx1.View.Columns.Clear();
+				this.gridEx1.SetDatas(null);
+				bool flag2 = this.NowCreStyle == CreStyle.点券;
+				if (flag2)
+				{
+					this.gridEx1.AddColumns(new GridColumn[]
+					{
+						new GridColumnEx
+						{
+							FieldName = "accountname",
+							AllowEdit = false,
+							HAlignment = HorzAlignment.Center,
+							Caption = "账号",
+							Width = 100
+						},
+						new GridColumnEx
+						{
+							FieldName = "charac_id",
+							AllowEdit = false,
+							HAlignment = HorzAlignment.Center,
+							Caption = "角色名",
+							Width = 120
+						},
+						new GridColumnEx
+						{
+							FieldName = "ItemNames",
+							AllowEdit = false,
+							HAlignment = HorzAlignment.Center,
+							Caption = "商城编号",
+							Visible = true,
+							Width = 100
+						},
+						new GridColumnEx
+						{
+							FieldName = "cera",
+							AllowEdit = false,
+							HAlignment = HorzAlignment.Center,
+							Caption = "价格",
+							Visible = true,
+							Width = 100
+						},
+						new GridColumnEx
+						{
+							FieldName = "befor_cera",
+							AllowEdit = false,
+							HAlignment = HorzAlignment.Center,
+							Caption = "消费前剩余点券",
+							Visible = true
+						},
+						new GridColumnEx
+						{
+							FieldName = "after_cera",
+							AllowEdit = false,
+							HAlignment = HorzAlignment.Center,
+							Caption = "消费后剩余点券",
+							Visible = true
+						},
+						new GridColumnEx
+						{
+							FieldName = "NowCre",
+							AllowEdit = false,
+							HAlignment = HorzAlignment.Center,
+							Caption = "现有点券",
+							Visible = true
+						},
+						new GridColumnEx
+						{
+							FieldName = "occ_dateStr",
+							AllowEdit = false,
+							HAlignment = HorzAlignment.Center,
+							Caption = "消费日期",
+							Width = 200,
+							Visible = true
+						}
+					});
+				}
+				else
+				{
+					this.gridEx1.AddColumns(new GridColumn[]
+					{
+						new GridColumnEx
+						{
+							FieldName = "accountname",
+							AllowEdit = false,
+							HAlignment = HorzAlignment.Center,
+							Caption = "账号",
+							Width = 100
+						},
+						new GridColumnEx
+						{
+							FieldName = "charac_id",
+							AllowEdit = false,
+							HAlignment = HorzAlignment.Center,
+							Caption = "角色名",
+							Width = 120
+						},
+						new GridColumnEx
+						{
+							FieldName = "ItemNames",
+							AllowEdit = false,
+							HAlignment = HorzAlignment.Center,
+							Caption = "商城编号",
+							Visible = true,
+							Width = 100
+						},
+						new GridColumnEx
+						{
+							FieldName = "cera_point",
+							AllowEdit = false,
+							HAlignment = HorzAlignment.Center,
+							Caption = "价格",
+							Visible = true,
+							Width = 100
+						},
+						new GridColumnEx
+						{
+							FieldName = "NowCre",
+							AllowEdit = false,
+							HAlignment = HorzAlignment.Center,
+							Caption = "现有点券",
+							Visible = true
+						},
+						new GridColumnEx
+						{
+							FieldName = "occ_dateStr",
+							AllowEdit = false,
+							HAlignment = HorzAlignment.Center,
+							Caption = "消费日期",
+							Width = 200,
+							Visible = true
+						}
+					});
+				}
+			}
+			this.progressPanel1.Visible = vis;
+			base.Enabled = !vis;
+		}
+
+		private void TextSelectShopId_ButtonClick(object sender, ButtonPressedEventArgs e)
+		{
+			FormSelectPostalItem formSelectPostalItem = new FormSelectPostalItem
+			{
+				StartPosition = FormStartPosition.CenterParent,
+				ItemStyle = PvfItemStyle.商城,
+				Text = "双击物品即可选择",
+				ShowPostalPan = false
+			};
+			bool flag = formSelectPostalItem.ShowDialog() == DialogResult.OK;
+			if (flag)
+			{
+				this.TextSelectShopId.Text = formSelectPostalItem.pvfItem_0.ShopID.ToString();
+			}
+		}
+
+		private SqlSugarClient billingDb;
+	}
+}

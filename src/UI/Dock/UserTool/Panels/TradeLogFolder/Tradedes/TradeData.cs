@@ -1,0 +1,194 @@
+using DevExpressEx.Grids;
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using SqlSugar;
+
+
+namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder.Tradedes
+{
+    /// <summary>
+    /// Wraps one raw trade record. Every column is read by a fixed position in the array, so the
+    /// array needs at least 21 elements (up to index 20) or the getters throw.
+    /// </summary>
+    public class TradeData : GridExData
+    {
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private TradeStyle _type;
+        private readonly object _fields;
+        /// <summary>
+        /// The only separator is a hyphen. It is stored as object and cast back on each use.
+        /// </summary>
+        private readonly object _dateSeparators = new string[1]
+        {
+            "-"
+        };
+        private readonly object _time;
+        public TradeData(TradeStyle style, string[] arr, string time)
+        {
+            Type = style;
+            _fields = arr;
+            _time = time;
+        }
+
+        [DisplayName("交易类型")]
+        public TradeStyle Type
+        {
+            get
+            {
+                return _type;
+            }
+            set
+            {
+                _type = value;
+            }
+        }
+
+        public int Uid
+        {
+            get
+            {
+                int value = (((object[])_fields)[0]).ObjToInt();
+                return value;
+            }
+        }
+
+        [DisplayName("支出方")]
+        public string SendCharacName
+        {
+            get
+            {
+                string result;
+                // For 收入 rows the two names swap places: index 20 is the sender and index 4 the
+                // receiver. CharacNameReceive mirrors this, so the two must change together.
+                if (Type == TradeStyle.收入)
+                {
+                    result = (string)((object[])_fields)[20];
+                }
+                else
+                {
+                    result = (string)((object[])_fields)[4];
+                }
+
+                return result;
+            }
+        }
+
+        public int SendCid
+        {
+            get
+            {
+                int value = (((object[])_fields)[5]).ObjToInt();
+                return value;
+            }
+        }
+
+        [DisplayName("收入方IP")]
+        public string IpReceive
+        {
+            get
+            {
+                string value = (string)((object[])_fields)[9];
+                return value;
+            }
+        }
+
+        [DisplayName("支出方IP")]
+        public string IpSend
+        {
+            get
+            {
+                string value = (string)((object[])_fields)[10];
+                return value;
+            }
+        }
+
+        [DisplayName("物品名称")]
+        public string ItemName
+        {
+            get
+            {
+                string result = "";
+                return result;
+            }
+        }
+
+        [DisplayName("物品代码")]
+        public int ItemCode
+        {
+            get
+            {
+                int value = (((object[])_fields)[15]).ObjToInt();
+                return value;
+            }
+        }
+
+        [DisplayName("物品数量")]
+        public int ItemNumber
+        {
+            get
+            {
+                int value = (((object[])_fields)[17]).ObjToInt();
+                return value;
+            }
+        }
+
+        public int UidReceive
+        {
+            get
+            {
+                int value = (((object[])_fields)[19]).ObjToInt();
+                return value;
+            }
+        }
+
+        [DisplayName("收入方")]
+        public string CharacNameReceive
+        {
+            get
+            {
+                string result;
+                if (Type == TradeStyle.收入)
+                {
+                    result = (string)((object[])_fields)[4];
+                }
+                else
+                {
+                    result = (string)((object[])_fields)[20];
+                }
+
+                return result;
+            }
+        }
+
+        [DisplayName("交易时间")]
+        public string Dtime
+        {
+            get
+            {
+                try
+                {
+                    // Only the text before the first hyphen is used. Its first eight characters
+                    // become a 4-2-2 date, and field 3 must hold six time digits split 2-2-2.
+                    string text = ((string)_time).Split((string[])_dateSeparators, StringSplitOptions.RemoveEmptyEntries)[0];
+                    string text2 = (string)((object[])_fields)[3];
+                    return $"{text[0]}{text[1]}{text[2]}{text[3]}-{text[4]}{text[5]}-{text[6]}{text[7]} {text2[0]}{text2[1]}:{text2[2]}{text2[3]}:{text2[4]}{text2[5]}";
+                }
+                catch (Exception)
+                {
+                    return "";
+                }
+            }
+        }
+
+        [DisplayName("lev")]
+        public int Lev
+        {
+            get
+            {
+                int value = (((object[])_fields)[6]).ObjToInt();
+                return value;
+            }
+        }
+    }
+}

@@ -1,0 +1,210 @@
+using DevExpress.XtraBars;
+using GMTool.Dnf.Others;
+using GMTool.HttpNetRequest.HttpEntity;
+using GMTool.Models;
+using GMTool.Models.DBTables;
+using GMTool.Models.DnfSql.Enums;
+using GMTool.Models.UI;
+using GMTool.Properties;
+using GMTool.UI.MainUI;
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace GMTool.UI.Dock.UserTool
+{
+	public partial class UserToolsEx : DevExpress.XtraEditors.XtraUserControl
+	{
+		private async void d_Click(object sender, EventArgs e)
+		{
+			await this.method_5(SearchUserType.在线角色, null);
+		}
+
+		private async void BtnSearchToDayRegUsers_Click(object sender, EventArgs e)
+		{
+			await this.method_3(SearchUserType.注册日期, string.Format("{0:yyyy-MM-dd} 00:00:00", DateTime.Now), "今日注册用户：{0}人");
+		}
+
+		private async void BtnSearchReg7Day_Click(object sender, EventArgs e)
+		{
+			await this.method_3(SearchUserType.注册日期, string.Format("{0:yyyy-MM-dd} 00:00:00", DateTime.Now.AddDays(-7.0)), "最近七天注册用户：{0}人");
+		}
+
+		private async void BarPunUser_ItemClick(object sender, ItemClickEventArgs e)
+		{
+			var searchUserDatas = this.gridUserEx1.CheckAllDatas;
+
+			if (searchUserDatas.Count == 0)
+			{
+				AppCore.smethod_0("", true, null);
+			}
+			else
+			{
+				var uids = new List<int>();
+				foreach (SearchUserData searchUserData in searchUserDatas)
+				{
+					uids.Add(searchUserData.UID);
+				}
+				DnfCommon dnfCommon = new DnfCommon(null);
+				AppCore.b(true);
+				try
+				{
+
+					int result = await dnfCommon.a(uids, true);
+					int num = result;
+					if (num != -1)
+					{
+						foreach (SearchUserData searchUserData2 in searchUserDatas)
+						{
+							AppCore.smethod_1("账号：" + searchUserData2.accountname + " 已被停封", false, null);
+						}
+					}
+				}
+				catch (Exception exception)
+				{
+
+					AppCore.smethod_1(exception.Message, false, null);
+				}
+				AppCore.b(false);
+			}
+		}
+
+		private async void BarClearPunUser_ItemClick(object sender, ItemClickEventArgs e)
+		{
+			var searchUserDatas = this.gridUserEx1.CheckAllDatas;
+
+			if (searchUserDatas.Count == 0)
+			{
+				AppCore.smethod_0("", true, null);
+			}
+			else
+			{
+				var uids = new List<int>();
+				foreach (SearchUserData searchUserData in searchUserDatas)
+				{
+					uids.Add(searchUserData.UID);
+				}
+				DnfCommon dnfCommon = new DnfCommon(null);
+				AppCore.b(true);
+				try
+				{
+
+					int result = await dnfCommon.b(uids);
+					int num = result;
+					if (num != -1)
+					{
+						foreach (SearchUserData searchUserData2 in searchUserDatas)
+						{
+							AppCore.smethod_1("账号：" + searchUserData2.accountname + " 已解封 ", false, null);
+						}
+					}
+				}
+				catch (Exception exception)
+				{
+					AppCore.smethod_1(exception.Message, false, null);
+				}
+				AppCore.b(false);
+			}
+		}
+
+
+		private async void BarSetGameBoss_ItemClick(object sender, ItemClickEventArgs e)
+		{
+			var userData = this.gridUserEx1.CheckData;
+			if (userData == null)
+			{
+				AppCore.smethod_0("", true, null);
+			}
+			else
+			{
+				AppCore.b(true);
+				try
+				{
+					await new DnfCommon(null).c(userData.UID);
+					AppCore.smethod_1("账号：" + userData.accountname + " 已设置为GM", false, null);
+				}
+				catch (Exception exception)
+				{
+
+					AppCore.smethod_1(exception.Message, false, null);
+				}
+				AppCore.b(false);
+			}
+		}
+
+
+		private async void barButtonItem19_ItemClick(object sender, ItemClickEventArgs e)
+		{
+			var userData = this.gridUserEx1.CheckData;
+			if (userData == null)
+			{
+				AppCore.smethod_0("", true, null);
+			}
+			else
+			{
+				AppCore.b(true);
+				try
+				{
+					await new DnfCommon(null).d(userData.UID);
+					AppCore.smethod_1("账号：" + userData.accountname + " 已被取消GM", false, null);
+				}
+				catch (Exception exception)
+				{
+
+					AppCore.smethod_1(exception.Message, false, null);
+				}
+				AppCore.b(false);
+			}
+		}
+
+
+		private async void BarRemoveCharAddlimit_ItemClick(object sender, ItemClickEventArgs e)
+		{
+			var userData = this.gridUserEx1.CheckData;
+			if (userData == null)
+			{
+				AppCore.smethod_0("", true, null);
+			}
+			else
+			{
+				AppCore.b(true);
+				try
+				{
+					await new DnfCommon(null).e(userData.UID);
+					AppCore.smethod_1("已为账号:" + userData.accountname + "临时解除一个角色创建限制", false, null);
+				}
+				catch (Exception exception)
+				{
+
+					AppCore.smethod_1(exception.Message, false, null);
+				}
+				AppCore.b(false);
+			}
+		}
+
+		private async void BarAddCharacWriteNumber_ItemClick(object sender, ItemClickEventArgs e)
+		{
+			var userData = this.gridUserEx1.CheckData;
+			if (userData == null)
+			{
+				AppCore.smethod_0("", true, null);
+			}
+			else
+			{
+				AppCore.b(true);
+				try
+				{
+					await new DnfCommon(null).f(userData.UID);
+					AppCore.smethod_1("已为账号:" + userData.accountname + "增加一个角色栏位", false, null);
+				}
+				catch (Exception exception)
+				{
+
+					AppCore.smethod_1(exception.Message, false, null);
+				}
+				AppCore.b(false);
+			}
+		}
+
+	}
+}
