@@ -13,6 +13,7 @@ using DevExpress.XtraVerticalGrid;
 using GMTool.Controller;
 using GMTool.SyrerioWeb;
 using GMTool.Models;
+using DockUser = GMTool.UI.Dock.UserTool.UserToolsEx;
 using GMTool.Models.Conf;
 using GMTool.Models.PvfConfClass;
 using GMTool.Models.UI;
@@ -225,6 +226,16 @@ namespace GMTool
 			// long as member names match.
 			return JsonConvert.DeserializeObject<T>(JsonConvert.SerializeObject(obj));
 		}
+
+		/// <summary>
+		/// Busy indicator: puts the main window's buttons into their loading state.
+		/// </summary>
+		internal static void SetBusy(bool isStart = true)
+		{
+			MainForm.SetButtonLoadingState(isStart);
+		}
+
+		internal static bool IsTaiWanPublic { get; } = false;
 
 		internal static string KeyText = "YOUR_KEY_16CHARS";
 

@@ -97,7 +97,8 @@ namespace GMTool.Models
                     InitKeyType = InitKeyType.Attribute
                     , ConfigureExternalServices = new ConfigureExternalServices()
                     {
-                        
+                        // The saved mail list (PostalSaveData) keeps Best and ItemName, which are no postal columns.
+                        EntityService = (property, column) => { if (property.Name == "Best" || property.Name == "ItemName") column.IsIgnore = false; }
                     }
                 });
                 return db;

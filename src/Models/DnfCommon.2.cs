@@ -48,12 +48,12 @@ namespace GMTool.Models
 
 		internal async Task<int> method_3(string characName, bool isSetLatin1 = true)
 		{
-			// Passing false keeps object_0's current session charset.
+			// Passing false keeps _db's current session charset.
 			if (isSetLatin1)
 			{
-				await ((SqlSugarClient)this.object_0).Ado.ExecuteCommandAsync("set names latin1", Array.Empty<SugarParameter>());
+				await _db.Ado.ExecuteCommandAsync("set names latin1", Array.Empty<SugarParameter>());
 			}
-			charac_info charac = await ((SqlSugarClient)this.object_0).Queryable<charac_info>().Where(it => it.charac_name == characName).FirstAsync();
+			charac_info charac = await _db.Queryable<charac_info>().Where(it => it.charac_name == characName).FirstAsync();
 			int result;
 			// -1 means no character has exactly this name.
 			if (charac == null)
@@ -69,7 +69,7 @@ namespace GMTool.Models
 
 		internal async Task<int> method_4(string accountName)
 		{
-			accounts account = await ((SqlSugarClient)this.object_0).Queryable<accounts>().Where(it => it.accountname == accountName).FirstAsync();
+			accounts account = await _db.Queryable<accounts>().Where(it => it.accountname == accountName).FirstAsync();
 			int result;
 			// -1 means no account has exactly this name.
 			if (account == null)
@@ -157,7 +157,7 @@ namespace GMTool.Models
 			}
 			List<CharacAllData> list = await sqlSugarClient.Ado.SqlQueryAsync<CharacAllData>(text, new SugarParameter[]
 			{
-				new SugarParameter("@keyWord", keyWord ?? string.Empty)
+				new SugarParameter("@keyWord", (keyWord ?? string.Empty).GbkToLatin1New())
 			});
 			List<CharacAllData> result = list ?? new List<CharacAllData>();
 			result.Sort(delegate(CharacAllData x, CharacAllData y)

@@ -28,7 +28,7 @@ namespace GMTool.Models
             // that encoding.
             await db.Ado.ExecuteCommandAsync("set names latin1");
             //将当前Gmtool设置信息提交至Setting表
-            int num = await db.Insertable(AppCore.gameData_0.GmtoolSet).ExecuteCommandAsync();
+            int num = await db.Insertable(AppCore.CurrentGameData.GmtoolSet).ExecuteCommandAsync();
             return num == 1;
         }
         /// <summary>
@@ -51,9 +51,10 @@ namespace GMTool.Models
                     // 0 muted.
                     return -1;
                 }
-                caption = formSelectPunText.string_0;
+                caption = formSelectPunText.PunText;
             }
             var db = AppCore.NowSql.Db(Database.d_taiwan);
+            await db.Ado.ExecuteCommandAsync("set names latin1");
             List<member_punish_info> list = new List<member_punish_info>();
             foreach (int uid in uids)
             {
@@ -66,7 +67,7 @@ namespace GMTool.Models
                     {
                         m_id = uid,
                         admin_id = "GMTool",
-                        reason = caption,
+                        reason = caption.GbkToLatin1New(),
                         apply_flag = 2,
                         end_time = DateTime.Now.AddDays(9999.0),
                         occ_time = DateTime.Now,

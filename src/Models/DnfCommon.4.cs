@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using GMTool.Models.DnfSql.taiwan_cain;
 using GMTool.Models.DnfSql;
 using System.Drawing.Imaging;
-using static GMTool.Rec.FormatBind.Address_Forge;
 using GMTool.Models.DnfSql.taiwan_cain_auction_gold;
 using GMTool.Models.DnfSql.Enums;
 using System.Security.Cryptography;
@@ -62,11 +61,11 @@ namespace GMTool.Models
             switch (style)
             {
                 case SearchAuctionGoldStyle.物品代码:
-                    result = await ((SqlSugarClient)this.Db).Queryable<AuctionMain>().Where(it => (it.item_id == keyword.ObjToInt())).ToListAsync();
+                    result = await _db.Queryable<AuctionMain>().Where(it => (it.item_id == keyword.ObjToInt())).ToListAsync();
                     break;
                 case SearchAuctionGoldStyle.角色名:
                     // Partial match: any seller name containing the keyword is returned.
-                    result = await ((SqlSugarClient)this.Db).Queryable<AuctionMain>().Where(it => it.owner_name.Contains(keyword)).ToListAsync();
+                    result = await _db.Queryable<AuctionMain>().Where(it => it.owner_name.Contains(keyword)).ToListAsync();
                     break;
             }
             // Any other search style returns an empty list.

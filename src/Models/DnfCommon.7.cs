@@ -13,10 +13,10 @@ namespace GMTool.Models
         internal async Task<List<dnf_event_log>> GetEventLogsAsync()
         {
             // Sets the session character set to utf8 before the read.
-            await (this.object_0 as SqlSugar.SqlSugarClient).Ado.ExecuteCommandAsync("set names utf8");
+            await _db.Ado.ExecuteCommandAsync("set names utf8");
             // Left join keeps log rows whose event type has no matching event_id, and only the
             // dnf_event_log columns are mapped.
-            List<dnf_event_log> event_Infos = await (this.object_0 as SqlSugar.SqlSugarClient).Queryable<dnf_event_log, dnf_event_info>((A, B) => new JoinQueryInfos(
+            List<dnf_event_log> event_Infos = await _db.Queryable<dnf_event_log, dnf_event_info>((A, B) => new JoinQueryInfos(
              JoinType.Left,
              (int)A.event_type == B.event_id
              )).Select<dnf_event_log>().ToListAsync();
@@ -27,13 +27,13 @@ namespace GMTool.Models
 
         internal async Task<List<dnf_event_info>> GetEventInfosAsync()
         {
-            await (this.object_0 as SqlSugar.SqlSugarClient).Ado.ExecuteCommandAsync("set names utf8");
-            return (await (this.object_0 as SqlSugar.SqlSugarClient).Queryable<dnf_event_info>().ToListAsync()) ?? new List<dnf_event_info>();
+            await _db.Ado.ExecuteCommandAsync("set names utf8");
+            return (await _db.Queryable<dnf_event_info>().ToListAsync()) ?? new List<dnf_event_info>();
         }
 
         internal async Task<bool> AddEventLogAsync(dnf_event_log party)
         {
-            int val = await (this.object_0 as SqlSugar.SqlSugarClient).Insertable(party).ExecuteCommandAsync();
+            int val = await _db.Insertable(party).ExecuteCommandAsync();
             // True only if at least one row was inserted.
             return (val > 0);
         }

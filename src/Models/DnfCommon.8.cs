@@ -24,31 +24,31 @@ namespace GMTool.Models
             {
                 StringBuilder stringBuilder = new StringBuilder();
                 // 会员总数
-                stringBuilder.Append("会员总数：" + await ((SqlSugarClient)sqlClient).Queryable<DnfSql.d_taiwan.accounts>().CountAsync());
+                stringBuilder.Append("会员总数：" + await _db.Queryable<DnfSql.d_taiwan.accounts>().CountAsync());
                 // 角色总数
-                stringBuilder.Append(" | 角色总数：" + await ((SqlSugarClient)sqlClient).Queryable<DnfSql.taiwan_cain.charac_info>().CountAsync());
+                stringBuilder.Append(" | 角色总数：" + await _db.Queryable<DnfSql.taiwan_cain.charac_info>().CountAsync());
                 // 当前在线
-                var currOnline = await ((SqlSugarClient)sqlClient).Queryable<DnfSql.taiwan_login.login_account_3>().Where(it => (int)it.login_status == 1).CountAsync();
+                var currOnline = await _db.Queryable<DnfSql.taiwan_login.login_account_3>().Where(it => (int)it.login_status == 1).CountAsync();
                 stringBuilder.Append(" | 当前在线：" + currOnline);
                 //假人
-                int num = await ((SqlSugarClient)sqlClient).Queryable<DnfSql.taiwan_login.login_account_3>().Where(it => (int)it.login_status == 1).Where(it => it.login_ip == "10.0.0.1").CountAsync();
+                int num = await _db.Queryable<DnfSql.taiwan_login.login_account_3>().Where(it => (int)it.login_status == 1).Where(it => it.login_ip == "10.0.0.1").CountAsync();
                 stringBuilder.Append(" | 假人：" + num);
                 //今日活跃用户
-                num = await ((SqlSugarClient)sqlClient).Queryable<DnfSql.taiwan_login.login_account_3>().Where(a => a.last_login_date.Date == DateTime.Now.Date).CountAsync();
+                num = await _db.Queryable<DnfSql.taiwan_login.login_account_3>().Where(a => a.last_login_date.Date == DateTime.Now.Date).CountAsync();
                 stringBuilder.Append(" | 今日活跃用户：" + num);
                 // 今日注册
-                num = await ((SqlSugarClient)sqlClient).Queryable<DnfSql.d_taiwan.member_info>().Where(a => a.updt_date.Date == DateTime.Now.Date).CountAsync();
+                num = await _db.Queryable<DnfSql.d_taiwan.member_info>().Where(a => a.updt_date.Date == DateTime.Now.Date).CountAsync();
                 stringBuilder.Append(" | 今日注册：" + num);
                 //最近7天注册
                 var time = DateTime.Now.AddDays(-7);
                 // Day dates compared with a time of day: at 15:00 on the 10th, time is 15:00 on
                 // the 3rd, so the 4th through the 10th count.
-                num = await ((SqlSugarClient)sqlClient).Queryable<DnfSql.d_taiwan.member_info>().Where(a => a.updt_date.Date > time).CountAsync();
+                num = await _db.Queryable<DnfSql.d_taiwan.member_info>().Where(a => a.updt_date.Date > time).CountAsync();
                 stringBuilder.Append(" | 最近7天注册：" + num);
                 // 工会总数
-                stringBuilder.Append(" | 工会总数：" + await ((SqlSugarClient)sqlClient).Queryable<DnfSql.d_guild.guild_info>().CountAsync());
+                stringBuilder.Append(" | 工会总数：" + await _db.Queryable<DnfSql.d_guild.guild_info>().CountAsync());
                 // 邮件总数
-                stringBuilder.Append(" | 邮件总数：" + await ((SqlSugarClient)sqlClient).Queryable<DnfSql.taiwan_cain_2nd.PostalSend>().CountAsync());
+                stringBuilder.Append(" | 邮件总数：" + await _db.Queryable<DnfSql.taiwan_cain_2nd.PostalSend>().CountAsync());
                 return stringBuilder.ToString();
             }
             catch (Exception ex)
@@ -77,7 +77,7 @@ namespace GMTool.Models
             if (creaNumber > 0)
             {
                 // 更改角色人物点券信息
-                count = await ((SqlSugarClient)sqlClient)
+                count = await _db
                     .Updateable<DnfSql.taiwan_billing.cash_cera>()
                     .SetColumns(it => it.cera == it.cera + creaNumber)
                     .Where(it => it.account == uid.ToString())
@@ -87,7 +87,7 @@ namespace GMTool.Models
                 return count == 1;
             }
             // 更改角色人物代币券信息
-            count = await ((SqlSugarClient)sqlClient)
+            count = await _db
                 .Updateable<DnfSql.taiwan_billing.cash_cera_point>()
                 .SetColumns(it => it.cera_point == it.cera_point + creaPointNumber)
                 .Where(it => it.account == uid.ToString())

@@ -18,14 +18,14 @@ namespace GMTool.Models
             {
                 // Adds in SQL on each matching account row. True means at least one row changed;
                 // accounts without a row are skipped.
-                return await ((SqlSugarClient)dbClient).Updateable<cash_cera>()
+                return await _db.Updateable<cash_cera>()
                     .SetColumns(it => it.cera == it.cera + creaNumber)
                     .Where(it => uids.Contains(it.account))
                     .ExecuteCommandAsync() > 0;
             }
             if (creaPointNumber > 0)
             {
-                return await ((SqlSugarClient)dbClient).Updateable<cash_cera_point>()
+                return await _db.Updateable<cash_cera_point>()
                     .SetColumns(it => it.cera_point == it.cera_point + creaPointNumber)
                     .Where(it => uids.Contains(it.account))
                     .ExecuteCommandAsync() > 0;

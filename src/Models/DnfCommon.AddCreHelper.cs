@@ -58,7 +58,7 @@ namespace GMTool.Models
                     // CreNumber counts money in 元 and is scaled by CreRatio; for example, 10 at a
                     // ratio of 100 gives 1000 points. Because the multiply is checked, a product
                     // above int range throws OverflowException instead of wrapping.
-                    result = checked(this.CreNumber * AppCore.GameData.GmtoolSet.CreRatio);
+                    result = checked(this.CreNumber * AppCore.CurrentGameData.GmtoolSet.CreRatio);
                 }
                 else
                 {

@@ -11,7 +11,6 @@ using GMTool.Models.DnfSql.TableObj;
 using GMTool.Models.Records;
 using GMTool.Models.spf;
 using GMTool.Models.UI;
-using GMTool.SqlSugar;
 using GMTool.UserControlDome;
 using GMTool.UserControls;
 using Newtonsoft.Json;
@@ -34,7 +33,7 @@ namespace GMTool.Models
 			public async Task<bool> Clear()
 			{
 				SqlSugarClient sqlSugarClient = AppCore.NowSql.Db(Database.d_taiwan);
-				object_0 = sqlSugarClient;
+				_db = sqlSugarClient;
 				if (CreType_ == CreType.点券 || CreType_ == CreType.代币券)
 				{
 					foreach (SearchUserData account in AccList)
@@ -43,11 +42,11 @@ namespace GMTool.Models
 						{
 							case CreType.代币券:
 								await sqlSugarClient.Ado.ExecuteCommandAsync("UPDATE taiwan_billing.cash_cera_point SET cera_point = 0 WHERE account = @account", new SugarParameter("@account", account.UID));
-								method_3(account.accountname);
+								ClearCreAccountInfo(account.accountname);
 								break;
 							case CreType.点券:
 								await sqlSugarClient.Ado.ExecuteCommandAsync("UPDATE taiwan_billing.cash_cera SET cera = 0 WHERE account = @account", new SugarParameter("@account", account.UID));
-								method_3(account.accountname);
+								ClearCreAccountInfo(account.accountname);
 								break;
 						}
 					}
@@ -60,30 +59,30 @@ namespace GMTool.Models
 						{
 							case CreType.SP:
 								await sqlSugarClient.Ado.ExecuteCommandAsync("UPDATE taiwan_cain_2nd.skill SET remain_sp = 0 WHERE charac_no = @charac_no", new SugarParameter("@charac_no", charac.charac_no));
-								method_4(charac.charac_name);
+								ClearCreCharInfo(charac.charac_name);
 								break;
 							case CreType.TP:
 								await sqlSugarClient.Ado.ExecuteCommandAsync("UPDATE taiwan_cain_2nd.skill SET remain_sfp_1st = 0 WHERE charac_no = @charac_no", new SugarParameter("@charac_no", charac.charac_no));
-								method_4(charac.charac_name);
+								ClearCreCharInfo(charac.charac_name);
 								break;
 							case CreType.QP技能点:
 								await sqlSugarClient.Ado.ExecuteCommandAsync("UPDATE taiwan_cain.charac_quest_shop SET qp = 0 WHERE charac_no = @charac_no", new SugarParameter("@charac_no", charac.charac_no));
-								method_4(charac.charac_name);
+								ClearCreCharInfo(charac.charac_name);
 								break;
 							case CreType.胜点:
 								await sqlSugarClient.Ado.ExecuteCommandAsync("UPDATE taiwan_cain.pvp_result SET win_point = 0 WHERE charac_no = @charac_no", new SugarParameter("@charac_no", charac.charac_no));
-								method_4(charac.charac_name);
+								ClearCreCharInfo(charac.charac_name);
 								break;
 							case CreType.疲劳值:
-								AppCore.smethod_1("");
+								AppCore.ShowStatus("");
 								break;
 							case CreType.胜利场次:
 								await sqlSugarClient.Ado.ExecuteCommandAsync("UPDATE taiwan_cain.pvp_result SET win = 0 WHERE charac_no = @charac_no", new SugarParameter("@charac_no", charac.charac_no));
-								method_4(charac.charac_name);
+								ClearCreCharInfo(charac.charac_name);
 								break;
 							case CreType.失败场次:
 								await sqlSugarClient.Ado.ExecuteCommandAsync("UPDATE taiwan_cain.pvp_result SET lose = 0 WHERE charac_no = @charac_no", new SugarParameter("@charac_no", charac.charac_no));
-								method_4(charac.charac_name);
+								ClearCreCharInfo(charac.charac_name);
 								break;
 						}
 					}
@@ -112,16 +111,16 @@ namespace GMTool.Models
 				{
 					GmtoolSet = await new DnfCommon(null).method_7(null)
 				};
-				AppCore.gameData_0 = gameData;
-				AppCore.gameData_0.Init(sqlSugarClient);
+				AppCore.CurrentGameData = gameData;
+				AppCore.CurrentGameData.Init(sqlSugarClient);
 				return true;
 			}
 			catch (Exception ex)
 			{
-				AppCore.b();
+				AppCore.SetBusy();
 				string text = "创建GMTool所需数据时发生错误：" + ex.Message;
-				AppCore.smethod_1(text);
-				AppCore.smethod_0(text);
+				AppCore.ShowStatus(text);
+				AppCore.ShowMsg(text);
 				return false;
 			}
 		}
@@ -132,7 +131,7 @@ namespace GMTool.Models
 			string result2;
 			try
 			{
-				result = await ((SqlSugarClient)object_0).Updateable<accounts>().SetColumns((accounts it) => it.password == StrHelper.GetMD5(newPassword)).Where((accounts it) => it.UID == uid)
+				result = await _db.Updateable<accounts>().SetColumns((accounts it) => it.password == StrHelper.GetMD5(newPassword)).Where((accounts it) => it.UID == uid)
 					.ExecuteCommandAsync();
 				result2 = ((result == 1) ? "修改成功" : "修改失败请重试");
 			}

@@ -57,14 +57,14 @@ namespace GMTool.Models
             {
                 // 错误进行提示
                 this.GmtoolSet = new GMTool.Models.DnfSql.GMTool_2021.GMToolSetting();
-                AppCore.DebugError("取得GMTool设置表时发生错误：" + e.Message, false, null);
+                AppCore.ShowMsg("取得GMTool设置表时发生错误：" + e.Message, false, null);
             }
         }
         internal async Task LoadCodeTables(SqlSugar.SqlSugarClient db)
         {
             // Buttons stay in loading state until the matching reset below. The catch ensures that
             // reset runs even when the query fails.
-            AppCore.NewTools.SetButtonLoadingState(true);
+            AppCore.MainForm.SetButtonLoadingState(true);
             try
             {
                 // Starting empty lets a reload drop codes that are no longer in the table.
@@ -112,9 +112,9 @@ namespace GMTool.Models
             }
             catch (Exception e)
             {
-                AppCore.DebugError("代码表加载时发生错误 建议重新运行GMTool  err:" + e.Message, false, null);
+                AppCore.ShowMsg("代码表加载时发生错误 建议重新运行GMTool  err:" + e.Message, false, null);
             }
-            AppCore.NewTools.SetButtonLoadingState(false);
+            AppCore.MainForm.SetButtonLoadingState(false);
         }
         /// <summary>
         /// 转换城镇的信息

@@ -54,7 +54,7 @@ namespace GMTool.PublicClass
 			}
 			catch (Exception ex)
 			{
-				AppCore.smethod_0("断开连接失败：" + ex.Message, true);
+				AppCore.ShowMsg("断开连接失败：" + ex.Message, true);
 			}
 		}
 
@@ -108,7 +108,7 @@ namespace GMTool.PublicClass
 			}
 			catch (Exception ex)
 			{
-				AppCore.smethod_0($"SFTP文件获取失败，原因：{ex.Message}", true);
+				AppCore.ShowMsg($"SFTP文件获取失败，原因：{ex.Message}", true);
 			}
 			return false;
 		}
@@ -122,7 +122,7 @@ namespace GMTool.PublicClass
 			}
 			catch (Exception ex)
 			{
-				AppCore.smethod_0($"SFTP文件获取失败，原因：{ex.Message}", true);
+				AppCore.ShowMsg($"SFTP文件获取失败，原因：{ex.Message}", true);
 			}
 			// Null signals failure.
 			return null;
@@ -136,7 +136,7 @@ namespace GMTool.PublicClass
 			}
 			catch (Exception ex)
 			{
-				AppCore.smethod_0($"SFTP文件删除失败，原因：{ex.Message}", true);
+				AppCore.ShowMsg($"SFTP文件删除失败，原因：{ex.Message}", true);
 			}
 		}
 
@@ -161,7 +161,7 @@ namespace GMTool.PublicClass
 			}
 			catch (Exception ex)
 			{
-				AppCore.smethod_0($"SFTP文件列表获取失败，原因：{ex.Message}", true);
+				AppCore.ShowMsg($"SFTP文件列表获取失败，原因：{ex.Message}", true);
 			}
 			// Failures return an empty list, indistinguishable from no matches.
 			return new List<string>();
@@ -175,7 +175,7 @@ namespace GMTool.PublicClass
 			}
 			catch (Exception ex)
 			{
-				AppCore.smethod_0($"SFTP文件移动失败，原因：{ex.Message}", true);
+				AppCore.ShowMsg($"SFTP文件移动失败，原因：{ex.Message}", true);
 			}
 		}
 	}

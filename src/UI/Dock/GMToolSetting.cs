@@ -22,8 +22,8 @@ namespace GMTool.UI.Dock
 			{
 				this.ComBoUserToolSearchEditDownPressStyle.Properties.Items.Add(enumberEntity.EnumName);
 			}
-			this.ComBoUserToolSearchEditDownPressStyle.SelectedIndex = (int)AppCore.gameData_0.GmtoolSet.DefautSearchUserType;
-			this.textUserToolSeachEditText.Text = AppCore.gameData_0.GmtoolSet.DefautSearchUserText;
+			this.ComBoUserToolSearchEditDownPressStyle.SelectedIndex = (int)AppCore.CurrentGameData.GmtoolSet.DefautSearchUserType;
+			this.textUserToolSeachEditText.Text = AppCore.CurrentGameData.GmtoolSet.DefautSearchUserText;
 		}
 
 		protected override void Dispose(bool disposing)
@@ -40,21 +40,21 @@ namespace GMTool.UI.Dock
 		{
 			try
 			{
-				AppCore.gameData_0.GmtoolSet.DefautSearchUserType = (SearchUserType)this.ComBoUserToolSearchEditDownPressStyle.SelectedIndex;
-				AppCore.gameData_0.GmtoolSet.DefautSearchUserText = StrHelper.GbkToLatin1New(this.textUserToolSeachEditText.Text);
-				if (AppCore.newTools_0.DockUser != null)
+				AppCore.CurrentGameData.GmtoolSet.DefautSearchUserType = (SearchUserType)this.ComBoUserToolSearchEditDownPressStyle.SelectedIndex;
+				AppCore.CurrentGameData.GmtoolSet.DefautSearchUserText = StrHelper.GbkToLatin1New(this.textUserToolSeachEditText.Text);
+				if (AppCore.MainForm.DockUser != null)
 				{
-					AppCore.newTools_0.DockUser.SetDefautSearchEditText();
+					AppCore.MainForm.DockUser.SetDefautSearchEditText();
 				}
 				DnfCommon dnfCommon = new DnfCommon(null);
-				await dnfCommon.method_8();
-				AppCore.smethod_0("", false, null);
+				await dnfCommon.SaveGmtoolSetting();
+				AppCore.ShowMsg("", false, null);
 				dnfCommon = null;
 			}
 			catch (Exception ex)
 			{
 				Exception ex2 = ex;
-				AppCore.smethod_0(ex2.Message, true, null);
+				AppCore.ShowMsg(ex2.Message, true, null);
 			}
 		}
 

@@ -46,7 +46,7 @@ namespace GMTool.UI.Dock
 			{
 				if (e.URL.Contains("gm.gmportal.example"))
 				{
-					AppCore.smethod_0("", true, null);
+					AppCore.ShowMsg("", true, null);
 					this.webView.GoBack();
 				}
 				else if (e.URL.Contains("pay.gameshop.example") || e.URL.Contains("www.gameshop.example"))
@@ -82,7 +82,7 @@ namespace GMTool.UI.Dock
 			}
 			catch (Exception ex)
 			{
-				AppCore.smethod_0("错误：" + ex.Message + "\r\n\r\n请使用浏览器访问：www.gmportal.example", false, null);
+				AppCore.ShowMsg("错误：" + ex.Message + "\r\n\r\n请使用浏览器访问：www.gmportal.example", false, null);
 			}
 		}
 

@@ -15,7 +15,7 @@ namespace GMTool.UI.Forms
 
 		private void FormOpenSsh_Load(object sender, EventArgs e)
 		{
-			SshUserData sshUserData = ConfCommon.GetConfInstances();
+			SshUserData sshUserData = ConfCommon.GetSshUserData();
 			if (sshUserData != null)
 			{
 				this.IP.Text = sshUserData.IP;
@@ -39,15 +39,15 @@ namespace GMTool.UI.Forms
 			};
 			if (String.IsNullOrEmpty(userData.IP))
 			{
-				AppCore.ShowAlert("", true, null);
+				AppCore.ShowMsg("", true, null);
 			}
 			else if (String.IsNullOrEmpty(userData.Root))
 			{
-				AppCore.ShowAlert("", true, null);
+				AppCore.ShowMsg("", true, null);
 			}
 			else if (String.IsNullOrEmpty(userData.Password))
 			{
-				AppCore.ShowAlert("", true, null);
+				AppCore.ShowMsg("", true, null);
 			}
 			else
 			{
@@ -77,7 +77,7 @@ namespace GMTool.UI.Forms
 			}
 			catch (Exception ex)
 			{
-				AppCore.ShowAlert("服务器连接失败：" + ex.Message, true, this);
+				AppCore.ShowMsg("服务器连接失败：" + ex.Message, true, this);
 			}
 			return Task.FromResult<bool>(value);
 		}

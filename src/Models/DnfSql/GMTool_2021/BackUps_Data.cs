@@ -118,7 +118,7 @@ namespace GMTool.Models.DnfSql.GMTool_2021
         {
             get
             {
-                return UI.Res.GetCharGrowType(job, grow_type);
+                return GMTool.UI.Res.GetCharGrowType(job, grow_type);
             }
         }
         /// <summary>
@@ -130,7 +130,7 @@ namespace GMTool.Models.DnfSql.GMTool_2021
             get
             {
                 // Not a mapped column; it is recomputed from job on each read and never stored.
-                return UI.Res.GetCharacJobImg(job, false);
+                return GMTool.UI.Res.GetCharacJobImg(job, false);
             }
         }
     }

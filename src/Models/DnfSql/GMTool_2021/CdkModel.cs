@@ -112,7 +112,7 @@ namespace GMTool.Models.DnfSql.GMTool_2021
 			}
 			catch (Exception)
 			{
-				AppCore.AlertText("该CDK：" + this.Cdk + " 道具信息已经损坏", false, null);
+				AppCore.ShowMsg("该CDK：" + this.Cdk + " 道具信息已经损坏", false, null);
 				result = new List<PostalSend>();
 			}
 			return result;
@@ -242,5 +242,14 @@ namespace GMTool.Models.DnfSql.GMTool_2021
 			// clone.
 			return base.MemberwiseClone();
 		}
+
+		/// <summary>True for a template row, false for a generated code.</summary>
+		public bool IsModel { get; set; }
+
+		/// <summary>True once the code has been redeemed.</summary>
+		public bool IsOver { get; set; }
+
+		/// <summary>True once the code's items have been taken back.</summary>
+		public bool RecoveryFlag { get; set; }
 	}
 }

@@ -17,5 +17,8 @@ namespace GMTool.Models.DnfSql.GMTool_2021
 		public int ModelID { get; set; }
 
 		public PostalStyle PostalType { get; set; }
+
+		/// <summary>True when the item belongs to a template, false when to a generated code.</summary>
+		public bool IsModel { get; set; }
 	}
 }

@@ -67,5 +67,9 @@ namespace GMTool.Models.DnfSql.GMTool_2021
 		public CdkeyRecoveryStyle CdkeyRecoveryType { get; set; }
 
 		public int CdkeyRecoveryItemNumber { get; set; }
+
+		public bool FormSearchItemExIsSelects { get; set; }
+
+		public bool CheckPostalStylEautomaticEdit { get; set; }
 	}
 }

@@ -3,7 +3,6 @@ using DevExpressEx.Grids;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
-using GMTool.Enums;
 using SqlSugar;
 
 namespace GMTool.Models.DnfSql.GMTool_2021

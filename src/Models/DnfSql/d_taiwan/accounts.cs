@@ -2,7 +2,6 @@ using DevExpressEx.Grids;
 using Fenvevex.Win.Ext.Tip;
 using System;
 using System.ComponentModel.DataAnnotations;
-using GMTool.Enums;
 using MySql.Data.Types;
 using SqlSugar;
 

@@ -84,6 +84,9 @@ namespace GMTool.Models.DnfSql.taiwan_cain_2nd
             letters = new List<LetterArray>();
             postalsToSave = new List<PostalSend>();
             DateTime now = DateTime.Now;
+            // Callers pass the sender and letter text as shown; the latin1 columns take their GBK bytes.
+            string sendName = SendName.GbkToLatin1New();
+            string sendText = SendText.GbkToLatin1New();
             // Pet, egg and outfit records expire 9999 days from now.
             DateTime Expire_time = DateTime.Now.AddDays(9999.0);
             foreach (CharacAllData item in Characters)
@@ -94,13 +97,13 @@ namespace GMTool.Models.DnfSql.taiwan_cain_2nd
                     // the end keeps each saved row separate.
                     PostalData.receive_charac_no = item.charac_no;
                     PostalData.occ_time = now;
-                    PostalData.send_charac_name = SendName;
+                    PostalData.send_charac_name = sendName;
                     PostalData.letter_id = Letter_ID;
                     letters.Add(new LetterArray
                     {
                         charac_no = item.charac_no,
-                        send_charac_name = SendName,
-                        letter_text = SendText,
+                        send_charac_name = sendName,
+                        letter_text = sendText,
                         letter_id = Letter_ID
                     });
                     switch (PostalData.PostalType)

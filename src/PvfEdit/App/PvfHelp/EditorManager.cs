@@ -41,13 +41,13 @@ namespace PvfEdit.App.PvfHelp
             {
                 if (!AppCore.Setting.UseCompatibleDecompiler)
                 {
-                    var text = new ScriptFilePraser(file, AppCore.pvfPack_0).PraseText();
+                    var text = new ScriptFilePraser(file, AppCore.CurrentPvfPack).PraseText();
 
                     return text;
                 }
                 else
                 {
-                    return new ScriptFileCompiler(AppCore.pvfPack_0).Decompile(file);
+                    return new ScriptFileCompiler(AppCore.CurrentPvfPack).Decompile(file);
 
                 }
             }
@@ -76,14 +76,14 @@ namespace PvfEdit.App.PvfHelp
                 if (UseCompatibleDecompiler == -1)
                 {
                     return AppCore.Setting.UseCompatibleDecompiler ?
-                       new ScriptFileCompiler(AppCore.pvfPack_0).Decompile(file)
-                       : new ScriptFilePraser(file, AppCore.pvfPack_0).PraseText();
+                       new ScriptFileCompiler(AppCore.CurrentPvfPack).Decompile(file)
+                       : new ScriptFilePraser(file, AppCore.CurrentPvfPack).PraseText();
                 }
                 else
                 {
                     return UseCompatibleDecompiler == 0 ?
-                   new ScriptFileCompiler(AppCore.pvfPack_0).Decompile(file) :
-                   new ScriptFilePraser(file, AppCore.pvfPack_0).PraseText();
+                   new ScriptFileCompiler(AppCore.CurrentPvfPack).Decompile(file) :
+                   new ScriptFilePraser(file, AppCore.CurrentPvfPack).PraseText();
                 }
             }
 
@@ -154,7 +154,7 @@ namespace PvfEdit.App.PvfHelp
                                 break;
                             }
                         case SaveMode.ScriptFile:
-                            file.WriteFileData(new ScriptFileCompiler(AppCore.pvfPack_0).Compile(file, fileText));
+                            file.WriteFileData(new ScriptFileCompiler(AppCore.CurrentPvfPack).Compile(file, fileText));
                             break;
 
                         case SaveMode.BinaryAniFile:
@@ -180,7 +180,7 @@ namespace PvfEdit.App.PvfHelp
                     // so text of exactly "#PVF_File" with nothing after it fails.
                     if (fileText.Length > 10 && fileText.Substring(0, 9) == "#PVF_File")
                     {
-                        file.WriteFileData(new ScriptFileCompiler(AppCore.pvfPack_0).Compile(file, fileText));
+                        file.WriteFileData(new ScriptFileCompiler(AppCore.CurrentPvfPack).Compile(file, fileText));
                     }
                     else
                     {
@@ -189,7 +189,7 @@ namespace PvfEdit.App.PvfHelp
                         if (XtraMessageBox.Show("源文件显示它属于脚本文件，但未能找到标识符 #PVF_File ,是否仍保存为脚本文件？", "PVF_Edit", MessageBoxButtons.YesNo,
                                 MessageBoxIcon.Question) == DialogResult.Yes)
                         {
-                            file.WriteFileData(new ScriptFileCompiler(AppCore.pvfPack_0).Compile(file, fileText));
+                            file.WriteFileData(new ScriptFileCompiler(AppCore.CurrentPvfPack).Compile(file, fileText));
                         }
                     }
                 }
@@ -205,7 +205,7 @@ namespace PvfEdit.App.PvfHelp
                 {
                     if (fileText.Length > 10 && fileText.Substring(0, 9) == "#PVF_File")
                     {
-                        file.WriteFileData(new ScriptFileCompiler(AppCore.pvfPack_0).Compile(file, fileText));
+                        file.WriteFileData(new ScriptFileCompiler(AppCore.CurrentPvfPack).Compile(file, fileText));
                     }
                     else
                     {
@@ -217,9 +217,9 @@ namespace PvfEdit.App.PvfHelp
                 // after any Chinese conversion above.
                 if (file.FileName.IndexOf(".str", StringComparison.OrdinalIgnoreCase) > 0)
                 {
-                    AppCore.pvfPack_0.Strview.ReloadstrFile(file.FileName, fileText);
+                    AppCore.CurrentPvfPack.Strview.ReloadstrFile(file.FileName, fileText);
                 }
-                AppCore.pvfPack_0.IsSave = false;
+                AppCore.CurrentPvfPack.IsSave = false;
             }
         }
     }
@@ -280,10 +280,10 @@ namespace PvfEdit.App.PvfHelp
             {
                 FileCodeDictionary2.Add("n_quest", new Dictionary<int, string>());
             }
-            var lstFileList = AppCore.pvfPack_0.GetFile("n_quest/quest.lst");
+            var lstFileList = AppCore.CurrentPvfPack.GetFile("n_quest/quest.lst");
             if (lstFileList != null)
             {
-                var dic = AppCore.pvfPack_0.GetLst3(lstFileList);
+                var dic = AppCore.CurrentPvfPack.GetLst3(lstFileList);
                 foreach (var kv2 in dic)
                 {
                     // For path-to-code, the first code seen for a path wins.
@@ -331,9 +331,9 @@ namespace PvfEdit.App.PvfHelp
             // Proceeds only when basePath is not blank and the file's ShortName contains it.
             if (!(string.IsNullOrWhiteSpace(basePath) || !file.ShortName.Contains(basePath))) //检测文件是否为列表文件
             {
-                if (!AppCore.pvfPack_0.LstFileList.ContainsKey(file.PathName))
+                if (!AppCore.CurrentPvfPack.LstFileList.ContainsKey(file.PathName))
                 {
-                    AppCore.pvfPack_0.LstFileList.Add(file.PathName, file.ShortName);
+                    AppCore.CurrentPvfPack.LstFileList.Add(file.PathName, file.ShortName);
                 }
 
                 var filedatalen_0 = file.DataLen;
@@ -414,7 +414,7 @@ namespace PvfEdit.App.PvfHelp
                 {
                     var basePath = FileCodeDictionary2[str][code];
                     Console.WriteLine(basePath);
-                    return AppCore.pvfPack_0.GetName(basePath);
+                    return AppCore.CurrentPvfPack.GetName(basePath);
                 }
             }
 

@@ -25,21 +25,21 @@ namespace GMTool.UI.Dock.CdkeyFolder
 
 		private void ResetLoadingState()
 		{
-			method_18(0, null);
+			ShowWaitForm(0, null);
 		}
 
 		private async void BarSetCdkStateToOver_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			method_18(1, "");
+			ShowWaitForm(1, "");
 			await Task.Run(SetCheckedCdksToOver);
-			method_18(0, null);
+			ShowWaitForm(0, null);
 		}
 
-		private async void BarSetCdkStateToNotOver_ItemClick(object sender, ItemClickEventArgs e)
+		private async void BarSetCdkStateToOk_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			method_18(1, "");
+			ShowWaitForm(1, "");
 			await Task.Run(SetCheckedCdksToNotOver);
-			method_18(0, null);
+			ShowWaitForm(0, null);
 		}
 
 		private async Task SetCheckedCdksState(bool isOver)
@@ -49,12 +49,12 @@ namespace GMTool.UI.Dock.CdkeyFolder
 				List<CdkModel> list = GridSearchCdkeys.GetCheckedDatas();
 				if (list.Count == 0)
 				{
-					AppCore.smethod_0(string.Empty, true, null);
+					AppCore.ShowMsg(string.Empty, true, null);
 				}
 				else
 				{
 					string text = (isOver ? "已使用" : "未使用");
-					if (AppCore.smethod_2(string.Format("您确定要将已选中的：{0}条CDK设定为：{1}吗？\r\n\r\n执行操作后不能恢复 请谨慎！", list.Count, text), null) == DialogResult.Yes)
+					if (AppCore.ShowInfo(string.Format("您确定要将已选中的：{0}条CDK设定为：{1}吗？\r\n\r\n执行操作后不能恢复 请谨慎！", list.Count, text), null) == DialogResult.Yes)
 					{
 						DateTime now = DateTime.Now;
 						DateTime overTime = now.AddDays(10000.0);
@@ -87,15 +87,15 @@ namespace GMTool.UI.Dock.CdkeyFolder
 			}
 			catch (Exception ex)
 			{
-				AppCore.smethod_0(ex.Message, false, null);
+				AppCore.ShowMsg(ex.Message, false, null);
 			}
 		}
 
-		private async void BarDeleteCdk_ItemClick(object sender, ItemClickEventArgs e)
+		private async void BarDeleteCheckCdkeys_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			method_18(1, "");
+			ShowWaitForm(1, "");
 			await Task.Run(DeleteCheckedCdks);
-			method_18(0, null);
+			ShowWaitForm(0, null);
 		}
 
 		private async Task DeleteCheckedCdks()
@@ -105,9 +105,9 @@ namespace GMTool.UI.Dock.CdkeyFolder
 				List<CdkModel> list = GridSearchCdkeys.GetCheckedDatas();
 				if (list.Count == 0)
 				{
-					AppCore.smethod_0(string.Empty, true, null);
+					AppCore.ShowMsg(string.Empty, true, null);
 				}
-				else if (AppCore.smethod_2($"您确定要删除选中的：{list.Count}条CDK吗？", null) == DialogResult.Yes)
+				else if (AppCore.ShowInfo($"您确定要删除选中的：{list.Count}条CDK吗？", null) == DialogResult.Yes)
 				{
 					DnfCommon dnfCommon = new DnfCommon(null);
 					List<int> list2 = new List<int>();
@@ -121,29 +121,29 @@ namespace GMTool.UI.Dock.CdkeyFolder
 					{
 						GridSearchCdkeys.DeleteCheckRow();
 					}
-					AppCore.smethod_1($"本次共删除：{num2}条CDK", false, null);
+					AppCore.ShowStatus($"本次共删除：{num2}条CDK", false, null);
 				}
 			}
 			catch (Exception ex)
 			{
-				AppCore.smethod_1("删除CDK时发生错误：" + ex.Message, true, null);
+				AppCore.ShowStatus("删除CDK时发生错误：" + ex.Message, true, null);
 			}
 		}
 
 		private async void BtnSearchCdkKey_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			method_18(1, "");
-			await Task.Run(method_3);
-			method_18(0, null);
+			ShowWaitForm(1, "");
+			await Task.Run(SearchCdksAsync);
+			ShowWaitForm(0, null);
 		}
 
-		private async void SearchCdkKey_KeyDown(object sender, KeyEventArgs e)
+		private async void TextSearchCdkKeyWord_KeyDown(object sender, KeyEventArgs e)
 		{
 			if (e.KeyCode == Keys.Return)
 			{
-				method_18(1, "");
-				await Task.Run(method_3);
-				method_18(0, null);
+				ShowWaitForm(1, "");
+				await Task.Run(SearchCdksAsync);
+				ShowWaitForm(0, null);
 			}
 		}
 	}

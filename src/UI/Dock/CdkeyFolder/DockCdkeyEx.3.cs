@@ -48,7 +48,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
                     case CdkSearchStyle.CDK名称:
                         if (string.IsNullOrEmpty(keyWord))
                         {
-                            AppCore.smethod_0("", true, null);
+                            AppCore.ShowMsg("", true, null);
                             return;
                         }
                         switch (stateSearch)
@@ -67,7 +67,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
                     case CdkSearchStyle.CDK序列号:
                         if (string.IsNullOrEmpty(keyWord))
                         {
-                            AppCore.smethod_0("", true, null);
+                            AppCore.ShowMsg("", true, null);
                             return;
                         }
                         switch (stateSearch)
@@ -91,13 +91,13 @@ namespace GMTool.UI.Dock.CdkeyFolder
                         }
                         if (string.IsNullOrEmpty(keyWord))
                         {
-                            AppCore.smethod_0("", true, null);
+                            AppCore.ShowMsg("", true, null);
                             return;
                         }
                         int cid = await new DnfCommon(null).method_3(keyWord, false);
                         if (cid == -1)
                         {
-                            AppCore.smethod_0("", true, null);
+                            AppCore.ShowMsg("", true, null);
                             return;
                         }
                         switch (stateSearch)
@@ -118,13 +118,13 @@ namespace GMTool.UI.Dock.CdkeyFolder
                         }
                         if (string.IsNullOrEmpty(keyWord))
                         {
-                            AppCore.smethod_0("", true, null);
+                            AppCore.ShowMsg("", true, null);
                             return;
                         }
                         int uid = await new DnfCommon(null).method_4(keyWord);
                         if (uid == -1)
                         {
-                            AppCore.smethod_0("", true, null);
+                            AppCore.ShowMsg("", true, null);
                             return;
                         }
                         switch (stateSearch)
@@ -140,12 +140,12 @@ namespace GMTool.UI.Dock.CdkeyFolder
                 }
 
                 int count = (list != null) ? list.Count : 0;
-                this.method_4((uint)count);
+                this.UpdateCdkeyCount((uint)count);
                 this.GridSearchCdkeys.SetDatas(list);
             }
             catch (Exception ex)
             {
-                AppCore.smethod_1("查询CDK发生错误：" + ex.Message, true, null);
+                AppCore.ShowStatus("查询CDK发生错误：" + ex.Message, true, null);
             }
         }
     }

@@ -33,18 +33,18 @@ namespace GMTool.UI.Dock.CdkeyFolder
         /// <param name="e"></param>
         private async void BarClearAllCdkeys_ItemClick(object sender, ItemClickEventArgs e)
         {
-            if (AppCore.GetMessageBox() == DialogResult.Yes)
+            if (AppCore.ShowInfo("") == DialogResult.Yes)
             {
                 try
                 {
                     var models = new DnfCommon();
-                    var count = await models.DeleteCdkeys();
-                    AppCore.ShowSystemMessage($"清空完毕 本次共清空：{count}条CDK");
+                    var count = await models.DeleteNonModelCdksAsync();
+                    AppCore.ShowStatus($"清空完毕 本次共清空：{count}条CDK");
                     GridSearchCdkeys.SetDatas(null);
                 }
                 catch (Exception ex)
                 {
-                    AppCore.ShowSystemMessage(ex.Message,true);
+                    AppCore.ShowStatus(ex.Message,true);
                 }
             }
         }
@@ -61,23 +61,23 @@ namespace GMTool.UI.Dock.CdkeyFolder
             var writeNumber = textWriteCdkNumber.EditValue==null?0:textWriteCdkNumber.EditValue.ObjToInt();
             if (writeNumber <= 0)
             {
-                AppCore.ShowSystemMessage("",true);
+                AppCore.ShowStatus("",true);
                 return;
             }
             var modelDatas = GridCdkModel.GetCheckedDatas();
             if (modelDatas.Count == 0)
             {
-                AppCore.ShowSystemMessage("", true);
+                AppCore.ShowStatus("", true);
                 return;
             }
-            if (AppCore.GetMessageBox($"您确定要为已选中的 {modelDatas.Count} 个模板开始生成CDK吗？\r\n\r\n每个模板将会单独生成：{writeNumber}个CDK") == DialogResult.Yes)
+            if (AppCore.ShowInfo($"您确定要为已选中的 {modelDatas.Count} 个模板开始生成CDK吗？\r\n\r\n每个模板将会单独生成：{writeNumber}个CDK") == DialogResult.Yes)
             {
-                Loading(1, "");
+                ShowWaitForm(1, "");
                 await Task.Run(async () =>
                 {
                     await WriteCdkAction((uint)writeNumber, modelDatas.ToList());
                 });
-                Loading(0, null);
+                ShowWaitForm(0, null);
             }           
         }
         /// <summary>
@@ -112,9 +112,9 @@ namespace GMTool.UI.Dock.CdkeyFolder
                 }
                 var count = await sqlSugarClient.Insertable<CdkModel>(newModels).ExecuteCommandAsync();
                 var str = $"生成完毕 本次共生成：{models.Count}个模板  {count}个CDKey";
-                BeginInvoke(new MethodInvoker(months));
-                AppCore.ShowSystemMessage(str);            
-                AppCore.ShowUserMessage(str);
+                BeginInvoke(new MethodInvoker(ResetLoadingState));
+                AppCore.ShowStatus(str);            
+                AppCore.ShowStatus(str);
                 this.Invoke(new MethodInvoker(() =>
                 {
                     FormExtractCdkey formExtractCdkey = new FormExtractCdkey
@@ -127,7 +127,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
             }
             catch (Exception ex)
             {
-                AppCore.ShowUserMessage("生成CDK时发生错误请重试 Error："+ex.Message, true);
+                AppCore.ShowStatus("生成CDK时发生错误请重试 Error："+ex.Message, true);
             }              
         }
 
@@ -137,14 +137,14 @@ namespace GMTool.UI.Dock.CdkeyFolder
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="ex"></param>
-        private async void CdkeyEventStartLoading(object sender, ButtonPressedEventArgs ex)
+        private async void BarEditMoedlCheckRows_ButtonClick(object sender, ButtonPressedEventArgs ex)
         {
-            Loading(1, "");
+            ShowWaitForm(1, "");
             await Task.Run(async () =>
             {
                 await LoadingData();
             });
-            Loading(0, null);
+            ShowWaitForm(0, null);
         }
 
         /// <summary>
@@ -152,16 +152,16 @@ namespace GMTool.UI.Dock.CdkeyFolder
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private async void BarSearchValue_KeyDown(object sender, KeyEventArgs e)
+        private async void TextEditCdkKeyWord_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return)
             {
-                Loading(1, "");
+                ShowWaitForm(1, "");
                 await Task.Run(async () =>
                 {
                     await LoadingData();
                 });
-                Loading(0, null);
+                ShowWaitForm(0, null);
             }
         }
 
@@ -177,18 +177,18 @@ namespace GMTool.UI.Dock.CdkeyFolder
             {
                 var sqlClient = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
                 DnfCommon dnfCommon = new DnfCommon();
-                var searchValue = BarSearchValue.EditValue==null?string.Empty:BarSearchValue.EditValue.ToString();
-                var models = await dnfCommon.SearchCdksByStr(searchValue, sqlClient);
+                var searchValue = BarEditMoedlCheckRows.EditValue==null?string.Empty:BarEditMoedlCheckRows.EditValue.ToString();
+                var models = await dnfCommon.SearchCdkModelsAsync(searchValue, sqlClient);
 
                 GridCdkModel.SetDatas(models);
                 //初始化底部统计数据
 
-                LiefuToTuhaoChart((uint)models.Count);
+                UpdateRecCdkModelCount((uint)models.Count);
                 models = null;
             }
             catch (Exception ex)
             {
-                AppCore.ShowUserMessage("搜索CDK时发生错误："+ex.Message, true);
+                AppCore.ShowStatus("搜索CDK时发生错误："+ex.Message, true);
             }          
         }
 
@@ -200,14 +200,14 @@ namespace GMTool.UI.Dock.CdkeyFolder
         /// <param name="e"></param>
         private async void BarDeleteMoedlCheckRows_ItemClick(object sender, ItemClickEventArgs e)
         {
-            if (AppCore.GetMessageBox() == DialogResult.Yes)
+            if (AppCore.ShowInfo("") == DialogResult.Yes)
             {
-                Loading(1, "");
+                ShowWaitForm(1, "");
                 await Task.Run(async () =>
                 {
                     await Delete();
                 });
-                Loading(0, null);
+                ShowWaitForm(0, null);
             }
         }
 
@@ -222,7 +222,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
                 var deleteCdks = GridCdkModel.GetCheckedDatas();
                 if (deleteCdks.Count == 0)
                 {
-                    AppCore.ShowSystemMessage("", true);
+                    AppCore.ShowStatus("", true);
                     return;
                 }
                 var sqlSugarClient = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
@@ -232,21 +232,21 @@ namespace GMTool.UI.Dock.CdkeyFolder
                 {
                     modelIds.Add(item.ModelId);
                 }
-                var isSuccess = await dnfCommon.DeleteCdksByModelId(modelIds,sqlSugarClient);
+                var isSuccess = await dnfCommon.DeleteCdkModels(modelIds,sqlSugarClient);
                 if (isSuccess)
                 {
                     GridCdkModel.DeleteCheckRow();
                 }
                 else
                 {
-                    AppCore.ShowSystemMessage("", true);
+                    AppCore.ShowStatus("", true);
                 }
-                LiefuToTuhaoChart((uint)GridCdkModel.GetAllDatas().Count);
+                UpdateRecCdkModelCount((uint)GridCdkModel.GetAllDatas().Count);
             }
             catch (Exception ex)
             {
-                AppCore.ShowSystemMessage(ex.Message, true);
-                AppCore.ShowUserMessage(ex.Message);
+                AppCore.ShowStatus(ex.Message, true);
+                AppCore.ShowStatus(ex.Message);
             }        
         }
 

@@ -14,9 +14,9 @@ namespace GMTool.UI.Dock.CdkeyFolder
     {
         private async void DockCdkeyEx_Load(object sender, EventArgs e)
         {
-            this.method_18(1, "");
+            this.ShowWaitForm(1, "");
             await Task.Run(new Func<Task>(this.CreateCdkTablesAsync));
-            this.method_18(0, null);
+            this.ShowWaitForm(0, null);
         }
 
         private async Task CreateCdkTablesAsync()
@@ -31,8 +31,8 @@ namespace GMTool.UI.Dock.CdkeyFolder
             catch (Exception ex)
             {
                 string message = "创建CDKEY数据表时发生错误 请重启GMTool \r\n\r\nErr:" + ex.Message;
-                AppCore.smethod_1(message, false, null);
-                AppCore.smethod_0(message, true, null);
+                AppCore.ShowStatus(message, false, null);
+                AppCore.ShowMsg(message, true, null);
             }
         }
 
@@ -46,13 +46,13 @@ namespace GMTool.UI.Dock.CdkeyFolder
                 }
                 DnfCommon dnfCommon = new DnfCommon(null);
                 GridEx<CdkModel> grid = this.GridCdkModel;
-                List<CdkModel> models = await dnfCommon.method_17(db, true);
+                List<CdkModel> models = await dnfCommon.GetCdkListAsync(db, true);
                 grid.SetDatas(models);
-                this.method_11((uint)this.GridCdkModel.GetAllDatas().Count);
+                this.UpdateRecCdkModelCount((uint)this.GridCdkModel.GetAllDatas().Count);
             }
             catch (Exception ex)
             {
-                AppCore.smethod_1("刷新CDK模板列表时发生错误：" + ex.Message, false, null);
+                AppCore.ShowStatus("刷新CDK模板列表时发生错误：" + ex.Message, false, null);
             }
         }
     }

@@ -2,6 +2,7 @@ using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
@@ -214,7 +215,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
             var list=GridSearchCdkeys.GetCheckedDatas();
             if(list.Count==0)
             {
-                GMTool.Models.MessageEx.ConErr("", true);
+                AppCore.ShowMsg("", true);
                 return;
             }
             FormExtractCdkey formExtractCdkey = new FormExtractCdkey() { StartPosition = FormStartPosition.CenterParent ,list_0=list};
@@ -235,7 +236,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
             GMTool.Models.DnfSql.GMTool_2021.CdkModel gridView = GridSearchCdkeys.GetFocusedData;
             if (gridView == null)
             {
-                GMTool.Models.MessageEx.ConErr("", true);
+                AppCore.ShowMsg("", true);
                 return;
             }
             FormAddCdkModel formAddCdkModel = new FormAddCdkModel() { StartPosition = FormStartPosition.CenterParent, IsUpdate = true, Model = gridView, IsModel = false, Text = "修改CDK模板" };
@@ -386,7 +387,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
             GMTool.Models.DnfSql.GMTool_2021.CdkModel gridView = GridCdkModel.GetFocusedData;
             if (gridView == null)
             {
-                GMTool.Models.MessageEx.ConErr("", true);
+                AppCore.ShowMsg("", true);
                 return;
             }
             FormAddCdkModel formAddCdkModel = new FormAddCdkModel() { StartPosition = FormStartPosition.CenterParent, IsUpdate = true, Model = gridView,IsModel=true,Text= "修改CDK模板" };
@@ -450,7 +451,8 @@ namespace GMTool.UI.Dock.CdkeyFolder
 
         private void BarCopyCheckedCdkeys_ItemClick(object sender, ItemClickEventArgs e)
         {
-            Program.CurrentDnfWorldPower?.PostalClicked(true);
+            // Program.CurrentDnfWorldPower names a hook of a larger program that is not part of this one.
+            // Program.CurrentDnfWorldPower?.PostalClicked(true);
             var list = GridSearchCdkeys.GetCheckedDatas();
             try
             {
@@ -458,18 +460,18 @@ namespace GMTool.UI.Dock.CdkeyFolder
                 {
                     var list2 = new List<string>(list.Select(it => it.Cdk));
                     string text = string.Join("\r\n", list2);
-                    (text).Copy();
-                    GMTool.Models.MessageEx.ConNorMal("复制成功 数量：" + list.Count.ToString());
+                    StrHelper.smethod_0(text);
+                    AppCore.ShowStatus("复制成功 数量：" + list.Count.ToString());
                 }
                 else
                 {
-                    MessageEx.ConErr("", true);
+                    AppCore.ShowMsg("", true);
                 }
             }catch(Exception ex)
             {
-                MessageEx.ConErr(ex.Message);
+                AppCore.ShowMsg(ex.Message, true);
             }
-            Program.CurrentDnfWorldPower?.PostalClicked(false);
+            // Program.CurrentDnfWorldPower?.PostalClicked(false);
         }
 
         protected override void Dispose(bool disposing)

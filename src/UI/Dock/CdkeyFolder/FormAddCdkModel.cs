@@ -22,6 +22,9 @@ namespace GMTool.UI.Dock.CdkeyFolder
 	{
 		public bool IsUpdate = false;
 
+		/// <summary>True when the form makes or edits a template, false for a generated CDK.</summary>
+		public bool IsModel = false;
+
 		public CdkModel Model;
 
 		private GridEx<PostalSend> postalSendsGridView = new GridEx<PostalSend>
@@ -214,13 +217,13 @@ namespace GMTool.UI.Dock.CdkeyFolder
 			bool flag2 = flag;
 			if (flag2)
 			{
-				AppCore.smethod_0("", true, null);
+				AppCore.ShowMsg("", true, null);
 			}
 			else
 			{
 				try
 				{
-					AppCore.b(true);
+					AppCore.SetBusy(true);
 					SqlSugarClient sqlSugarClient = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
 					sqlSugarClient.Ado.ExecuteCommand("set names latin1", Array.Empty<SugarParameter>());
 					DnfCommon dnfCommon = new DnfCommon(null);
@@ -250,13 +253,13 @@ namespace GMTool.UI.Dock.CdkeyFolder
 						{
 							this.Model.Cdk = "此为模板";
 						}
-						int modelId = await dnfCommon.method_18(this.Model, sqlSugarClient);
+						int modelId = await dnfCommon.InsertCdkAsync(this.Model, sqlSugarClient);
 						this.Model.ModelId = modelId;
 						bool flag4 = modelId < 0;
 						if (flag4)
 						{
-							AppCore.smethod_0("", false, null);
-							AppCore.b(false);
+							AppCore.ShowMsg("", false, null);
+							AppCore.SetBusy(false);
 							return;
 						}
 					}
@@ -270,18 +273,23 @@ namespace GMTool.UI.Dock.CdkeyFolder
 					{
 						this.Model.Obj = null;
 					}
-					await dnfCommon.method_23(this.Model, sqlSugarClient);
-					AppCore.b(false);
+					await dnfCommon.UpdateCdkModel(this.Model, sqlSugarClient);
+					AppCore.SetBusy(false);
 					base.DialogResult = DialogResult.OK;
 				}
 				catch (Exception ex)
 				{
 					Exception ex2 = ex;
-					AppCore.smethod_0(ex2.Message, false, null);
-					AppCore.smethod_1(ex2.Message, false, null);
+					AppCore.ShowMsg(ex2.Message, false, null);
+					AppCore.ShowStatus(ex2.Message, false, null);
 				}
 			}
 		}
+		private void method_1(uint count)
+		{
+			this.postalItemsCount.Caption = "道具数量：" + count;
+		}
+
 		private void BtnClose_Click(object sender, EventArgs e)
 		{
 			base.Close();
@@ -302,7 +310,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
 				bool flag2 = num > 30;
 				if (flag2)
 				{
-					AppCore.smethod_0("", true, null);
+					AppCore.ShowMsg("", true, null);
 					this.groupControl2.Enabled = true;
 				}
 				else

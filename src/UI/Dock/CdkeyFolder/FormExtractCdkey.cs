@@ -102,13 +102,13 @@ namespace GMTool.UI.Dock.CdkeyFolder
 				{
 					this.singleFileFlag = IntPtr.Zero;
 				}
-				AppCore.LogAppend("CDK导出完毕 保存路径：" + this.textSavePath.Text, false, null);
-				AppCore.DataAppend("", false, null);
+				AppCore.ShowStatus("CDK导出完毕 保存路径：" + this.textSavePath.Text, false, null);
+				AppCore.ShowStatus("", false, null);
 				result = Task.FromResult<bool>(true);
 			}
 			catch (Exception ex)
 			{
-				AppCore.LogAppend("导出CDK时发生错误：" + ex.Message, true, null);
+				AppCore.ShowStatus("导出CDK时发生错误：" + ex.Message, true, null);
 				result = Task.FromResult<bool>(false);
 			}
 			return result;
@@ -294,14 +294,14 @@ namespace GMTool.UI.Dock.CdkeyFolder
 		{
 			if (string.IsNullOrEmpty(this.textSavePath.Text))
 			{
-				AppCore.DataAppend("未选择保存路径", true, null);
+				AppCore.ShowStatus("未选择保存路径", true, null);
 			}
 			else
 			{
 				StrHelper.CheckDir(this.textSavePath.Text);
 				if (!Directory.Exists(this.textSavePath.Text))
 				{
-					AppCore.DataAppend("选择保存路径失败", true, null);
+					AppCore.ShowStatus("选择保存路径失败", true, null);
 				}
 				else
 				{
@@ -326,7 +326,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
 							}
 							catch (Exception ex)
 							{
-								AppCore.DataAppend("打开导出路径时：" + ex.Message, false, null);
+								AppCore.ShowStatus("打开导出路径时：" + ex.Message, false, null);
 							}
 						}
 						base.Close();

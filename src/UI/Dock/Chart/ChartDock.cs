@@ -2,6 +2,7 @@ using DevExpress.XtraCharts;
 using DevExpress.XtraEditors.Controls;
 using GMTool;
 using GMTool.Models.DnfSql;
+using GMTool.Models.DnfSql.d_guild;
 using GMTool.Models.DnfSql.d_taiwan;
 using GMTool.Models.DnfSql.Enums;
 using GMTool.Models.DnfSql.taiwan_cain;
@@ -302,7 +303,7 @@ namespace GMTool.UI.Dock.Chart
                     break;
                 case SearchStyle.注册率统计:
                     chartTitle.Text = "注册率统计图";
-                    await Task.Run(LoadLoginStats);
+                    await Task.Run(LoadRegisterStats);
                     SetChartView(0);
                     break;
                 case SearchStyle.工会人数统计:
@@ -412,7 +413,7 @@ namespace GMTool.UI.Dock.Chart
                             count.Add(key, 1);
                         }
                     }
-                    AppCore.smethod_1(string.Format("{0}/{1}", count.Count, list.Count), false, null);
+                    AppCore.ShowStatus(string.Format("{0}/{1}", count.Count, list.Count), false, null);
                     DataTable dt = new DataTable();
                     dt.Columns.Add("Name", typeof(string));
                     dt.Columns.Add("Value", typeof(int));
@@ -464,7 +465,7 @@ namespace GMTool.UI.Dock.Chart
             catch (Exception exception)
             {
                 // The error message goes to smethod_1, and then the chart is unbound.
-                AppCore.smethod_1(exception.Message, false, null);
+                AppCore.ShowStatus(exception.Message, false, null);
                 Invoke(new MethodInvoker(ClearCeraChart));
             }
             return true;

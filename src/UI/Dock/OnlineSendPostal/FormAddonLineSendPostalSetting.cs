@@ -144,6 +144,8 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 
 		public OnLineSendSetting Item { get; set; }
 
+		public bool IsUpdate { get; set; }
+
 		public FormAddonLineSendPostalSetting()
 		{
 			InitializeComponent();
@@ -271,7 +273,7 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 				catch (Exception ex)
 				{
 					string text = "添加道具时发生错误：" + ex.Message;
-					AppCore.ShowError(text, true, null);
+					AppCore.ShowMsg(text, true, null);
 				}
 			}
 			progressPanel1.Visible = false;

@@ -279,7 +279,7 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 				}
 				catch (Exception ex)
 				{
-					AppCore.smethod_1(ex.Message, true, null);
+					AppCore.ShowStatus(ex.Message, true, null);
 				}
 			}
 			this.progressPanel1.Visible = false;
@@ -323,7 +323,7 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 			}
 			catch (Exception ex)
 			{
-				AppCore.smethod_1(ex.Message, true, null);
+				AppCore.ShowStatus(ex.Message, true, null);
 				return false;
 			}
 		}
@@ -349,7 +349,7 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 				}
 				catch (Exception ex)
 				{
-					AppCore.smethod_1(ex.Message, true, null);
+					AppCore.ShowStatus(ex.Message, true, null);
 				}
 			}
 			this.progressPanel1.Visible = false;
@@ -361,7 +361,7 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 			{
 				if (this.gridEx.RowCount == 0)
 				{
-					AppCore.smethod_0("", true, null);
+					AppCore.ShowMsg("", true, null);
 					return;
 				}
 				this.runFlag = new IntPtr(1);
@@ -592,7 +592,7 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 						}
 						setting.SendDay = DateTime.Now.Date;
 						await db.Updateable<OnLineSendSetting>(setting).ExecuteCommandAsync();
-						AppCore.smethod_1(mess.ToString(), false, null);
+						AppCore.ShowStatus(mess.ToString(), false, null);
 						OnLineSendPostalLog log = new OnLineSendPostalLog
 						{
 							Mess = mess.ToString(),
@@ -605,7 +605,7 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 					}
 					catch (Exception ex)
 					{
-						AppCore.smethod_1("发放福利板块内部错误02：" + ex.Message, false, null);
+						AppCore.ShowStatus("发放福利板块内部错误02：" + ex.Message, false, null);
 					}
 				}
 				await Task.Delay(30000);
@@ -639,8 +639,8 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 				}
 				PostalArrHelper helper = new PostalArrHelper
 				{
-					list_3 = characs,
-					sqlSugarClient_0 = db,
+					Characters = characs,
+					Db = db,
 					PostalDatas = postals,
 					SendName = sendTitle,
 					SendText = sendText
@@ -653,8 +653,8 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 				postals.Add(new PostalSend { gold = money });
 				PostalArrHelper helper = new PostalArrHelper
 				{
-					list_3 = characs,
-					sqlSugarClient_0 = db,
+					Characters = characs,
+					Db = db,
 					PostalDatas = postals,
 					SendName = sendTitle,
 					SendText = sendText

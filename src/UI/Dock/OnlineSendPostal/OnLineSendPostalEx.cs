@@ -131,7 +131,7 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 			GameItem gameItem = gridGameItems.GetFocusedData;
 			if (gameItem == null)
 			{
-				AppCore.smethod_0("", false, null);
+				AppCore.ShowMsg("", false, null);
 			}
 			else
 			{
@@ -143,11 +143,11 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 				};
 				if (formAddGameItem.ShowDialog() == DialogResult.OK)
 				{
-					AppCore.b(true);
+					AppCore.SetBusy(true);
 					try
 					{
 						SqlSugarClient dbclient = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
-						bool flag = await new DnfCommon(null).method_28(dbclient, formAddGameItem.GameItem);
+						bool flag = await new DnfCommon(null).UpdateGameItem(dbclient, formAddGameItem.GameItem);
 						if (flag)
 						{
 							gridGameItems.RefDatas();
@@ -156,9 +156,9 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 					catch (Exception ex)
 					{
 						string nowLog = "修改道具时发生错误：" + ex.Message;
-						AppCore.smethod_1(nowLog, true, null);
+						AppCore.ShowStatus(nowLog, true, null);
 					}
-					AppCore.b(false);
+					AppCore.SetBusy(false);
 				}
 			}
 		}
@@ -203,13 +203,13 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 			try
 			{
 				SqlSugarClient dbclient = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
-				List<GameItem> gameItems = await new DnfCommon(null).method_26(NowItemType, dbclient);
+				List<GameItem> gameItems = await new DnfCommon(null).GetGameItems(NowItemType, dbclient);
 				gridGameItems.SetDatas((object)gameItems);
 				return true;
 			}
 			catch (Exception ex)
 			{
-				AppCore.smethod_1(ex.Message, true, null);
+				AppCore.ShowStatus(ex.Message, true, null);
 				return false;
 			}
 		}
@@ -222,23 +222,23 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 			};
 			if (formAddGameItem.ShowDialog() == DialogResult.OK)
 			{
-				AppCore.b(true);
+				AppCore.SetBusy(true);
 				try
 				{
 					SqlSugarClient dbclient = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
-					bool flag = await new DnfCommon(null).method_27(NowItemType, dbclient, formAddGameItem.GameItem);
+					bool flag = await new DnfCommon(null).InsertGameItem(NowItemType, dbclient, formAddGameItem.GameItem);
 					if (flag)
 					{
 						gridGameItems.AddData(formAddGameItem.GameItem);
 					}
-					AppCore.b(false);
+					AppCore.SetBusy(false);
 				}
 				catch (Exception ex)
 				{
 					string nowLog = "添加道具时发生错误：" + ex.Message;
-					AppCore.smethod_1(nowLog, true, null);
+					AppCore.ShowStatus(nowLog, true, null);
 				}
-				AppCore.b(false);
+				AppCore.SetBusy(false);
 			}
 		}
 
@@ -252,15 +252,15 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 			List<GameItem> checkedDatas = gridGameItems.GetCheckedDatas();
 			if (checkedDatas.Count == 0)
 			{
-				AppCore.smethod_0("", true, null);
+				AppCore.ShowMsg("", true, null);
 			}
 			else
 			{
-				AppCore.b(true);
+				AppCore.SetBusy(true);
 				try
 				{
 					SqlSugarClient dbclient = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
-					bool flag = await new DnfCommon(null).method_29(dbclient, checkedDatas);
+					bool flag = await new DnfCommon(null).DeleteGameItem(dbclient, checkedDatas);
 					if (flag)
 					{
 						gridGameItems.DeleteCheckRow();
@@ -268,10 +268,10 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 				}
 				catch (Exception ex)
 				{
-					AppCore.b(false);
-					AppCore.smethod_1("删除回收道具时发生错误：" + ex.Message, true, null);
+					AppCore.SetBusy(false);
+					AppCore.ShowStatus("删除回收道具时发生错误：" + ex.Message, true, null);
 				}
-				AppCore.b(false);
+				AppCore.SetBusy(false);
 				UpdateRowCountCaption();
 			}
 		}

@@ -58,6 +58,15 @@ namespace GMTool.UI.Dock.Party
             }
         }
 
+        /// <summary>
+        /// Locks the form while the event list loads.
+        /// </summary>
+        private void ShowLoading(bool isShow)
+        {
+            base.Enabled = !isShow;
+            base.UseWaitCursor = isShow;
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (this.components != null))
@@ -190,12 +199,12 @@ namespace GMTool.UI.Dock.Party
         {
             try
             {
-                List<dnf_event_info> list = await new DnfCommon(AppCore.NowSql.Db(Database.d_taiwan, null, true)).method_31();
+                List<dnf_event_info> list = await new DnfCommon(AppCore.NowSql.Db(Database.d_taiwan, null, true)).GetEventInfosAsync();
                 this.eventGrid.SetDatas(list);
             }
             catch (Exception ex)
             {
-                AppCore.smethod_1("加载活动模板时发生错误：" + ex.Message, true, null);
+                AppCore.ShowStatus("加载活动模板时发生错误：" + ex.Message, true, null);
             }
         }
 
@@ -208,7 +217,7 @@ namespace GMTool.UI.Dock.Party
                 int check = this.eventID.Text.ObjToInt();
                 if (check <= 0)
                 {
-                    AppCore.smethod_0("", true, this);
+                    AppCore.ShowMsg("", true, this);
                 }
                 else
                 {
@@ -229,7 +238,7 @@ namespace GMTool.UI.Dock.Party
                         event_explain = ".."
                     };
                     db = AppCore.NowSql.Db(Database.d_taiwan, null, true);
-                    if (await new DnfCommon(db).method_32(model))
+                    if (await new DnfCommon(db).AddEventLogAsync(model))
                     {
                         this.DialogResult = DialogResult.OK;
                     }
@@ -237,7 +246,7 @@ namespace GMTool.UI.Dock.Party
             }
             catch (Exception ex)
             {
-                AppCore.smethod_1("添加活动时发生错误：" + ex.Message, true, this);
+                AppCore.ShowStatus("添加活动时发生错误：" + ex.Message, true, this);
             }
         }
     }

@@ -159,7 +159,7 @@ namespace GMTool.UI.Dock.Party
 
         private async void PartyDock_Load(object sender, EventArgs e)
         {
-            AppCore.ShowLoading(true);
+            AppCore.SetBusy(true);
             // The control stays disabled during the first load, so add and delete cannot run
             // against a half-filled grid.
             base.Enabled = false;
@@ -175,7 +175,7 @@ namespace GMTool.UI.Dock.Party
                 ["parameter2"] = null
             }, isOnly: true, isMerge: false);
             base.Enabled = true;
-            AppCore.ShowLoading(false);
+            AppCore.SetBusy(false);
         }
 
         private async Task GetData()
@@ -184,12 +184,12 @@ namespace GMTool.UI.Dock.Party
             {
                 SqlSugarClient sqlSugarClient = AppCore.NowSql.Db(Database.d_taiwan);
                 GridEx<dnf_event_log> gridEx = gridEvents;
-                gridEx.SetDatas(await new DnfCommon(sqlSugarClient).GetEventLogs());
+                gridEx.SetDatas(await new DnfCommon(sqlSugarClient).GetEventLogsAsync());
             }
             catch (Exception ex)
             {
                 Exception exception = ex;
-                AppCore.ShowError("加载已开启活动时发生错误：" + exception.Message);
+                AppCore.ShowMsg("加载已开启活动时发生错误：" + exception.Message, true);
             }
         }
 
@@ -212,9 +212,9 @@ namespace GMTool.UI.Dock.Party
             List<dnf_event_log> checkedDatas = gridEvents.GetCheckedDatas();
             // The count is checked first, so an empty selection shows no prompt and deletes
             // nothing.
-            if (checkedDatas.Count > 0 && AppCore.ShowConfirm("您确定要删除选中活动吗？", AppCore.MainWindow) == DialogResult.Yes)
+            if (checkedDatas.Count > 0 && AppCore.ShowInfo("您确定要删除选中活动吗？", AppCore.MainForm) == DialogResult.Yes)
             {
-                AppCore.ShowLoading(true);
+                AppCore.SetBusy(true);
                 try
                 {
                     SqlSugarClient sqlSugarClient = AppCore.NowSql.Db(Database.d_taiwan);
@@ -229,11 +229,11 @@ namespace GMTool.UI.Dock.Party
                 catch (Exception ex)
                 {
                     Exception exception = ex;
-                    AppCore.ShowError(exception.Message);
+                    AppCore.ShowMsg(exception.Message, true);
                 }
                 // This sits outside the try and the catch does not rethrow, so the loading
                 // indicator is hidden after both success and error.
-                AppCore.ShowLoading(false);
+                AppCore.SetBusy(false);
             }
         }
     }

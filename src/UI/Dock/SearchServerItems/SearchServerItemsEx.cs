@@ -47,11 +47,11 @@ namespace GMTool.UI.Dock.SearchServerItems
 				try
 				{
 					StrHelper.smethod_0(this.gridEx.GetFocusedData.AccountName);
-					AppCore.smethod_1(this.gridEx.GetFocusedData.AccountName, false, null);
+					AppCore.ShowStatus(this.gridEx.GetFocusedData.AccountName, false, null);
 				}
 				catch (Exception ex)
 				{
-					AppCore.smethod_1(ex.Message, true, null);
+					AppCore.ShowStatus(ex.Message, true, null);
 				}
 			}
 		}
@@ -63,11 +63,11 @@ namespace GMTool.UI.Dock.SearchServerItems
 				try
 				{
 					StrHelper.smethod_0(this.gridEx.GetFocusedData.CharacName);
-					AppCore.smethod_1(this.gridEx.GetFocusedData.CharacName, false, null);
+					AppCore.ShowStatus(this.gridEx.GetFocusedData.CharacName, false, null);
 				}
 				catch (Exception ex)
 				{
-					AppCore.smethod_1(ex.Message, true, null);
+					AppCore.ShowStatus(ex.Message, true, null);
 				}
 			}
 		}
@@ -404,11 +404,11 @@ namespace GMTool.UI.Dock.SearchServerItems
 			bool flag = AppCore.IsTaiWanPublic;
 			if (flag)
 			{
-				AppCore.smethod_0("", false, null);
+				AppCore.ShowMsg("", false, null);
 			}
 			else
 			{
-				bool flag2 = AppCore.smethod_2("", null) == DialogResult.Yes;
+				bool flag2 = AppCore.ShowInfo("", null) == DialogResult.Yes;
 				if (flag2)
 				{
 					FormLoginKpan formLoginKpan = new FormLoginKpan();
@@ -541,7 +541,7 @@ namespace GMTool.UI.Dock.SearchServerItems
 			}
 			catch (Exception ex)
 			{
-				AppCore.smethod_1(ex.Message, true, null);
+				AppCore.ShowStatus(ex.Message, true, null);
 			}
 		}
 

@@ -19,7 +19,7 @@ namespace GMTool.UI.Dock.UserTool
 		// Token: 0x06000ACF RID: 2767 RVA: 0x000C5E94 File Offset: 0x000C4094
 		private void FormUpdatePassword_Load(object sender, EventArgs e)
 		{
-			this.textEdit1.Text = StrHelper.GetRandomString(10, true, true, true, true, null);
+			this.textEdit1.Text = Models.DnfSql.GMTool_2021.CdkModel.GetRandomString(10, true, true, true, true, null);
 		}
 
 		// Token: 0x06000AD0 RID: 2768 RVA: 0x00005B3F File Offset: 0x00003D3F
@@ -31,7 +31,7 @@ namespace GMTool.UI.Dock.UserTool
 		// Token: 0x06000AD1 RID: 2769 RVA: 0x000C5EF4 File Offset: 0x000C40F4
 		private void simpleButton1_Click(object sender, EventArgs e)
 		{
-			this.textEdit1.Text = StrHelper.GetRandomString(10, true, true, true, true, null);
+			this.textEdit1.Text = Models.DnfSql.GMTool_2021.CdkModel.GetRandomString(10, true, true, true, true, null);
 		}
 
 		// Token: 0x06000AD2 RID: 2770 RVA: 0x000C5F54 File Offset: 0x000C4154
@@ -39,7 +39,7 @@ namespace GMTool.UI.Dock.UserTool
 		{
 			if (string.IsNullOrEmpty(this.textEdit1.Text))
 			{
-				AppCore.smethod_0("", true, this);
+				AppCore.ShowMsg("", true, this);
 				return;
 			}
 			this.string_0 = this.textEdit1.Text;

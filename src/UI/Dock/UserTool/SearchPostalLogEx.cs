@@ -101,7 +101,7 @@ namespace GMTool.UI.Dock.UserTool
 		}
 		private async void BtnSearchPostalLog_Click(object sender, EventArgs e)
 		{
-			CharacAllData checkData = AppCore.newTools_0.DockUser.characGridEx1.CheckData;
+			CharacAllData checkData = AppCore.MainForm.DockUser.characGridEx1.CheckData;
 			try
 			{
 				PostalLogSearchType searType = (PostalLogSearchType)Enum.Parse(typeof(PostalLogSearchType), this.ComPostalLogCharType.Text);
@@ -112,7 +112,7 @@ namespace GMTool.UI.Dock.UserTool
 					case PostalLogSearchType.收件人:
 						if (checkData == null)
 						{
-							AppCore.smethod_0(string.Empty, true, null);
+							AppCore.ShowMsg(string.Empty, true, null);
 							return;
 						}
 						keyWord = checkData.charac_no.ToString();
@@ -120,7 +120,7 @@ namespace GMTool.UI.Dock.UserTool
 					case PostalLogSearchType.发件人:
 						if (checkData == null)
 						{
-							AppCore.smethod_0(string.Empty, true, null);
+							AppCore.ShowMsg(string.Empty, true, null);
 							return;
 						}
 						keyWord = checkData.charac_no.ToString();
@@ -129,7 +129,7 @@ namespace GMTool.UI.Dock.UserTool
 						keyWord = this.textPostalLogCodeNumber.Text.Trim();
 						if (string.IsNullOrEmpty(keyWord))
 						{
-							AppCore.smethod_0(string.Empty, true, null);
+							AppCore.ShowMsg(string.Empty, true, null);
 							return;
 						}
 						break;
@@ -140,7 +140,7 @@ namespace GMTool.UI.Dock.UserTool
 			}
 			catch (Exception ex)
 			{
-				AppCore.smethod_0(ex.Message, true, null);
+				AppCore.ShowMsg(ex.Message, true, null);
 			}
 		}
 		public void SetPgState(bool vis)
@@ -153,13 +153,13 @@ namespace GMTool.UI.Dock.UserTool
 			try
 			{
 				DnfCommon dnfCommon = new DnfCommon(null);
-				List<PostalSearch> postals = await dnfCommon.method_16(Seartype, searTimeType, IsgnoreDelete, keyWord);
+				List<PostalSearch> postals = await dnfCommon.SearchPostalLogAsync(Seartype, searTimeType, IsgnoreDelete, keyWord);
 				this.gridPostals.SetDatas(postals);
-				AppCore.smethod_1(string.Format("邮件记录查询完毕 共：{0}条记录", postals.Count), false, null);
+				AppCore.ShowStatus(string.Format("邮件记录查询完毕 共：{0}条记录", postals.Count), false, null);
 			}
 			catch (Exception ex)
 			{
-				AppCore.smethod_0(ex.Message, true, null);
+				AppCore.ShowMsg(ex.Message, true, null);
 			}
 		}
 		private async Task DeletePostals()
@@ -167,7 +167,7 @@ namespace GMTool.UI.Dock.UserTool
 			try
 			{
 				DelePostalStyle delePostalStyle = (DelePostalStyle)Enum.Parse(typeof(DelePostalStyle), this.ComDelPostalStyle.Text);
-				if (AppCore.smethod_2(string.Format("您确定要删除 【{0}】?", delePostalStyle), null) != DialogResult.Yes)
+				if (AppCore.ShowInfo(string.Format("您确定要删除 【{0}】?", delePostalStyle), null) != DialogResult.Yes)
 				{
 					return;
 				}
@@ -180,7 +180,7 @@ namespace GMTool.UI.Dock.UserTool
 							List<PostalSearch> checkedDatas = this.gridPostals.GetCheckedDatas();
 							if (checkedDatas.Count == 0)
 							{
-								AppCore.smethod_0(string.Empty, true, null);
+								AppCore.ShowMsg(string.Empty, true, null);
 								return;
 							}
 							List<int> postalIds = new List<int>();
@@ -191,45 +191,45 @@ namespace GMTool.UI.Dock.UserTool
 								Console.WriteLine(postalSearch.letter_id);
 								letterIds.Add(postalSearch.letter_id);
 							}
-							int deleted = await dnfCommon.method_11(postalIds, sqlSugarClient, letterIds);
+							int deleted = await dnfCommon.删除角色个人邮件(postalIds, sqlSugarClient, letterIds);
 							if (deleted > 0)
 							{
 								this.gridPostals.DeleteCheckRow();
 							}
-							AppCore.smethod_1(string.Format("本次共删除：{0} 封邮件", deleted), false, null);
+							AppCore.ShowStatus(string.Format("本次共删除：{0} 封邮件", deleted), false, null);
 							break;
 						}
 					case DelePostalStyle.选中角色邮件:
 						{
-							List<CharacAllData> characs = AppCore.newTools_0.DockUser.characGridEx1.d(false);
+							List<CharacAllData> characs = AppCore.MainForm.DockUser.characGridEx1.d(false);
 							foreach (CharacAllData charac in characs)
 							{
 								object characName = charac.charac_name;
-								int cleared = await dnfCommon.method_10(charac.charac_no, sqlSugarClient);
-								AppCore.smethod_1(string.Format("{0} 本次清空邮件：{1}封", characName, cleared), false, null);
+								int cleared = await dnfCommon.删除角色邮件(charac.charac_no, sqlSugarClient);
+								AppCore.ShowStatus(string.Format("{0} 本次清空邮件：{1}封", characName, cleared), false, null);
 							}
 							break;
 						}
 					case DelePostalStyle.指定代码邮件:
 						{
-							int cleared = await dnfCommon.method_13(SqlSugar.UtilConvert.ObjToInt(this.textPostalItemIDDel.Text), sqlSugarClient);
-							AppCore.smethod_1(string.Format("指定代码邮件 本次共清空：{0}封邮件", cleared), false, null);
+							int cleared = await dnfCommon.删除角色物品邮件(SqlSugar.UtilConvert.ObjToInt(this.textPostalItemIDDel.Text), sqlSugarClient);
+							AppCore.ShowStatus(string.Format("指定代码邮件 本次共清空：{0}封邮件", cleared), false, null);
 							break;
 						}
 					case DelePostalStyle.全服空邮件:
-						dnfCommon.method_14(sqlSugarClient);
-						AppCore.smethod_1(string.Empty, false, null);
+						dnfCommon.DeleteAllLetter(sqlSugarClient);
+						AppCore.ShowStatus(string.Empty, false, null);
 						break;
 					case DelePostalStyle.全服邮件:
-						dnfCommon.method_15(sqlSugarClient);
-						AppCore.smethod_1(string.Empty, false, null);
+						dnfCommon.DeleteAllPostal(sqlSugarClient);
+						AppCore.ShowStatus(string.Empty, false, null);
 						break;
 				}
 			}
 			catch (Exception ex)
 			{
-				AppCore.smethod_0(ex.Message, true, null);
-				AppCore.smethod_1(ex.Message, false, null);
+				AppCore.ShowMsg(ex.Message, true, null);
+				AppCore.ShowStatus(ex.Message, false, null);
 			}
 		}
 		private FormSearchPostalLog ShowSearchForm(PostalSearch data)
@@ -253,7 +253,7 @@ namespace GMTool.UI.Dock.UserTool
 			PostalSearch data = this.gridPostals.GetFocusedData;
 			if (data == null)
 			{
-				AppCore.smethod_0(string.Empty, true, null);
+				AppCore.ShowMsg(string.Empty, true, null);
 				return;
 			}
 			FormSearchPostalLog form = this.ShowSearchForm(data);
@@ -264,7 +264,7 @@ namespace GMTool.UI.Dock.UserTool
 			PostalSearch data = this.gridPostals.GetFocusedData;
 			if (data == null)
 			{
-				AppCore.smethod_0(string.Empty, true, null);
+				AppCore.ShowMsg(string.Empty, true, null);
 				return;
 			}
 			FormSearchPostalLog form = this.ShowSearchForm(data);
@@ -275,7 +275,7 @@ namespace GMTool.UI.Dock.UserTool
 			PostalSearch data = this.gridPostals.GetFocusedData;
 			if (data == null)
 			{
-				AppCore.smethod_0(string.Empty, true, null);
+				AppCore.ShowMsg(string.Empty, true, null);
 				return;
 			}
 			FormSearchPostalLog form = this.ShowSearchForm(data);
@@ -286,7 +286,7 @@ namespace GMTool.UI.Dock.UserTool
 			PostalSearch data = this.gridPostals.GetFocusedData;
 			if (data == null)
 			{
-				AppCore.smethod_0(string.Empty, true, null);
+				AppCore.ShowMsg(string.Empty, true, null);
 				return;
 			}
 			FormSearchPostalLog form = this.ShowSearchForm(data);
@@ -297,7 +297,7 @@ namespace GMTool.UI.Dock.UserTool
 			PostalSearch data = this.gridPostals.GetFocusedData;
 			if (data == null)
 			{
-				AppCore.smethod_0(string.Empty, true, null);
+				AppCore.ShowMsg(string.Empty, true, null);
 				return;
 			}
 			FormSearchPostalLog form = this.ShowSearchForm(data);

@@ -44,11 +44,11 @@ namespace GMTool.UI.Dock.UserTool
             CharacAllData checkData = this.characGridEx1.CheckData;
             if (checkData == null)
             {
-                AppCore.ShowMsgBox("", true, null);
+                AppCore.ShowMsg("", true, null);
                 return;
             }
             AppCore.SetBusy(true);
-            await this.method_0((uint)SqlSugar.UtilConvert.ObjToInt(e.Item.Tag), CharacStyle.鬼剑士, checkData);
+            await this.ExecJob(SqlSugar.UtilConvert.ObjToInt(e.Item.Tag), CharacStyle.鬼剑士, checkData);
             AppCore.SetBusy(false);
         }
 
@@ -57,11 +57,11 @@ namespace GMTool.UI.Dock.UserTool
             CharacAllData checkData = this.characGridEx1.CheckData;
             if (checkData == null)
             {
-                AppCore.ShowMsgBox("", true, null);
+                AppCore.ShowMsg("", true, null);
                 return;
             }
             AppCore.SetBusy(true);
-            await this.method_0((uint)SqlSugar.UtilConvert.ObjToInt(e.Item.Tag), CharacStyle.神枪手_男, checkData);
+            await this.ExecJob(SqlSugar.UtilConvert.ObjToInt(e.Item.Tag), CharacStyle.神枪手_男, checkData);
             AppCore.SetBusy(false);
         }
 
@@ -70,11 +70,11 @@ namespace GMTool.UI.Dock.UserTool
             CharacAllData checkData = this.characGridEx1.CheckData;
             if (checkData == null)
             {
-                AppCore.ShowMsgBox("", true, null);
+                AppCore.ShowMsg("", true, null);
                 return;
             }
             AppCore.SetBusy(true);
-            await this.method_0((uint)SqlSugar.UtilConvert.ObjToInt(e.Item.Tag), CharacStyle.神枪手_女, checkData);
+            await this.ExecJob(SqlSugar.UtilConvert.ObjToInt(e.Item.Tag), CharacStyle.神枪手_女, checkData);
             AppCore.SetBusy(false);
         }
 
@@ -83,11 +83,11 @@ namespace GMTool.UI.Dock.UserTool
             CharacAllData checkData = this.characGridEx1.CheckData;
             if (checkData == null)
             {
-                AppCore.ShowMsgBox("", true, null);
+                AppCore.ShowMsg("", true, null);
                 return;
             }
             AppCore.SetBusy(true);
-            await this.method_0((uint)SqlSugar.UtilConvert.ObjToInt(e.Item.Tag), CharacStyle.魔法师_女, checkData);
+            await this.ExecJob(SqlSugar.UtilConvert.ObjToInt(e.Item.Tag), CharacStyle.魔法师_女, checkData);
             AppCore.SetBusy(false);
         }
 
@@ -96,76 +96,76 @@ namespace GMTool.UI.Dock.UserTool
             CharacAllData checkData = this.characGridEx1.CheckData;
             if (checkData == null)
             {
-                AppCore.ShowMsgBox("", true, null);
+                AppCore.ShowMsg("", true, null);
                 return;
             }
             AppCore.SetBusy(true);
-            await this.method_0((uint)SqlSugar.UtilConvert.ObjToInt(e.Item.Tag), CharacStyle.魔法师_男, checkData);
+            await this.ExecJob(SqlSugar.UtilConvert.ObjToInt(e.Item.Tag), CharacStyle.魔法师_男, checkData);
             AppCore.SetBusy(false);
         }
 
-        private async void barButtonItem13_ItemClick(object sender, ItemClickEventArgs e)
+        private async void BarFighterFemale_ItemClick(object sender, ItemClickEventArgs e)
         {
             CharacAllData checkData = this.characGridEx1.CheckData;
             if (checkData == null)
             {
-                AppCore.ShowMsgBox("", true, null);
+                AppCore.ShowMsg("", true, null);
                 return;
             }
             AppCore.SetBusy(true);
-            await this.method_0((uint)SqlSugar.UtilConvert.ObjToInt(e.Item.Tag), CharacStyle.格斗家_女, checkData);
+            await this.ExecJob(SqlSugar.UtilConvert.ObjToInt(e.Item.Tag), CharacStyle.格斗家_女, checkData);
             AppCore.SetBusy(false);
         }
 
-        private async void barButtonItem17_ItemClick(object sender, ItemClickEventArgs e)
+        private async void BarFighterMale_ItemClick(object sender, ItemClickEventArgs e)
         {
             CharacAllData checkData = this.characGridEx1.CheckData;
             if (checkData == null)
             {
-                AppCore.ShowMsgBox("", true, null);
+                AppCore.ShowMsg("", true, null);
                 return;
             }
             AppCore.SetBusy(true);
-            await this.method_0((uint)SqlSugar.UtilConvert.ObjToInt(e.Item.Tag), CharacStyle.格斗家_男, checkData);
+            await this.ExecJob(SqlSugar.UtilConvert.ObjToInt(e.Item.Tag), CharacStyle.格斗家_男, checkData);
             AppCore.SetBusy(false);
         }
 
-        private async void barButtonItem18_ItemClick(object sender, ItemClickEventArgs e)
+        private async void BarPriest_ItemClick(object sender, ItemClickEventArgs e)
         {
             CharacAllData checkData = this.characGridEx1.CheckData;
             if (checkData == null)
             {
-                AppCore.ShowMsgBox("", true, null);
+                AppCore.ShowMsg("", true, null);
                 return;
             }
             AppCore.SetBusy(true);
-            await this.method_0((uint)SqlSugar.UtilConvert.ObjToInt(e.Item.Tag), CharacStyle.圣职者, checkData);
+            await this.ExecJob(SqlSugar.UtilConvert.ObjToInt(e.Item.Tag), CharacStyle.圣职者, checkData);
             AppCore.SetBusy(false);
         }
 
-        private async void barButtonItem19_ItemClick(object sender, ItemClickEventArgs e)
+        private async void BarThief_ItemClick(object sender, ItemClickEventArgs e)
         {
             CharacAllData checkData = this.characGridEx1.CheckData;
             if (checkData == null)
             {
-                AppCore.ShowMsgBox("", true, null);
+                AppCore.ShowMsg("", true, null);
                 return;
             }
             AppCore.SetBusy(true);
-            await this.method_0((uint)SqlSugar.UtilConvert.ObjToInt(e.Item.Tag), CharacStyle.暗夜使者, checkData);
+            await this.ExecJob(SqlSugar.UtilConvert.ObjToInt(e.Item.Tag), CharacStyle.暗夜使者, checkData);
             AppCore.SetBusy(false);
         }
 
-        private async void barButtonItem20_ItemClick(object sender, ItemClickEventArgs e)
+        private async void BarDarkKnight_ItemClick(object sender, ItemClickEventArgs e)
         {
             CharacAllData checkData = this.characGridEx1.CheckData;
             if (checkData == null)
             {
-                AppCore.ShowMsgBox("", true, null);
+                AppCore.ShowMsg("", true, null);
                 return;
             }
             AppCore.SetBusy(true);
-            await this.method_0(0u, CharacStyle.暗黑武士, checkData);
+            await this.ExecJob(0, CharacStyle.暗黑武士, checkData);
             AppCore.SetBusy(false);
         }
 

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using GMTool.Models;
 using GMTool.Models.DnfSql.Enums;
+using GMTool.Models.DnfSql.taiwan_billing;
 using GMTool.Models.UI;
 
 namespace GMTool.UI.Dock.UserTool
@@ -20,17 +21,17 @@ namespace GMTool.UI.Dock.UserTool
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        async void BtnChangeJobCreator_Click(object sender, ItemClickEventArgs e)
+        async void BarCreator_ItemClick(object sender, ItemClickEventArgs e)
         {
             var model = this.characGridEx1.CheckData;
             if(model == null)
             {
-                AppCore.SetMsg();
+                AppCore.ShowStatus("", true);
                 return;
             }
-            AppCore.Loading();
+            AppCore.SetBusy();
             await this.ExecJob(0, CharacStyle.缔造者, model);
-            AppCore.Loading(false);
+            AppCore.SetBusy(false);
         }
 
         /// <summary>
@@ -42,9 +43,9 @@ namespace GMTool.UI.Dock.UserTool
             try
             {
                 var m = new DnfCommon();
-                if (await m.UpdateJobAsync(grow_type, job, ((CharacAllData)data).charac_no))
+                if (await m.成长之路跨职(grow_type, job, ((CharacAllData)data).charac_no))
                 {
-                    AppCore.SetMsg($"已将：{((CharacAllData)data).charac_name}({((CharacAllData)data).JobTypeStr}) 转职为：{Res.GetCharGrowType((int)job, grow_type)} 转职前应先退出游戏或切换到其他游戏角色再转职", false);
+                    AppCore.ShowStatus($"已将：{((CharacAllData)data).charac_name}({((CharacAllData)data).JobTypeStr}) 转职为：{Res.GetCharGrowType((int)job, grow_type)} 转职前应先退出游戏或切换到其他游戏角色再转职", false);
                     ((CharacAllData)data).grow_type = grow_type;
                     ((CharacAllData)data).job = (int)job;
                     this.Invoke(new MethodInvoker(() =>
@@ -52,12 +53,12 @@ namespace GMTool.UI.Dock.UserTool
                         this.characGridEx1.Grid.RefreshDataSource();
                     }));
                 }
-                else AppCore.SetMsg();
+                else AppCore.ShowStatus("", true);
             }
             catch (Exception ex)
             {
-                AppCore.SetMsg(ex.Message);
-                AppCore.SetMsg(ex.Message, false);
+                AppCore.ShowStatus(ex.Message, true);
+                AppCore.ShowStatus(ex.Message, false);
             }
         }
 
@@ -86,7 +87,7 @@ namespace GMTool.UI.Dock.UserTool
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        async void BtnSearchOnline_Click(object sender, EventArgs e)
+        async void BtnSearchLoginUser_Click(object sender, EventArgs e)
         {
             await this.SearCharac(SearchUserType.在线用户,null,"当前在线用户：{0}人");
         }
@@ -111,14 +112,14 @@ namespace GMTool.UI.Dock.UserTool
         {
             keyWord = keyWord == null ? this.TextSearchUser.Text : keyWord;
             this.gridUserEx1.SetData(null);
-            AppCore.Loading();
+            AppCore.SetBusy();
             try
             {
                 var m = new DnfCommon();
-                List<SearchUserData> list = await m.GetSearchCharacAsync(searType, keyWord, this.aai.Checked);
+                List<SearchUserData> list = await m.method_5(searType, keyWord, this.checkFilterDummy.Checked);
                 this.gridUserEx1.SetData(list);
                 echoText = echoText == null ? string.Format("查询完毕 共：{0}条记录", list.Count) : string.Format(echoText, list.Count);
-                AppCore.SetMsg(echoText, false);
+                AppCore.ShowStatus(echoText, false);
                 if (searType != SearchUserType.UID && searType != SearchUserType.在线用户 && searType != SearchUserType.注册日期) 
                 {
                     //查询充值信息
@@ -127,9 +128,9 @@ namespace GMTool.UI.Dock.UserTool
             }
             catch (Exception ex)
             {
-                AppCore.SetMsg(ex.Message);
+                AppCore.ShowStatus(ex.Message, true);
             }
-            AppCore.Loading(false);
+            AppCore.SetBusy(false);
         }
 
         /// <summary>
@@ -151,33 +152,55 @@ namespace GMTool.UI.Dock.UserTool
         {
             keyWord = keyWord == null ? this.TextSearchUser.Text : keyWord;
             this.characGridEx1.Grid.DataSource = null;
-            AppCore.Loading();
+            AppCore.SetBusy();
             try
             {
                 var m = new DnfCommon();
-                List<CharacAllData> list = await m.SearchCharacAsync(searType, keyWord, this.aai.Checked);
+                List<CharacAllData> list = await m.method_6(searType, keyWord, this.checkFilterDummy.Checked);
                 this.characGridEx1.Grid.DataSource = list;
                 if(searType== SearchUserType.在线角色)
                 {
-                    AppCore.SetMsg(string.Format("当前在线角色：{0}人", list.Count), false);
+                    AppCore.ShowStatus(string.Format("当前在线角色：{0}人", list.Count), false);
                 }
                 else if (searType== SearchUserType.UID查角色)
                 {
-                    AppCore.SetMsg(string.Format("当前账号共有：{0}个角色", list.Count), false);
+                    AppCore.ShowStatus(string.Format("当前账号共有：{0}个角色", list.Count), false);
                 }
                 else
                 {
-                    AppCore.SetMsg(string.Format("查询完毕 共{0}条记录", list.Count), false);
+                    AppCore.ShowStatus(string.Format("查询完毕 共{0}条记录", list.Count), false);
                     await Task.Run(async()=>await this.GetBillingInfo());
                 }
             }
             catch (Exception ex)
             {
-                AppCore.SetMsg(ex.Message);
+                AppCore.ShowStatus(ex.Message, true);
             }
-            AppCore.Loading(false);
+            AppCore.SetBusy(false);
         }
 
+
+        /// <summary>
+        /// 查询充值信息: the 点券/代币券 balances of the listed accounts, one status line per account that has them
+        /// </summary>
+        async Task GetBillingInfo()
+        {
+            var uids = new List<string>();
+            foreach (var item in this.gridUserEx1.GetAllDatas()) uids.Add(item.UID.ToString());
+            foreach (var item in this.characGridEx1.AllDatas) uids.Add(item.UID.ToString());
+            uids = uids.Distinct().ToList();
+            if (uids.Count == 0) return;
+            var db = AppCore.NowSql.Db(Database.taiwan_billing);
+            var ceras = await db.Queryable<cash_cera>().Where(it => uids.Contains(it.account)).ToListAsync();
+            var points = await db.Queryable<cash_cera_point>().Where(it => uids.Contains(it.account)).ToListAsync();
+            foreach (var uid in uids)
+            {
+                var cera = ceras.FirstOrDefault(a => a.account == uid);
+                var point = points.FirstOrDefault(a => a.account == uid);
+                if (cera != null || point != null)
+                    AppCore.ShowStatus(string.Format("UID：{0} 点券余额：{1} 代币券余额：{2}", uid, cera?.cera ?? 0, point?.cera_point ?? 0), false);
+            }
+        }
 
         /// <summary>
         /// 查CID菜单项点击事件

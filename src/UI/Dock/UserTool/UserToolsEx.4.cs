@@ -15,19 +15,19 @@ namespace GMTool.UI.Dock.UserTool
 {
 	public partial class UserToolsEx : DevExpress.XtraEditors.XtraUserControl
 	{
-		private async void d_Click(object sender, EventArgs e)
+		private async void BtnSearchLoginCharac_Click(object sender, EventArgs e)
 		{
-			await this.method_5(SearchUserType.在线角色, null);
+			await this.SearchCharac(SearchUserType.在线角色, null);
 		}
 
 		private async void BtnSearchToDayRegUsers_Click(object sender, EventArgs e)
 		{
-			await this.method_3(SearchUserType.注册日期, string.Format("{0:yyyy-MM-dd} 00:00:00", DateTime.Now), "今日注册用户：{0}人");
+			await this.SearCharac(SearchUserType.注册日期, string.Format("{0:yyyy-MM-dd} 00:00:00", DateTime.Now), "今日注册用户：{0}人");
 		}
 
 		private async void BtnSearchReg7Day_Click(object sender, EventArgs e)
 		{
-			await this.method_3(SearchUserType.注册日期, string.Format("{0:yyyy-MM-dd} 00:00:00", DateTime.Now.AddDays(-7.0)), "最近七天注册用户：{0}人");
+			await this.SearCharac(SearchUserType.注册日期, string.Format("{0:yyyy-MM-dd} 00:00:00", DateTime.Now.AddDays(-7.0)), "最近七天注册用户：{0}人");
 		}
 
 		private async void BarPunUser_ItemClick(object sender, ItemClickEventArgs e)
@@ -36,7 +36,7 @@ namespace GMTool.UI.Dock.UserTool
 
 			if (searchUserDatas.Count == 0)
 			{
-				AppCore.smethod_0("", true, null);
+				AppCore.ShowMsg("", true, null);
 			}
 			else
 			{
@@ -46,26 +46,26 @@ namespace GMTool.UI.Dock.UserTool
 					uids.Add(searchUserData.UID);
 				}
 				DnfCommon dnfCommon = new DnfCommon(null);
-				AppCore.b(true);
+				AppCore.SetBusy(true);
 				try
 				{
 
-					int result = await dnfCommon.a(uids, true);
+					int result = await dnfCommon.MuteAccounts(uids, true);
 					int num = result;
 					if (num != -1)
 					{
 						foreach (SearchUserData searchUserData2 in searchUserDatas)
 						{
-							AppCore.smethod_1("账号：" + searchUserData2.accountname + " 已被停封", false, null);
+							AppCore.ShowStatus("账号：" + searchUserData2.accountname + " 已被停封", false, null);
 						}
 					}
 				}
 				catch (Exception exception)
 				{
 
-					AppCore.smethod_1(exception.Message, false, null);
+					AppCore.ShowStatus(exception.Message, false, null);
 				}
-				AppCore.b(false);
+				AppCore.SetBusy(false);
 			}
 		}
 
@@ -75,7 +75,7 @@ namespace GMTool.UI.Dock.UserTool
 
 			if (searchUserDatas.Count == 0)
 			{
-				AppCore.smethod_0("", true, null);
+				AppCore.ShowMsg("", true, null);
 			}
 			else
 			{
@@ -85,25 +85,25 @@ namespace GMTool.UI.Dock.UserTool
 					uids.Add(searchUserData.UID);
 				}
 				DnfCommon dnfCommon = new DnfCommon(null);
-				AppCore.b(true);
+				AppCore.SetBusy(true);
 				try
 				{
 
-					int result = await dnfCommon.b(uids);
+					int result = await dnfCommon.UnmuteAccounts(uids);
 					int num = result;
 					if (num != -1)
 					{
 						foreach (SearchUserData searchUserData2 in searchUserDatas)
 						{
-							AppCore.smethod_1("账号：" + searchUserData2.accountname + " 已解封 ", false, null);
+							AppCore.ShowStatus("账号：" + searchUserData2.accountname + " 已解封 ", false, null);
 						}
 					}
 				}
 				catch (Exception exception)
 				{
-					AppCore.smethod_1(exception.Message, false, null);
+					AppCore.ShowStatus(exception.Message, false, null);
 				}
-				AppCore.b(false);
+				AppCore.SetBusy(false);
 			}
 		}
 
@@ -113,22 +113,22 @@ namespace GMTool.UI.Dock.UserTool
 			var userData = this.gridUserEx1.CheckData;
 			if (userData == null)
 			{
-				AppCore.smethod_0("", true, null);
+				AppCore.ShowMsg("", true, null);
 			}
 			else
 			{
-				AppCore.b(true);
+				AppCore.SetBusy(true);
 				try
 				{
-					await new DnfCommon(null).c(userData.UID);
-					AppCore.smethod_1("账号：" + userData.accountname + " 已设置为GM", false, null);
+					await new DnfCommon(null).AddGmAccount(userData.UID);
+					AppCore.ShowStatus("账号：" + userData.accountname + " 已设置为GM", false, null);
 				}
 				catch (Exception exception)
 				{
 
-					AppCore.smethod_1(exception.Message, false, null);
+					AppCore.ShowStatus(exception.Message, false, null);
 				}
-				AppCore.b(false);
+				AppCore.SetBusy(false);
 			}
 		}
 
@@ -138,22 +138,22 @@ namespace GMTool.UI.Dock.UserTool
 			var userData = this.gridUserEx1.CheckData;
 			if (userData == null)
 			{
-				AppCore.smethod_0("", true, null);
+				AppCore.ShowMsg("", true, null);
 			}
 			else
 			{
-				AppCore.b(true);
+				AppCore.SetBusy(true);
 				try
 				{
-					await new DnfCommon(null).d(userData.UID);
-					AppCore.smethod_1("账号：" + userData.accountname + " 已被取消GM", false, null);
+					await new DnfCommon(null).RemoveGmAccount(userData.UID);
+					AppCore.ShowStatus("账号：" + userData.accountname + " 已被取消GM", false, null);
 				}
 				catch (Exception exception)
 				{
 
-					AppCore.smethod_1(exception.Message, false, null);
+					AppCore.ShowStatus(exception.Message, false, null);
 				}
-				AppCore.b(false);
+				AppCore.SetBusy(false);
 			}
 		}
 
@@ -163,22 +163,22 @@ namespace GMTool.UI.Dock.UserTool
 			var userData = this.gridUserEx1.CheckData;
 			if (userData == null)
 			{
-				AppCore.smethod_0("", true, null);
+				AppCore.ShowMsg("", true, null);
 			}
 			else
 			{
-				AppCore.b(true);
+				AppCore.SetBusy(true);
 				try
 				{
-					await new DnfCommon(null).e(userData.UID);
-					AppCore.smethod_1("已为账号:" + userData.accountname + "临时解除一个角色创建限制", false, null);
+					await new DnfCommon(null).LimitCreateCharacter(userData.UID);
+					AppCore.ShowStatus("已为账号:" + userData.accountname + "临时解除一个角色创建限制", false, null);
 				}
 				catch (Exception exception)
 				{
 
-					AppCore.smethod_1(exception.Message, false, null);
+					AppCore.ShowStatus(exception.Message, false, null);
 				}
-				AppCore.b(false);
+				AppCore.SetBusy(false);
 			}
 		}
 
@@ -187,22 +187,22 @@ namespace GMTool.UI.Dock.UserTool
 			var userData = this.gridUserEx1.CheckData;
 			if (userData == null)
 			{
-				AppCore.smethod_0("", true, null);
+				AppCore.ShowMsg("", true, null);
 			}
 			else
 			{
-				AppCore.b(true);
+				AppCore.SetBusy(true);
 				try
 				{
-					await new DnfCommon(null).f(userData.UID);
-					AppCore.smethod_1("已为账号:" + userData.accountname + "增加一个角色栏位", false, null);
+					await new DnfCommon(null).AddCharacterSlot(userData.UID);
+					AppCore.ShowStatus("已为账号:" + userData.accountname + "增加一个角色栏位", false, null);
 				}
 				catch (Exception exception)
 				{
 
-					AppCore.smethod_1(exception.Message, false, null);
+					AppCore.ShowStatus(exception.Message, false, null);
 				}
-				AppCore.b(false);
+				AppCore.SetBusy(false);
 			}
 		}
 

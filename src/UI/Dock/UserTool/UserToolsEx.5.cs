@@ -6,27 +6,28 @@ using DevExpress.XtraEditors;
 using GMTool.Models.DnfSql.Enums;
 using GMTool.Models.DnfSql.taiwan_cain;
 using GMTool.Models.UI;
+using GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data;
 using SqlSugar;
 
 namespace GMTool.UI.Dock.UserTool
 {
 	public partial class UserToolsEx : XtraUserControl
 	{
-		private async void a5_ItemClick(object sender, ItemClickEventArgs e)
+		private async void BarSuperFunction_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			AppCore.b(true);
+			AppCore.SetBusy(true);
 			try
 			{
 				CharacAllData charData = this.characGridEx1.CheckData;
 				if (charData == null)
 				{
-					AppCore.smethod_0("", true, null);
-					AppCore.b(false);
+					AppCore.ShowMsg("", true, null);
+					AppCore.SetBusy(false);
 					return;
 				}
-				if (AppCore.smethod_2("您确定执行以下操作吗？\r\n\r\n为角色：【" + charData.charac_name + "】 " + e.Link.Caption, null) != DialogResult.Yes)
+				if (AppCore.ShowInfo("您确定执行以下操作吗？\r\n\r\n为角色：【" + charData.charac_name + "】 " + e.Link.Caption, null) != DialogResult.Yes)
 				{
-					AppCore.b(false);
+					AppCore.SetBusy(false);
 					return;
 				}
 				SqlSugarClient SqlSugarClient = AppCore.NowSql.Db(Database.taiwan_cain, null, true);
@@ -64,7 +65,7 @@ namespace GMTool.UI.Dock.UserTool
 						}
 						else
 						{
-							AppCore.smethod_0("", true, null);
+							AppCore.ShowMsg("", true, null);
 						}
 						break;
 					case "装备一键解锁":
@@ -126,11 +127,11 @@ namespace GMTool.UI.Dock.UserTool
 							}
 							num5++;
 						}
-						AppCore.smethod_1(stringBuilder.ToString(), false, null);
+						AppCore.ShowStatus(stringBuilder.ToString(), false, null);
 						num = 0;
 						break;
 				}
-				AppCore.smethod_1(string.Concat(new string[]
+				AppCore.ShowStatus(string.Concat(new string[]
 				{
 					"为角色：【",
 					charData.charac_name,
@@ -141,10 +142,10 @@ namespace GMTool.UI.Dock.UserTool
 			}
 			catch (Exception ex)
 			{
-				AppCore.smethod_0(ex.Message, true, null);
-				AppCore.smethod_1(ex.Message, false, null);
+				AppCore.ShowMsg(ex.Message, true, null);
+				AppCore.ShowStatus(ex.Message, false, null);
 			}
-			AppCore.b(false);
+			AppCore.SetBusy(false);
 		}
 	}
 }

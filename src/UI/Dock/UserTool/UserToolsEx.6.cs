@@ -26,7 +26,7 @@ namespace GMTool.UI.Dock.UserTool
             var characData = this.characGridEx1.CheckData;
             if (characData == null)
             {
-                AppCore.outputText2("", true);
+                AppCore.ShowStatus("", true);
                 return;
             }
             #endregion
@@ -44,12 +44,12 @@ namespace GMTool.UI.Dock.UserTool
 
                 if (characData.login_status == true)
                 {
-                    AppCore.outputText2("请让该角色下线：" + characData.charac_name + "\r\n\r\n然后点击确定", false);
+                    AppCore.ShowStatus("请让该角色下线：" + characData.charac_name + "\r\n\r\n然后点击确定", false);
                 }
 
                 await dnfCommon.ClearTradingRestrictions(list);
 
-                AppCore.outputText2("", false);
+                AppCore.ShowStatus("", false);
 
                 SqlDB = null;
                 dnfCommon = null;
@@ -58,7 +58,7 @@ namespace GMTool.UI.Dock.UserTool
             }
             catch (Exception ex)
             {
-                AppCore.outputText2(ex.Message.ToString(), true);
+                AppCore.ShowStatus(ex.Message.ToString(), true);
             }
         }
 
@@ -70,18 +70,18 @@ namespace GMTool.UI.Dock.UserTool
         private async void BarAddPostalArrSendChardatas_ItemClick(object sender, ItemClickEventArgs e)
         {
             this.xtraTabControl1.SelectedTabPageIndex = 1;
-            var datas = this.characGridEx1.GetCheckCharacListAllData();
+            var datas = this.characGridEx1.d(false);
 
             if (datas.Count == 0)
             {
-                AppCore.outputText2("", true);
+                AppCore.ShowStatus("", true);
                 return;
             }
 
-            AppCore.outputText2Loading(true);
-            await Task.Run(async () => await ((PanSendPostalArr)PanSendPostalArr).AddSendDatas(datas));
+            AppCore.SetBusy(true);
+            await Task.Run(async () => await panSendPostalArr.SetCharacs(datas));
 
-            AppCore.outputText2Loading(false);
+            AppCore.SetBusy(false);
         }
 
         /// <summary>
@@ -89,11 +89,11 @@ namespace GMTool.UI.Dock.UserTool
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private async void a4_ItemClick(object sender, ItemClickEventArgs e)
+        private async void BarClearPostal_ItemClick(object sender, ItemClickEventArgs e)
         {
-            AppCore.outputText2Loading(true);
+            AppCore.SetBusy(true);
             await Task.Run(async () => await ClearAllPostals());
-            AppCore.outputText2Loading(false);
+            AppCore.SetBusy(false);
         }
 
         /// <summary>
@@ -105,11 +105,11 @@ namespace GMTool.UI.Dock.UserTool
             #region 清空角色的所有邮件
             try
             {
-                var list = this.characGridEx1.GetCheckCharacListAllData();//获取选中的角色数据
+                var list = this.characGridEx1.d(false);//获取选中的角色数据
 
                 if (list.Count == 0)
                 {
-                    AppCore.outputText2("", true);
+                    AppCore.ShowStatus("", true);
                     return;
                 }
 
@@ -121,16 +121,16 @@ namespace GMTool.UI.Dock.UserTool
                 {
                     var sid = item.charac_name;
 
-                    var code = await dnf.ClearRoleAllPostal(item.charac_no, SqlDB);
+                    var code = await dnf.删除角色邮件(item.charac_no, SqlDB);
 
-                    AppCore.outputText2NoEnd(string.Format("{0} 本次共清空：{1}封邮件", sid, code), false);
+                    AppCore.ShowStatus(string.Format("{0} 本次共清空：{1}封邮件", sid, code), false);
 
                     sid = null;
                 }
             }
             catch (Exception ex)
             {
-                AppCore.outputText2(ex.Message.ToString(), true);
+                AppCore.ShowStatus(ex.Message.ToString(), true);
             }
             #endregion
         }
@@ -140,13 +140,13 @@ namespace GMTool.UI.Dock.UserTool
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private async void f_Click(object sender, EventArgs e)
+        private async void BtnUpdatePassWord_Click(object sender, EventArgs e)
         {
             #region 基础验证
             var userData = gridUserEx1.CheckData;
             if (userData == null)
             {
-                AppCore.outputText2("", false);
+                AppCore.ShowStatus("", false);
                 return;
             }
             #endregion
@@ -156,16 +156,16 @@ namespace GMTool.UI.Dock.UserTool
 
             if (showFrom.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                var pwdMd5 = StrHelper.GetMD5(showFrom.Value);
+                var pwdMd5 = StrHelper.GetMD5(showFrom.string_0);
 
                 var SqlDB = AppCore.NowSql.Db(Database.d_taiwan);
                 DnfCommon dnf = new DnfCommon(SqlDB);
 
-                var result = await dnf.ResetPassword(userData.UID, showFrom.Value);
+                var result = await dnf.method_1(userData.UID, showFrom.string_0);
 
                 string codeMsg = result;
 
-                AppCore.outputText2(codeMsg, false);
+                AppCore.ShowStatus(codeMsg, false);
 
                 pwdMd5 = null;
                 SqlDB = null;

@@ -40,7 +40,7 @@ namespace GMTool.UI.Dock.UserTool
 			characGridEx1.SizeChanged += characGridEx1_SizeChanged;
 			gridUserEx1.Grid.MouseUp += UserGrid_MouseUp;
 			characGridEx1.Grid.MouseUp += CharacGrid_MouseUp;
-			var enums = EnumberHelper.EnumToList<PVPGrade>();
+			var enums = EnumberHelper.EnumToList<CharacExplainSS.PvpGrade>();
 			foreach (var item in enums)
 			{
 				BarButtonItem barButtonItem = new BarButtonItem();
@@ -79,7 +79,7 @@ namespace GMTool.UI.Dock.UserTool
 			{
 				if (e.KeyChar == '\r')
 				{
-					SearchUserType defautSearchUserType = AppCore.gameData_0.GmtoolSet.DefautSearchUserType;
+					SearchUserType defautSearchUserType = AppCore.CurrentGameData.GmtoolSet.DefautSearchUserType;
 					SearchUserType searchUserType = defautSearchUserType;
 					switch (searchUserType)
 					{
@@ -100,11 +100,11 @@ namespace GMTool.UI.Dock.UserTool
 							return;
 
 						case SearchUserType.在线用户:
-							e_Click(null, null);
+							BtnSearchLoginUser_Click(null, null);
 							return;
 
 						case SearchUserType.在线角色:
-							d_Click(null, null);
+							BtnSearchLoginCharac_Click(null, null);
 							return;
 
 						case SearchUserType.IP:
@@ -119,13 +119,13 @@ namespace GMTool.UI.Dock.UserTool
 			}
 			catch (Exception ex)
 			{
-				AppCore.smethod_0(ex.Message, isPrompt_0: false);
+				AppCore.ShowMsg(ex.Message, false);
 			}
 		}
 
 		private void xtraTabControl1_SelectedPageChanged(object sender, TabPageChangedEventArgs e)
 		{
-			AppCore.b();
+			AppCore.SetBusy();
 			XtraTabNames xtraTabNames_ = (XtraTabNames)Enum.Parse(typeof(XtraTabNames), e.Page.Text);
 			XtraTabNames xtraTabNames2 = xtraTabNames_;
 
@@ -220,7 +220,7 @@ namespace GMTool.UI.Dock.UserTool
 					}
 					break;
 			}
-			AppCore.b(isStart_0: false);
+			AppCore.SetBusy(false);
 		}
 
 		private void UserToolsEx_Load(object sender, EventArgs e)
@@ -229,7 +229,7 @@ namespace GMTool.UI.Dock.UserTool
 
 		public void SetDefautSearchEditText()
 		{
-			TextSearchUser.Text = AppCore.gameData_0.GmtoolSet.DefautSearchUserText;
+			TextSearchUser.Text = AppCore.CurrentGameData.GmtoolSet.DefautSearchUserText;
 		}
 
 		private void CharacGrid_MouseUp(object sender, MouseEventArgs e)
@@ -252,7 +252,7 @@ namespace GMTool.UI.Dock.UserTool
 
 		private void characGridEx1_SizeChanged(object sender, EventArgs e)
 		{
-			userAttributes.Left = splitContainerUser.Panel2.Left;
+			panelLoginCharacBtns.Left = splitContainerUser.Panel2.Left;
 			if (PanSendPostal != null)
 			{
 				PanSendPostal.method_0(splitContainerUser.Panel2.Width);
@@ -269,7 +269,7 @@ namespace GMTool.UI.Dock.UserTool
 		{
 			if (!string.IsNullOrEmpty(TextSearchUser.Text))
 			{
-				int num = searchKeyWordLogs.FindIndex(method_11);
+				int num = searchKeyWordLogs.FindIndex(x => IsSearchKeyWordMatch(x) != 0);
 				if (num != -1)
 				{
 					searchKeyWordLogs.RemoveAt(num);
@@ -315,7 +315,7 @@ namespace GMTool.UI.Dock.UserTool
 				}
 				catch (Exception ex)
 				{
-					AppCore.smethod_1(ex.Message, isPrompt_0: false);
+					AppCore.ShowStatus(ex.Message, false);
 				}
 			}
 		}
@@ -385,7 +385,7 @@ namespace GMTool.UI.Dock.UserTool
 			}
 			catch (Exception ex)
 			{
-				AppCore.smethod_0(ex.Message, isPrompt_0: true);
+				AppCore.ShowMsg(ex.Message, true);
 			}
 		}
 
@@ -409,19 +409,19 @@ namespace GMTool.UI.Dock.UserTool
 			FormBackupsCharac formBackupsCharac = new FormBackupsCharac
 			{
 				StartPosition = FormStartPosition.CenterParent,
-				list_0 = characGridEx1.d(isEnable_0: false)
+				characList = characGridEx1.d(isEnable_0: false)
 			};
 			formBackupsCharac.ShowDialog();
 		}
 
 		private void BarPVPGrade_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			AppCore.b();
+			AppCore.SetBusy();
 			int num = e.Item.Tag.ObjToInt();
 			CharacAllData characAllData_ = characGridEx1.CheckData;
 			if (characAllData_ == null)
 			{
-				AppCore.smethod_0("", isPrompt_0: true);
+				AppCore.ShowMsg("", true);
 				return;
 			}
 			try
@@ -431,24 +431,24 @@ namespace GMTool.UI.Dock.UserTool
 					string sql = "Update taiwan_cain.pvp_result SET pvp_grade = @pvpGrade where charac_no = @characNo";
 					if (sqlSugarClient.Ado.ExecuteCommand(sql, new SugarParameter("@pvpGrade", num), new SugarParameter("@characNo", characAllData_.charac_no)) > 0)
 					{
-						AppCore.smethod_1($"{characAllData_.charac_name} PVP等级已修改为：{(PVPGrade)num}", isPrompt_0: false);
+						AppCore.ShowStatus($"{characAllData_.charac_name} PVP等级已修改为：{(CharacExplainSS.PvpGrade)num}", false);
 					}
 					else
 					{
-						AppCore.smethod_0("", isPrompt_0: true);
+						AppCore.ShowMsg("", true);
 					}
 				}
 			}
 			catch (Exception ex)
 			{
-				AppCore.smethod_0(ex.Message, isPrompt_0: true);
+				AppCore.ShowMsg(ex.Message, true);
 			}
-			AppCore.b(isStart_0: false);
+			AppCore.SetBusy(false);
 		}
 
 		private void BarAddToGuildMember_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			AppCore.smethod_0("", isPrompt_0: false);
+			AppCore.ShowMsg("", false);
 		}
 
 		private void BarCharacAttributes_ItemClick(object sender, ItemClickEventArgs e)
@@ -456,7 +456,7 @@ namespace GMTool.UI.Dock.UserTool
 			CharacAllData characAllData_ = characGridEx1.CheckData;
 			if (characAllData_ == null)
 			{
-				AppCore.smethod_0("", isPrompt_0: true);
+				AppCore.ShowMsg("", true);
 				return;
 			}
 			FormCharacAttributes formCharacAttributes = new FormCharacAttributes
@@ -512,17 +512,17 @@ namespace GMTool.UI.Dock.UserTool
 
 		private Component component5;
 
-		private BarButtonItem BtnSearchCID;
+		private SimpleButton BtnSearchCID;
 
-		private BarButtonItem BtnSearchUID;
+		private SimpleButton BtnSearchUID;
 
-		private BarButtonItem BtnSearchCharacName;
+		private SimpleButton BtnSearchCharacName;
 
-		private BarButtonItem BtnSearchUser;
+		private SimpleButton BtnSearchUser;
 
 		private LookUpEdit TextSearchUser;
 
-		private BarButtonItem BtnSearchIP;
+		private SimpleButton BtnSearchIP;
 
 		private PanelControl panelControl1;
 
@@ -532,9 +532,9 @@ namespace GMTool.UI.Dock.UserTool
 
 		private PanelControl panelControl2;
 
-		private BarButtonItem BtnSearchToDayRegUsers;
+		private SimpleButton BtnSearchToDayRegUsers;
 
-		private BarButtonItem BtnSearchReg7Day;
+		private SimpleButton BtnSearchReg7Day;
 
 		private XtraTabControl xtraTabControl1;
 		public GridUserEx gridUserEx1;
@@ -809,6 +809,30 @@ namespace GMTool.UI.Dock.UserTool
 		private Component component10;
 
 		private Component component11;
+
+		private PanelControl panel_UserButtons;
+
+		private PanelControl panelLoginCharacBtns;
+
+		private SimpleButton BtnSearchLoginCharac;
+
+		private SimpleButton BtnSearchLoginUser;
+
+		private SimpleButton BtnUpdatePassWord;
+
+		private CheckEdit checkFilterDummy;
+
+		private BarButtonItem BarClearPostal;
+
+		private BarButtonItem barButtonItem68;
+
+		private BarButtonItem barButtonItem69;
+
+		private BarButtonItem barButtonItem70;
+
+		private PopupMenu popupMenu1;
+
+		private PopupMenu popupMenu2;
 
 		#endregion Fields
 	}

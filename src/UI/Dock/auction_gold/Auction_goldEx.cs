@@ -18,6 +18,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Navigation = DevExpress.XtraBars.Navigation;
+using Enums = GMTool.Models.DnfSql.Enums;
 
 namespace GMTool.UI.Dock.auction_gold
 {
@@ -64,11 +65,13 @@ namespace GMTool.UI.Dock.auction_gold
 
         private BarCheckItem CheckAutuctionCreaIsOpen;
 
+        private bool IsLoaded;
+
         private async void Auction_goldEx_Load(object sender, EventArgs e)
         {
             Enabled = false;
             progressPanel1.Visible = true;
-            AppCore.b(true);
+            AppCore.SetBusy(true);
             await Task.Run(new Func<Task>(InitAuctionDataAsync));
             var visibleColumns = new Dictionary<string, string>
             {
@@ -89,7 +92,7 @@ namespace GMTool.UI.Dock.auction_gold
             BarCheckGrid1All.ItemClick += CheckAllRows;
             BarDeleteGrid1CheckRows.ItemClick += DeleteCheckedRows;
             Enabled = true;
-            AppCore.b(false);
+            AppCore.SetBusy(false);
             progressPanel1.Visible = false;
             IsLoaded = true;
         }
@@ -145,29 +148,29 @@ namespace GMTool.UI.Dock.auction_gold
             }
             else
             {
-                AppCore.b(true);
+                AppCore.SetBusy(true);
                 try
                 {
                     if (CheckAutuctionGoldIsOpen.Checked)
                     {
                         AppCore.NowSql.AddTableDb(Enums.Database.taiwan_cain_auction_gold, $"auction_history_{DateTime.Now.ToString("yyyyMM")}").CodeFirst.SetStringDefaultLength(200).InitTables(typeof(auction_history_201608));
-                        AppCore.NowSql.AddTableDb(Enums.Database.taiwan_cain_auction_gold, $"auction_history_buyer_{DateTime.Now.ToString("yyyyMM")}").CodeFirst.SetStringDefaultLength(200).InitTables(typeof(auction_history_buyer_201608));
-                        AppCore.smethod_1("", false, null);
+                        AppCore.NowSql.AddTableDb(Enums.Database.taiwan_cain_auction_gold, $"auction_history_buyer_{DateTime.Now.ToString("yyyyMM")}").CodeFirst.SetStringDefaultLength(200).InitTables(typeof(global::GMTool.Models.DnfSql.taiwan_cain_auction_crea.auction_history_buyer_201608));
+                        AppCore.ShowStatus("", false, null);
                     }
                     else
                     {
                         var db = AppCore.NowSql.Db(Enums.Database.taiwan_cain_auction_gold, null, true);
                         db.DbMaintenance.DropTable($"auction_history_{DateTime.Now.ToString("yyyyMM")}");
                         db.DbMaintenance.DropTable($"auction_history_buyer_{DateTime.Now.ToString("yyyyMM")}");
-                        AppCore.smethod_1("", false, null);
+                        AppCore.ShowStatus("", false, null);
                     }
                 }
                 catch (Exception ex)
                 {
-                    AppCore.b(false);
-                    AppCore.smethod_1("开关拍卖行Error:" + ex.Message, true, null);
+                    AppCore.SetBusy(false);
+                    AppCore.ShowStatus("开关拍卖行Error:" + ex.Message, true, null);
                 }
-                AppCore.b(false);
+                AppCore.SetBusy(false);
             }
         }
 
@@ -188,29 +191,29 @@ namespace GMTool.UI.Dock.auction_gold
             }
             else
             {
-                AppCore.b(true);
+                AppCore.SetBusy(true);
                 try
                 {
                     if (CheckAutuctionCreaIsOpen.Checked)
                     {
-                        AppCore.NowSql.AddTableDb(Enums.Database.taiwan_cain_auction_cera, $"auction_history_{DateTime.Now.ToString("yyyyMM")}").CodeFirst.SetStringDefaultLength(200).InitTables(typeof(global::GMTool.Models.DnfSql.taiwan_cain_auction_crea.auction_history_201608));
+                        AppCore.NowSql.AddTableDb(Enums.Database.taiwan_cain_auction_cera, $"auction_history_{DateTime.Now.ToString("yyyyMM")}").CodeFirst.SetStringDefaultLength(200).InitTables(typeof(auction_history_201608));
                         AppCore.NowSql.AddTableDb(Enums.Database.taiwan_cain_auction_cera, $"auction_history_buyer_{DateTime.Now.ToString("yyyyMM")}").CodeFirst.SetStringDefaultLength(200).InitTables(typeof(global::GMTool.Models.DnfSql.taiwan_cain_auction_crea.auction_history_buyer_201608));
-                        AppCore.smethod_1("", false, null);
+                        AppCore.ShowStatus("", false, null);
                     }
                     else
                     {
                         var db = AppCore.NowSql.Db(Enums.Database.taiwan_cain_auction_cera, null, true);
                         db.DbMaintenance.DropTable($"auction_history_{DateTime.Now.ToString("yyyyMM")}");
                         db.DbMaintenance.DropTable($"auction_history_buyer_{DateTime.Now.ToString("yyyyMM")}");
-                        AppCore.smethod_1("", false, null);
+                        AppCore.ShowStatus("", false, null);
                     }
                 }
                 catch (Exception ex)
                 {
-                    AppCore.b(false);
-                    AppCore.smethod_1("开关拍卖行Error:" + ex.Message, true, null);
+                    AppCore.SetBusy(false);
+                    AppCore.ShowStatus("开关拍卖行Error:" + ex.Message, true, null);
                 }
-                AppCore.b(false);
+                AppCore.SetBusy(false);
             }
         }
 
@@ -498,13 +501,13 @@ namespace GMTool.UI.Dock.auction_gold
             List<AuctionMain> checkedDatas = gridAuctions.GetCheckedDatas();
             if (checkedDatas.Count > 0)
             {
-                AppCore.b(true);
+                AppCore.SetBusy(true);
                 try
                 {
                     List<int> ids = checkedDatas.Select((AuctionMain it) => it.auction_id)
                         .ToList();
                     int num = ids.Count;
-                    AppCore.smethod_1(num.ToString(), false, null);
+                    AppCore.ShowStatus(num.ToString(), false, null);
                     SqlSugarClient sqlSugarClient = AppCore.NowSql.Db(Enums.Database.gmtool_2021, null, true);
                     int deleted = await sqlSugarClient.Deleteable<AuctionMain_GMTool>()
                         .In(ids)
@@ -516,10 +519,10 @@ namespace GMTool.UI.Dock.auction_gold
                 }
                 catch (Exception ex)
                 {
-                    AppCore.b(false);
-                    AppCore.smethod_1(ex.Message, true, null);
+                    AppCore.SetBusy(false);
+                    AppCore.ShowStatus(ex.Message, true, null);
                 }
-                AppCore.b(false);
+                AppCore.SetBusy(false);
             }
         }
 
@@ -539,7 +542,7 @@ namespace GMTool.UI.Dock.auction_gold
             }
             catch (Exception ex)
             {
-                AppCore.smethod_1("创建拍卖行数据Model发生错误：" + ex.Message, false, null);
+                AppCore.ShowStatus("创建拍卖行数据Model发生错误：" + ex.Message, false, null);
             }
         }
 
@@ -557,8 +560,8 @@ namespace GMTool.UI.Dock.auction_gold
             }
             catch (Exception ex)
             {
-                AppCore.b(false);
-                AppCore.smethod_1("刷新拍卖行模板时发生错误：" + ex.Message, false, null);
+                AppCore.SetBusy(false);
+                AppCore.ShowStatus("刷新拍卖行模板时发生错误：" + ex.Message, false, null);
             }
         }
 
@@ -570,7 +573,7 @@ namespace GMTool.UI.Dock.auction_gold
             };
             if (((Form)form).ShowDialog() == DialogResult.OK)
             {
-                AppCore.b(true);
+                AppCore.SetBusy(true);
                 try
                 {
                     SqlSugarClient sqlSugarClient = AppCore.NowSql.Db(Enums.Database.gmtool_2021, new ConfigureExternalServices
@@ -581,7 +584,7 @@ namespace GMTool.UI.Dock.auction_gold
                             {
                                 column.IsIdentity = true;
                             }
-                            AppCore.smethod_1(column.PropertyName, false, null);
+                            AppCore.ShowStatus(column.PropertyName, false, null);
                         }
                     }, true);
                     AuctionMain_GMTool v = await sqlSugarClient.Insertable(form.ResultData)
@@ -594,38 +597,38 @@ namespace GMTool.UI.Dock.auction_gold
                 }
                 catch (Exception ex)
                 {
-                    AppCore.b(false);
-                    AppCore.smethod_1(ex.Message, true, null);
+                    AppCore.SetBusy(false);
+                    AppCore.ShowStatus(ex.Message, true, null);
                 }
-                AppCore.b(false);
+                AppCore.SetBusy(false);
             }
         }
 
         private async void BarRefItems_ItemClick(object sender, ItemClickEventArgs e)
         {
-            AppCore.b(true);
+            AppCore.SetBusy(true);
             SqlSugarClient db = AppCore.NowSql.Db(Enums.Database.gmtool_2021, null, true);
             await LoadAuctionTemplatesAsync(db);
-            AppCore.b(false);
+            AppCore.SetBusy(false);
         }
 
         private async void BtnAddAuctionGoldItems_ItemClick(object sender, ItemClickEventArgs e)
         {
             if (TextAddNumber.EditValue == null || UtilConvert.ObjToInt(TextAddNumber.EditValue) <= 0)
             {
-                AppCore.smethod_0("", true, null);
+                AppCore.ShowMsg("", true, null);
                 return;
             }
             if (gridAuctions.CheckedRowCount == 0)
             {
-                AppCore.smethod_0("", true, null);
+                AppCore.ShowMsg("", true, null);
                 return;
             }
             Enabled = false;
-            AppCore.b(true);
+            AppCore.SetBusy(true);
             await Task.Run(new Action(AddAuctionItems));
             Enabled = true;
-            AppCore.b(false);
+            AppCore.SetBusy(false);
         }
 
         private async void AddAuctionItems()
@@ -635,9 +638,9 @@ namespace GMTool.UI.Dock.auction_gold
                 int count = UtilConvert.ObjToInt(TextAddNumber.EditValue);
                 Enums.Auction_gold_AddStyle addStyle = (Enums.Auction_gold_AddStyle)Enum.Parse(typeof(Enums.Auction_gold_AddStyle), ComStyle.EditValue.ToString());
                 List<AuctionMain> checkedDatas = gridAuctions.GetCheckedDatas();
-                if (AppCore.gameData_0.GmtoolSet.Auction_goldOwID < 2000000L)
+                if (AppCore.CurrentGameData.GmtoolSet.Auction_goldOwID < 2000000L)
                 {
-                    AppCore.gameData_0.GmtoolSet.Auction_goldOwID = 2000001L;
+                    AppCore.CurrentGameData.GmtoolSet.Auction_goldOwID = 2000001L;
                 }
                 SqlSugarClient sqlSugarClient = AppCore.NowSql.Db(Enums.Database.taiwan_cain_auction_gold, null, true);
                 int maxId = await sqlSugarClient.Queryable<AuctionMain>()
@@ -649,10 +652,12 @@ namespace GMTool.UI.Dock.auction_gold
                 List<AuctionMain> auctions = new List<AuctionMain>();
                 for (int round = 0; round < count; round = checked(round + 1))
                 {
-                    foreach (AuctionMain row in checkedDatas)
+                    // Each round fills copies, so the templates in the grid keep their own ids.
+                    List<AuctionMain> roundRows = StrHelper.List_Clone<AuctionMain>(checkedDatas);
+                    foreach (AuctionMain row in roundRows)
                     {
                         auctionId = checked(auctionId + 1);
-                        GMToolSetting gmtoolSet = AppCore.gameData_0.GmtoolSet;
+                        GMTool.Models.DnfSql.GMTool_2021.GMToolSetting gmtoolSet = AppCore.CurrentGameData.GmtoolSet;
                         gmtoolSet.Auction_goldOwID = checked(gmtoolSet.Auction_goldOwID + 1L);
                         row.auction_id = auctionId;
                         row.buyer_name = string.Empty;
@@ -677,16 +682,16 @@ namespace GMTool.UI.Dock.auction_gold
                             }
                         }
                     }
-                    auctions.AddRange(StrHelper.List_Clone<AuctionMain>(checkedDatas));
+                    auctions.AddRange(roundRows);
                 }
                 int added = await sqlSugarClient.Insertable(auctions).ExecuteCommandAsync();
                 sqlSugarClient.Close();
-                AppCore.smethod_1(string.Format("上架成功 本次共上架：{0}个商品 重启服务端生效", added), false, null);
+                AppCore.ShowStatus(string.Format("上架成功 本次共上架：{0}个商品 重启服务端生效", added), false, null);
             }
             catch (Exception ex)
             {
-                AppCore.b(false);
-                AppCore.smethod_1(ex.Message, true, null);
+                AppCore.SetBusy(false);
+                AppCore.ShowStatus(ex.Message, true, null);
             }
         }
     }

@@ -140,25 +140,25 @@ namespace GMTool.UI.Dock.auction_gold
             };
             if (this.item_id.Text.Length == 0)
             {
-                AppCore.smethod_0("", true, this);
+                AppCore.ShowMsg("", true, this);
                 this.item_id.Focus();
                 return;
             }
             if (this.add_info.Text.Length == 0)
             {
-                AppCore.smethod_0("", true, this);
+                AppCore.ShowMsg("", true, this);
                 this.add_info.Focus();
                 return;
             }
             if (this.unit_price.Text.Length == 0)
             {
-                AppCore.smethod_0("", true, this);
+                AppCore.ShowMsg("", true, this);
                 this.unit_price.Focus();
                 return;
             }
             if (this.unit_price.Text.ObjToInt() <= 0)
             {
-                AppCore.smethod_0("", true, this);
+                AppCore.ShowMsg("", true, this);
                 this.unit_price.Focus();
                 return;
             }
@@ -170,11 +170,11 @@ namespace GMTool.UI.Dock.auction_gold
                     base.DialogResult = DialogResult.OK;
                     return;
                 }
-                AppCore.smethod_0("", true, this);
+                AppCore.ShowMsg("", true, this);
                 this.endurance.Focus();
                 return;
             }
-            AppCore.smethod_0(string.Format("商品总价不能超过20E！ 当前商品总价：{0}\r\n\r\n商品总价计算方式为：单价 x 道具数量 请重新设置单价或道具数量", num), true, this);
+            AppCore.ShowMsg(string.Format("商品总价不能超过20E！ 当前商品总价：{0}\r\n\r\n商品总价计算方式为：单价 x 道具数量 请重新设置单价或道具数量", num), true, this);
         }
 
         protected override void Dispose(bool disposing)

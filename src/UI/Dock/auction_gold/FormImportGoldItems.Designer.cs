@@ -33,6 +33,15 @@ namespace GMTool.UI.Dock.auction_gold
             return db;
         }
 
+        /// <summary>
+        /// Locks the form while an import runs.
+        /// </summary>
+        private void ShowLoading(bool isShow)
+        {
+            this.Enabled = !isShow;
+            this.UseWaitCursor = isShow;
+        }
+
         protected override void Dispose(bool disposing)
         {
             if ((disposing && (this.__components != null)))
@@ -105,11 +114,11 @@ namespace GMTool.UI.Dock.auction_gold
             try
             {
                 this.ShowLoading(true);
-                List<AuctionMain> list = await Models.ConfCommon.e();
+                List<AuctionMain> list = await Models.ConfCommon.GetAuctionMainsAsync();
                 if (list == null)
                 {
                     this.ShowLoading(false);
-                    AppCore.smethod_0("////b2ErHkmjr0i6HOYzaQ==", false, null);
+                    AppCore.ShowMsg("////b2ErHkmjr0i6HOYzaQ==", false, null);
                     return;
                 }
                 else
@@ -121,13 +130,13 @@ namespace GMTool.UI.Dock.auction_gold
                     SqlSugarClient scope = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
                     int num = await scope.Insertable<AuctionMain>(list).ExecuteCommandAsync();
                     this.ShowLoading(false);
-                    AppCore.smethod_0(string.Format("本次共导入：{0}个商品", num), false, null);
+                    AppCore.ShowMsg(string.Format("本次共导入：{0}个商品", num), false, null);
                 }
             }
             catch (Exception exception)
             {
-                AppCore.b(false);
-                AppCore.smethod_0(exception.Message, false, null);
+                AppCore.SetBusy(false);
+                AppCore.ShowMsg(exception.Message, false, null);
             }
             this.ShowLoading(false);
         }
@@ -144,7 +153,7 @@ namespace GMTool.UI.Dock.auction_gold
             };
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                AppCore.b(true);
+                AppCore.SetBusy(true);
                 try
                 {
                     SqlSugarClient scope = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
@@ -153,13 +162,13 @@ namespace GMTool.UI.Dock.auction_gold
                     SqlSugarClient scope2 = (SqlSugarClient) this.__ConnectToDB(openFileDialog1.FileName);
                     (scope2.CodeFirst.SetStringDefaultLength(200)).InitTables(typeof(AuctionMain));
                     var list2 = await scope2.Insertable<AuctionMain>(list).ExecuteCommandAsync();
-                    AppCore.b(false);
-                    AppCore.smethod_0("导出成功：" + openFileDialog1.FileName, false, null);
+                    AppCore.SetBusy(false);
+                    AppCore.ShowMsg("导出成功：" + openFileDialog1.FileName, false, null);
                 }
                 catch (Exception exception1)
                 {
-                    AppCore.b(false);
-                    AppCore.smethod_0(exception1.Message, false, null);
+                    AppCore.SetBusy(false);
+                    AppCore.ShowMsg(exception1.Message, false, null);
                 }
             }
         }
@@ -174,13 +183,13 @@ namespace GMTool.UI.Dock.auction_gold
             {
                 try
                 {
-                    AppCore.b(true);
+                    AppCore.SetBusy(true);
                     SqlSugarClient scope = (SqlSugarClient) this.__ConnectToDB(op.FileName);
                     List<AuctionMain> list =  await scope.Queryable<AuctionMain>().ToListAsync();
                     if (list == null)
                     {
-                        AppCore.b(false);
-                        AppCore.smethod_0("////b2ErHkmjr0i6HOYzaQ==", true, null);
+                        AppCore.SetBusy(false);
+                        AppCore.ShowMsg("////b2ErHkmjr0i6HOYzaQ==", true, null);
                     }
                     else
                     {
@@ -189,14 +198,14 @@ namespace GMTool.UI.Dock.auction_gold
                         });
                         SqlSugarClient scope2 = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
                         int num = await scope2.Insertable<AuctionMain>(list).ExecuteCommandAsync();
-                        AppCore.b(false);
-                        AppCore.smethod_0(string.Format("本次共导入：{0}个商品", num), false, null);
+                        AppCore.SetBusy(false);
+                        AppCore.ShowMsg(string.Format("本次共导入：{0}个商品", num), false, null);
                     }
                 }
                 catch (Exception exception)
                 {
-                    AppCore.b(false);
-                    AppCore.smethod_0(exception.Message, false, null);
+                    AppCore.SetBusy(false);
+                    AppCore.ShowMsg(exception.Message, false, null);
                 }
             }
         }

@@ -92,6 +92,8 @@ namespace GMTool.UI.Exui.SearchItemDataUI
 
         private object CheckPostalStylEautomaticEdit;
 
+        public bool AllowMultipleChoices { get; set; }
+
         public PvfItemStyle ItemStyle
         {
             get
@@ -144,7 +146,7 @@ namespace GMTool.UI.Exui.SearchItemDataUI
             if (AllowMultipleChoices)
             {
                 ((BarItem)checkIsArrChecked).Visibility = BarItemVisibility.Always;
-                flag = AppCore.gameData_0.GmtoolSet.FormSearchItemExIsSelects;
+                flag = AppCore.CurrentGameData.GmtoolSet.FormSearchItemExIsSelects;
                 ((BarCheckItem)checkIsArrChecked).Checked = flag;
             }
             else
@@ -271,7 +273,7 @@ namespace GMTool.UI.Exui.SearchItemDataUI
             }
             catch (Exception ex)
             {
-                AppCore.smethod_0(ex.Message, true, null);
+                AppCore.ShowMsg(ex.Message, true, null);
             }
         }
 
@@ -828,7 +830,7 @@ namespace GMTool.UI.Exui.SearchItemDataUI
         {
             try
             {
-                string keyword = ((Control)BtnSearch).Text;
+                string keyword = ((Control)BtnSearch).Text.GbkToLatin1New();
                 if (!string.IsNullOrEmpty(keyword))
                 {
                     keyword = keyword.Trim();
@@ -842,12 +844,12 @@ namespace GMTool.UI.Exui.SearchItemDataUI
                 }));
                 if (list != null)
                 {
-                    AppCore.smethod_1(string.Format("代码查询完毕 共有：{0}条记录", list.Count), false, null);
+                    AppCore.ShowStatus(string.Format("代码查询完毕 共有：{0}条记录", list.Count), false, null);
                 }
             }
             catch (Exception ex)
             {
-                AppCore.smethod_1("查询代码时发生错误：" + ex.Message, false, null);
+                AppCore.ShowStatus("查询代码时发生错误：" + ex.Message, false, null);
             }
 
             return true;
@@ -866,9 +868,9 @@ namespace GMTool.UI.Exui.SearchItemDataUI
 
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
-                AppCore.b(true);
+                AppCore.SetBusy(true);
                 await ExportToDbFile(saveFileDialog.FileName);
-                AppCore.b(false);
+                AppCore.SetBusy(false);
             }
         }
 
@@ -880,7 +882,7 @@ namespace GMTool.UI.Exui.SearchItemDataUI
                 List<PvfItem> list = await db.Queryable<PvfItem>().ToListAsync();
                 if (list == null || list.Count == 0)
                 {
-                    AppCore.smethod_0("", true, null);
+                    AppCore.ShowMsg("", true, null);
                     return;
                 }
                 if (File.Exists(filePath))
@@ -889,7 +891,7 @@ namespace GMTool.UI.Exui.SearchItemDataUI
                 }
                 if (File.Exists(filePath))
                 {
-                    AppCore.smethod_0("", true, null);
+                    AppCore.ShowMsg("", true, null);
                     return;
                 }
                 foreach (PvfItem pvfItem in list)
@@ -897,13 +899,13 @@ namespace GMTool.UI.Exui.SearchItemDataUI
                     pvfItem.SqliteName = pvfItem.ItemNameGrid;
                     pvfItem.ItemName = null;
                 }
-                await ConfCommon.f(filePath, list);
-                AppCore.smethod_1("导出完毕路径：" + filePath, false, null);
-                AppCore.smethod_0("导出完毕路径：" + filePath, false, null);
+                await ConfCommon.MachItemData(filePath, list);
+                AppCore.ShowStatus("导出完毕路径：" + filePath, false, null);
+                AppCore.ShowMsg("导出完毕路径：" + filePath, false, null);
             }
             catch (Exception ex)
             {
-                AppCore.smethod_0(ex.Message, true, null);
+                AppCore.ShowMsg(ex.Message, true, null);
             }
         }
 
@@ -920,9 +922,9 @@ namespace GMTool.UI.Exui.SearchItemDataUI
 
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
-                AppCore.b(true);
+                AppCore.SetBusy(true);
                 await ExportToTextFile(saveFileDialog.FileName);
-                AppCore.b(false);
+                AppCore.SetBusy(false);
             }
         }
 
@@ -934,7 +936,7 @@ namespace GMTool.UI.Exui.SearchItemDataUI
                 List<PvfItem> list = await db.Queryable<PvfItem>().ToListAsync();
                 if (list == null || list.Count == 0)
                 {
-                    AppCore.smethod_0("", true, null);
+                    AppCore.ShowMsg("", true, null);
                     return;
                 }
                 StringBuilder stringBuilder = new StringBuilder();
@@ -943,12 +945,12 @@ namespace GMTool.UI.Exui.SearchItemDataUI
                     stringBuilder.AppendLine(pvfItem.ItemCode + "----" + pvfItem.ItemNameGrid);
                 }
                 File.WriteAllText(filePath, stringBuilder.ToString(), Encoding.UTF8);
-                AppCore.smethod_1("导出完毕路径：" + filePath, false, null);
-                AppCore.smethod_0("导出完毕路径：" + filePath, false, null);
+                AppCore.ShowStatus("导出完毕路径：" + filePath, false, null);
+                AppCore.ShowMsg("导出完毕路径：" + filePath, false, null);
             }
             catch (Exception ex)
             {
-                AppCore.smethod_0(ex.Message, true, null);
+                AppCore.ShowMsg(ex.Message, true, null);
             }
         }
 
@@ -961,9 +963,9 @@ namespace GMTool.UI.Exui.SearchItemDataUI
 
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
-                AppCore.b(true);
+                AppCore.SetBusy(true);
                 await ImportFromDbFile(openFileDialog.FileName);
-                AppCore.b(false);
+                AppCore.SetBusy(false);
             }
         }
 
@@ -982,12 +984,12 @@ namespace GMTool.UI.Exui.SearchItemDataUI
                 List<PvfItem> list = await db.Queryable<PvfItem>().ToListAsync();
                 if (list == null || list.Count == 0)
                 {
-                    AppCore.smethod_0("", true, null);
+                    AppCore.ShowMsg("", true, null);
                     return;
                 }
                 foreach (PvfItem pvfItem in list)
                 {
-                    pvfItem.ItemName = pvfItem.SqliteName;
+                    pvfItem.ItemName = pvfItem.SqliteName.GbkToLatin1New();
                     pvfItem.SqliteName = null;
                 }
                 SqlSugarClient db2 = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
@@ -1002,48 +1004,48 @@ namespace GMTool.UI.Exui.SearchItemDataUI
                 }
                 int result = await db2.Insertable(list).ExecuteCommandAsync();
                 db2.Ado.ExecuteCommand("set names latin1");
-                await Task.Run(() => AppCore.gameData_0.method_0(db2));
+                await Task.Run(() => AppCore.CurrentGameData.LoadCodeTables(db2));
                 string text = $"导入完毕 本次共导入：{result}个代码";
-                AppCore.smethod_1(text, false, null);
-                AppCore.smethod_0(text, false, null);
+                AppCore.ShowStatus(text, false, null);
+                AppCore.ShowMsg(text, false, null);
             }
             catch (Exception ex)
             {
-                AppCore.smethod_0(ex.Message, true, null);
+                AppCore.ShowMsg(ex.Message, true, null);
             }
         }
 
         private async void checkIsArrChecked_CheckedChanged(object sender, ItemClickEventArgs e)
         {
-            AppCore.b(true);
+            AppCore.SetBusy(true);
             ((ColumnView)gridEx.View).Columns[0].VisibleIndex = 0;
             ((ColumnView)gridEx.View).Columns[0].Visible = ((BarCheckItem)checkIsArrChecked).Checked;
             ((ColumnView)gridEx.View).Columns[0].Width = 20;
-            AppCore.gameData_0.GmtoolSet.FormSearchItemExIsSelects = ((BarCheckItem)checkIsArrChecked).Checked;
+            AppCore.CurrentGameData.GmtoolSet.FormSearchItemExIsSelects = ((BarCheckItem)checkIsArrChecked).Checked;
             DnfCommon dnfCommon = new DnfCommon(null);
             try
             {
-                await dnfCommon.method_8();
+                await dnfCommon.SaveGmtoolSetting();
             }
             catch (Exception)
             {
             }
-            AppCore.b(false);
+            AppCore.SetBusy(false);
         }
 
         private async void CheckPostalStylEautomaticEdit_CheckedChanged(object sender, ItemClickEventArgs e)
         {
-            AppCore.b(true);
+            AppCore.SetBusy(true);
             try
             {
                 DnfCommon dnfCommon = new DnfCommon(null);
-                AppCore.gameData_0.GmtoolSet.CheckPostalStylEautomaticEdit = ((BarCheckItem)CheckPostalStylEautomaticEdit).Checked;
-                await dnfCommon.method_8();
+                AppCore.CurrentGameData.GmtoolSet.CheckPostalStylEautomaticEdit = ((BarCheckItem)CheckPostalStylEautomaticEdit).Checked;
+                await dnfCommon.SaveGmtoolSetting();
             }
             catch (Exception)
             {
             }
-            AppCore.b(false);
+            AppCore.SetBusy(false);
         }
     }
 

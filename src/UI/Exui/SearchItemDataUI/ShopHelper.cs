@@ -1,5 +1,6 @@
 using GMTool.Models.DnfSql.GMTool_2021;
 using PvfEdit.App.PvfHelp;
+using MyHelper = PvfEdit.App.PvfHelp.MyHelper;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,8 +22,8 @@ namespace GMTool.UI.Exui.SearchItemDataUI
         {
             try
             {
-                if(AppCore.pvfPack_0==null)return null;
-                PvfFile pvfFile = AppCore.pvfPack_0.GetFile("etc/newcashshop.etc");
+                if(AppCore.CurrentPvfPack==null)return null;
+                PvfFile pvfFile = AppCore.CurrentPvfPack.GetFile("etc/newcashshop.etc");
                 if (pvfFile == null) return null;
                 // A new ShopData on every call, so lists from an earlier call are never carried
                 // over.
@@ -80,7 +81,7 @@ namespace GMTool.UI.Exui.SearchItemDataUI
                             case ScriptType.Section:
                                 // The section name picks the list that the following values go
                                 // into, until the next section record.
-                                string section = AppCore.pvfPack_0.Strtable.GetStringItem(id);
+                                string section = AppCore.CurrentPvfPack.Strtable.GetStringItem(id);
                                 if (section == "[item]")
                                 {
                                     items = AddStyle.item;
@@ -343,11 +344,11 @@ namespace GMTool.UI.Exui.SearchItemDataUI
                 {
                     get
                     {
-                        if (AppCore.pvfPack_0==null) return null;
-                        string item = AppCore.pvfPack_0.ItemCodeGetPath(ItemCode, MyHelper.PvfLstHeader.equipment);
-                        if (string.IsNullOrEmpty(item)) item = AppCore.pvfPack_0.ItemCodeGetPath(ItemCode, MyHelper.PvfLstHeader.stackable);
+                        if (AppCore.CurrentPvfPack==null) return null;
+                        string item = AppCore.CurrentPvfPack.ItemCodeGetPath(ItemCode, MyHelper.PvfLstHeader.equipment);
+                        if (string.IsNullOrEmpty(item)) item = AppCore.CurrentPvfPack.ItemCodeGetPath(ItemCode, MyHelper.PvfLstHeader.stackable);
                         if (string.IsNullOrEmpty(item)) return null;
-                        return AppCore.pvfPack_0.GetName(item, true);
+                        return AppCore.CurrentPvfPack.GetName(item, true);
 
                     }
                 }

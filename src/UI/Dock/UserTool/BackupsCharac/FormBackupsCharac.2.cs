@@ -25,7 +25,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 	{
 		private void method_15()
 		{
-			GridA.Grid.DataSource = list_0;
+			GridA.Grid.DataSource = characList;
 		}
 
 		private void method_16()
@@ -35,20 +35,20 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 
 		private async void TextSearchC_ButtonClick(object sender, ButtonPressedEventArgs e)
 		{
-			AppCore.b(true);
+			AppCore.SetBusy(true);
 			// Runs the query on a thread-pool thread, so the busy indicator and the rest of the UI
 			// stay responsive while it runs.
 			await Task.Run(new Func<Task<bool>>(SearchBackupsAsync));
-			AppCore.b(false);
+			AppCore.SetBusy(false);
 		}
 
 		private async void TextSearchC_KeyDown(object sender, KeyEventArgs e)
 		{
 			if (e.KeyCode == Keys.Return)
 			{
-				AppCore.b(true);
+				AppCore.SetBusy(true);
 				await Task.Run(new Func<Task<bool>>(SearchBackupsAsync));
-				AppCore.b(false);
+				AppCore.SetBusy(false);
 			}
 		}
 
@@ -71,7 +71,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 		private async void FormBackupsCharac_Load(object sender, EventArgs e)
 		{
 			// The tab control stays hidden behind the progress panel until method_1 finishes.
-			await Task.Run((Func<Task>)method_1);
+			await Task.Run((Func<Task>)InitBackupTables);
 			progressPanel3.Visible = false;
 			xtraTabControl1.Visible = true;
 		}
@@ -82,18 +82,18 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 			{
 				// Clears old results first; if the search throws, the grid stays empty.
 				GridA.Grid.DataSource = null;
-				AppCore.b(true);
+				AppCore.SetBusy(true);
 				await SearchGridACharactersAsync();
-				AppCore.b(false);
+				AppCore.SetBusy(false);
 			}
 		}
 
 		private async void c_ButtonClick(object sender, ButtonPressedEventArgs e)
 		{
 			GridA.Grid.DataSource = null;
-			AppCore.b(true);
+			AppCore.SetBusy(true);
 			await SearchGridACharactersAsync();
-			AppCore.b(false);
+			AppCore.SetBusy(false);
 		}
 
 		private async Task SearchGridACharactersAsync()
@@ -102,7 +102,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 			{
 				// Errors are caught and reported here, so the caller always turns the busy
 				// indicator off.
-				List<CharacAllData> charDatas = await new DnfCommon(null).method_6(SearchUserType.角色, User_Search.Text, false);
+				List<CharacAllData> charDatas = await new DnfCommon(null).method_6(SearchUserType.角色, TextSearchA.Text, false);
 				BeginInvoke((MethodInvoker)delegate
 				{
 					GridA.Grid.DataSource = charDatas;
@@ -110,7 +110,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 			}
 			catch (Exception exception_)
 			{
-				AppCore.smethod_0(exception_.Message, true, null);
+				AppCore.ShowMsg(exception_.Message, true, null);
 			}
 		}
 
@@ -119,18 +119,18 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 			if (e.KeyCode == Keys.Return)
 			{
 				Grid_B.Grid.DataSource = null;
-				AppCore.b(true);
+				AppCore.SetBusy(true);
 				await SearchGridBCharactersAsync();
-				AppCore.b(false);
+				AppCore.SetBusy(false);
 			}
 		}
 
 		private async void a(object sender, ButtonPressedEventArgs e)
 		{
 			Grid_B.Grid.DataSource = null;
-			AppCore.b(true);
+			AppCore.SetBusy(true);
 			await SearchGridBCharactersAsync();
-			AppCore.b(false);
+			AppCore.SetBusy(false);
 		}
 
 		private async Task SearchGridBCharactersAsync()
@@ -145,7 +145,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 			}
 			catch (Exception exception_)
 			{
-				AppCore.smethod_0(exception_.Message, true, null);
+				AppCore.ShowMsg(exception_.Message, true, null);
 			}
 		}
 	}

@@ -19,20 +19,20 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac {
             CharacAllData dataB = ((CharacGridEx)Grid_B).CheckData;
             if (dataA == null)
             {
-                AppCore.smethod_0("", true, null);
+                AppCore.ShowMsg("", true, null);
             }
             else if (dataB == null)
             {
-                AppCore.smethod_0("", true, null);
+                AppCore.ShowMsg("", true, null);
             }
             else if (XtraMessageBox.Show("您确定要将：[" + dataA.charac_name + "] 的选中信息克隆到: [" + dataB.charac_name + "] ?", "GMTool", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 Enabled = false;
-                ((Control)(object)aot).Visible = true;
+                ((Control)(object)progressPanel1).Visible = true;
                 await Task.Run(new Func<Task>(CloneAsync));
-                ((Control)(object)aot).Visible = false;
+                ((Control)(object)progressPanel1).Visible = false;
                 Enabled = true;
-                d(null);
+                ShowWaitMessage(null);
             }
         }
 
@@ -44,15 +44,15 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac {
             {
                 object_0 = AppCore.NowSql.Db(GMTool.Models.DnfSql.Enums.Database.taiwan_cain_2nd, null, true);
                 await Task.Run(() => method_6((uint)dataA.charac_no, (uint)dataB.charac_no));
-                await Task.Run(() => method_4((uint)dataA.charac_no, (uint)dataB.charac_no));
-                await Task.Run(() => method_3((uint)dataA.charac_no, (uint)dataB.charac_no));
+                await Task.Run(() => CloneAvatarItem((uint)dataA.charac_no, (uint)dataB.charac_no));
+                await Task.Run(() => CloneChrcItem((uint)dataA.charac_no, (uint)dataB.charac_no));
                 await Task.Run(() => ClonePostalAsync((uint)dataA.charac_no, (uint)dataB.charac_no));
-                await Task.Run(() => method_5(dataA, dataB));
-                AppCore.smethod_0("", false, null);
+                await Task.Run(() => CloneDat(dataA, dataB));
+                AppCore.ShowMsg("", false, null);
             }
             catch (Exception ex)
             {
-                AppCore.smethod_0("克隆时发生错误：" + ex.Message, true, null);
+                AppCore.ShowMsg("克隆时发生错误：" + ex.Message, true, null);
             }
         }
 
@@ -62,7 +62,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac {
             int targetCharacNo = (int)CidB;
             if (((CheckEdit)checkPostal).Checked)
             {
-                d("正在克隆邮件....");
+                ShowWaitMessage("正在克隆邮件....");
                 SqlSugar.SqlSugarClient db = (SqlSugar.SqlSugarClient)object_0;
                 List<PostalSend> postals = await db.Queryable<PostalSend>().Where((PostalSend a) => a.receive_charac_no == sourceCharacNo).Where((PostalSend a) => !a.delete_flag).Where((PostalSend a) => !a.avata_flag && !a.creature_flag)
                     .ToListAsync();

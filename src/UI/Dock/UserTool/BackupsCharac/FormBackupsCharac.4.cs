@@ -28,14 +28,14 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
         {
             if (checkCre.Checked)
             {
-                Tips("正在克隆宠物....");
-                SqlSugarClient o_db = (SqlSugarClient)OldDb;
+                ShowWaitMessage("正在克隆宠物....");
+                SqlSugarClient o_db = (SqlSugarClient)object_0;
                 List<Creature_Items> item = await o_db.Queryable<Creature_Items>().Where(a => a.charac_no == cidA).ToListAsync();
                 if (item != null)
                 {
                     foreach (var it in item)
                     {
-                        it.charac_no = CidB;
+                        it.charac_no = (int)CidB;
                     }
                     // Delete the target's rows before inserting, so the target ends up with only
                     // the source's pets. If the source has none, the target's pets are still
@@ -54,8 +54,8 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
         {
             if (checkAvat.Checked)
             {
-                Tips("正在克隆时装....");
-                SqlSugarClient o_db = (SqlSugarClient)OldDb;
+                ShowWaitMessage("正在克隆时装....");
+                SqlSugarClient o_db = (SqlSugarClient)object_0;
                 try
                 {
                     var ite = await o_db.Queryable<User_Items>().Where(a => a.charac_no == cidA).ToListAsync();
@@ -63,7 +63,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
                     {
                         foreach (var it in ite)
                         {
-                            it.charac_no = CidB;
+                            it.charac_no = (int)CidB;
                         }
                         // Rows are inserted one at a time after this delete. A failure partway
                         // leaves the target with only the rows inserted so far.
@@ -75,17 +75,17 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
                             count++;
                             // Inserting one row per call lets progress update after each item.
                             await o_db.Insertable(it).ExecuteCommandAsync();
-                            Tips($"正在克隆时装 进度{AppCore.GetPercent(count, total)}%");
+                            ShowWaitMessage($"正在克隆时装 进度{AppCore.GetPercent(count, total)}%");
                         }
-                        Tips(null);
+                        ShowWaitMessage(null);
                     }
                     ite = null;
                 }
                 catch (Exception e)
                 {
-                    AppCore.ShowErr($@"时装克隆失败！ 不同职业的时装是不能克隆的！
+                    AppCore.ShowMsg($@"时装克隆失败！ 不同职业的时装是不能克隆的！
 
-Err:" + e.Message);
+Err:" + e.Message, true);
                 }
                 o_db = null;
             }
@@ -100,22 +100,22 @@ Err:" + e.Message);
             CharacAllData dataB = (CharacAllData)datB;
             if (checkedcargo.Checked)
             {
-                Tips("正在克隆仓库。。。");
-                SqlSugarClient o_db = (SqlSugarClient)OldDb;
+                ShowWaitMessage("正在克隆仓库。。。");
+                SqlSugarClient o_db = (SqlSugarClient)object_0;
                 charac_inven_expand c = await o_db.Queryable<charac_inven_expand>().Where(a => a.charac_no == dataA.charac_no).FirstAsync();
                 // Account storage is handled only when the character storage row exists.
                 if (c != null)
                 {
                     c.charac_no = dataB.charac_no;
                     await o_db.Updateable(c).ExecuteCommandAsync();
-                    Tips("正在克隆账号仓库。。。");
+                    ShowWaitMessage("正在克隆账号仓库。。。");
                     // Account storage is on the taiwan_cain database, not OldDb.
                     SqlSugarClient o_db2 = AppCore.NowSql.Db(GMTool.Models.DnfSql.Enums.Database.taiwan_cain);
-                    // The lookup uses the source's UID, but the update writes the target's m_id.
+                    // account_cargo.m_id is the account UID: the source account's row is written to the target's.
                     account_cargo ac = await o_db2.Queryable<account_cargo>().Where(a => a.m_id == (long)dataA.UID).FirstAsync();
                     if (ac != null)
                     {
-                        ac.m_id = dataB.m_id;
+                        ac.m_id = dataB.UID;
                         await o_db2.Updateable(ac).ExecuteCommandAsync();
                     }
                     o_db = null; c = null; o_db2 = null; ac = null;

@@ -16,7 +16,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
     {
         async Task<bool> method_6(uint cidA, uint CidB)
         {
-            base.d("正在克隆背包数据。。。");
+            ShowWaitMessage("正在克隆背包数据。。。");
             var inventory = await ((SqlSugarClient)this.object_0).Queryable<Inventory>().Where(a => a.charac_no == cidA).FirstAsync();
             var inventoryMy = await ((SqlSugarClient)this.object_0).Queryable<Inventory>().Where(a => a.charac_no == CidB).FirstAsync();
             if (this.checkinventory.Checked)
@@ -46,16 +46,16 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
             List<CharacAllData> list = this.Grid_B.d(false);
             if (list.Count == 0)
             {
-                AppCore.smethod_0("", true, null);
+                AppCore.ShowMsg("", true, null);
                 return;
             }
-            base.d("备份中... 耐心等待...");
+            ShowWaitMessage("备份中... 耐心等待...");
             this.Enabled = false;
-            this.aot.Visible = true;
+            this.progressPanel1.Visible = true;
             await Task.Run(new Func<Task>(this.method_7));
-            this.aot.Visible = false;
+            this.progressPanel1.Visible = false;
             this.Enabled = true;
-            base.d(null);
+            ShowWaitMessage(null);
         }
     }
 }

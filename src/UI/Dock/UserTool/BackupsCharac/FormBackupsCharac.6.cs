@@ -50,21 +50,21 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
                 charac_inven_expand invenExpand = await gameDb.Queryable<charac_inven_expand>().Where<charac_inven_expand>((charac_inven_expand a) => a.charac_no == charData.charac_no).FirstAsync();
                 if (invenExpand != null)
                 {
-                    Backups_charac_inven_expand expandBackup = method_8<Backups_charac_inven_expand>(invenExpand);
+                    Backups_charac_inven_expand expandBackup = DeepCopy<Backups_charac_inven_expand>(invenExpand);
                     expandBackup.FromId = id;
                     expandBackups.Add(expandBackup);
                 }
                 account_cargo accountCargo = await accountDb.Queryable<account_cargo>().Where<account_cargo>((account_cargo a) => a.m_id == charData.UID).FirstAsync();
                 if (accountCargo != null)
                 {
-                    Backups_account_cargo cargoBackup = method_8<Backups_account_cargo>(accountCargo);
+                    Backups_account_cargo cargoBackup = DeepCopy<Backups_account_cargo>(accountCargo);
                     cargoBackup.FromId = id;
                     cargoBackups.Add(cargoBackup);
                 }
                 List<User_Items> userItems = await gameDb.Queryable<User_Items>().Where<User_Items>((User_Items a) => a.charac_no == charData.charac_no).ToListAsync();
                 if (userItems != null)
                 {
-                    Backups_user_items[] userItemCopies = method_8<Backups_user_items[]>(userItems);
+                    Backups_user_items[] userItemCopies = DeepCopy<Backups_user_items[]>(userItems);
                     foreach (Backups_user_items item in userItemCopies)
                     {
                         item.FromId = id;
@@ -74,7 +74,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
                 List<Creature_Items> creatureItems = await gameDb.Queryable<Creature_Items>().Where<Creature_Items>((Creature_Items a) => a.charac_no == charData.charac_no).ToListAsync();
                 if (creatureItems != null)
                 {
-                    List<Backups_creature_items> creatureCopies = method_8<List<Backups_creature_items>>(creatureItems);
+                    List<Backups_creature_items> creatureCopies = DeepCopy<List<Backups_creature_items>>(creatureItems);
                     foreach (Backups_creature_items item in creatureCopies)
                     {
                         item.FromId = id;
@@ -84,7 +84,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
                 List<PostalSend> postals = await gameDb.Queryable<PostalSend>().Where<PostalSend>((PostalSend a) => a.receive_charac_no == charData.charac_no).ToListAsync();
                 if (postals != null)
                 {
-                    List<Backups_Postal> postalCopies = method_8<List<Backups_Postal>>(postals);
+                    List<Backups_Postal> postalCopies = DeepCopy<List<Backups_Postal>>(postals);
                     foreach (Backups_Postal postal in postalCopies)
                     {
                         postal.FromId = id;
@@ -94,7 +94,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
                 List<Letter> letters = await gameDb.Queryable<Letter>().Where<Letter>((Letter a) => a.charac_no == charData.charac_no).ToListAsync();
                 if (letters != null)
                 {
-                    List<Backups_Letter> letterCopies = method_8<List<Backups_Letter>>(letters);
+                    List<Backups_Letter> letterCopies = DeepCopy<List<Backups_Letter>>(letters);
                     foreach (Backups_Letter letter in letterCopies)
                     {
                         letter.FromId = id;
@@ -126,12 +126,12 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
                     await backupDb.Insertable(letterBackups.ToArray()).ExecuteCommandAsync();
                 }
                 Console.WriteLine("完毕");
-                AppCore.smethod_0("", false, null);
+                AppCore.ShowMsg("", false, null);
             }
             catch (Exception ex)
             {
-                AppCore.smethod_1("备份发生错误：" + ex.Message, false, null);
-                AppCore.smethod_0("备份发生错误：" + ex.Message, true, this);
+                AppCore.ShowStatus("备份发生错误：" + ex.Message, false, null);
+                AppCore.ShowMsg("备份发生错误：" + ex.Message, true, this);
             }
         }
     }

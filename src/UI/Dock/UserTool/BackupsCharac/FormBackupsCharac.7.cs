@@ -20,13 +20,13 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 	{
 		private async void BarDeleteChecked_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			AppCore.b(true);
+			AppCore.SetBusy(true);
 			try
 			{
 				BackUps_Data data = ((CharacGridEx)this.characGridEx3).BackupsCheckData;
 				if (data == null)
 				{
-					AppCore.smethod_0("", true, null);
+					AppCore.ShowMsg("", true, null);
 					return;
 				}
 				SqlSugarClient db = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
@@ -43,14 +43,14 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 				}
 				else
 				{
-					AppCore.smethod_0("", true, null);
+					AppCore.ShowMsg("", true, null);
 				}
 			}
 			catch (Exception ex)
 			{
-				AppCore.smethod_0(ex.Message, true, null);
+				AppCore.ShowMsg(ex.Message, true, null);
 			}
-			AppCore.b(false);
+			AppCore.SetBusy(false);
 		}
 
 		private async void BackCopyBackups_ItemClick(object sender, ItemClickEventArgs e)
@@ -58,13 +58,13 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 			BackUps_Data data = ((CharacGridEx)this.characGridEx3).BackupsCheckData;
 			if (data == null)
 			{
-				AppCore.smethod_0("", true, null);
+				AppCore.ShowMsg("", true, null);
 				return;
 			}
 			this.Enabled = false;
-			AppCore.b(true);
+			AppCore.SetBusy(true);
 			await Task.Run(() => this.RestoreBackupsAsync());
-			AppCore.b(false);
+			AppCore.SetBusy(false);
 			this.Enabled = true;
 		}
 
@@ -80,11 +80,11 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 				await this.method_12((uint)charData.charac_no);
 				await this.method_11((uint)charData.charac_no);
 				await this.method_10((uint)charData.charac_no);
-				AppCore.smethod_0("", false, null);
+				AppCore.ShowMsg("", false, null);
 			}
 			catch (Exception ex)
 			{
-				AppCore.smethod_0("恢复失败：" + ex.Message, false, null);
+				AppCore.ShowMsg("恢复失败：" + ex.Message, false, null);
 			}
 		}
 	}

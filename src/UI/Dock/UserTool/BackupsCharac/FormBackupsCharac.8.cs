@@ -25,7 +25,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
         {
             if (checkPostal.Checked)
 			{
-				d("正在克隆邮件....");
+				ShowWaitMessage("正在克隆邮件....");
 				// Casting cid to int wraps values above int.MaxValue; 4294967295 becomes -1.
 				List<Backups_Postal> postals = await object_2.Queryable<Backups_Postal>().Where((Backups_Postal a) => a.receive_charac_no == (int)cid).ToListAsync();
 				// An empty backup list still passes this check, so the live rows below are still
@@ -37,11 +37,11 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 					// if their backup is empty.
 					await object_1.Deleteable<PostalSend>().Where((PostalSend a) => a.receive_charac_no == (int)cid).ExecuteCommandAsync();
 					await object_1.Deleteable<Letter>().Where((Letter a) => a.charac_no == (int)cid).ExecuteCommandAsync();
-					await object_1.Insertable<PostalSend>(method_8<List<PostalSend>>(postals)).ExecuteCommandAsync();
+					await object_1.Insertable<PostalSend>(DeepCopy<List<PostalSend>>(postals)).ExecuteCommandAsync();
 					List<Backups_Letter> letters = await object_2.Queryable<Backups_Letter>().Where((Backups_Letter a) => a.charac_no == (int)cid).ToListAsync();
 					if (letters != null)
 					{
-						await object_1.Insertable<Letter>(method_8<List<Letter>>(letters)).ExecuteCommandAsync();
+						await object_1.Insertable<Letter>(DeepCopy<List<Letter>>(letters)).ExecuteCommandAsync();
 					}
 				}
 			}
@@ -52,13 +52,13 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
         {
             if (checkCre.Checked)
 			{
-				d("正在克隆宠物....");
+				ShowWaitMessage("正在克隆宠物....");
 				List<Backups_creature_items> creatures = await object_2.Queryable<Backups_creature_items>().Where((Backups_creature_items a) => a.charac_no == (int)cid).ToListAsync();
 				if (creatures != null)
 				{
 					// Same delete-then-insert order as the mail restore.
 					await object_1.Deleteable<Creature_Items>().Where((Creature_Items a) => a.charac_no == (int)cid).ExecuteCommandAsync();
-					await object_1.Insertable<Creature_Items>(method_8<List<Creature_Items>>(creatures)).ExecuteCommandAsync();
+					await object_1.Insertable<Creature_Items>(DeepCopy<List<Creature_Items>>(creatures)).ExecuteCommandAsync();
 				}
 			}
 			return true;

@@ -33,7 +33,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 		{
 			if (this.checkAvat.Checked)
 			{
-				this.d("正在克隆时装....");
+				this.ShowWaitMessage("正在克隆时装....");
 
 				SqlSugarClient sqlSugarClient_0 = (SqlSugarClient)this.object_0;
 				try
@@ -53,16 +53,16 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 						foreach (var item in qlis)
 						{
 							num++;
-							await ((SqlSugarClient)(object)this.object_1).Insertable(method_8<User_Items>(item)).ExecuteCommandAsync();
-							this.d(string.Format("正在克隆时装 进度{0}%", AppCore.smethod_3(num, count)));
+							await ((SqlSugarClient)(object)this.object_1).Insertable(DeepCopy<User_Items>(item)).ExecuteCommandAsync();
+							this.ShowWaitMessage(string.Format("正在克隆时装 进度{0}%", AppCore.GetPercent(num, count)));
 						}
-						this.d(null);
+						this.ShowWaitMessage(null);
 					}
 				}
 				catch(Exception ex)
 				{
 					// Any failure is only reported; the caller still gets true.
-					AppCore.smethod_0("时装恢复失败！ 不同职业的时装是不能克隆的！\r\n\r\nErr:" + ex.Message, true, null);
+					AppCore.ShowMsg("时装恢复失败！ 不同职业的时装是不能克隆的！\r\n\r\nErr:" + ex.Message, true, null);
 				}
 			}
 			return true;
@@ -80,22 +80,22 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 			if (this.checkedcargo.Checked)
 			{
 				
-				this.d("正在克隆仓库。。。");
+				this.ShowWaitMessage("正在克隆仓库。。。");
 
 				var backups_charac_inven_expand_0 = await ((SqlSugarClient)this.object_2).Queryable<Backups_charac_inven_expand>().Where(a => a.charac_no == NewdatA.charac_no).FirstAsync();
 				// With no backup row, the live expansion row is left unchanged.
 				if (backups_charac_inven_expand_0 != null)
 				{
-					await ((SqlSugarClient)(object)this.object_1).Updateable(method_8<charac_inven_expand>(backups_charac_inven_expand_0)).ExecuteCommandAsync();
+					await ((SqlSugarClient)(object)this.object_1).Updateable(DeepCopy<charac_inven_expand>(backups_charac_inven_expand_0)).ExecuteCommandAsync();
 				}
-				this.d("正在克隆账号仓库。。。");
+				this.ShowWaitMessage("正在克隆账号仓库。。。");
 				// Account storage is written to the taiwan_cain database, not object_1, and
 				// matched by account UID rather than character number.
 				SqlSugarClient sqlSugarClient_0 = AppCore.NowSql.Db(GMTool.Models.DnfSql.Enums.Database.taiwan_cain, null, true);
 				var backups_account_cargo_0 = await ((SqlSugarClient)this.object_2).Queryable<Backups_account_cargo>().Where(a => a.m_id == (long)NewdatA.UID).FirstAsync();
 				if (backups_account_cargo_0 != null)
 				{
-					await ((SqlSugarClient)(object)sqlSugarClient_0).Updateable(method_8<account_cargo>(backups_account_cargo_0)).ExecuteCommandAsync();
+					await ((SqlSugarClient)(object)sqlSugarClient_0).Updateable(DeepCopy<account_cargo>(backups_account_cargo_0)).ExecuteCommandAsync();
 				}
 			}
 			return true;
@@ -108,13 +108,13 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
         //-------------恢复背包数据到角色------------------
         private async Task method_14(uint cid)
 		{
-			this.d("正在克隆背包数据。。。");
+			this.ShowWaitMessage("正在克隆背包数据。。。");
 			var backUps_Data_0 = await ((SqlSugarClient)(object)this.object_2).Queryable<BackUps_Data>().Where(a => a.charac_no == cid).FirstAsync();
 			var inventory_0 = await ((SqlSugarClient)(object)this.object_1).Queryable<Inventory>().Where(a => a.charac_no == cid).FirstAsync();
 			
 			// Recorded before any checkbox is tested, so it is set even when nothing below is
 			// restored.
-			this.intptr_0 = backUps_Data_0.FromId;
+			this.handle = (IntPtr)backUps_Data_0.FromId;
 
 			
 			// Inventory contents and capacity go together so the restored items fit the slot count

@@ -26,6 +26,15 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 	{
 		internal List<CharacAllData> characList;
 
+		/// <summary>Game database (taiwan_cain_2nd) of the running clone.</summary>
+		private SqlSugarClient object_0;
+
+		/// <summary>Game database (taiwan_cain_2nd) of the running restore.</summary>
+		private SqlSugarClient object_1;
+
+		/// <summary>Backup database (gmtool_2021) of the running restore.</summary>
+		private SqlSugarClient object_2;
+
 		private object stateObject1;
 
 		private object stateObject2;
@@ -34,79 +43,79 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 
 		private IntPtr handle;
 
-		private object components;
+		private System.ComponentModel.IContainer components;
 
-		private object xtraTabControl1;
+		private DevExpress.XtraTab.XtraTabControl xtraTabControl1;
 
-		private object xtraTabPage1;
+		private DevExpress.XtraTab.XtraTabPage xtraTabPage1;
 
-		private object groupControl3;
+		private GroupControl groupControl3;
 
-		private object TextSearchB;
+		private ButtonEdit TextSearchB;
 
-		private object groupControl1;
+		private GroupControl groupControl1;
 
-		private object groupControl2;
+		private GroupControl groupControl2;
 
-		private object TextSearchA;
+		private ButtonEdit TextSearchA;
 
-		private object labelControl1;
+		private LabelControl labelControl1;
 
-		private object labelControl2;
+		private LabelControl labelControl2;
 
-		private object progressPanel1;
+		private DevExpress.XtraWaitForm.ProgressPanel progressPanel1;
 
-		private object BtnBackups;
+		private SimpleButton BtnBackups;
 
-		private object BtnCloneCharac;
+		private SimpleButton BtnCloneCharac;
 
-		private object groupControl4;
+		private GroupControl groupControl4;
 
-		private object checkPostal;
+		private CheckEdit checkPostal;
 
-		private object checkGold;
+		private CheckEdit checkGold;
 
-		private object checkCre;
+		private CheckEdit checkCre;
 
-		private object checkedcargo;
+		private CheckEdit checkedcargo;
 
-		private object checkAvat;
+		private CheckEdit checkAvat;
 
-		private object checkequipslot;
+		private CheckEdit checkequipslot;
 
-		private object checkinventory;
+		private CheckEdit checkinventory;
 
-		private object xtraTabPage2;
+		private DevExpress.XtraTab.XtraTabPage xtraTabPage2;
 
-		private object TextSearchC;
+		private ButtonEdit TextSearchC;
 
-		private object Grid_B;
+		private CharacGridEx Grid_B;
 
-		private object GridA;
+		private CharacGridEx GridA;
 
-		private object characGridEx3;
+		private CharacGridEx characGridEx3;
 
-		private object progressPanel3;
+		private DevExpress.XtraWaitForm.ProgressPanel progressPanel3;
 
-		private object checkCreEqu;
+		private CheckEdit checkCreEqu;
 
-		private object barManager1;
+		private BarManager barManager1;
 
-		private object barDockControlTop;
+		private BarDockControl barDockControlTop;
 
-		private object barDockControlBottom;
+		private BarDockControl barDockControlBottom;
 
-		private object barDockControlLeft;
+		private BarDockControl barDockControlLeft;
 
-		private object barDockControlRight;
+		private BarDockControl barDockControlRight;
 
-		private object popupMenu1;
+		private PopupMenu popupMenu1;
 
-		private object BackCopyBackups;
+		private BarButtonItem BackCopyBackups;
 
-		private object BarDeleteChecked;
+		private BarButtonItem BarDeleteChecked;
 
-		private object BarClearBackups;
+		private BarButtonItem BarClearBackups;
 
 		private object barButtonItem1;
 
@@ -144,7 +153,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 			}
 			catch (Exception ex)
 			{
-				AppCore.smethod_0("创建所需数据表时发生错误 这将导致GMTool无法进行角色备份 请尝试重启GMTool\r\n\r\nErr:" + ex.Message, true, null);
+				AppCore.ShowMsg("创建所需数据表时发生错误 这将导致GMTool无法进行角色备份 请尝试重启GMTool\r\n\r\nErr:" + ex.Message, true, null);
 				BeginInvoke(new MethodInvoker(method_16));
 			}
 			return Task.FromResult(true);
@@ -152,14 +161,15 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 
 		private void ShowWaitMessage(object msg)
 		{
-			ib iB = new ib();
-			iB.aqh = this;
-			iB.msg = (string)msg;
-			if (string.IsNullOrEmpty(iB.msg))
+			string text = (string)msg;
+			if (string.IsNullOrEmpty(text))
 			{
-				iB.msg = "Please Wait";
+				text = "Please Wait";
 			}
-			BeginInvoke(new MethodInvoker(iB.method_0));
+			BeginInvoke((MethodInvoker)delegate
+			{
+				progressPanel1.Caption = text;
+			});
 		}
 
 		private T DeepCopy<T>(object obj)
@@ -180,11 +190,11 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 				val.DbMaintenance.TruncateTable("Backups_Postal");
 				val.DbMaintenance.TruncateTable("Backups_user_items");
 				((CharacGridEx)characGridEx3).Grid.DataSource = null;
-				AppCore.smethod_0("", false, null);
+				AppCore.ShowMsg("", false, null);
 			}
 			catch (Exception ex)
 			{
-				AppCore.smethod_0(ex.Message, true, null);
+				AppCore.ShowMsg(ex.Message, true, null);
 			}
 		}
 

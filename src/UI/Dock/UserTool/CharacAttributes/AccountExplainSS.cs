@@ -28,6 +28,9 @@ namespace GMTool.UI.Dock.UserTool.CharacAttributes
         [System.ComponentModel.Category("GM设置"), System.ComponentModel.Description("是否设置为GM True为是 False为否 设置为GM可以在游戏里使用GM专用喇叭或使用更多GM功能")]
         public GmGrade 权限等级 { get; set; }
 
+        [System.ComponentModel.Category("GM设置"), System.ComponentModel.Description("True为GM账号 保存时按权限等级写入GM表 False则从GM表删除")]
+        public bool 是否为GM { get; set; }
+
         [System.ComponentModel.Category("Account"), System.ComponentModel.Description("游戏登录账号")]
         public string 游戏账号 { get; set; }
 

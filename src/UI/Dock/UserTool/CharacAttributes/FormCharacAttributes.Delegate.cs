@@ -66,9 +66,9 @@ namespace GMTool.UI.Dock.UserTool.CharacAttributes
                 {
                     CS.Lev = coder["lev"].ToString();
                     CS.最后在线 = Convert.ToString(StrSefault(coder["last_play_time"].ToString(), "0"));
-                    CS.所在城镇 = AppCore.gameData_0.b((int)ParseInt(coder["village"].ToString()));//int
+                    CS.所在城镇 = AppCore.CurrentGameData.GetMemoTown((int)ParseInt(coder["village"].ToString()));//int
                     var Dungeon = coder["last_play_dungeon_index"].ToString();
-                    Dungeon = AppCore.gameData_0.c(UtilConvert.ObjToInt(Dungeon));
+                    Dungeon = AppCore.CurrentGameData.GetMemoMap(UtilConvert.ObjToInt(Dungeon));
                     CS.最后游戏副本 = Dungeon;
                     CS.总交易金币 = Convert.ToString(StrSefault(coder["trade_gold_total"].ToString(), "0"));
                     CS.累计在线 = StrHelper.TimeSStoDay(Convert.ToString(StrSefault(coder["total_play_time"].ToString(), "0")));
@@ -77,14 +77,14 @@ namespace GMTool.UI.Dock.UserTool.CharacAttributes
                     CS.副本进入次数 = coder["dungeon_play_count"].ToString();
                     CS.疲劳电池充电 = coder["fatigue_battery_charging"].ToString();
                     CS.疲劳成长Buff = coder["fatigue_grownup_buff"].ToString();
-                    CS.上一个城镇 = AppCore.gameData_0.b((int)ParseInt(coder["village_prev"].ToString()));//int
+                    CS.上一个城镇 = AppCore.CurrentGameData.GetMemoTown((int)ParseInt(coder["village_prev"].ToString()));//int
                     CS.虚弱 = coder["HP"].ToString();
                     CS.左右槽 = (CharacExplainSS.EquaSlotType)Convert.ToInt32(coder["add_slot_flag"].ToString());//category	    
                     var P = coder[14].ToString();
                     #region
                     if (P != "")
                     {
-                        CS.师傅 = StrHelper.Latin1_gb2312(P);
+                        CS.师傅 = StrHelper.Latin1ToGbkNew(P);
                         CS.经验 = coder["exp"].ToString();
                         CS.拜师时间 = coder["create_time"].ToString();
                         CS.师徒解除时间 = coder["delete_time"].ToString();
@@ -98,7 +98,7 @@ namespace GMTool.UI.Dock.UserTool.CharacAttributes
                     #region
                     if (Guild_id != "")
                     {
-                        CS.所属公会 = StrHelper.Latin1_gb2312(coder["guild_name"].ToString());
+                        CS.所属公会 = StrHelper.Latin1ToGbkNew(coder["guild_name"].ToString());
                         CS.GuildId = Guild_id;
                         CS.职位 = (CharacExplainSS.GuildLevel)Convert.ToInt32(coder["grade"].ToString());
                     }
@@ -135,7 +135,7 @@ namespace GMTool.UI.Dock.UserTool.CharacAttributes
             }
             catch (Exception P)
             {
-                AppCore.smethod_0(P.Message, true);
+                AppCore.ShowMsg(P.Message, true);
                 Close();
             }
         }

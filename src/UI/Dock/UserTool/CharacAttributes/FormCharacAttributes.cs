@@ -101,7 +101,7 @@ namespace GMTool.UI.Dock.UserTool.CharacAttributes
                 var Cs = (CharacExplainSS)this.propertyGridControl.SelectedObject;
                 if (Cs == null)
                 {
-                    AppCore.smethod_0("", true);
+                    AppCore.ShowMsg("", true);
                     return Task.FromResult(false);
                 }
                 using (var db = AppCore.NowSql.Db(Database.d_taiwan))
@@ -109,7 +109,7 @@ namespace GMTool.UI.Dock.UserTool.CharacAttributes
                     var cid = new SugarParameter("@cid", Cs.CID);
                     db.Ado.ExecuteCommand("set names latin1;");
                     string sqlstr = "set names latin1; Update taiwan_cain.charac_info SET charac_name = @value where charac_no = @cid";
-                    db.Ado.ExecuteCommand(sqlstr, new SugarParameter("@value", Cs.角色名), cid);
+                    db.Ado.ExecuteCommand(sqlstr, new SugarParameter("@value", Cs.角色名.GbkToLatin1New()), cid);
                     sqlstr = "Update taiwan_cain.charac_info SET lev = @value where charac_no = @cid";
                     db.Ado.ExecuteCommand(sqlstr, new SugarParameter("@value", Cs.Lev), cid);
 
@@ -152,7 +152,7 @@ namespace GMTool.UI.Dock.UserTool.CharacAttributes
             }
             catch (Exception P)
             {
-                AppCore.smethod_0(P.Message, true);
+                AppCore.ShowMsg(P.Message, true);
                 return Task.FromResult(false);
             }
         }

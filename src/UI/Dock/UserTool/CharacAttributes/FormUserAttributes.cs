@@ -113,7 +113,7 @@ namespace GMTool.UI.Dock.UserTool.CharacAttributes
             }
             catch (Exception ex)
             {
-                AppCore.smethod_0(ex.Message, true, this);
+                AppCore.ShowMsg(ex.Message, true, this);
             }
         }
         private static string StrSe(Object Str, Object StrSefault)
@@ -323,7 +323,7 @@ namespace GMTool.UI.Dock.UserTool.CharacAttributes
                 }
                 catch (Exception catchInfo)
                 {
-                    AppCore.smethod_0(catchInfo.Message, true, this);
+                    AppCore.ShowMsg(catchInfo.Message, true, this);
                     return false;
 
                 }
@@ -332,7 +332,7 @@ namespace GMTool.UI.Dock.UserTool.CharacAttributes
             }
             else
             {
-                AppCore.smethod_0("", true, this);
+                AppCore.ShowMsg("", true, this);
                 return false;
             }
         }

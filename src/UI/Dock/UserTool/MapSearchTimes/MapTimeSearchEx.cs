@@ -36,9 +36,9 @@ namespace GMTool.UI.Dock.UserTool.MapSearchTimes
 			{
 				get
 				{
-					if (AppCore.gameData_0.MapDatas.ContainsKey(MapID))
+					if (AppCore.CurrentGameData.MapDatas.ContainsKey(MapID))
 					{
-						string text = AppCore.gameData_0.MapDatas[MapID];
+						string text = AppCore.CurrentGameData.MapDatas[MapID];
 						if (!string.IsNullOrEmpty(text))
 						{
 							return $"{text}({MapID})";
@@ -132,7 +132,7 @@ namespace GMTool.UI.Dock.UserTool.MapSearchTimes
 			int mapDay = SqlSugar.UtilConvert.ObjToInt(textMapTimeSearchDay.Text);
 			if (mapDay <= 0)
 			{
-				AppCore.smethod_0("");
+				AppCore.ShowMsg("");
 				return;
 			}
 			int id = SqlSugar.UtilConvert.ObjToInt(BtnSelectMapID.Text);
@@ -146,7 +146,7 @@ namespace GMTool.UI.Dock.UserTool.MapSearchTimes
 			if (Cmd.Ss <= 0)
 			{
 				textMapTime.Focus();
-				AppCore.smethod_0("");
+				AppCore.ShowMsg("");
 				return;
 			}
 			string strDay = Convert.ToDateTime(StrHelper.GetTimeAddNumber(StrHelper.GetTime(), -mapDay)).ToString("yyyy-MM-dd ") + "00:00:00";
@@ -164,10 +164,10 @@ namespace GMTool.UI.Dock.UserTool.MapSearchTimes
 
 		private async void BtnSearchMapTimeCharacName_Click(object sender, EventArgs e)
 		{
-			CharacAllData checkData = AppCore.newTools_0.DockUser.characGridEx1.CheckData;
+			CharacAllData checkData = AppCore.MainForm.DockUser.characGridEx1.CheckData;
 			if (checkData == null)
 			{
-				AppCore.smethod_0("");
+				AppCore.ShowMsg("");
 				return;
 			}
 			Cmd = new CmdMapTimeSearch
@@ -226,7 +226,7 @@ namespace GMTool.UI.Dock.UserTool.MapSearchTimes
 			}
 			catch (Exception ex)
 			{
-				AppCore.smethod_0(ex.Message);
+				AppCore.ShowMsg(ex.Message);
 			}
 		}
 
@@ -379,23 +379,23 @@ namespace GMTool.UI.Dock.UserTool.MapSearchTimes
 				List<MapData> checkedDatas = gridEx1.GetCheckedDatas<MapData>();
 				if (checkedDatas.Count == 0)
 				{
-					AppCore.smethod_0("", false);
+					AppCore.ShowMsg("", false);
 					return;
 				}
-				AppCore.b(isWait: true);
+				AppCore.SetBusy(true);
 				DnfCommon dnfCommon = new DnfCommon(null);
 				List<int> list = new List<int>();
 				foreach (MapData item in checkedDatas)
 				{
 					list.Add(item.UID);
 				}
-				await dnfCommon.a(list, true);
-				AppCore.smethod_0("", false);
-				AppCore.b(isWait: false);
+				await dnfCommon.MuteAccounts(list, true);
+				AppCore.ShowMsg("", false);
+				AppCore.SetBusy(false);
 			}
 			catch (Exception exception)
 			{
-				AppCore.smethod_0(exception.Message);
+				AppCore.ShowMsg(exception.Message);
 			}
 		}
 

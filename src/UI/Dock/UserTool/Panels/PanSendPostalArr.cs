@@ -81,6 +81,7 @@ namespace GMTool.UI.Dock.UserTool.Panels
             //初始化网格控件
             CheckForDuplication.Checked = true;
             groupControl2.Controls.Add(gridMain);
+            gridMain.BringToFront();
             gridMain.View.MouseUp += GridCharacs_MouseUp;
             GridCharac.View.MouseUp += GridCharac_MouseUp;
             var list = EnumberHelper.EnumToList<ArrPostalCharStyle>();
@@ -195,7 +196,7 @@ namespace GMTool.UI.Dock.UserTool.Panels
                 msg += string.Format(" 重复未添加：{0}人", repeatInt);
             }
             msg += string.Format(" 总计：{0}人", allCountInt);
-            AppCore.smethod_1(msg, false, null);
+            AppCore.ShowStatus(msg, false, null);
             return Task.FromResult(true);
         }
 
@@ -207,9 +208,21 @@ namespace GMTool.UI.Dock.UserTool.Panels
         /// <param name="e"></param>
         private async void PanSendPostalArr_Load(object sender, EventArgs e)
         {
+            AddPostalColumns(gridMain);
+            AppCore.SetBusy(true);
+            await Task.Run(() => RefPostalDatas());
+            AppCore.SetBusy(false);
+        }
+
+        /// <summary>
+        /// 欲发送道具列（发送邮件 共用）
+        /// </summary>
+        /// <param name="grid"></param>
+        internal static void AddPostalColumns(GridEx<PostalSaveData> grid)
+        {
             //增加列
-            gridMain.View.Columns.Add(new GridColumnEx() { FieldName = "Checked", AllowEdit = false, Width = 15, HAlignment = DevExpress.Utils.HorzAlignment.Default, Visible = true });
-            gridMain.AddColumns(
+            grid.View.Columns.Add(new GridColumnEx() { FieldName = "Checked", AllowEdit = false, Width = 15, HAlignment = DevExpress.Utils.HorzAlignment.Default, Visible = true });
+            grid.AddColumns(
                 new GridColumnEx() { FieldName = "PostalType", AllowEdit = false, HAlignment = DevExpress.Utils.HorzAlignment.Center, Caption = "邮件类型", Width = 100 },
                 new GridColumnEx() { FieldName = "ItemName", AllowEdit = false, HAlignment = DevExpress.Utils.HorzAlignment.Center, Caption = "道具名称", Visible = true, Width = 200 },
                 new GridColumnEx() { FieldName = "item_id", AllowEdit = false, HAlignment = DevExpress.Utils.HorzAlignment.Center, Caption = "道具代码", Visible = true, Width = 100 },
@@ -223,9 +236,6 @@ namespace GMTool.UI.Dock.UserTool.Panels
                 new GridColumnEx() { FieldName = "seperate_upgrade", AllowEdit = false, HAlignment = DevExpress.Utils.HorzAlignment.Center, Caption = "锻造", Visible = true },
                 new GridColumnEx() { FieldName = "Best", AllowEdit = false, HAlignment = DevExpress.Utils.HorzAlignment.Center, Caption = "最上级", Width = 90, Visible = true }
                 );
-            AppCore.b(true);
-            await Task.Run(() => RefPostalDatas());
-            AppCore.b(false);
         }
 
         /// <summary>
@@ -234,7 +244,7 @@ namespace GMTool.UI.Dock.UserTool.Panels
         /// <returns></returns>
         private async Task RefPostalDatas()
         {
-            var list = await ConfCommon.smethod_4();
+            var list = await ConfCommon.GetPostalSaveDatasAsync();
             gridMain.SetDatas(list);
         }
 
@@ -246,15 +256,15 @@ namespace GMTool.UI.Dock.UserTool.Panels
         private async void BarAddCharacs_ItemClick(object sender, ItemClickEventArgs e)
         {
             //获取角色列表
-            var datas = AppCore.newTools_0.DockUser.characGridEx1.d(false);
+            var datas = AppCore.MainForm.DockUser.characGridEx1.d(false);
             if (datas.Count == 0)
             {
-                AppCore.smethod_0("", true, null);
+                AppCore.ShowMsg("", true, null);
                 return;
             }
-            AppCore.b(true);
+            AppCore.SetBusy(true);
             await Task.Run(() => SetCharacs(datas));
-            AppCore.b(false);
+            AppCore.SetBusy(false);
         }
 
         /// <summary>
@@ -282,7 +292,7 @@ namespace GMTool.UI.Dock.UserTool.Panels
             }
             if (CheckEdit.Checked)
             {
-                AppCore.smethod_1("", false, null);
+                AppCore.ShowStatus("", false, null);
             }
         }
 
@@ -322,14 +332,14 @@ namespace GMTool.UI.Dock.UserTool.Panels
         /// <returns></returns>
         private async Task AddPostalItems(List<PostalSaveData> postals)
         {
-            var boolResult = await ConfCommon.smethod_3(postals);
+            var boolResult = await ConfCommon.InsertAsync(postals);
             if (boolResult)
             {
                 await RefPostalDatas();
             }
             else
             {
-                AppCore.smethod_0("", true, null);
+                AppCore.ShowMsg("", true, null);
             }
         }
 
@@ -340,7 +350,7 @@ namespace GMTool.UI.Dock.UserTool.Panels
         /// <param name="e"></param>
         private async void BtnSendPostal_Click(object sender, EventArgs e)
         {
-            if (AppCore.smethod_2("", null) == DialogResult.Yes)
+            if (AppCore.ShowInfo("", null) == DialogResult.Yes)
             {
                 progressPanel1.Caption = "";
                 ShowProgress(1);
@@ -364,11 +374,11 @@ namespace GMTool.UI.Dock.UserTool.Panels
                 var list1 = gridMain.GetCheckedDatas();
                 if (list1.Count == 0)
                 {
-                    AppCore.smethod_0("", true, null);
+                    AppCore.ShowMsg("", true, null);
                     return;
                 }
                 //获取列表并且转换
-                var list2 = AppCore.smethod_4<List<PostalSend>>(list1);
+                var list2 = AppCore.JsonToClass<List<PostalSend>>(list1);
                 //获取发送对象类型
                 var CharStyle = (ArrPostalCharStyle)comArrPostalCharStyle.SelectedIndex;
                 //获取角色列表
@@ -383,7 +393,7 @@ namespace GMTool.UI.Dock.UserTool.Panels
                         list3 = GridCharac.d(false);
                         break;
                     case ArrPostalCharStyle.角色列表选中角色:
-                        list3 = AppCore.newTools_0.DockUser.characGridEx1.d(false);
+                        list3 = AppCore.MainForm.DockUser.characGridEx1.d(false);
                         break;
                     case ArrPostalCharStyle.在线角色:
                         SetCaption("正在获取在线角色.....");
@@ -397,18 +407,18 @@ namespace GMTool.UI.Dock.UserTool.Panels
                 SetCaption("发送中 请稍后 很快就好...");
                 var postalArrHelper = new PostalArrHelper()
                 {
-                    SendName = AppCore.gameData_0.GmtoolSet.PostalSendName,
-                    SendText = AppCore.gameData_0.GmtoolSet.PostalSendText,
-                    list_3 = list3,
+                    SendName = AppCore.CurrentGameData.GmtoolSet.PostalSendName,
+                    SendText = AppCore.CurrentGameData.GmtoolSet.PostalSendText,
+                    Characters = list3,
                     PostalDatas = list2,
                 };
                 var value = await postalArrHelper.Send();
-                AppCore.smethod_1(string.Format("批量邮件发送完毕 本次共发送：{0}人  {1}封邮件", list3.Count, value), false, null);
+                AppCore.ShowStatus(string.Format("批量邮件发送完毕 本次共发送：{0}人  {1}封邮件", list3.Count, value), false, null);
             }
             catch (Exception ex)
             {
-                AppCore.smethod_1(ex.Message, false, null);
-                AppCore.smethod_0(ex.Message, true, null);
+                AppCore.ShowStatus(ex.Message, false, null);
+                AppCore.ShowMsg(ex.Message, true, null);
             }
         }
 
@@ -442,15 +452,15 @@ namespace GMTool.UI.Dock.UserTool.Panels
                 var list = gridMain.GetAllDatas();
                 if (list == null || list.Count == 0)
                 {
-                    AppCore.smethod_0("", false, null);
+                    AppCore.ShowMsg("", false, null);
                     return;
                 }
-                var result = await ConfCommon.smethod_6(list);
+                var result = await ConfCommon.UpdateAsync(list);
             }
             catch (Exception ex)
             {
 
-                AppCore.smethod_0(ex.Message, true, null);
+                AppCore.ShowMsg(ex.Message, true, null);
             }
         }
 
@@ -466,26 +476,26 @@ namespace GMTool.UI.Dock.UserTool.Panels
 
         private async void BarDelCheckPostalGrid_ItemClick(object sender, ItemClickEventArgs e)
         {
-            AppCore.b(true);
+            AppCore.SetBusy(true);
             try
             {
                 //获取列表内容
                 var list = gridMain.GetCheckedDatas();
                 if (list.Count == 0)
                 {
-                    AppCore.smethod_0("", true, null);
+                    AppCore.ShowMsg("", true, null);
                     return;
                 }
                 if (list != null)
                 {
-                    var result = await ConfCommon.smethod_5(list);
+                    var result = await ConfCommon.DeleteAsync(list);
                     if (result)
                     {
                         this.gridMain.DeleteCheckRow();
                     }
                     else
                     {
-                        AppCore.smethod_0("", true, null);
+                        AppCore.ShowMsg("", true, null);
                     }
                 }
                 list = null;
@@ -493,9 +503,9 @@ namespace GMTool.UI.Dock.UserTool.Panels
             catch (Exception ex)
             {
 
-                AppCore.smethod_0(ex.Message, true, null);
+                AppCore.ShowMsg(ex.Message, true, null);
             }
-            AppCore.b(false);
+            AppCore.SetBusy(false);
         }
 
         private void BarRemoveCheckChar_ItemClick(object sender, ItemClickEventArgs e)

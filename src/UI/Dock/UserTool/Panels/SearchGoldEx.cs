@@ -100,7 +100,7 @@ namespace GMTool.UI.Dock.UserTool.Panels
         private async Task QueryGold()
         {
             List<GoldData> list = new List<GoldData>();
-            SqlSugarClient db = AppCore.NowSql.Db(Enums.Database.taiwan_cain_2nd, null, true);
+            SqlSugarClient db = AppCore.NowSql.Db(GMTool.Models.DnfSql.Enums.Database.taiwan_cain_2nd, null, true);
             SearchStyle searchStyle = (SearchStyle)comSearchStyle.SelectedIndex;
             switch (searchStyle)
             {
@@ -189,7 +189,7 @@ namespace GMTool.UI.Dock.UserTool.Panels
             var characAllData = AppCore.CharacCheckData;
             if (characAllData == null)
             {
-                AppCore.ShowMessageBox("", true);
+                AppCore.ShowMsg("", true);
                 return null;
             }
             SearchFrom searchFrom = (SearchFrom)Enum.Parse(typeof(SearchFrom), comSearchFrom.Text);
@@ -207,7 +207,7 @@ namespace GMTool.UI.Dock.UserTool.Panels
                     parameters = new { m_id = characAllData.UID };
                     break;
                 case SearchFrom.邮件:
-                    AppCore.ShowMessageTip("", false);
+                    AppCore.ShowStatus("", false);
                     return null;
             }
             return await db.Ado.SqlQueryAsync<GoldData>(sql, parameters);
@@ -217,14 +217,14 @@ namespace GMTool.UI.Dock.UserTool.Panels
             var searchUserData = AppCore.UserCheckData;
             if (searchUserData == null)
             {
-                AppCore.ShowMessageBox("", true);
+                AppCore.ShowMsg("", true);
                 return null;
             }
             DnfCommon dnfCommon = new DnfCommon();
-            List<int> shopIds = await dnfCommon.GetCharacTable(searchUserData.UID);
+            List<int> shopIds = await dnfCommon.method_2(searchUserData.UID);
             if (shopIds.Count == 0)
             {
-                AppCore.ShowMessageBox("该账号：" + searchUserData.accountname + "没有角色!", true);
+                AppCore.ShowMsg("该账号：" + searchUserData.accountname + "没有角色!", true);
                 return null;
             }
             SearchFrom searchFrom = (SearchFrom)Enum.Parse(typeof(SearchFrom), comSearchFrom.Text);
@@ -245,7 +245,7 @@ namespace GMTool.UI.Dock.UserTool.Panels
                     var data = await db.Ado.SqlQueryAsync<GoldData>(sqlstr, new { m_id = searchUserData.UID });
                     return data;
                 case SearchFrom.邮件:
-                    AppCore.ShowMessageTip("", false);
+                    AppCore.ShowStatus("", false);
                     break;
             }
             return null;
@@ -265,10 +265,12 @@ namespace GMTool.UI.Dock.UserTool.Panels
                     sql = "set names latin1;select A.m_id,A.money,B.accountname from taiwan_cain.account_cargo A JOIN d_taiwan.accounts B ON B.UID=A.m_id where A.money >=@money";
                     break;
                 case SearchFrom.邮件:
-                    AppCore.ShowMessageTip("", false);
+                    AppCore.ShowStatus("", false);
                     return null;
             }
             return await db.Ado.SqlQueryAsync<GoldData>(sql, new { money = MoeyNumber });
         }
+
+        private enum SearchStyle { 全服前20名, 选中角色, 选中账号, 大于等于此金额 }
     }
 }

@@ -32,7 +32,7 @@ namespace GMTool.UI.Dock.UserTool.SearchPostalLog
         private void InitializeComponent()
         {
             this.progressPanel1 = new DevExpress.XtraWaitForm.ProgressPanel();
-            this.searchPostalLogEx1 = new GMTool.UI.Dock.UserTool.SearchPostalLog.SearchPostalLogEx();
+            this.searchPostalLogEx1 = new GMTool.UI.Dock.UserTool.SearchPostalLogEx();
             this.SuspendLayout();
             // 
             // progressPanel1
@@ -71,7 +71,7 @@ namespace GMTool.UI.Dock.UserTool.SearchPostalLog
 
         public async Task SearchStart(PostalLogSearchType Seartype, PostalLogTimeStyle searTimeType, bool IsgnoreDelete, string keyWord)
         {
-            await this.searchPostalLogEx1.Search(Seartype, searTimeType, IsgnoreDelete, keyWord);
+            await this.searchPostalLogEx1.SearchStart(Seartype, searTimeType, IsgnoreDelete, keyWord);
             this.Invoke(new MethodInvoker(OnSearchCompleted));
         }
 

@@ -6,13 +6,18 @@ using System.Windows.Forms;
 using DevExpress.Utils.Svg;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using GMTool.Models.DnfSql.Enums;
 using GMTool.Models.DnfSql.taiwan_cain_2nd;
 using GMTool.UI.Exui.Grids;
 namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt
 {
-	public class CreItemsEx : XtraUserControl
+	/// <summary>
+	/// A tab of the character's item rows (T: Creature_Items for 宠物, User_Items for 时装): view, check and
+	/// delete the checked rows from their table.
+	/// </summary>
+	public class CreItemsEx<T> : XtraUserControl where T : class, new()
 	{
 		public CreItemsEx()
 		{
@@ -131,13 +136,15 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt
 					Visible = true
 				}
 			});
+			// Fields the row type does not have stay hidden.
+			foreach (GridColumn column in this.gridEx1.View.Columns) column.Visible &= typeof(T).GetProperty(column.FieldName) != null;
 			this.gridEx1.View.KeyDown += delegate(object sender, KeyEventArgs e)
 			{
-				this.gridEx1.CheckedAll<Creature_Items>(e, true);
+				this.gridEx1.CheckedAll<T>(e, true);
 			};
 			this.gridEx1.View.RowClick += delegate(object sender, RowClickEventArgs e)
 			{
-				this.gridEx1.RowClick<Creature_Items>(e);
+				this.gridEx1.RowClick<T>(e);
 			};
 			this.gridEx1.View.MouseUp += delegate(object sender, MouseEventArgs e)
 			{
@@ -150,28 +157,28 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt
 			this.BarDeleteCheckAvatarDatas.Caption = "删除选中宠物";
 			this.BarDeleteCheckAvatarDatas.ItemClick += async delegate(object sender, ItemClickEventArgs e)
 			{
-				List<Creature_Items> list = this.gridEx1.GetCheckedDatas<Creature_Items>();
+				List<T> list = this.gridEx1.GetCheckedDatas<T>();
 				if (list.Count == 0)
 				{
-					AppCore.Tip("", true, null);
+					AppCore.ShowStatus("", true, null);
 				}
 				else
 				{
 					try
 					{
-						int num = await AppCore.NowSql.Db(Database.taiwan_cain_2nd, null, true).Deleteable<Creature_Items>(list).ExecuteCommandAsync();
+						int num = await AppCore.NowSql.Db(Database.taiwan_cain_2nd, null, true).Deleteable<T>(list).ExecuteCommandAsync();
 						if (num > 0)
 						{
-							this.gridEx1.DeleteCheckRow<Creature_Items>();
+							this.gridEx1.DeleteCheckRow<T>();
 						}
 						else
 						{
-							AppCore.Tip("", true, null);
+							AppCore.ShowStatus("", true, null);
 						}
 					}
 					catch (Exception ex)
 					{
-						AppCore.Tip(ex.Message, false, null);
+						AppCore.ShowStatus(ex.Message, false, null);
 					}
 				}
 			};
@@ -202,7 +209,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt
 			string result;
 			try
 			{
-				List<Creature_Items> allDatas = this.Grid.GetAllDatas<Creature_Items>();
+				List<T> allDatas = this.Grid.GetAllDatas<T>();
 				if (allDatas == null)
 				{
 					result = null;
@@ -304,11 +311,16 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt
 		private IContainer components;
 		private GridEx gridEx1;
 		private PopupMenu popupMenu1;
-		private BarButtonItem BarDeleteCheckAvatarDatas;
+		protected BarButtonItem BarDeleteCheckAvatarDatas;
 		private BarManager barManager;
 		private BarDockControl barDockControlTop;
 		private BarDockControl barDockControlBottom;
 		private BarDockControl barDockControlLeft;
 		private BarDockControl barDockControlRight;
+	}
+
+	/// <summary>宠物 tab: the character's creature_items rows.</summary>
+	public class CreItemsEx : CreItemsEx<Creature_Items>
+	{
 	}
 }

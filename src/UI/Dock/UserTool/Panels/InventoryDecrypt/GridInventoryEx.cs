@@ -168,7 +168,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt
 			ItemData itemData = (ItemData)this.Gridex1.View.GetFocusedRow();
 			if (itemData == null)
 			{
-                AppCore.smethod_0("", true, null);
+                AppCore.ShowMsg("", true, null);
 				return;
 			}
 			itemData.Datas = new byte[61];

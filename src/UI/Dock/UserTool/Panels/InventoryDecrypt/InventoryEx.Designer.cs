@@ -358,7 +358,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt
         private DevExpress.XtraBars.BarDockControl barDockControlBottom;
         private DevExpress.XtraBars.BarDockControl barDockControlLeft;
         private DevExpress.XtraBars.BarDockControl barDockControlRight;
-        private DevExpress.XtraTab.XtraTabControl TabIndex;
+        private new DevExpress.XtraTab.XtraTabControl TabIndex;
         private DevExpress.XtraTab.XtraTabPage tabGridShortcutBarDatas;
         private DevExpress.XtraTab.XtraTabPage tabgridEqu;
         private DevExpress.XtraTab.XtraTabPage tabGridStackable;

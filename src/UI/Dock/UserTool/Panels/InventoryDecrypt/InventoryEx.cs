@@ -127,16 +127,16 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt
         {
             if (this.TabIndex.SelectedTabPageIndex == (int)TabStyle.账号仓库)
             {
-                if (inventoryHelper != null && inventoryHelper.AccountCargo != null)
+                if (inventoryHelper != null && inventoryHelper.account_cargo != null)
                 {
-                    inventoryHelper.AccountCargo.money = SqlSugar.UtilConvert.ObjToInt(this.TextMoney.EditValue);
+                    inventoryHelper.account_cargo.money = SqlSugar.UtilConvert.ObjToInt(this.TextMoney.EditValue);
                 }
             }
             else 
             {
-                if (inventoryHelper != null && inventoryHelper.CharacInventory != null)
+                if (inventoryHelper != null && inventoryHelper.inventory != null)
                 {
-                    inventoryHelper.CharacInventory.money = SqlSugar.UtilConvert.ObjToInt(this.TextMoney.EditValue);
+                    inventoryHelper.inventory.money = SqlSugar.UtilConvert.ObjToInt(this.TextMoney.EditValue);
                 }
             }
         }
@@ -154,81 +154,81 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt
                 case TabStyle.快捷栏:
                     this.BarState.Caption = tabGridShortcutBarData.GetButtonStateStr();
                     this.TextMoney.Visibility = BarItemVisibility.Always;
-                    if (inventoryHelper != null && inventoryHelper.CharacInventory != null)
+                    if (inventoryHelper != null && inventoryHelper.inventory != null)
                     {
-                        this.inventoryHelper.PixChanged = false;
+                        this.inventoryHelper.SaveStatus = false;
                         this.TextMoney.Caption = "背包金币：";
-                        this.TextMoney.EditValue = this.inventoryHelper.CharacInventory.money;
+                        this.TextMoney.EditValue = this.inventoryHelper.inventory.money;
                     }
                     break;
                 case TabStyle.装备:
                     this.BarState.Caption = tabGridEquipmentData.GetButtonStateStr();
                     this.TextMoney.Visibility = BarItemVisibility.Always;
-                    if (inventoryHelper != null && inventoryHelper.CharacInventory != null)
+                    if (inventoryHelper != null && inventoryHelper.inventory != null)
                     {
-                        this.inventoryHelper.PixChanged = false;
+                        this.inventoryHelper.SaveStatus = false;
                         this.TextMoney.Caption = "背包金币：";
-                        this.TextMoney.EditValue = this.inventoryHelper.CharacInventory.money;
+                        this.TextMoney.EditValue = this.inventoryHelper.inventory.money;
                     }
                     break;
                 case TabStyle.消耗品:
                     this.BarState.Caption = tabGridStackableData.GetButtonStateStr();
                     this.TextMoney.Visibility = BarItemVisibility.Always;
-                    if (inventoryHelper != null && inventoryHelper.CharacInventory != null)
+                    if (inventoryHelper != null && inventoryHelper.inventory != null)
                     {
-                        this.inventoryHelper.PixChanged = false;
+                        this.inventoryHelper.SaveStatus = false;
                         this.TextMoney.Caption = "背包金币：";
-                        this.TextMoney.EditValue = this.inventoryHelper.CharacInventory.money;
+                        this.TextMoney.EditValue = this.inventoryHelper.inventory.money;
                     }
                     break;
                 case TabStyle.材料:
                     this.BarState.Caption = tabGridMaterialScienceData.GetButtonStateStr();
                     this.TextMoney.Visibility = BarItemVisibility.Always;
-                    if (inventoryHelper != null && inventoryHelper.CharacInventory != null)
+                    if (inventoryHelper != null && inventoryHelper.inventory != null)
                     {
-                        this.inventoryHelper.PixChanged = false;
+                        this.inventoryHelper.SaveStatus = false;
                         this.TextMoney.Caption = "背包金币：";
-                        this.TextMoney.EditValue = this.inventoryHelper.CharacInventory.money;
+                        this.TextMoney.EditValue = this.inventoryHelper.inventory.money;
                     }
                     break;
                 case TabStyle.副职业:
                     this.BarState.Caption = tabGridSubOccupationData.GetButtonStateStr();
                     this.TextMoney.Visibility = BarItemVisibility.Always;
-                    if (inventoryHelper != null && inventoryHelper.CharacInventory != null)
+                    if (inventoryHelper != null && inventoryHelper.inventory != null)
                     {
-                        this.inventoryHelper.PixChanged = false;
+                        this.inventoryHelper.SaveStatus = false;
                         this.TextMoney.Caption = "背包金币：";
-                        this.TextMoney.EditValue = this.inventoryHelper.CharacInventory.money;
+                        this.TextMoney.EditValue = this.inventoryHelper.inventory.money;
                     }
                     break;
                 case TabStyle.任务:
                     this.BarState.Caption = tabGridQuestData.GetButtonStateStr();
                     this.TextMoney.Visibility = BarItemVisibility.Always;
-                    if (inventoryHelper != null && inventoryHelper.CharacInventory != null)
+                    if (inventoryHelper != null && inventoryHelper.inventory != null)
                     {
-                        this.inventoryHelper.PixChanged = false;
+                        this.inventoryHelper.SaveStatus = false;
                         this.TextMoney.Caption = "背包金币：";
-                        this.TextMoney.EditValue = this.inventoryHelper.CharacInventory.money;
+                        this.TextMoney.EditValue = this.inventoryHelper.inventory.money;
                     }
                     break;
                 case TabStyle.已穿戴:
                     this.BarState.Caption = tabGridEquipslotData.GetButtonStateStr();
                     this.TextMoney.Visibility = BarItemVisibility.Always;
-                    if (inventoryHelper != null && inventoryHelper.CharacInventory != null)
+                    if (inventoryHelper != null && inventoryHelper.inventory != null)
                     {
-                        this.inventoryHelper.PixChanged = false;
+                        this.inventoryHelper.SaveStatus = false;
                         this.TextMoney.Caption = "背包金币：";
-                        this.TextMoney.EditValue = this.inventoryHelper.CharacInventory.money;
+                        this.TextMoney.EditValue = this.inventoryHelper.inventory.money;
                     }
                     break;
                 case TabStyle.宠物装备:
                     this.BarState.Caption = tabGridCreEquipentData.GetButtonStateStr();
                     this.TextMoney.Visibility = BarItemVisibility.Always;
-                    if (inventoryHelper != null && inventoryHelper.CharacInventory != null)
+                    if (inventoryHelper != null && inventoryHelper.inventory != null)
                     {
-                        this.inventoryHelper.PixChanged = false;
+                        this.inventoryHelper.SaveStatus = false;
                         this.TextMoney.Caption = "背包金币：";
-                        this.TextMoney.EditValue = this.inventoryHelper.CharacInventory.money;
+                        this.TextMoney.EditValue = this.inventoryHelper.inventory.money;
                     }
                     break;
                 case TabStyle.宠物:
@@ -246,11 +246,11 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt
                 case TabStyle.账号仓库:
                     this.BarState.Caption = tabGridAccountCargoData.GetButtonStateStr();
                     this.TextMoney.Visibility = BarItemVisibility.Always;
-                    if (inventoryHelper != null && inventoryHelper.AccountCargo != null)
+                    if (inventoryHelper != null && inventoryHelper.account_cargo != null)
                     {
-                        this.inventoryHelper.PixChanged = false;
+                        this.inventoryHelper.SaveStatus = false;
                         this.TextMoney.Caption = "仓库金币：";
-                        this.TextMoney.EditValue = this.inventoryHelper.AccountCargo.money;
+                        this.TextMoney.EditValue = this.inventoryHelper.account_cargo.money;
                     }
                     break;
                 default:
@@ -338,36 +338,36 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt
             }
             else
             {
-                this.inventoryHelper.CharacInventory = _Inventory;
+                this.inventoryHelper.inventory = _Inventory;
                 if (this.inventoryHelper.Decrypt())
                 {
-                    this.tabGridShortcutBarData.Grid.SetDatas(this.inventoryHelper.ShortcutBarData.ItemDatas);
-                    this.tabGridEquipmentData.Grid.SetDatas(this.inventoryHelper.EquipmentData.ItemDatas);
-                    this.tabGridStackableData.Grid.SetDatas(this.inventoryHelper.StackableData.ItemDatas);
-                    this.tabGridMaterialScienceData.Grid.SetDatas(this.inventoryHelper.MaterialScienceData.ItemDatas);
-                    this.tabGridSubOccupationData.Grid.SetDatas(this.inventoryHelper.SubOccupationData.ItemDatas);
-                    this.tabGridQuestData.Grid.SetDatas(this.inventoryHelper.QuestData.ItemDatas);
-                    this.tabGridEquipslotData.Grid.SetDatas(this.inventoryHelper.EquipslotData.ItemDatas);
-                    this.tabGridCreEquipentData.Grid.SetDatas(this.inventoryHelper.CreEquipentData.ItemDatas);
+                    this.tabGridShortcutBarData.Grid.SetDatas(this.inventoryHelper.inventoryData.ItemDatas);
+                    this.tabGridEquipmentData.Grid.SetDatas(this.inventoryHelper.inventoryData1.ItemDatas);
+                    this.tabGridStackableData.Grid.SetDatas(this.inventoryHelper.inventoryData2.ItemDatas);
+                    this.tabGridMaterialScienceData.Grid.SetDatas(this.inventoryHelper.inventoryData3.ItemDatas);
+                    this.tabGridSubOccupationData.Grid.SetDatas(this.inventoryHelper.skillSlot.ItemDatas);
+                    this.tabGridQuestData.Grid.SetDatas(this.inventoryHelper.avatarData.ItemDatas);
+                    this.tabGridEquipslotData.Grid.SetDatas(this.inventoryHelper.equipSlot.ItemDatas);
+                    this.tabGridCreEquipentData.Grid.SetDatas(this.inventoryHelper.CreEquipentInventoryData.ItemDatas);
                     this.Invoke((MethodInvoker)delegate
                     {
                         this.LabelNowCharacName.Caption = "当前角色：" + charData.charac_name;
                         this.TextMoney.EditValue = _Inventory.money;
                         this.UpdateGridInfo();
                     });
-                    this.inventoryHelper.UserItems = await sqlSugarClient.Queryable<User_Items>().Where(a => a.charac_no == charData.charac_no).ToListAsync();
-                    this.tabGridAvatarItemsData.Grid.SetDatas(this.inventoryHelper.UserItems);
-                    this.inventoryHelper.CreatureItems = await sqlSugarClient.Queryable<Creature_Items>().Where(a => a.charac_no == charData.charac_no).ToListAsync();
-                    this.tabGridCreItemsData.Grid.SetDatas(this.inventoryHelper.CreatureItems);
+                    this.inventoryHelper.User_ItemsList = await sqlSugarClient.Queryable<User_Items>().Where(a => a.charac_no == charData.charac_no).ToListAsync();
+                    this.tabGridAvatarItemsData.Grid.SetDatas(this.inventoryHelper.User_ItemsList);
+                    this.inventoryHelper.CreatureItemsList = await sqlSugarClient.Queryable<Creature_Items>().Where(a => a.charac_no == charData.charac_no).ToListAsync();
+                    this.tabGridCreItemsData.Grid.SetDatas(this.inventoryHelper.CreatureItemsList);
                     //扩展仓库
-                    this.inventoryHelper.CharacInvenExpand = await sqlSugarClient.Queryable<charac_inven_expand>().Where(a => a.charac_no == charData.charac_no).FirstAsync();
+                    this.inventoryHelper.charac_inven_expand = await sqlSugarClient.Queryable<charac_inven_expand>().Where(a => a.charac_no == charData.charac_no).FirstAsync();
                     if (this.inventoryHelper.DecryptCargo())
                     {
                         this.Invoke((MethodInvoker)delegate
                         {
                             this.tabGridCharacCargo.PageEnabled = true;
                         });
-                        this.tabGridCharacCargoData.Grid.SetDatas(this.inventoryHelper.CharacCargoData.ItemDatas);
+                        this.tabGridCharacCargoData.Grid.SetDatas(this.inventoryHelper.charEcargo.ItemDatas);
                     }
                     else
                     {
@@ -376,15 +376,15 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt
                             this.tabGridCharacCargo.PageEnabled = false;
                         });
                     }
-                    this.inventoryHelper.AccountCargo = await sqlSugarClient.Queryable<account_cargo>().Where(a => a.m_id == charData.UID).FirstAsync();
+                    this.inventoryHelper.account_cargo = await sqlSugarClient.Queryable<account_cargo>().Where(a => a.m_id == charData.UID).FirstAsync();
                     if (this.inventoryHelper.DecryptAccountCargo())
                     {
                         this.Invoke((MethodInvoker)delegate
                         {
                             this.tabGridAccountCargo.PageEnabled = true;
                         });
-                        this.tabGridAccountCargoData.Grid.SetDatas(this.inventoryHelper.AccountCargoData.ItemDatas);
-                        Console.WriteLine("Count:" + this.inventoryHelper.AccountCargoData.ItemDatas.Count);
+                        this.tabGridAccountCargoData.Grid.SetDatas(this.inventoryHelper.accEcargo.ItemDatas);
+                        Console.WriteLine("Count:" + this.inventoryHelper.accEcargo.ItemDatas.Count);
                     }
                     else
                     {
@@ -405,7 +405,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt
                 return;
             }
             this.CheckedGoInEditPattern.Checked = false;
-            if (AppCore.Confirm("你确定要保存并上传这个背包吗?") != System.Windows.Forms.DialogResult.Yes)
+            if (AppCore.ShowInfo("你确定要保存并上传这个背包吗?") != System.Windows.Forms.DialogResult.Yes)
             {
                 return;
             }
@@ -418,7 +418,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt
         {
 
             var r = await this.inventoryHelper.Save();
-            if (r) AppCore.ShowInfo("保存成功", false);
+            if (r) AppCore.ShowMsg("保存成功", false);
         }
 
         #endregion

@@ -50,7 +50,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 					SearchUserData accData = AppCore.UserCheckData;
 					if (accData == null)
 					{
-						AppCore.AddTextNotice("", true, null);
+						AppCore.ShowStatus("", true, null);
 						return;
 					}
 					list = await sqlSugarClient.Queryable<cash_cera, accounts>((cash_cera a, accounts b) => new JoinQueryInfos(JoinType.Right, a.account == b.UID.ToString())).Select<cash_cera>().Where((cash_cera a) => a.account == accData.UID.ToString()).OrderBy((cash_cera a) => a.cera, OrderByType.Desc).ToListAsync();
@@ -78,7 +78,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 					SearchUserData pointAccData = AppCore.UserCheckData;
 					if (pointAccData == null)
 					{
-						AppCore.AddTextNotice("", true, null);
+						AppCore.ShowStatus("", true, null);
 						return;
 					}
 					list2 = await sqlSugarClient.Queryable<cash_cera_point, accounts>((cash_cera_point a, accounts b) => new JoinQueryInfos(JoinType.Right, a.account == b.UID.ToString())).Select<cash_cera_point>().Where((cash_cera_point a) => a.account == pointAccData.UID.ToString()).OrderBy((cash_cera_point a) => a.cera_point, OrderByType.Desc).ToListAsync();
@@ -119,7 +119,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 					CharacAllData charData = AppCore.CharacCheckData;
 					if (charData == null)
 					{
-						AppCore.AddTextNotice("", true, null);
+						AppCore.ShowStatus("", true, null);
 						return;
 					}
 					list = await this.QueryPurchaseByCharacAsync(charData);
@@ -130,7 +130,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 					SearchUserData userData = AppCore.UserCheckData;
 					if (userData == null)
 					{
-						AppCore.AddTextNotice("", true, null);
+						AppCore.ShowStatus("", true, null);
 						return;
 					}
 					list = await this.QueryPurchaseByAccountAsync(userData);
@@ -141,7 +141,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 					break;
 				}
 				this.gridEx1.SetDatas(list);
-				AppCore.AddLogNotice(string.Format("消费记录查询完毕 记录数：{0}", list.Count), false, null);
+				AppCore.ShowStatus(string.Format("消费记录查询完毕 记录数：{0}", list.Count), false, null);
 			}
 			else
 			{
@@ -153,7 +153,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 					CharacAllData pointCharData = AppCore.CharacCheckData;
 					if (pointCharData == null)
 					{
-						AppCore.AddTextNotice("", true, null);
+						AppCore.ShowStatus("", true, null);
 						return;
 					}
 					pointList = await this.QueryPointByCharacAsync(pointCharData);
@@ -164,7 +164,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 					SearchUserData pointUserData = AppCore.UserCheckData;
 					if (pointUserData == null)
 					{
-						AppCore.AddTextNotice("", true, null);
+						AppCore.ShowStatus("", true, null);
 						return;
 					}
 					pointList = await this.QueryPointByAccountAsync(pointUserData);
@@ -194,11 +194,11 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 			List<log_purchase_history> list = await sqlSugarClient.Queryable<log_purchase_history, accounts, cash_cera_Search, charac_info>((log_purchase_history a, accounts b, cash_cera_Search c, charac_info d) => new JoinQueryInfos(
 				JoinType.Left, a.account_id == b.UID.ToString(),
 				JoinType.Left, c.account == a.account_id,
-				JoinType.Left, d.charac_name == a.charac_id)).Where((log_purchase_history a) => a.charac_id == charData.charac_name).Select<log_purchase_history>().ToListAsync();
+				JoinType.Left, d.charac_name == a.charac_id)).Where((log_purchase_history a) => a.charac_id == charData.CharName).Select<log_purchase_history>().ToListAsync();
 			bool flag = list == null || list.Count == 0;
 			if (flag)
 			{
-				AppCore.AddLogNotice("", false, null);
+				AppCore.ShowStatus("", false, null);
 			}
 			return list;
 		}
@@ -230,11 +230,11 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 			List<log_point_history> list = await sqlSugarClient.Queryable<log_point_history, accounts, cash_cera_Search, charac_info>((log_point_history a, accounts b, cash_cera_Search c, charac_info d) => new JoinQueryInfos(
 				JoinType.Left, a.account_id == b.UID.ToString(),
 				JoinType.Left, c.account == a.account_id,
-				JoinType.Left, d.charac_name == a.charac_id)).Where((log_point_history a) => a.charac_id == charData.charac_name).Select<log_point_history>().ToListAsync();
+				JoinType.Left, d.charac_name == a.charac_id)).Where((log_point_history a) => a.charac_id == charData.CharName).Select<log_point_history>().ToListAsync();
 			bool flag = list == null || list.Count == 0;
 			if (flag)
 			{
-				AppCore.AddLogNotice("", false, null);
+				AppCore.ShowStatus("", false, null);
 			}
 			return list;
 		}

@@ -145,7 +145,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder
             Task result;
             if (files == null || files.Length == 0)
             {
-                AppCore.smethod_0("", true, null);
+                AppCore.ShowMsg("", true, null);
                 result = Task.CompletedTask;
             }
             else
@@ -172,7 +172,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder
             Task result;
             if (checkedDatas.Count == 0)
             {
-                AppCore.smethod_0("", true, null);
+                AppCore.ShowMsg("", true, null);
                 result = Task.CompletedTask;
             }
             else
@@ -216,7 +216,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder
         }
         private void barButtonItem1_ItemClick(object sender, ItemClickEventArgs e)
         {
-            AppCore.smethod_1("", false, null);
+            AppCore.ShowStatus("", false, null);
             StrHelper.OpenFolder("http://drive.tradelogs.example/TradeContent");
         }
 
@@ -476,7 +476,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder
         {
             if (AppCore.IsTaiWanPublic)
             {
-                AppCore.smethod_0("", false, null);
+                AppCore.ShowMsg("", false, null);
             }
             else
             {

@@ -90,7 +90,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
 
             if (allInventory.Length != 15189)
             {
-                AppCore.ShowWaringTip("");
+                AppCore.ShowMsg("", true);
                 return false;
             }
 
@@ -141,7 +141,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
             }
             catch (Exception E)
             {
-                AppCore.ShowWaringTip("背包解析发生错误 该角色的背包可能已经损坏！ Err:" + E.Message);
+                AppCore.ShowMsg("背包解析发生错误 该角色的背包可能已经损坏！ Err:" + E.Message, true);
                 return false;
             }
             return true;
@@ -164,11 +164,11 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
                     return true;
 
                 }
-                AppCore.ShowWaringTip("未选中角色仓库数据");
+                AppCore.ShowMsg("未选中角色仓库数据", true);
             }
             catch (Exception E)
             {
-                AppCore.ShowWaringTip("角色仓库解析失败 Err:" + E.Message);
+                AppCore.ShowMsg("角色仓库解析失败 Err:" + E.Message, true);
             }
             return false;
         }
@@ -190,11 +190,11 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
                     return true;
 
                 }
-                AppCore.ShowWaringTip("未选中账号仓库数据");
+                AppCore.ShowMsg("未选中账号仓库数据", true);
             }
             catch (Exception E)
             {
-                AppCore.ShowWaringTip("账号仓库解密失败 Err:" + E.Message);
+                AppCore.ShowMsg("账号仓库解密失败 Err:" + E.Message, true);
             }
             return false;
         }
@@ -255,7 +255,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
                 }
                 catch (Exception E)
                 {
-                    AppCore.ShowWaringTip("角色仓库保存失败 Err:" + E.Message);
+                    AppCore.ShowMsg("角色仓库保存失败 Err:" + E.Message, true);
                 }
             }
 
@@ -291,7 +291,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
             }
             catch (Exception E)
             {
-                AppCore.ShowWaringTip("账号仓库保存失败 Err:" + E.Message);
+                AppCore.ShowMsg("账号仓库保存失败 Err:" + E.Message, true);
             }
             #endregion
 
@@ -412,7 +412,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
                 this.inventory.creature = creatureBytes1;
                 if (this.User_ItemsList != null && this.User_ItemsList.Count > 0)
                 {
-                    await db.Updateable(this.inventory).ExecuteCommandAsync();
+                    await db.Updateable(this.User_ItemsList).ExecuteCommandAsync();
                 }
 
 
@@ -428,7 +428,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
             }
             catch (Exception E)
             {
-                AppCore.ShowErrTip(E.Message);
+                AppCore.ShowMsg(E.Message, true);
                 return false;
             }
 

@@ -24,9 +24,9 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
                     return result;
                 }
 
-                if (AppCore.gameData_0.ItemDatas.ContainsKey(ItemCode))
+                if (AppCore.CurrentGameData.ItemDatas.ContainsKey(ItemCode))
                 {
-                    var itemName = AppCore.gameData_0.ItemDatas[ItemCode];
+                    var itemName = AppCore.CurrentGameData.ItemDatas[ItemCode];
 
                     if (string.IsNullOrEmpty(itemName))
                     {

@@ -1,0 +1,22 @@
+using System;
+using System.Windows.Forms;
+using GMTool.Models;
+using PvfEdit.App.PvfHelp;
+
+namespace GMTool
+{
+	internal static class Program
+	{
+		[STAThread]
+		private static void Main()
+		{
+			Application.EnableVisualStyles();
+			Application.SetCompatibleTextRenderingDefault(false);
+			AppCore.Setting = new EditConfiger();
+			AppCore.Setting.Init(false);
+			ConfCommon.Init();
+			AppCore.MainForm = new NewTools();
+			Application.Run(AppCore.MainForm);
+		}
+	}
+}

@@ -1,0 +1,89 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using DevExpress.XtraCharts;
+using DevExpress.XtraEditors;
+using DevExpress.XtraWaitForm;
+using GMTool.UI.Dock.Chart;
+using Xunit;
+
+namespace GMTool.Tests
+{
+	public class ChartTests
+	{
+		private static T Field<T>(object owner, string name)
+		{
+			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+		}
+
+		/// <summary>
+		/// Picks the statistic in 统计类型 and returns the series' table once it is drawn.
+		/// </summary>
+		private static DataTable Show(ChartDock chart, int statistic)
+		{
+			Field<ComboBoxEdit>(chart, "ComQeuryStyle").SelectedIndex = statistic;
+			Ui.Until(() => !Field<ProgressPanel>(chart, "progressPanel1").Visible);
+			return (DataTable)Field<ChartControl>(chart, "chartControl1").Series[0].DataSource;
+		}
+
+		private static int Value(DataTable table, string name)
+		{
+			return table.Rows.Cast<DataRow>().Where(r => (string)r["Name"] == name).Select(r => (int)r["Value"]).Single();
+		}
+
+		[Fact]
+		public void EachStatisticShowsTheCountsOfTheServer()
+		{
+			Session.Login();
+			string tag = DateTime.Now.Ticks.ToString().Substring(10);
+			foreach (int job in new[] { 0, 2, 4, 4 })
+			{
+				Session.Exec("INSERT INTO taiwan_cain.charac_info (m_id, charac_name, job) VALUES (1, @p0, @p1)", "ct" + tag + job, job);
+			}
+			Session.Exec("INSERT INTO d_taiwan.member_info (updt_date) VALUES (NOW()), (NOW() - INTERVAL 3 DAY), (NOW() - INTERVAL 3 DAY)");
+			Session.Exec("INSERT INTO d_guild.guild_info (guild_name, member_count) VALUES (@p0, 7), (@p1, 3)", "g1" + tag, "g2" + tag);
+			using (ChartDock chart = new ChartDock())
+			{
+				AppCore.MainForm.Controls.Add(chart);
+				Ui.Until(() => Field<ChartControl>(chart, "chartControl1").Series[0].DataSource != null);
+				DataTable jobs = Show(chart, 0);
+				Assert.Equal(Convert.ToInt32(Session.Scalar("SELECT COUNT(*) FROM taiwan_cain.charac_info WHERE job = 4")), Value(jobs, "圣职者"));
+				Assert.Equal(Convert.ToInt32(Session.Scalar("SELECT COUNT(*) FROM taiwan_cain.charac_info WHERE job = 2")), Value(jobs, "神枪手_男"));
+				DataTable registrations = Show(chart, 1);
+				Assert.Equal(Convert.ToInt32(Session.Scalar("SELECT COUNT(*) FROM d_taiwan.member_info WHERE DATE(updt_date) = CURDATE() - INTERVAL 3 DAY")), Value(registrations, DateTime.Today.AddDays(-3).ToString("d")));
+				DataTable guilds = Show(chart, 2);
+				Assert.Equal(7, Value(guilds, "g1" + tag));
+				Assert.Equal(3, Value(guilds, "g2" + tag));
+				Assert.NotNull(Show(chart, 3));
+				Assert.NotNull(Show(chart, 4));
+				ComboBoxEdit style = Field<ComboBoxEdit>(chart, "ChartStyle");
+				style.SelectedIndex = style.Properties.Items.IndexOf(ViewType.Line.ToString());
+				Assert.IsType<LineSeriesView>(Field<ChartControl>(chart, "chartControl1").Series[0].View);
+			}
+		}
+
+		[Fact]
+		public void RankingsListTheTopSpendersInOrder()
+		{
+			Session.Login();
+			string tag = DateTime.Now.Ticks.ToString().Substring(8);
+			Session.Exec("INSERT INTO d_taiwan.accounts (accountname) VALUES (@p0)", "cera" + tag);
+			int uid = Convert.ToInt32(Session.Scalar("SELECT UID FROM d_taiwan.accounts WHERE accountname = @p0", "cera" + tag));
+			Session.Exec("INSERT INTO taiwan_login.churn_member_info (m_id, accrue_cera) VALUES (@p0, 2000000000)", uid);
+			Session.Exec("INSERT INTO taiwan_cain.charac_info (m_id, charac_name) VALUES (@p0, @p1)", uid, "gold" + tag);
+			int cid = Convert.ToInt32(Session.Scalar("SELECT charac_no FROM taiwan_cain.charac_info WHERE charac_name = @p0", "gold" + tag));
+			Session.Exec("INSERT INTO taiwan_cain.charac_stat (charac_no, trade_gold_total) VALUES (@p0, 2000000000)", cid);
+			using (ChartDock chart = new ChartDock())
+			{
+				AppCore.MainForm.Controls.Add(chart);
+				Ui.Until(() => Field<ChartControl>(chart, "chartControl1").Series[0].DataSource != null);
+				DataTable cera = Show(chart, 3);
+				Assert.Equal("cera" + tag, cera.Rows[0]["Name"]);
+				Assert.True(cera.Rows.Count <= 20);
+				DataTable gold = Show(chart, 4);
+				Assert.Equal("gold" + tag, gold.Rows[0]["Name"]);
+			}
+		}
+	}
+}

@@ -1,0 +1,150 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Navigation;
+using DevExpress.XtraEditors;
+using DevExpressEx.Grids;
+using GMTool.Models.DnfSql.d_taiwan;
+using GMTool.Models.DnfSql.GMTool_2021;
+using GMTool.UI.Dock.OnlineSendPostal;
+using GMTool.UI.Dock.Party;
+using GMTool.UI.LeftPans.Exui;
+using Xunit;
+
+namespace GMTool.Tests
+{
+	/// <summary>活动 (J89–J91) and the online rewards (J92–J94) on events, items and a character the test makes.</summary>
+	public class PartyTests
+	{
+		private static readonly int Tag = (int)(DateTime.Now.Ticks / 10000 % 1000000);
+
+		[Fact]
+		public void EventAddedWithParametersIsListedAndDeleted()
+		{
+			Session.Login();
+			int ev = 200 + Tag % 50;
+			Session.Exec("INSERT IGNORE INTO d_taiwan.dnf_event_info (event_id, event_explain) VALUES (@p0, 'G test event')", ev);
+			Session.Exec("DELETE FROM d_taiwan.dnf_event_log WHERE event_type = @p0", ev);
+			NewTools main = Ui.MainWindow();
+			Ui.Find<ButtonItem>(main, b => b.Text.Trim() == "活动").PerformClick();
+			PartyDock dock = Ui.Find<PartyDock>(main);
+			Ui.Until(() => dock.Enabled);
+			GridEx<dnf_event_log> events = Gx.F<GridEx<dnf_event_log>>(dock, "gridEvents");
+			using (Gx.When<FormAddParty>(f =>
+			{
+				GridEx<dnf_event_info> infos = Gx.F<GridEx<dnf_event_info>>(f, "eventGrid");
+				infos.View.FocusedRowHandle = infos.GetAllDatas().FindIndex(i => i.event_id == ev);
+				Gx.F<TextEdit>(f, "textNumber1").Text = "11";
+				Gx.F<TextEdit>(f, "textNumber2").Text = "22";
+				Gx.F<SimpleButton>(f, "BtnAdd").PerformClick();
+			}, f => f.Enabled && Gx.F<GridEx<dnf_event_info>>(f, "eventGrid").RowCount > 0))
+			{
+				Gx.F<BarButtonItem>(dock, "ButtonAddParty").PerformClick();
+				Ui.Until(() => events.GetAllDatas().Any(l => l.event_type == ev));
+			}
+			dnf_event_log added = events.GetAllDatas().Single(l => l.event_type == ev);
+			Assert.Equal((11, 22), (added.parameter1, added.parameter2));
+			added.Checked = true;
+			using (MessageBoxes boxes = new MessageBoxes(DialogResult.Yes))
+			{
+				Gx.F<BarButtonItem>(dock, "BarDeleteCheckedParty").PerformClick();
+				Ui.Until(() => !events.GetAllDatas().Contains(added));
+				Assert.Equal(new[] { "您确定要删除选中活动吗？" }, boxes.Texts);
+			}
+			Assert.Equal(0L, Session.Scalar("SELECT COUNT(*) FROM d_taiwan.dnf_event_log WHERE event_type = @p0", ev));
+		}
+
+		[Fact]
+		public void EventIdZeroGivesTheCodesMessageAndAddsNothing()
+		{
+			Session.Login();
+			object before = Session.Scalar("SELECT COUNT(*) FROM d_taiwan.dnf_event_log");
+			using (MessageBoxes boxes = new MessageBoxes())
+			using (FormAddParty form = new FormAddParty())
+			{
+				form.Show();
+				Ui.Until(() => form.Enabled);
+				Gx.F<TextEdit>(form, "eventID").Text = "0";
+				Gx.F<SimpleButton>(form, "BtnAdd").PerformClick();
+				Ui.Until(() => boxes.Texts.Count == 1);
+				Assert.Equal("", boxes.Texts[0]);
+				Assert.NotEqual(DialogResult.OK, form.DialogResult);
+			}
+			Assert.Equal(before, Session.Scalar("SELECT COUNT(*) FROM d_taiwan.dnf_event_log"));
+		}
+
+		/// <summary>Fills 添加福利道具 and saves it.</summary>
+		private static void FillItem(FormAddGameItem f, int code, string count, string cera)
+		{
+			Gx.F<TextEdit>(f, "CdkName").Text = "福利" + code;
+			Gx.F<TextEdit>(f, "item_id").Text = code.ToString();
+			Gx.F<TextEdit>(f, "add_info").Text = count;
+			Gx.F<TextEdit>(f, "creNumber").Text = cera;
+			Gx.F<SimpleButton>(f, "BtnSave").PerformClick();
+		}
+
+		[Fact]
+		public void RewardItemsAndADueScheduleReachTheOnlineCharacterInOnePass()
+		{
+			Session.Login();
+			string name = "rw" + Tag;
+			int uid = Convert.ToInt32(Session.Scalar("INSERT INTO d_taiwan.accounts (accountname) VALUES (@p0); SELECT LAST_INSERT_ID()", name));
+			int cid = Convert.ToInt32(Session.Scalar("INSERT INTO taiwan_cain.charac_info (m_id, charac_name, lev) VALUES (@p0, @p1, 50); SELECT LAST_INSERT_ID()", uid, name));
+			Session.Exec("INSERT INTO taiwan_login.login_account_3 (m_id, login_status, login_ip) VALUES (@p0, 1, '127.0.0.1')", uid);
+			Session.Exec("INSERT INTO taiwan_game_event.event_1306_account_reward (m_id, charac_no) VALUES (@p0, @p1)", uid, cid);
+			Session.Exec("INSERT INTO taiwan_billing.cash_cera (account, cera) VALUES (@p0, 0)", uid.ToString());
+			Session.Exec("DELETE FROM gmtool_2021.game_items WHERE ItemStyle = 0");
+			NewTools main = Ui.MainWindow();
+			main.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "OnLineSendPostalEx").PerformClick();
+			OnLineSendPostalEx rewards = Ui.Find<OnLineSendPostalEx>(main);
+			Ui.Until(() => rewards.Enabled);
+			GridEx<GameItem> pool = Gx.F<GridEx<GameItem>>(rewards, "gridGameItems");
+			foreach ((int code, string count, string cera) in new[] { (7000 + Tag % 1000, "2", "100"), (8000 + Tag % 1000, "1", "50") })
+			{
+				using (Gx.When<FormAddGameItem>(f => FillItem(f, code, count, cera)))
+				{
+					Gx.F<BarButtonItem>(rewards, "BarAddGameItem").PerformClick();
+					Ui.Until(() => pool.GetAllDatas().Any(i => i.CdkName == "福利" + code));
+				}
+			}
+			Assert.Equal(2L, Session.Scalar("SELECT COUNT(*) FROM gmtool_2021.game_items WHERE ItemStyle = 0"));
+
+			OfficeNavigationBar nav = Gx.F<OfficeNavigationBar>(rewards, "NavBarTop");
+			nav.SelectedItem = nav.Items[1];
+			OnLineSendPostaSettingEx schedules = Ui.Find<OnLineSendPostaSettingEx>(rewards);
+			Ui.Until(() => schedules.Enabled && Gx.F<Control>(schedules, "progressPanel1").Visible == false);
+			Session.Exec("DELETE FROM gmtool_2021.online_send_setting");
+			Gx.F<BarButtonItem>(schedules, "BarRefGrid").PerformClick();
+			GridEx<OnLineSendSetting> plans = Gx.F<GridEx<OnLineSendSetting>>(schedules, "gridEx");
+			Ui.Until(() => plans.RowCount == 0);
+			using (Gx.When<FormAddonLineSendPostalSetting>(f =>
+			{
+				Gx.F<TimeEdit>(f, "SendTime").Time = DateTime.Today;
+				Gx.F<SimpleButton>(f, "ButtonSave").PerformClick();
+			}))
+			{
+				Gx.F<BarButtonItem>(schedules, "BarAddItems").PerformClick();
+				Ui.Until(() => plans.RowCount == 1);
+			}
+
+			DateTime start = DateTime.Now.AddSeconds(-1);
+			SimpleButton run = Gx.F<SimpleButton>(schedules, "BtnStart");
+			run.PerformClick();
+			string mail = "SELECT GROUP_CONCAT(item_id, 'x', add_info ORDER BY item_id) FROM taiwan_cain_2nd.postal WHERE receive_charac_no = @p0";
+			Ui.Until(() => Session.Scalar("SELECT COUNT(*) FROM gmtool_2021.online_send_postal_log WHERE SendTime >= @p0", start).Equals(1L));
+			Assert.Equal("停止", run.Text);
+			run.PerformClick();
+			Assert.Equal("启动", run.Text);
+			Assert.Equal($"{7000 + Tag % 1000}x2,{8000 + Tag % 1000}x1", Session.Scalar(mail, cid));
+			Assert.Equal(150, Convert.ToInt32(Session.Scalar("SELECT cera FROM taiwan_billing.cash_cera WHERE account = @p0", uid.ToString())));
+			Assert.Equal(DateTime.Today, Convert.ToDateTime(Session.Scalar("SELECT SendDay FROM gmtool_2021.online_send_setting")));
+			Session.Exec("UPDATE taiwan_login.login_account_3 SET login_status = 0 WHERE m_id = @p0", uid);
+
+			pool.GetAllDatas()[0].Checked = true;
+			Gx.F<BarButtonItem>(rewards, "BarDeleteCheckedGameItems").PerformClick();
+			Ui.Until(() => pool.RowCount == 1);
+			Assert.Equal(1L, Session.Scalar("SELECT COUNT(*) FROM gmtool_2021.game_items WHERE ItemStyle = 0"));
+		}
+	}
+}

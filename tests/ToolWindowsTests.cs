@@ -1,0 +1,73 @@
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using GMTool.UI.Dock;
+using GMTool.UI.Forms;
+using MB;
+using Xunit;
+
+namespace GMTool.Tests
+{
+	public class ToolWindowsTests
+	{
+		[Fact]
+		public void HomePageShowsTheHomeUrlAndBlocksThePortalAdminPage()
+		{
+			Ui.MainWindow();
+			using (Index index = new Index())
+			using (MessageBoxes boxes = new MessageBoxes())
+			{
+				AppCore.MainForm.Controls.Add(index);
+				Ui.Until(() => Ui.Find<Label>(index) != null);
+				Assert.Equal("http://www.gmportal.example", Ui.Find<Label>(index).Text);
+				MethodInfo finish = typeof(Index).GetMethod("WebView_OnLoadingFinish", BindingFlags.NonPublic | BindingFlags.Instance);
+				finish.Invoke(index, new object[] { null, new LoadingFinishEventArgs { URL = "http://www.gameshop.example/pay" } });
+				Assert.Empty(boxes.Texts);
+				finish.Invoke(index, new object[] { null, new LoadingFinishEventArgs { URL = "http://gm.gmportal.example/admin" } });
+				Ui.Until(() => boxes.Texts.Count == 1);
+				Assert.Equal("", boxes.Texts[0]);
+			}
+		}
+
+		[Fact]
+		public void SshLoginOpensSftpAndShellAndAWrongPasswordIsRefused()
+		{
+			Ui.MainWindow();
+			foreach (var (password, ok) in new[] { ("gmssh", true), ("wrong", false) })
+			{
+				using (MessageBoxes boxes = new MessageBoxes())
+				using (FormOpenSsh form = new FormOpenSsh())
+				{
+					form.Show();
+					Ui.Find<TextEdit>(form, t => t.Name == "IP").Text = "127.0.0.1";
+					Ui.Find<TextEdit>(form, t => t.Name == "Root").Text = "gmssh";
+					Ui.Find<TextEdit>(form, t => t.Name == "Password").Text = password;
+					Ui.Find<SimpleButton>(form, b => b.Name == "BtnLogin").PerformClick();
+					Ui.Until(() => form.DialogResult == DialogResult.OK || boxes.Texts.Count > 0);
+					Assert.Equal(ok, form.DialogResult == DialogResult.OK);
+					if (ok)
+					{
+						Assert.NotNull(form.Ssh.GetFile("/home/gmssh/.bashrc"));
+						form.Ssh.CloseSsh();
+					}
+					else
+					{
+						Assert.StartsWith("服务器连接失败：", boxes.Texts[0]);
+					}
+				}
+			}
+		}
+
+		[Fact]
+		public void GameProcessChoiceReturnsTheChosenName()
+		{
+			using (FormSelectGmaePid form = new FormSelectGmaePid())
+			{
+				form.Show();
+				Ui.Find<SimpleButton>(form).PerformClick();
+				Assert.Equal("dnf", form.ResultPid);
+				Assert.Equal(DialogResult.OK, form.DialogResult);
+			}
+		}
+	}
+}
