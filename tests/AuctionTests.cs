@@ -41,7 +41,7 @@ namespace GMTool.Tests
 		/// <summary>Answers the next file dialog (Mono's own) with the path.</summary>
 		public static Timer FileDialog(string path)
 		{
-			return When<Form>(f => { Ui.Find<ComboBox>(f).Text = path; ((Button)f.AcceptButton).PerformClick(); }, f => f.GetType().Name == "DialogForm");
+			return When<Form>(f => { f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path; ((Button)f.AcceptButton).PerformClick(); }, f => f.GetType().Name == "DialogForm");
 		}
 	}
 
@@ -104,6 +104,8 @@ namespace GMTool.Tests
 			Ui.Until(() => Templates(screen).Length == 0);
 			Assert.Equal(0L, Session.Scalar("SELECT COUNT(*) FROM gmtool_2021.auction_main"));
 
+			DevExpress.XtraBars.Navigation.OfficeNavigationBar nav = Gx.F<DevExpress.XtraBars.Navigation.OfficeNavigationBar>(screen, "NavBarTop");
+			nav.SelectedItem = nav.Items[1];
 			SearchAuctionGoldEx search = Ui.Find<SearchAuctionGoldEx>(screen);
 			Gx.F<TextEdit>(search, "TextKeyWord").Text = Code.ToString();
 			Gx.F<SimpleButton>(search, "BtnSearch").PerformClick();

@@ -186,17 +186,17 @@ namespace GMTool.Tests
 			string name = Name();
 			using (DockCdkeyEx dock = Dock())
 			{
-				CdkModel template = MakeTemplate(dock, name);
-				Assert.Equal(new[] { "" }, Click(dock, "BarWriteCdkStart"));
-				template.Checked = true;
-				Get<BarEditItem>(dock, "textWriteCdkNumber").EditValue = "0";
-				Assert.Equal(new[] { "" }, Click(dock, "BarWriteCdkStart"));
-
 				List<CdkModel> cdks = FiveCdks(dock, name);
 				Assert.Equal(5, cdks.Select(c => c.Cdk).Distinct().Count(c => c.Length == 32));
 				Assert.All(cdks, c => Assert.Equal(2, c.ToItems().Count));
 				Assert.All(cdks, c => Assert.Equal(100, c.Cre));
-				Assert.Equal(1L, Session.Scalar("select count(*) from gmtool_2021.cdk_model where ModelId=@p0 and IsModel=1", template.ModelId));
+
+				Assert.Equal(new[] { "" }, Click(dock, "BarWriteCdkStart"));
+				CdkModel template = Grid(dock, "GridCdkModel").GetAllDatas().Single(m => m.CdkName == name);
+				template.Checked = true;
+				Get<BarEditItem>(dock, "textWriteCdkNumber").EditValue = "0";
+				Assert.Equal(new[] { "" }, Click(dock, "BarWriteCdkStart"));
+				Assert.Equal("1|5", Session.Scalar("select concat(sum(IsModel=1 and ModelId=@p0),'|',sum(IsModel=0)) from gmtool_2021.cdk_model where CdkName=@p1", template.ModelId, name.GbkToLatin1New()));
 			}
 		}
 
@@ -238,10 +238,11 @@ namespace GMTool.Tests
 			using (DockCdkeyEx dock = Dock())
 			{
 				List<CdkModel> cdks = FiveCdks(dock, name);
-				cdks[3].Checked = true;
+				CdkModel deleted = cdks[3];
+				deleted.Checked = true;
 				Click(dock, "BarDeleteCheckCdkeys");
 				Assert.Equal(4, Grid(dock, "GridSearchCdkeys").GetAllDatas().Count);
-				Assert.Equal(0L, Session.Scalar("select count(*) from gmtool_2021.cdk_model where Cdk=@p0", cdks[3].Cdk));
+				Assert.Equal(0L, Session.Scalar("select count(*) from gmtool_2021.cdk_model where Cdk=@p0", deleted.Cdk));
 			}
 		}
 
@@ -262,6 +263,7 @@ namespace GMTool.Tests
 				Click(dock, "BarExtractCdkeys");
 				string text = File.ReadAllText(Directory.GetFiles(folder, "*.txt").Single());
 				Assert.All(cdks, c => Assert.Contains(name + " " + c.Cdk, text));
+				Directory.Delete(folder, true);
 			}
 		}
 
@@ -284,9 +286,9 @@ namespace GMTool.Tests
 			using (DockCdkeyEx dock = Dock())
 			{
 				FiveCdks(dock, name);
-				Click(dock, "BarClearAllCdkeys");
+				Assert.Equal(new[] { "" }, Click(dock, "BarClearAllCdkeys"));
+				Ui.Until(() => Grid(dock, "GridSearchCdkeys").Grid.DataSource == null);
 				Assert.Equal("0|1", Session.Scalar("select concat(sum(IsModel=0),'|',sum(CdkName=@p0)) from gmtool_2021.cdk_model", name.GbkToLatin1New()));
-				Assert.Null(Grid(dock, "GridSearchCdkeys").Grid.DataSource);
 			}
 		}
 

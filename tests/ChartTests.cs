@@ -41,7 +41,10 @@ namespace GMTool.Tests
 			{
 				Session.Exec("INSERT INTO taiwan_cain.charac_info (m_id, charac_name, job) VALUES (1, @p0, @p1)", "ct" + tag + job, job);
 			}
-			Session.Exec("INSERT INTO d_taiwan.member_info (updt_date) VALUES (NOW()), (NOW() - INTERVAL 3 DAY), (NOW() - INTERVAL 3 DAY)");
+			foreach (int days in new[] { 0, 3, 3 })
+			{
+				Session.Exec("INSERT INTO d_taiwan.accounts (accountname) VALUES (CONCAT('reg', UUID_SHORT())); INSERT INTO d_taiwan.member_info (m_id, updt_date) VALUES (LAST_INSERT_ID(), NOW() - INTERVAL @p0 DAY)", days);
+			}
 			Session.Exec("INSERT INTO d_guild.guild_info (guild_name, member_count) VALUES (@p0, 7), (@p1, 3)", "g1" + tag, "g2" + tag);
 			using (ChartDock chart = new ChartDock())
 			{
@@ -70,10 +73,10 @@ namespace GMTool.Tests
 			string tag = DateTime.Now.Ticks.ToString().Substring(8);
 			Session.Exec("INSERT INTO d_taiwan.accounts (accountname) VALUES (@p0)", "cera" + tag);
 			int uid = Convert.ToInt32(Session.Scalar("SELECT UID FROM d_taiwan.accounts WHERE accountname = @p0", "cera" + tag));
-			Session.Exec("INSERT INTO taiwan_login.churn_member_info (m_id, accrue_cera) VALUES (@p0, 2000000000)", uid);
+			Session.Exec("INSERT INTO taiwan_login.churn_member_info (m_id, accrue_cera) SELECT @p0, MAX(accrue_cera) + 1 FROM taiwan_login.churn_member_info", uid);
 			Session.Exec("INSERT INTO taiwan_cain.charac_info (m_id, charac_name) VALUES (@p0, @p1)", uid, "gold" + tag);
 			int cid = Convert.ToInt32(Session.Scalar("SELECT charac_no FROM taiwan_cain.charac_info WHERE charac_name = @p0", "gold" + tag));
-			Session.Exec("INSERT INTO taiwan_cain.charac_stat (charac_no, trade_gold_total) VALUES (@p0, 2000000000)", cid);
+			Session.Exec("INSERT INTO taiwan_cain.charac_stat (charac_no, trade_gold_total) SELECT @p0, MAX(trade_gold_total) + 1 FROM taiwan_cain.charac_stat", cid);
 			using (ChartDock chart = new ChartDock())
 			{
 				AppCore.MainForm.Controls.Add(chart);

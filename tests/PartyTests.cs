@@ -122,7 +122,7 @@ namespace GMTool.Tests
 			{
 				Gx.F<TimeEdit>(f, "SendTime").Time = DateTime.Today;
 				Gx.F<SimpleButton>(f, "ButtonSave").PerformClick();
-			}))
+			}, f => f.Enabled && Gx.F<GridEx<GameItem>>(f, "gameItemGrid").Grid.DataSource == Gx.F<object>(f, "onlineItems")))
 			{
 				Gx.F<BarButtonItem>(schedules, "BarAddItems").PerformClick();
 				Ui.Until(() => plans.RowCount == 1);
@@ -141,6 +141,7 @@ namespace GMTool.Tests
 			Assert.Equal(DateTime.Today, Convert.ToDateTime(Session.Scalar("SELECT SendDay FROM gmtool_2021.online_send_setting")));
 			Session.Exec("UPDATE taiwan_login.login_account_3 SET login_status = 0 WHERE m_id = @p0", uid);
 
+			nav.SelectedItem = nav.Items[0];
 			pool.GetAllDatas()[0].Checked = true;
 			Gx.F<BarButtonItem>(rewards, "BarDeleteCheckedGameItems").PerformClick();
 			Ui.Until(() => pool.RowCount == 1);

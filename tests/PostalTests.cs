@@ -57,10 +57,7 @@ namespace GMTool.Tests
 		{
 			Session.Login();
 			NewTools main = Ui.MainWindow();
-			if (main.DockUser == null)
-			{
-				Ui.Find<LeftPan>(main).Controls.OfType<ButtonItem>().Single(b => b.Text.Trim() == "账号管理").PerformClick();
-			}
+			Ui.Find<LeftPan>(main).Controls.OfType<ButtonItem>().Single(b => b.Text.Trim() == "账号管理").PerformClick();
 			Ui.Until(() => main.DockUser != null);
 			F<XtraTabControl>(main.DockUser, "xtraTabControl1").SelectedTabPageIndex = (int)Enum.Parse(typeof(XtraTabNames), caption);
 			main.DockUser.characGridEx1.SetDatas(characs.Length == 0 ? null : characs.ToList());

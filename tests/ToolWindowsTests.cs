@@ -1,7 +1,12 @@
+using System;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using GMTool.Models;
+using GMTool.Models.DnfSql.Enums;
 using GMTool.UI.Dock;
+using GMTool.UI.Dock.UserTool;
 using GMTool.UI.Forms;
 using MB;
 using Xunit;
@@ -26,6 +31,32 @@ namespace GMTool.Tests
 				finish.Invoke(index, new object[] { null, new LoadingFinishEventArgs { URL = "http://gm.gmportal.example/admin" } });
 				Ui.Until(() => boxes.Texts.Count == 1);
 				Assert.Equal("", boxes.Texts[0]);
+			}
+		}
+
+		[Fact]
+		public void SettingsAreSavedAndGiveTheSearchBoxItsDefaultText()
+		{
+			Session.Login();
+			string text = "kw" + DateTime.Now.Ticks % 100000;
+			using (MessageBoxes boxes = new MessageBoxes())
+			using (GMToolSetting settings = new GMToolSetting())
+			{
+				AppCore.MainForm.Controls.Add(settings);
+				Ui.Find<TextEdit>(settings, t => t.Name == "textUserToolSeachEditText").Text = text;
+				Ui.Find<ComboBoxEdit>(settings).SelectedIndex = (int)SearchUserType.UID;
+				Ui.Find<SimpleButton>(settings).PerformClick();
+				Ui.Until(() => boxes.Texts.Count > 0);
+				Assert.Equal("", boxes.Texts[0]);
+			}
+			Assert.Equal(text, Session.Scalar("SELECT DefautSearchUserText FROM gmtool_2021.gmtool_setting"));
+			Task<Models.DnfSql.GMTool_2021.GMToolSetting> restart = new DnfCommon(null).method_7(null);
+			Ui.Until(() => restart.IsCompleted);
+			AppCore.CurrentGameData.GmtoolSet = restart.Result;
+			Assert.Equal(SearchUserType.UID, restart.Result.DefautSearchUserType);
+			using (UserToolsEx users = new UserToolsEx())
+			{
+				Assert.Equal(text, Ui.Find<TextEdit>(users, t => t.Name == "TextSearchUser").Text);
 			}
 		}
 

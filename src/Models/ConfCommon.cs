@@ -29,6 +29,7 @@ namespace GMTool.Models
             db.CodeFirst.SetStringDefaultLength(200).InitTables(typeof(SqlUserData));
             db.CodeFirst.SetStringDefaultLength(200).InitTables(typeof(SkinData));
             db.CodeFirst.SetStringDefaultLength(200).InitTables(typeof(PostalSaveData));
+            db.CodeFirst.SetStringDefaultLength(200).InitTables(typeof(AuctionMain));
             AppCore.SqlUserData = GetSqlUserDatas();
         }
 

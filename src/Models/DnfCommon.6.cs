@@ -66,8 +66,9 @@ namespace GMTool.Models
             // The style argument overrides any style already on the item, so it is stored under
             // the requested category.
             item.ItemStyle = style;
-            var row = await db.Insertable(item).ExecuteCommandAsync();
-            return row == 1;
+            // The new id goes back into the item, so the grid row can be edited or deleted at once.
+            item.ModelId = await db.Insertable(item).ExecuteReturnIdentityAsync();
+            return item.ModelId > 0;
         }
 
         internal async Task<bool> UpdateGameItem(SqlSugarClient db, GameItem item)

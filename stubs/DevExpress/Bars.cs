@@ -483,7 +483,11 @@ namespace DevExpress.XtraBars
 			base.UpdateTool(tool);
 			EditHost host = tool as EditHost;
 			if (host != null)
+			{
+				// Mono leaves the hosted control shown when its item is made unavailable.
+				host.Control.Visible = host.Available;
 				host.Sync();
+			}
 		}
 
 		// Hosts a caption label and an editor control in one toolbar item.
@@ -499,6 +503,8 @@ namespace DevExpress.XtraBars
 			{
 				this.owner = owner;
 				AutoSize = false;
+				// Mono's host finalizer disposes the hosted control after the display is gone.
+				GC.SuppressFinalize(this);
 				label = new Label { AutoSize = true, Dock = DockStyle.Left, TextAlign = ContentAlignment.MiddleLeft, Padding = new Padding(0, 4, 0, 0) };
 				Control.Controls.Add(label);
 			}
@@ -1021,11 +1027,25 @@ namespace DevExpress.XtraBars
 	// The strip along one side of the host where the manager puts its bars.
 	public class BarDockControl : CustomControl
 	{
+		Control host;
+
 		protected override void OnParentChanged(EventArgs e)
 		{
 			base.OnParentChanged(e);
+			if (host != null)
+				host.ControlAdded -= Host_ControlAdded;
+			host = Parent;
+			if (host != null)
+				host.ControlAdded += Host_ControlAdded;
 			if (Manager != null && Parent != null)
 				Manager.Rebuild();
+		}
+
+		// Controls added to the host later (e.g. a grid docked Fill) are laid out inside the bars.
+		void Host_ControlAdded(object sender, ControlEventArgs e)
+		{
+			if (!(e.Control is BarDockControl))
+				SendToBack();
 		}
 
 		// Takes the height (or width) of the ToolStrips inside, or nothing when empty.

@@ -25,6 +25,7 @@ namespace GMTool.Models.DnfSql.GMTool_2021
 		public int ModelId { get; set; }
 
 		[Display(Name = "CDK名称")]
+		[SugarColumn(IsIgnore = true)]
 		public string CdkName
 		{
 			get
@@ -32,6 +33,22 @@ namespace GMTool.Models.DnfSql.GMTool_2021
 				// The raw stored value is returned through Latin1ToGbkNew. The setter stores its
 				// input unconverted.
 				return this.cdkName.Latin1ToGbkNew();
+			}
+			set
+			{
+				this.cdkName = value;
+			}
+		}
+
+		/// <summary>
+		/// The stored form of CdkName (GBK bytes as latin1 text): the column that is read and written.
+		/// </summary>
+		[SugarColumn(ColumnName = "CdkName")]
+		public string CdkNameDb
+		{
+			get
+			{
+				return this.cdkName;
 			}
 			set
 			{

@@ -26,7 +26,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
 
                 List<CdkModel> list = new List<CdkModel>();
                 string keyWord = (this.TextSearchCdkKeyWord.EditValue != null) ? this.TextSearchCdkKeyWord.EditValue.ToString() : string.Empty;
-                keyWord = keyWord.Trim();
+                keyWord = keyWord.Trim().GbkToLatin1New();
                 ISugarQueryable<CdkModel> query = db.Queryable<CdkModel>().Where(a => !a.IsModel).Where(it => it.RecoveryFlag == this.CheckedSearchCdkeyIsRecovery.Checked);
 
                 switch (searchStyle)

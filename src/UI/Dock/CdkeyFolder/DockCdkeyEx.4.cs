@@ -92,14 +92,16 @@ namespace GMTool.UI.Dock.CdkeyFolder
                 for (int i = 0; i < writeNumber; i++)
                 {
                     var time = DateTime.Now;
-                    foreach (var model in models)
+                    foreach (var template in models)
                     {
+                        // Each CDK is a copy of its template; the template row itself stays as it is.
+                        var model = template.Clone() as CdkModel;
                         model.InitCdkey();
                         model.AddTime = time;
                         model.UpdateTime = time;
                         model.IsModel = false;
                         model.ModelId= -1;
-                        newModels.Add(model.Clone() as CdkModel);
+                        newModels.Add(model);
                     }
                 }
                 var sqlSugarClient = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
@@ -177,7 +179,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
             {
                 var sqlClient = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
                 DnfCommon dnfCommon = new DnfCommon();
-                var searchValue = BarEditMoedlCheckRows.EditValue==null?string.Empty:BarEditMoedlCheckRows.EditValue.ToString();
+                var searchValue = (BarEditMoedlCheckRows.EditValue==null?string.Empty:BarEditMoedlCheckRows.EditValue.ToString()).GbkToLatin1New();
                 var models = await dnfCommon.SearchCdkModelsAsync(searchValue, sqlClient);
 
                 GridCdkModel.SetDatas(models);
