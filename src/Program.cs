@@ -7,6 +7,11 @@ namespace GMTool
 {
 	internal static class Program
 	{
+		/// <summary>
+		/// The larger program's hook; nothing here sets it.
+		/// </summary>
+		internal static IDnfWorldPower CurrentDnfWorldPower;
+
 		[STAThread]
 		private static void Main()
 		{

@@ -145,6 +145,7 @@ namespace GMTool.Tests
 			AppCore.CurrentGameData.GmtoolSet.PostalSendName = "GMTool";
 			GridEx<PostalSaveData> saved = F<GridEx<PostalSaveData>>(tab, "gridMain");
 			Ui.Until(() => saved.Grid.DataSource != null);
+			F<BarButtonItem>(tab, "BarClearChar").PerformClick();
 			// the same characters added twice stay in the list once
 			F<BarButtonItem>(tab, "BarAddCharacs").PerformClick();
 			F<BarButtonItem>(tab, "BarAddCharacs").PerformClick();

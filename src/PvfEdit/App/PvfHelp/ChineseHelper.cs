@@ -25,9 +25,15 @@ namespace PvfEdit.App.PvfHelp
         /// <returns>System.String.</returns>
         public static string ToSimplified(string source)
         {
-            // kernel32 is not there under Mono (the call throws DllNotFoundException), so this
-            // managed stand-in returns the text unchanged: no conversion is done.
-            return source;
+            // The result always has exactly source.Length characters; the call fills this buffer
+            // in place, and its return count is ignored, so if nothing is written the spaces come
+            // back unchanged. A null source throws here.
+            var Dest = new string(' ', source.Length);
+            // 0x02000000 is LCMAP_SIMPLIFIED_CHINESE.
+            _ = LCMapStringEx(0x0800, 0x02000000,   // SIMPLIFIED
+               source, source.Length, Dest, source.Length, 0, 0, 0);
+       
+            return Dest;
         }
 
         /// <summary>
@@ -37,8 +43,16 @@ namespace PvfEdit.App.PvfHelp
         /// <returns>System.String.</returns>
         public static string ToTraditional(string source)
         {
-            // Managed stand-in, as in ToSimplified: the text comes back unchanged.
-            return source;
+            // Same length rule as ToSimplified: the output is sized to the input, and spaces are
+            // returned if the call writes nothing.
+            var Dest = new string(' ', source.Length);
+
+            // 0x04000000 is LCMAP_TRADITIONAL_CHINESE.
+            _ = LCMapStringEx(0x0800, 0x4000000,   // 0x0800表示zh-CN local
+
+
+              source, source.Length, Dest, source.Length, 0, 0, 0);
+            return Dest;
         }
     }
 }

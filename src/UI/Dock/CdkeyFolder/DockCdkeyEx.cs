@@ -451,8 +451,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
 
         private void BarCopyCheckedCdkeys_ItemClick(object sender, ItemClickEventArgs e)
         {
-            // Program.CurrentDnfWorldPower names a hook of a larger program that is not part of this one.
-            // Program.CurrentDnfWorldPower?.PostalClicked(true);
+            Program.CurrentDnfWorldPower?.PostalClicked(true);
             var list = GridSearchCdkeys.GetCheckedDatas();
             try
             {
@@ -471,7 +470,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
             {
                 AppCore.ShowMsg(ex.Message, true);
             }
-            // Program.CurrentDnfWorldPower?.PostalClicked(false);
+            Program.CurrentDnfWorldPower?.PostalClicked(false);
         }
 
         protected override void Dispose(bool disposing)
