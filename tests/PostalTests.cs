@@ -147,9 +147,13 @@ namespace GMTool.Tests
 			Ui.Until(() => saved.Grid.DataSource != null);
 			F<BarButtonItem>(tab, "BarClearChar").PerformClick();
 			// the same characters added twice stay in the list once
-			F<BarButtonItem>(tab, "BarAddCharacs").PerformClick();
-			F<BarButtonItem>(tab, "BarAddCharacs").PerformClick();
-			Ui.Until(() => F<GMTool.UI.Dock.UserTool.CharacGrids.CharacGridEx>(tab, "GridCharac").AllDatas.Count == 3);
+			var list = F<GMTool.UI.Dock.UserTool.CharacGrids.CharacGridEx>(tab, "GridCharac");
+			for (int i = 0; i < 2; i++)
+			{
+				F<BarButtonItem>(tab, "BarAddCharacs").PerformClick();
+				Ui.Until(() => !AppCore.MainForm.UseWaitCursor);
+				Assert.Equal(3, list.AllDatas.Count);
+			}
 			// the item goes to the saved list (local settings database)
 			AddItems(() => F<BarButtonItem>(tab, "BarAddPostalItem").PerformClick(), Item + 3);
 			Ui.Until(() => saved.GetAllDatas().Any(p => p.item_id == Item + 3));
