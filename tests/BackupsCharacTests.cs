@@ -34,7 +34,8 @@ namespace GMTool.Tests
 			Session.Exec("insert into taiwan_cain.account_cargo(m_id,money,cargo) values(@p0,@p1,@p2)", uid, n, blob);
 			Session.Exec("insert into taiwan_cain_2nd.user_items(charac_no,it_id) values(@p0,@p1)", cid, n);
 			Session.Exec("insert into taiwan_cain_2nd.creature_items(charac_no,it_id) values(@p0,@p1)", cid, n);
-			Session.Exec("insert into taiwan_cain_2nd.postal(receive_charac_no,item_id) values(@p0,@p1)", cid, n);
+			Session.Exec("insert into taiwan_cain_2nd.letter(letter_id,charac_no,letter_text) select ifnull(max(letter_id),0)+1,@p0,'hi' from taiwan_cain_2nd.letter;" +
+				" insert into taiwan_cain_2nd.postal(receive_charac_no,item_id,letter_id) select @p0,@p1,max(letter_id) from taiwan_cain_2nd.letter", cid, n);
 			return cid;
 		}
 

@@ -346,7 +346,7 @@ CREATE TABLE IF NOT EXISTS taiwan_cain_2nd.letter (
   letter_text varchar(255) CHARACTER SET latin1 COLLATE latin1_bin NOT NULL DEFAULT '',
   reg_date datetime NOT NULL DEFAULT '0000-00-00 00:00:00',
   stat tinyint unsigned NOT NULL DEFAULT 0,
-  PRIMARY KEY (letter_id),
+  PRIMARY KEY (letter_id, charac_no),
   KEY charac_no (charac_no)
 ) ENGINE=InnoDB DEFAULT CHARSET=latin1;
 
