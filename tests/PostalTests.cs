@@ -128,13 +128,14 @@ namespace GMTool.Tests
 		{
 			PanSendPostal tab = SendTab();
 			AddItems(() => F<SimpleButton>(tab, "BtnAddPostalItem").PerformClick(), Item + 2);
+			int before = Count("taiwan_cain_2nd.postal", "item_id", Item + 2);
 			using (MessageBoxes boxes = new MessageBoxes())
 			{
 				F<SimpleButton>(tab, "BtnSendPostal").PerformClick();
 				Ui.Until(() => boxes.Texts.Count == 1);
 				Assert.Equal("", boxes.Texts[0]);
 			}
-			Assert.Equal(0, Count("taiwan_cain_2nd.postal", "item_id", Item + 2));
+			Assert.Equal(before, Count("taiwan_cain_2nd.postal", "item_id", Item + 2));
 		}
 
 		[Fact]
@@ -158,10 +159,11 @@ namespace GMTool.Tests
 			AddItems(() => F<BarButtonItem>(tab, "BarAddPostalItem").PerformClick(), Item + 3);
 			Ui.Until(() => saved.GetAllDatas().Any(p => p.item_id == Item + 3));
 			saved.GetAllDatas().ForEach(p => p.Checked = p.item_id == Item + 3);
+			int before = Count("taiwan_cain_2nd.postal", "item_id", Item + 3);
 			using (new MessageBoxes(DialogResult.Yes))
 			{
 				F<SimpleButton>(tab, "BtnSendPostal").PerformClick();
-				Ui.Until(() => tab.Enabled && Count("taiwan_cain_2nd.postal", "item_id", Item + 3) == 3);
+				Ui.Until(() => tab.Enabled && Count("taiwan_cain_2nd.postal", "item_id", Item + 3) == before + 3);
 				Assert.All(characs, c => Assert.Equal(1, Count("taiwan_cain_2nd.letter", "charac_no", c.charac_no)));
 				// 删除选中 removes it from the saved list (and the settings database) again
 				F<BarButtonItem>(tab, "BarDelCheckPostalGrid").PerformClick();
