@@ -16,11 +16,6 @@ namespace GMTool.Tests
 	/// <summary>Private fields and the answering of modal windows, for the auction, event and reward tests.</summary>
 	internal static class Gx
 	{
-		public static T F<T>(object owner, string name)
-		{
-			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-		}
-
 		/// <summary>While it lives, the first visible form of type T that matches is handled by act.</summary>
 		public static Timer When<T>(Action<T> act, Func<T, bool> match = null) where T : Form
 		{
@@ -59,25 +54,25 @@ namespace GMTool.Tests
 			NewTools main = Ui.MainWindow();
 			Ui.Find<ButtonItem>(main, b => b.Text.Trim() == "金币拍卖行").PerformClick();
 			Auction_goldEx screen = Ui.Find<Auction_goldEx>(main);
-			Ui.Until(() => Gx.F<bool>(screen, "IsLoaded") && screen.Enabled);
+			Ui.Until(() => Ui.Field<bool>(screen, "IsLoaded") && screen.Enabled);
 			Session.Exec("DELETE FROM gmtool_2021.auction_main");
-			Gx.F<BarButtonItem>(screen, "BarRefItems").PerformClick();
+			Ui.Field<BarButtonItem>(screen, "BarRefItems").PerformClick();
 			Ui.Until(() => Templates(screen).Length == 0);
 			return screen;
 		}
 
 		private static AuctionMain[] Templates(Auction_goldEx screen)
 		{
-			return Gx.F<DevExpressEx.Grids.GridEx<AuctionMain>>(screen, "gridAuctions").GetAllDatas().ToArray();
+			return Ui.Field<DevExpressEx.Grids.GridEx<AuctionMain>>(screen, "gridAuctions").GetAllDatas().ToArray();
 		}
 
 		/// <summary>Fills 添加商品 with code, count and unit price and presses 添加; returns the form.</summary>
 		private static FormAddAuctionItem Fill(FormAddAuctionItem form, int code, string count, string price)
 		{
-			Gx.F<TextEdit>(form, "item_id").Text = code.ToString();
-			Gx.F<TextEdit>(form, "add_info").Text = count;
-			Gx.F<TextEdit>(form, "unit_price").Text = price;
-			Gx.F<SimpleButton>(form, "BtnAddShopItem").PerformClick();
+			Ui.Field<TextEdit>(form, "item_id").Text = code.ToString();
+			Ui.Field<TextEdit>(form, "add_info").Text = count;
+			Ui.Field<TextEdit>(form, "unit_price").Text = price;
+			Ui.Field<SimpleButton>(form, "BtnAddShopItem").PerformClick();
 			return form;
 		}
 
@@ -89,27 +84,27 @@ namespace GMTool.Tests
 			{
 				using (Gx.When<FormAddAuctionItem>(f => Fill(f, code, "2", (code - Code + 1) * 100 + "")))
 				{
-					Gx.F<BarButtonItem>(screen, "BarAddItem").PerformClick();
+					Ui.Field<BarButtonItem>(screen, "BarAddItem").PerformClick();
 					Ui.Until(() => Templates(screen).Any(t => t.item_id == code));
 				}
 			}
-			Gx.F<BarButtonItem>(screen, "BarCheckGrid1All").PerformClick();
-			Gx.F<BarEditItem>(screen, "TextAddNumber").EditValue = "3";
-			Gx.F<BarButtonItem>(screen, "BtnAddAuctionGoldItems").PerformClick();
+			Ui.Field<BarButtonItem>(screen, "BarCheckGrid1All").PerformClick();
+			Ui.Field<BarEditItem>(screen, "TextAddNumber").EditValue = "3";
+			Ui.Field<BarButtonItem>(screen, "BtnAddAuctionGoldItems").PerformClick();
 			string listed = "SELECT CAST(GROUP_CONCAT(item_id, ':', unit_price, ':', add_info, ':', owner_name ORDER BY auction_id) AS CHAR) FROM taiwan_cain_auction_gold.auction_main WHERE item_id IN (@p0, @p1)";
 			Ui.Until(() => screen.Enabled && Session.Scalar(listed, Code, Code + 1) is string);
 			string row1 = Code + ":100:2:GMTool", row2 = Code + 1 + ":200:2:GMTool";
 			Assert.Equal(string.Join(",", Enumerable.Repeat(row1 + "," + row2, 3)), Session.Scalar(listed, Code, Code + 1));
-			Gx.F<BarButtonItem>(screen, "BarDeleteGrid1CheckRows").PerformClick();
+			Ui.Field<BarButtonItem>(screen, "BarDeleteGrid1CheckRows").PerformClick();
 			Ui.Until(() => Templates(screen).Length == 0);
 			Assert.Equal(0L, Session.Scalar("SELECT COUNT(*) FROM gmtool_2021.auction_main"));
 
-			DevExpress.XtraBars.Navigation.OfficeNavigationBar nav = Gx.F<DevExpress.XtraBars.Navigation.OfficeNavigationBar>(screen, "NavBarTop");
+			DevExpress.XtraBars.Navigation.OfficeNavigationBar nav = Ui.Field<DevExpress.XtraBars.Navigation.OfficeNavigationBar>(screen, "NavBarTop");
 			nav.SelectedItem = nav.Items[1];
 			SearchAuctionGoldEx search = Ui.Find<SearchAuctionGoldEx>(screen);
-			Gx.F<TextEdit>(search, "TextKeyWord").Text = Code.ToString();
-			Gx.F<SimpleButton>(search, "BtnSearch").PerformClick();
-			var found = Gx.F<DevExpressEx.Grids.GridEx<AuctionMain>>(search, "gridAuctions");
+			Ui.Field<TextEdit>(search, "TextKeyWord").Text = Code.ToString();
+			Ui.Field<SimpleButton>(search, "BtnSearch").PerformClick();
+			var found = Ui.Field<DevExpressEx.Grids.GridEx<AuctionMain>>(search, "gridAuctions");
 			Ui.Until(() => found.RowCount == 3);
 			Assert.All(found.GetAllDatas(), a => Assert.Equal((Code, 100, "GMTool"), (a.item_id, a.unit_price, a.owner_name)));
 		}
@@ -123,7 +118,7 @@ namespace GMTool.Tests
 				form.Show();
 				Fill(form, Code, "1", "0");
 				Fill(form, Code, "100", "20000000");
-				Gx.F<CheckEdit>(form, "seal_flag").Checked = true;
+				Ui.Field<CheckEdit>(form, "seal_flag").Checked = true;
 				Fill(form, Code, "1", "100");
 				Ui.Until(() => boxes.Texts.Count == 3);
 				Assert.Equal(new[] { "", "商品总价不能超过20E！ 当前商品总价：2000000000\r\n\r\n商品总价计算方式为：单价 x 道具数量 请重新设置单价或道具数量", "" }, boxes.Texts);
@@ -135,7 +130,7 @@ namespace GMTool.Tests
 		public void OpeningTheGoldAuctionMakesThisMonthsHistoryTablesAndClosingDropsThem()
 		{
 			Auction_goldEx screen = Open();
-			BarCheckItem open = Gx.F<BarCheckItem>(screen, "CheckAutuctionGoldIsOpen");
+			BarCheckItem open = Ui.Field<BarCheckItem>(screen, "CheckAutuctionGoldIsOpen");
 			string tables = "SELECT COUNT(*) FROM information_schema.tables WHERE table_schema = 'taiwan_cain_auction_gold' AND table_name IN (@p0, @p1)";
 			open.Checked = true;
 			Ui.Until(() => Convert.ToInt32(Session.Scalar(tables, History, History.Replace("_history_", "_history_buyer_"))) == 2);
@@ -162,7 +157,7 @@ namespace GMTool.Tests
 				{
 					using (Gx.FileDialog(file))
 					{
-						Gx.F<SimpleButton>(form, buttons[i]).PerformClick();
+						Ui.Field<SimpleButton>(form, buttons[i]).PerformClick();
 						Ui.Until(() => boxes.Texts.Count == i + 1 && form.Enabled);
 					}
 				}

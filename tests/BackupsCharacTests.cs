@@ -61,16 +61,11 @@ namespace GMTool.Tests
 			return form;
 		}
 
-		private static T Field<T>(FormBackupsCharac form, string name)
-		{
-			return (T)typeof(FormBackupsCharac).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-		}
-
 		/// <summary>Types into a search box and presses its button; waits for the grid to fill.</summary>
 		private static CharacGridEx Search(FormBackupsCharac form, string box, string grid, string text)
 		{
-			ButtonEdit edit = Field<ButtonEdit>(form, box);
-			CharacGridEx gridEx = Field<CharacGridEx>(form, grid);
+			ButtonEdit edit = Ui.Field<ButtonEdit>(form, box);
+			CharacGridEx gridEx = Ui.Field<CharacGridEx>(form, grid);
 			gridEx.Grid.DataSource = null;
 			Control page = gridEx;
 			while (!(page is XtraTabPage))
@@ -86,7 +81,7 @@ namespace GMTool.Tests
 		private static MessageBoxes Click(FormBackupsCharac form, string name, int messages = 1)
 		{
 			MessageBoxes boxes = new MessageBoxes(DialogResult.Yes);
-			object control = Field<object>(form, name);
+			object control = Ui.Field<object>(form, name);
 			if (control is BarItem item)
 				item.PerformClick();
 			else
@@ -153,7 +148,7 @@ namespace GMTool.Tests
 				Session.Exec("delete from taiwan_cain_2nd.letter where charac_no=@p0", a);
 				Session.Exec("update taiwan_cain_2nd.charac_inven_expand set cargo=null where charac_no=@p0", a);
 				Assert.NotEqual(saved, Parts(a));
-				Field<CheckEdit>(form, "checkGold").Checked = false;
+				Ui.Field<CheckEdit>(form, "checkGold").Checked = false;
 				Search(form, "TextSearchC", "characGridEx3", "rA" + tag);
 				Assert.Equal(new[] { "" }, Click(form, "BackCopyBackups").Texts);
 				Assert.Equal(saved.Replace("44/", "1/"), Parts(a));

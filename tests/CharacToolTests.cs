@@ -35,7 +35,7 @@ namespace GMTool.Tests
 				shown = string.Join(",", c.角色名, c.CID, c.Lev, c.金币余额);
 				c.Lev = "55";
 				c.金币余额 = 4321;
-				UserTool.Field<SimpleButton>(f, "BarSave").PerformClick();
+				Ui.Field<SimpleButton>(f, "BarSave").PerformClick();
 			}))
 			{
 				UserTool.Item(u, "BarCharacAttributes").PerformClick();
@@ -63,7 +63,7 @@ namespace GMTool.Tests
 		public void PvpGradeIsWritten()
 		{
 			var (u, uid, cid, name) = Listed();
-			BarItem grade = UserTool.Field<BarLinkContainerItem>(u, "BarConvertPVPGrade").LinksPersistInfo.Select(l => l.Item).First(i => i.Caption == "_1段");
+			BarItem grade = Ui.Field<BarLinkContainerItem>(u, "BarConvertPVPGrade").LinksPersistInfo.Select(l => l.Item).First(i => i.Caption == "_1段");
 			UserTool.Run(() => grade.PerformClick());
 			Assert.Equal(10, Session.Scalar("SELECT pvp_grade FROM taiwan_cain.pvp_result WHERE charac_no = @p0", cid));
 			Assert.Equal(name + " PVP等级已修改为：_1段", UserTool.Status);
@@ -84,8 +84,8 @@ namespace GMTool.Tests
 			var (u, uid, cid, name) = Listed();
 			UserTool.Item(u, "BarCheckAllChar").PerformClick();
 			UserTool.Run(() => UserTool.Item(u, "BarAddPostalArrSendChardatas").PerformClick());
-			Assert.Equal(1, UserTool.Field<DevExpress.XtraTab.XtraTabControl>(u, "xtraTabControl1").SelectedTabPageIndex);
-			CharacGridEx list = UserTool.Field<CharacGridEx>(UserTool.Field<PanSendPostalArr>(u, "panSendPostalArr"), "GridCharac");
+			Assert.Equal(1, Ui.Field<DevExpress.XtraTab.XtraTabControl>(u, "xtraTabControl1").SelectedTabPageIndex);
+			CharacGridEx list = Ui.Field<CharacGridEx>(Ui.Field<PanSendPostalArr>(u, "panSendPostalArr"), "GridCharac");
 			Ui.Until(() => list.AllDatas.Any(c => c.charac_no == cid));
 		}
 

@@ -12,19 +12,14 @@ namespace GMTool.Tests
 {
 	public class ChartTests
 	{
-		private static T Field<T>(object owner, string name)
-		{
-			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-		}
-
 		/// <summary>
 		/// Picks the statistic in 统计类型 and returns the series' table once it is drawn.
 		/// </summary>
 		private static DataTable Show(ChartDock chart, int statistic)
 		{
-			Field<ComboBoxEdit>(chart, "ComQeuryStyle").SelectedIndex = statistic;
-			Ui.Until(() => !Field<ProgressPanel>(chart, "progressPanel1").Visible);
-			return (DataTable)Field<ChartControl>(chart, "chartControl1").Series[0].DataSource;
+			Ui.Field<ComboBoxEdit>(chart, "ComQeuryStyle").SelectedIndex = statistic;
+			Ui.Until(() => !Ui.Field<ProgressPanel>(chart, "progressPanel1").Visible);
+			return (DataTable)Ui.Field<ChartControl>(chart, "chartControl1").Series[0].DataSource;
 		}
 
 		private static int Value(DataTable table, string name)
@@ -49,7 +44,7 @@ namespace GMTool.Tests
 			using (ChartDock chart = new ChartDock())
 			{
 				AppCore.MainForm.Controls.Add(chart);
-				Ui.Until(() => Field<ChartControl>(chart, "chartControl1").Series[0].DataSource != null);
+				Ui.Until(() => Ui.Field<ChartControl>(chart, "chartControl1").Series[0].DataSource != null);
 				DataTable jobs = Show(chart, 0);
 				Assert.Equal(Convert.ToInt32(Session.Scalar("SELECT COUNT(*) FROM taiwan_cain.charac_info WHERE job = 4")), Value(jobs, "圣职者"));
 				Assert.Equal(Convert.ToInt32(Session.Scalar("SELECT COUNT(*) FROM taiwan_cain.charac_info WHERE job = 2")), Value(jobs, "神枪手_男"));
@@ -60,9 +55,9 @@ namespace GMTool.Tests
 				Assert.Equal(3, Value(guilds, "g2" + tag));
 				Assert.NotNull(Show(chart, 3));
 				Assert.NotNull(Show(chart, 4));
-				ComboBoxEdit style = Field<ComboBoxEdit>(chart, "ChartStyle");
+				ComboBoxEdit style = Ui.Field<ComboBoxEdit>(chart, "ChartStyle");
 				style.SelectedIndex = style.Properties.Items.IndexOf(ViewType.Line.ToString());
-				Assert.IsType<LineSeriesView>(Field<ChartControl>(chart, "chartControl1").Series[0].View);
+				Assert.IsType<LineSeriesView>(Ui.Field<ChartControl>(chart, "chartControl1").Series[0].View);
 			}
 		}
 
@@ -80,7 +75,7 @@ namespace GMTool.Tests
 			using (ChartDock chart = new ChartDock())
 			{
 				AppCore.MainForm.Controls.Add(chart);
-				Ui.Until(() => Field<ChartControl>(chart, "chartControl1").Series[0].DataSource != null);
+				Ui.Until(() => Ui.Field<ChartControl>(chart, "chartControl1").Series[0].DataSource != null);
 				DataTable cera = Show(chart, 3);
 				Assert.Equal("cera" + tag, cera.Rows[0]["Name"]);
 				Assert.True(cera.Rows.Count <= 20);

@@ -16,11 +16,6 @@ namespace GMTool.Tests
 {
 	public class InventoryTests
 	{
-		private static T Field<T>(object owner, string name)
-		{
-			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(owner);
-		}
-
 		/// <summary>A character (m_id = charac_no) whose inventory is bag (COMPRESS()ed by MariaDB), with 48-slot pages.</summary>
 		private static int MakeCharacter(byte[] bag)
 		{
@@ -44,13 +39,13 @@ namespace GMTool.Tests
 
 		private static void Search(InventoryEx inv)
 		{
-			Field<BarButtonItem>(inv, "BtnSearch").PerformClick();
+			Ui.Field<BarButtonItem>(inv, "BtnSearch").PerformClick();
 			Ui.Until(() => inv.Enabled);
 		}
 
 		private static List<ItemData> Rows(InventoryEx inv, string grid)
 		{
-			return Field<GridInventoryEx>(inv, grid).Grid.GetAllDatas<ItemData>();
+			return Ui.Field<GridInventoryEx>(inv, grid).Grid.GetAllDatas<ItemData>();
 		}
 
 		[Fact]
@@ -80,15 +75,15 @@ namespace GMTool.Tests
 				Assert.Equal(ItemTypeDecrypt.空白, equipment[1].ItemTypeGrid);
 				Assert.Equal(3037, Rows(inv, "tabGridMaterialScienceData")[0].ItemCode);
 
-				Field<BarCheckItem>(inv, "CheckedGoInEditPattern").PerformClick();
-				GridInventoryEx equipGrid = Field<GridInventoryEx>(inv, "tabGridEquipmentData");
+				Ui.Field<BarCheckItem>(inv, "CheckedGoInEditPattern").PerformClick();
+				GridInventoryEx equipGrid = Ui.Field<GridInventoryEx>(inv, "tabGridEquipmentData");
 				equipGrid.Grid.View.FocusedRowHandle = 2;
-				Field<BarButtonItem>(equipGrid, "BarClearRow").PerformClick();
-				Field<BarEditItem>(inv, "TextMoney").EditValue = 56789;
-				Field<AvatarItemsEx>(inv, "tabGridAvatarItemsData").Grid.GetAllDatas<User_Items>().Single().stat = 3;
+				Ui.Field<BarButtonItem>(equipGrid, "BarClearRow").PerformClick();
+				Ui.Field<BarEditItem>(inv, "TextMoney").EditValue = 56789;
+				Ui.Field<AvatarItemsEx>(inv, "tabGridAvatarItemsData").Grid.GetAllDatas<User_Items>().Single().stat = 3;
 				using (MessageBoxes boxes = new MessageBoxes(DialogResult.Yes))
 				{
-					Field<BarButtonItem>(inv, "BtnSave").PerformClick();
+					Ui.Field<BarButtonItem>(inv, "BtnSave").PerformClick();
 					Ui.Until(() => boxes.Texts.Contains("保存成功"));
 					Assert.Equal("你确定要保存并上传这个背包吗?", boxes.Texts[0]);
 				}
@@ -110,11 +105,11 @@ namespace GMTool.Tests
 				{
 					Search(inv);
 				}
-				CreItemsEx pets = Field<CreItemsEx>(inv, "tabGridCreItemsData");
+				CreItemsEx pets = Ui.Field<CreItemsEx>(inv, "tabGridCreItemsData");
 				List<Creature_Items> rows = pets.Grid.GetAllDatas<Creature_Items>();
 				Assert.Equal(2, rows.Count);
 				rows.Single(r => r.it_id == 1).Checked = true;
-				Field<BarButtonItem>(pets, "BarDeleteCheckAvatarDatas").PerformClick();
+				Ui.Field<BarButtonItem>(pets, "BarDeleteCheckAvatarDatas").PerformClick();
 				Ui.Until(() => pets.Grid.GetAllDatas<Creature_Items>().Count == 1);
 				Assert.Equal(2L, Convert.ToInt64(Session.Scalar("SELECT SUM(it_id) FROM taiwan_cain_2nd.creature_items WHERE charac_no = @p0", cid)));
 			}
@@ -127,7 +122,7 @@ namespace GMTool.Tests
 			{
 				using (MessageBoxes boxes = new MessageBoxes(DialogResult.No))
 				{
-					Field<BarButtonItem>(inv, "BtnSave").PerformClick();
+					Ui.Field<BarButtonItem>(inv, "BtnSave").PerformClick();
 					Ui.Until(() => boxes.Texts.Count == 1);
 					Assert.Equal("请选择角色并点击查询", boxes.Texts[0]);
 					Search(inv);

@@ -22,16 +22,13 @@ namespace GMTool.Tests
 	{
 		private static readonly string[] Strings = { "[name]", "[item]", "weapon/h_sword.equ", "h_potion.stk", "h_stone.stk", "H测试之剑", "H测试药水", "H测试石头" };
 
-		private static object Field(object owner, string name) =>
-			owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-
 		private static void Wait(object owner, string method, params object[] args)
 		{
 			Task task = (Task)owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
 			Ui.Until(() => task.IsCompleted);
 		}
 
-		private static string Status => ((ToolStripStatusLabel)Field(AppCore.MainForm, "statusText")).Text;
+		private static string Status => ((ToolStripStatusLabel)Ui.Field<object>(AppCore.MainForm, "statusText")).Text;
 
 		private const string Row = "CONCAT(ItemCode,':',HEX(CONVERT(ItemName USING latin1)),':',IFNULL(FilePath,''),':',ShopID,':',ItemType,':',ItemType2)";
 
@@ -117,7 +114,7 @@ namespace GMTool.Tests
 		/// <summary>Types the keyword, clicks the search button and returns the rows shown.</summary>
 		private static List<PvfItem> Search(SearchItemDatasEx search, string keyword)
 		{
-			GridEx<PvfItem> grid = (GridEx<PvfItem>)Field(search, "gridEx");
+			GridEx<PvfItem> grid = (GridEx<PvfItem>)Ui.Field<object>(search, "gridEx");
 			ButtonEdit box = Ui.Find<ButtonEdit>(search, b => b.Name == "BtnSearch");
 			AppCore.MainForm.method_5("");
 			box.Text = keyword;
@@ -134,22 +131,22 @@ namespace GMTool.Tests
 			using (Form host = new Form())
 			{
 				SearchItemDatasEx search = Show(host, true);
-				((BarCheckItem)Field(search, "CheckShowItemCode")).Checked = true;
+				((BarCheckItem)Ui.Field<object>(search, "CheckShowItemCode")).Checked = true;
 				Assert.True(search.View.Columns["ItemCode"].Visible);
 				foreach (string option in new[] { "checkIsArrChecked", "CheckPostalStylEautomaticEdit" })
 				{
-					BarCheckItem item = (BarCheckItem)Field(search, option);
+					BarCheckItem item = (BarCheckItem)Ui.Field<object>(search, option);
 					item.Checked = !item.Checked;
 					string column = option == "checkIsArrChecked" ? "FormSearchItemExIsSelects" : option;
 					Ui.Until(() => Convert.ToBoolean(Session.Scalar($"SELECT {column} FROM gmtool_2021.gmtool_setting")) == item.Checked);
 				}
 				List<PvfItem> rows = Search(search, "H测试石头");
 				Assert.Equal(7100003, search.CheckData?.ItemCode);
-				((BarButtonItem)Field(search, "CopyItemCode")).PerformClick();
+				((BarButtonItem)Ui.Field<object>(search, "CopyItemCode")).PerformClick();
 				Assert.Equal("7100003", Clipboard.GetText());
 				rows[0].Checked = true;
-				((BarButtonItem)Field(search, "RemoveCheckDatas")).PerformClick();
-				Assert.Empty(((GridEx<PvfItem>)Field(search, "gridEx")).GetAllDatas<PvfItem>());
+				((BarButtonItem)Ui.Field<object>(search, "RemoveCheckDatas")).PerformClick();
+				Assert.Empty(((GridEx<PvfItem>)Ui.Field<object>(search, "gridEx")).GetAllDatas<PvfItem>());
 			}
 		}
 
@@ -192,20 +189,20 @@ namespace GMTool.Tests
 			using (SearchServerItemsEx search = new SearchServerItemsEx())
 			{
 				AppCore.MainForm.Controls.Add(search);
-				((BarButtonItem)Field(search, "ButtonSearch")).PerformClick();
+				((BarButtonItem)Ui.Field<object>(search, "ButtonSearch")).PerformClick();
 				Ui.Until(() => boxes.Texts.Count == 1 && !Application.OpenForms.OfType<FormLoginKpan>().Any());
-				Assert.Equal("数量：-- --", ((BarStaticItem)Field(search, "barStaticItem1")).Caption);
-				((BarEditItem)Field(search, "TextKeyword")).EditValue = code.ToString();
+				Assert.Equal("数量：-- --", ((BarStaticItem)Ui.Field<object>(search, "barStaticItem1")).Caption);
+				((BarEditItem)Ui.Field<object>(search, "TextKeyword")).EditValue = code.ToString();
 				foreach (string box in new[] { "IsCharac", "IsAccount", "IsPostal" })
 				{
-					((BarCheckItem)Field(search, box)).Checked = true;
+					((BarCheckItem)Ui.Field<object>(search, box)).Checked = true;
 				}
 				Wait(search, "SearchServerItemsAsync");
 				Assert.Equal(new[] { $"{cid} 0 H持有者 8", $"{cid} 0  6", $"0 {uid} h{uid} 4", $"{cid} 0  2" },
-					((List<SearchResultData>)Field(search, "results")).Select(r => $"{r.charac_no} {r.m_id} {r.CharacName ?? r.AccountName} {r.Number}"));
-				Assert.Equal(20L, (long)Field(search, "itemsNumberSum"));
-				((GridEx<SearchResultData>)Field(search, "gridEx")).SetDatas((List<SearchResultData>)Field(search, "results"));
-				((BarButtonItem)Field(search, "BarCopyCharacName")).PerformClick();
+					((List<SearchResultData>)Ui.Field<object>(search, "results")).Select(r => $"{r.charac_no} {r.m_id} {r.CharacName ?? r.AccountName} {r.Number}"));
+				Assert.Equal(20L, (long)Ui.Field<object>(search, "itemsNumberSum"));
+				((GridEx<SearchResultData>)Ui.Field<object>(search, "gridEx")).SetDatas((List<SearchResultData>)Ui.Field<object>(search, "results"));
+				((BarButtonItem)Ui.Field<object>(search, "BarCopyCharacName")).PerformClick();
 				Assert.Equal("H持有者", Clipboard.GetText());
 			}
 		}

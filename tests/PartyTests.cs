@@ -30,17 +30,17 @@ namespace GMTool.Tests
 			Ui.Find<ButtonItem>(main, b => b.Text.Trim() == "活动").PerformClick();
 			PartyDock dock = Ui.Find<PartyDock>(main);
 			Ui.Until(() => dock.Enabled);
-			GridEx<dnf_event_log> events = Gx.F<GridEx<dnf_event_log>>(dock, "gridEvents");
+			GridEx<dnf_event_log> events = Ui.Field<GridEx<dnf_event_log>>(dock, "gridEvents");
 			using (Gx.When<FormAddParty>(f =>
 			{
-				GridEx<dnf_event_info> infos = Gx.F<GridEx<dnf_event_info>>(f, "eventGrid");
+				GridEx<dnf_event_info> infos = Ui.Field<GridEx<dnf_event_info>>(f, "eventGrid");
 				infos.View.FocusedRowHandle = infos.GetAllDatas().FindIndex(i => i.event_id == ev);
-				Gx.F<TextEdit>(f, "textNumber1").Text = "11";
-				Gx.F<TextEdit>(f, "textNumber2").Text = "22";
-				Gx.F<SimpleButton>(f, "BtnAdd").PerformClick();
-			}, f => f.Enabled && Gx.F<GridEx<dnf_event_info>>(f, "eventGrid").RowCount > 0))
+				Ui.Field<TextEdit>(f, "textNumber1").Text = "11";
+				Ui.Field<TextEdit>(f, "textNumber2").Text = "22";
+				Ui.Field<SimpleButton>(f, "BtnAdd").PerformClick();
+			}, f => f.Enabled && Ui.Field<GridEx<dnf_event_info>>(f, "eventGrid").RowCount > 0))
 			{
-				Gx.F<BarButtonItem>(dock, "ButtonAddParty").PerformClick();
+				Ui.Field<BarButtonItem>(dock, "ButtonAddParty").PerformClick();
 				Ui.Until(() => events.GetAllDatas().Any(l => l.event_type == ev));
 			}
 			dnf_event_log added = events.GetAllDatas().Single(l => l.event_type == ev);
@@ -48,7 +48,7 @@ namespace GMTool.Tests
 			added.Checked = true;
 			using (MessageBoxes boxes = new MessageBoxes(DialogResult.Yes))
 			{
-				Gx.F<BarButtonItem>(dock, "BarDeleteCheckedParty").PerformClick();
+				Ui.Field<BarButtonItem>(dock, "BarDeleteCheckedParty").PerformClick();
 				Ui.Until(() => !events.GetAllDatas().Contains(added));
 				Assert.Equal(new[] { "您确定要删除选中活动吗？" }, boxes.Texts);
 			}
@@ -65,8 +65,8 @@ namespace GMTool.Tests
 			{
 				form.Show();
 				Ui.Until(() => form.Enabled);
-				Gx.F<TextEdit>(form, "eventID").Text = "0";
-				Gx.F<SimpleButton>(form, "BtnAdd").PerformClick();
+				Ui.Field<TextEdit>(form, "eventID").Text = "0";
+				Ui.Field<SimpleButton>(form, "BtnAdd").PerformClick();
 				Ui.Until(() => boxes.Texts.Count == 1);
 				Assert.Equal("", boxes.Texts[0]);
 				Assert.NotEqual(DialogResult.OK, form.DialogResult);
@@ -77,11 +77,11 @@ namespace GMTool.Tests
 		/// <summary>Fills 添加福利道具 and saves it.</summary>
 		private static void FillItem(FormAddGameItem f, int code, string count, string cera)
 		{
-			Gx.F<TextEdit>(f, "CdkName").Text = "福利" + code;
-			Gx.F<TextEdit>(f, "item_id").Text = code.ToString();
-			Gx.F<TextEdit>(f, "add_info").Text = count;
-			Gx.F<TextEdit>(f, "creNumber").Text = cera;
-			Gx.F<SimpleButton>(f, "BtnSave").PerformClick();
+			Ui.Field<TextEdit>(f, "CdkName").Text = "福利" + code;
+			Ui.Field<TextEdit>(f, "item_id").Text = code.ToString();
+			Ui.Field<TextEdit>(f, "add_info").Text = count;
+			Ui.Field<TextEdit>(f, "creNumber").Text = cera;
+			Ui.Field<SimpleButton>(f, "BtnSave").PerformClick();
 		}
 
 		[Fact]
@@ -99,37 +99,37 @@ namespace GMTool.Tests
 			main.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "OnLineSendPostalEx").PerformClick();
 			OnLineSendPostalEx rewards = Ui.Find<OnLineSendPostalEx>(main);
 			Ui.Until(() => rewards.Enabled);
-			GridEx<GameItem> pool = Gx.F<GridEx<GameItem>>(rewards, "gridGameItems");
+			GridEx<GameItem> pool = Ui.Field<GridEx<GameItem>>(rewards, "gridGameItems");
 			foreach ((int code, string count, string cera) in new[] { (7000 + Tag % 1000, "2", "100"), (8000 + Tag % 1000, "1", "50") })
 			{
 				using (Gx.When<FormAddGameItem>(f => FillItem(f, code, count, cera)))
 				{
-					Gx.F<BarButtonItem>(rewards, "BarAddGameItem").PerformClick();
+					Ui.Field<BarButtonItem>(rewards, "BarAddGameItem").PerformClick();
 					Ui.Until(() => pool.GetAllDatas().Any(i => i.CdkName == "福利" + code));
 				}
 			}
 			Assert.Equal(2L, Session.Scalar("SELECT COUNT(*) FROM gmtool_2021.game_items WHERE ItemStyle = 0"));
 
-			OfficeNavigationBar nav = Gx.F<OfficeNavigationBar>(rewards, "NavBarTop");
+			OfficeNavigationBar nav = Ui.Field<OfficeNavigationBar>(rewards, "NavBarTop");
 			nav.SelectedItem = nav.Items[1];
 			OnLineSendPostaSettingEx schedules = Ui.Find<OnLineSendPostaSettingEx>(rewards);
-			Ui.Until(() => schedules.Enabled && Gx.F<Control>(schedules, "progressPanel1").Visible == false);
+			Ui.Until(() => schedules.Enabled && Ui.Field<Control>(schedules, "progressPanel1").Visible == false);
 			Session.Exec("DELETE FROM gmtool_2021.online_send_setting");
-			Gx.F<BarButtonItem>(schedules, "BarRefGrid").PerformClick();
-			GridEx<OnLineSendSetting> plans = Gx.F<GridEx<OnLineSendSetting>>(schedules, "gridEx");
+			Ui.Field<BarButtonItem>(schedules, "BarRefGrid").PerformClick();
+			GridEx<OnLineSendSetting> plans = Ui.Field<GridEx<OnLineSendSetting>>(schedules, "gridEx");
 			Ui.Until(() => plans.RowCount == 0);
 			using (Gx.When<FormAddonLineSendPostalSetting>(f =>
 			{
-				Gx.F<TimeEdit>(f, "SendTime").Time = DateTime.Today;
-				Gx.F<SimpleButton>(f, "ButtonSave").PerformClick();
-			}, f => f.Enabled && Gx.F<GridEx<GameItem>>(f, "gameItemGrid").Grid.DataSource == Gx.F<object>(f, "onlineItems")))
+				Ui.Field<TimeEdit>(f, "SendTime").Time = DateTime.Today;
+				Ui.Field<SimpleButton>(f, "ButtonSave").PerformClick();
+			}, f => f.Enabled && Ui.Field<GridEx<GameItem>>(f, "gameItemGrid").Grid.DataSource == Ui.Field<object>(f, "onlineItems")))
 			{
-				Gx.F<BarButtonItem>(schedules, "BarAddItems").PerformClick();
+				Ui.Field<BarButtonItem>(schedules, "BarAddItems").PerformClick();
 				Ui.Until(() => plans.RowCount == 1);
 			}
 
 			DateTime start = DateTime.Now.AddSeconds(-1);
-			SimpleButton run = Gx.F<SimpleButton>(schedules, "BtnStart");
+			SimpleButton run = Ui.Field<SimpleButton>(schedules, "BtnStart");
 			run.PerformClick();
 			string mail = "SELECT GROUP_CONCAT(item_id, 'x', add_info ORDER BY item_id) FROM taiwan_cain_2nd.postal WHERE receive_charac_no = @p0";
 			Ui.Until(() => Session.Scalar("SELECT COUNT(*) FROM gmtool_2021.online_send_postal_log WHERE SendTime >= @p0", start).Equals(1L));
@@ -143,7 +143,7 @@ namespace GMTool.Tests
 
 			nav.SelectedItem = nav.Items[0];
 			pool.GetAllDatas()[0].Checked = true;
-			Gx.F<BarButtonItem>(rewards, "BarDeleteCheckedGameItems").PerformClick();
+			Ui.Field<BarButtonItem>(rewards, "BarDeleteCheckedGameItems").PerformClick();
 			Ui.Until(() => pool.RowCount == 1);
 			Assert.Equal(1L, Session.Scalar("SELECT COUNT(*) FROM gmtool_2021.game_items WHERE ItemStyle = 0"));
 		}

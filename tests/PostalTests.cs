@@ -28,8 +28,6 @@ namespace GMTool.Tests
 	/// </summary>
 	public class PostalTests
 	{
-		private static T F<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-
 		private static readonly string Tag = DateTime.Now.Ticks.ToString().Substring(9);
 
 		private static readonly int Item = 900000 + int.Parse(Tag.Substring(3)) % 90000;
@@ -59,7 +57,7 @@ namespace GMTool.Tests
 			NewTools main = Ui.MainWindow();
 			Ui.Find<LeftPan>(main).Controls.OfType<ButtonItem>().Single(b => b.Text.Trim() == "账号管理").PerformClick();
 			Ui.Until(() => main.DockUser != null);
-			F<XtraTabControl>(main.DockUser, "xtraTabControl1").SelectedTabPageIndex = (int)Enum.Parse(typeof(XtraTabNames), caption);
+			Ui.Field<XtraTabControl>(main.DockUser, "xtraTabControl1").SelectedTabPageIndex = (int)Enum.Parse(typeof(XtraTabNames), caption);
 			main.DockUser.characGridEx1.SetDatas(characs.Length == 0 ? null : characs.ToList());
 			main.DockUser.characGridEx1.View.FocusedRowHandle = 0;
 			Ui.Until(() => Ui.Find<T>(main.DockUser) != null);
@@ -78,9 +76,9 @@ namespace GMTool.Tests
 					form = Application.OpenForms.OfType<FormSelectPostalItem>().FirstOrDefault(f => f.Visible);
 					if (form != null)
 					{
-						F<TextEdit>(form, "item_id").Text = next.ToString();
-						F<TextEdit>(form, "add_info").Text = "2";
-						F<SimpleButton>(form, "BtnAddPostalItem").PerformClick();
+						Ui.Field<TextEdit>(form, "item_id").Text = next.ToString();
+						Ui.Field<TextEdit>(form, "add_info").Text = "2";
+						Ui.Field<SimpleButton>(form, "BtnAddPostalItem").PerformClick();
 					}
 				};
 				picker.Start();
@@ -97,7 +95,7 @@ namespace GMTool.Tests
 		private static PanSendPostal SendTab(params CharacAllData[] characs)
 		{
 			PanSendPostal tab = Tab<PanSendPostal>("发送邮件", characs);
-			F<GridEx<PostalSaveData>>(tab, "gridPostal").SetDatas(null);
+			Ui.Field<GridEx<PostalSaveData>>(tab, "gridPostal").SetDatas(null);
 			return tab;
 		}
 
@@ -107,15 +105,15 @@ namespace GMTool.Tests
 			CharacAllData charac = Charac("邮件");
 			PanSendPostal tab = SendTab(charac);
 			// the sender and letter text are kept in the settings
-			F<TextEdit>(tab, "textPostalSendName").Text = "管理员";
-			F<MemoEdit>(tab, "textPostalSendText").Text = "礼物";
+			Ui.Field<TextEdit>(tab, "textPostalSendName").Text = "管理员";
+			Ui.Field<MemoEdit>(tab, "textPostalSendText").Text = "礼物";
 			using (MessageBoxes boxes = new MessageBoxes())
 			{
-				F<SimpleButton>(tab, "BtnSavePostalText").PerformClick();
+				Ui.Field<SimpleButton>(tab, "BtnSavePostalText").PerformClick();
 				Ui.Until(() => boxes.Texts.Count == 1);
 			}
-			AddItems(() => F<SimpleButton>(tab, "BtnAddPostalItem").PerformClick(), Item, Item + 1);
-			F<SimpleButton>(tab, "BtnSendPostal").PerformClick();
+			AddItems(() => Ui.Field<SimpleButton>(tab, "BtnAddPostalItem").PerformClick(), Item, Item + 1);
+			Ui.Field<SimpleButton>(tab, "BtnSendPostal").PerformClick();
 			Ui.Until(() => tab.Enabled && Count("taiwan_cain_2nd.postal", "receive_charac_no", charac.charac_no) == 2);
 			Assert.Equal(2, Count("taiwan_cain_2nd.letter", "charac_no", charac.charac_no));
 			Assert.Equal("管理员".GbkToLatin1New(), Session.Scalar("SELECT DISTINCT send_charac_name FROM taiwan_cain_2nd.postal WHERE receive_charac_no = @p0", charac.charac_no));
@@ -127,11 +125,11 @@ namespace GMTool.Tests
 		public void SendingWithoutARecipientShowsTheMessageAndSendsNothing()
 		{
 			PanSendPostal tab = SendTab();
-			AddItems(() => F<SimpleButton>(tab, "BtnAddPostalItem").PerformClick(), Item + 2);
+			AddItems(() => Ui.Field<SimpleButton>(tab, "BtnAddPostalItem").PerformClick(), Item + 2);
 			int before = Count("taiwan_cain_2nd.postal", "item_id", Item + 2);
 			using (MessageBoxes boxes = new MessageBoxes())
 			{
-				F<SimpleButton>(tab, "BtnSendPostal").PerformClick();
+				Ui.Field<SimpleButton>(tab, "BtnSendPostal").PerformClick();
 				Ui.Until(() => boxes.Texts.Count == 1);
 				Assert.Equal("", boxes.Texts[0]);
 			}
@@ -144,40 +142,40 @@ namespace GMTool.Tests
 			CharacAllData[] characs = { Charac("批量A"), Charac("批量B"), Charac("批量C") };
 			PanSendPostalArr tab = Tab<PanSendPostalArr>("批量邮件", characs);
 			AppCore.CurrentGameData.GmtoolSet.PostalSendName = "GMTool";
-			GridEx<PostalSaveData> saved = F<GridEx<PostalSaveData>>(tab, "gridMain");
+			GridEx<PostalSaveData> saved = Ui.Field<GridEx<PostalSaveData>>(tab, "gridMain");
 			Ui.Until(() => saved.Grid.DataSource != null);
-			F<BarButtonItem>(tab, "BarClearChar").PerformClick();
+			Ui.Field<BarButtonItem>(tab, "BarClearChar").PerformClick();
 			// the same characters added twice stay in the list once
-			var list = F<GMTool.UI.Dock.UserTool.CharacGrids.CharacGridEx>(tab, "GridCharac");
+			var list = Ui.Field<GMTool.UI.Dock.UserTool.CharacGrids.CharacGridEx>(tab, "GridCharac");
 			for (int i = 0; i < 2; i++)
 			{
-				F<BarButtonItem>(tab, "BarAddCharacs").PerformClick();
+				Ui.Field<BarButtonItem>(tab, "BarAddCharacs").PerformClick();
 				Ui.Until(() => !AppCore.MainForm.UseWaitCursor);
 				Assert.Equal(3, list.AllDatas.Count);
 			}
 			// the item goes to the saved list (local settings database)
-			AddItems(() => F<BarButtonItem>(tab, "BarAddPostalItem").PerformClick(), Item + 3);
+			AddItems(() => Ui.Field<BarButtonItem>(tab, "BarAddPostalItem").PerformClick(), Item + 3);
 			Ui.Until(() => saved.GetAllDatas().Any(p => p.item_id == Item + 3));
 			saved.GetAllDatas().ForEach(p => p.Checked = p.item_id == Item + 3);
 			int before = Count("taiwan_cain_2nd.postal", "item_id", Item + 3);
 			using (new MessageBoxes(DialogResult.Yes))
 			{
-				F<SimpleButton>(tab, "BtnSendPostal").PerformClick();
+				Ui.Field<SimpleButton>(tab, "BtnSendPostal").PerformClick();
 				Ui.Until(() => tab.Enabled && Count("taiwan_cain_2nd.postal", "item_id", Item + 3) == before + 3);
 				Assert.All(characs, c => Assert.Equal(1, Count("taiwan_cain_2nd.letter", "charac_no", c.charac_no)));
 				// 删除选中 removes it from the saved list (and the settings database) again
-				F<BarButtonItem>(tab, "BarDelCheckPostalGrid").PerformClick();
+				Ui.Field<BarButtonItem>(tab, "BarDelCheckPostalGrid").PerformClick();
 				Ui.Until(() => !saved.GetAllDatas().Any(p => p.item_id == Item + 3));
 			}
 		}
 
 		private static List<PostalSearch> Search(SearchPostalLogEx tab, string type, bool ignoreReceived = false)
 		{
-			F<ComboBoxEdit>(tab, "ComPostalLogCharType").EditValue = type;
-			F<CheckEdit>(tab, "CheckIsgnoreDelete").Checked = ignoreReceived;
-			GridEx<PostalSearch> grid = F<GridEx<PostalSearch>>(tab, "gridPostals");
+			Ui.Field<ComboBoxEdit>(tab, "ComPostalLogCharType").EditValue = type;
+			Ui.Field<CheckEdit>(tab, "CheckIsgnoreDelete").Checked = ignoreReceived;
+			GridEx<PostalSearch> grid = Ui.Field<GridEx<PostalSearch>>(tab, "gridPostals");
 			grid.SetDatas(null);
-			F<SimpleButton>(tab, "BtnSearchPostalLog").PerformClick();
+			Ui.Field<SimpleButton>(tab, "BtnSearchPostalLog").PerformClick();
 			Ui.Until(() => tab.Enabled && grid.Grid.DataSource != null);
 			return grid.GetAllDatas();
 		}
@@ -193,40 +191,40 @@ namespace GMTool.Tests
 			// 过滤已领取 leaves out the received mail
 			Assert.Single(Search(tab, "收件人", true));
 			// the code box (shown for 指定代码) opens the item picker, where a double-click picks the code
-			F<ComboBoxEdit>(tab, "ComPostalLogCharType").EditValue = "指定代码";
+			Ui.Field<ComboBoxEdit>(tab, "ComPostalLogCharType").EditValue = "指定代码";
 			FormSelectPostalItem shown = null;
 			using (Timer picker = new Timer { Interval = 50 })
 			{
 				picker.Tick += (s, e) =>
 				{
 					shown = Application.OpenForms.OfType<FormSelectPostalItem>().FirstOrDefault(f => f.Visible) ?? shown;
-					SearchItemDatasEx items = shown == null ? null : F<SearchItemDatasEx>(shown, "searchItemDatasEx1");
+					SearchItemDatasEx items = shown == null ? null : Ui.Field<SearchItemDatasEx>(shown, "searchItemDatasEx1");
 					if (items != null && shown.Visible)
 					{
-						F<GridEx<PvfItem>>(items, "gridEx").SetDatas(new List<PvfItem> { new PvfItem { ItemCode = Item + 4 } });
+						Ui.Field<GridEx<PvfItem>>(items, "gridEx").SetDatas(new List<PvfItem> { new PvfItem { ItemCode = Item + 4 } });
 						items.View.FocusedRowHandle = 0;
 						typeof(BaseView).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(items.View, null);
 					}
 				};
 				picker.Start();
-				Ui.Find<Button>(F<ButtonEdit>(tab, "textPostalLogCodeNumber")).PerformClick();
+				Ui.Find<Button>(Ui.Field<ButtonEdit>(tab, "textPostalLogCodeNumber")).PerformClick();
 			}
 			shown.Dispose();
-			Assert.Equal((Item + 4).ToString(), F<ButtonEdit>(tab, "textPostalLogCodeNumber").Text);
+			Assert.Equal((Item + 4).ToString(), Ui.Field<ButtonEdit>(tab, "textPostalLogCodeNumber").Text);
 			List<PostalSearch> byCode = Search(tab, "指定代码");
 			Assert.Equal(2, byCode.Count);
 			Assert.All(byCode, p => Assert.Equal("记录" + Tag, p.charac_name));
 			// 搜索 - 代码 opens the same search in its own window
-			F<GridEx<PostalSearch>>(tab, "gridPostals").View.FocusedRowHandle = 0;
-			F<BarButtonItem>(tab, "BarSearchItemCode").PerformClick();
+			Ui.Field<GridEx<PostalSearch>>(tab, "gridPostals").View.FocusedRowHandle = 0;
+			Ui.Field<BarButtonItem>(tab, "BarSearchItemCode").PerformClick();
 			FormSearchPostalLog form = null;
 			Ui.Until(() => (form = Application.OpenForms.OfType<FormSearchPostalLog>().FirstOrDefault()) != null && Ui.Find<SearchPostalLogEx>(form).Enabled);
-			Assert.Equal(2, F<GridEx<PostalSearch>>(Ui.Find<SearchPostalLogEx>(form), "gridPostals").GetAllDatas().Count);
+			Assert.Equal(2, Ui.Field<GridEx<PostalSearch>>(Ui.Find<SearchPostalLogEx>(form), "gridPostals").GetAllDatas().Count);
 			form.Close();
-			F<ComboBoxEdit>(tab, "ComDelPostalStyle").EditValue = "选中角色邮件";
+			Ui.Field<ComboBoxEdit>(tab, "ComDelPostalStyle").EditValue = "选中角色邮件";
 			using (MessageBoxes boxes = new MessageBoxes(DialogResult.Yes))
 			{
-				F<SimpleButton>(tab, "BtnDelPostals").PerformClick();
+				Ui.Field<SimpleButton>(tab, "BtnDelPostals").PerformClick();
 				Ui.Until(() => tab.Enabled && Count("taiwan_cain_2nd.postal", "receive_charac_no", charac.charac_no) == 0);
 				Assert.Equal("您确定要删除 【选中角色邮件】?", boxes.Texts[0]);
 			}
@@ -240,14 +238,14 @@ namespace GMTool.Tests
 			int uid = Convert.ToInt32(Session.Scalar("SELECT m_id FROM taiwan_cain.charac_info WHERE charac_no = @p0", charac.charac_no));
 			Session.Exec("INSERT INTO d_taiwan.member_punish_info (m_id, admin_id, reason, punish_type) VALUES (@p0, 'GMTool', @p1, 1)", uid, "外挂".GbkToLatin1New());
 			PanPuns tab = Tab<PanPuns>("停封列表");
-			GridEx<PunData> grid = F<GridEx<PunData>>(tab, "gridPuns");
-			F<SimpleButton>(tab, "BtnRefPuns").PerformClick();
+			GridEx<PunData> grid = Ui.Field<GridEx<PunData>>(tab, "gridPuns");
+			Ui.Field<SimpleButton>(tab, "BtnRefPuns").PerformClick();
 			PunData row = null;
 			Ui.Until(() => (row = grid.GetAllDatas().FirstOrDefault(p => p.m_id == uid)) != null);
 			Assert.Equal(Account("停封"), row.accountname);
 			Assert.Equal("外挂", row.ReasonGrid);
 			row.Checked = true;
-			F<SimpleButton>(tab, "BtnClearPuns").PerformClick();
+			Ui.Field<SimpleButton>(tab, "BtnClearPuns").PerformClick();
 			Ui.Until(() => Count("d_taiwan.member_punish_info", "m_id", uid) == 0 && !grid.GetAllDatas().Contains(row));
 		}
 	}

@@ -33,11 +33,6 @@ namespace GMTool.Tests
 	/// </summary>
 	public class SearchTabsTests
 	{
-		private static T F<T>(object owner, string name)
-		{
-			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(owner);
-		}
-
 		private static readonly string Tag = DateTime.Now.Ticks.ToString().Substring(9);
 
 		/// <summary>The GBK bytes the game keeps in its latin1 text columns.</summary>
@@ -64,7 +59,7 @@ namespace GMTool.Tests
 			NewTools main = Ui.MainWindow();
 			Ui.Find<LeftPan>(main).Controls.OfType<ButtonItem>().Single(b => b.Text.Trim() == "账号管理").PerformClick();
 			Ui.Until(() => main.DockUser != null);
-			XtraTabControl tabs = F<XtraTabControl>(main.DockUser, "xtraTabControl1");
+			XtraTabControl tabs = Ui.Field<XtraTabControl>(main.DockUser, "xtraTabControl1");
 			tabs.SelectedTabPage = tabs.TabPages.Cast<XtraTabPage>().Single(p => p.Text == caption);
 			Ui.Until(() => Ui.Find<T>(main.DockUser) != null);
 			main.DockUser.gridUserEx1.SetDatas(new List<SearchUserData> { new SearchUserData { UID = uid, accountname = (string)Session.Scalar("SELECT accountname FROM d_taiwan.accounts WHERE UID = @p0", uid) } });
@@ -82,16 +77,16 @@ namespace GMTool.Tests
 		/// <summary>Clicks 查询 on the nav page (0 条件查询, 1 角色名查询) and returns the clear times by map.</summary>
 		private static void Page(Control tab, int page)
 		{
-			OfficeNavigationBar nav = F<OfficeNavigationBar>(tab, "NavBarTop");
+			OfficeNavigationBar nav = Ui.Field<OfficeNavigationBar>(tab, "NavBarTop");
 			nav.SelectedItem = nav.Items[page];
 		}
 
 		private static Dictionary<int, List<MapData>> Search(MapTimeSearchEx tab, int page, string button)
 		{
 			Page(tab, page);
-			Dictionary<int, List<MapData>> found = F<Dictionary<int, List<MapData>>>(tab, "mapDatas");
+			Dictionary<int, List<MapData>> found = Ui.Field<Dictionary<int, List<MapData>>>(tab, "mapDatas");
 			found.Clear();
-			F<SimpleButton>(tab, button).PerformClick();
+			Ui.Field<SimpleButton>(tab, button).PerformClick();
 			Ui.Until(() => tab.Enabled && found.Count > 0);
 			return found;
 		}
@@ -113,9 +108,9 @@ namespace GMTool.Tests
 			Assert.DoesNotContain(found[map], r => r.charac_no == oldCid);
 			Assert.False(found.ContainsKey(map + 1) && found[map + 1].Any(r => r.charac_no == cid));
 			// the map list shows the detail rows of the focused map
-			GridView maps = F<GridView>(tab, "gridViewMapName");
+			GridView maps = Ui.Field<GridView>(tab, "gridViewMapName");
 			maps.FocusedRowHandle = Enumerable.Range(0, maps.RowCount).Single(i => (int)maps.GetRow(i).GetType().GetProperty("MapID").GetValue(maps.GetRow(i)) == map);
-			GridEx detail = F<GridEx>(tab, "gridEx1");
+			GridEx detail = Ui.Field<GridEx>(tab, "gridEx1");
 			Assert.Contains(detail.GetAllDatas<MapData>(), r => r.charac_no == cid);
 			// 查询选中角色: every map the focused character cleared
 			found = Search(tab, 1, "BtnSearchMapTimeCharacName");
@@ -138,7 +133,7 @@ namespace GMTool.Tests
 			using (MessageBoxes boxes = new MessageBoxes())
 			{
 				reason.Start();
-				F<BarButtonItem>(tab, "BarPunsCheckCharac").PerformClick();
+				Ui.Field<BarButtonItem>(tab, "BarPunsCheckCharac").PerformClick();
 				Ui.Until(() => boxes.Texts.Count == 1);
 			}
 			Assert.Equal("fast", Session.Scalar("SELECT reason FROM d_taiwan.member_punish_info WHERE m_id = @p0", uid));
@@ -153,9 +148,9 @@ namespace GMTool.Tests
 			{
 				foreach ((string days, string seconds) in new[] { ("0", "30"), ("3", "0") })
 				{
-					F<TextEdit>(tab, "textMapTimeSearchDay").Text = days;
-					F<TextEdit>(tab, "textMapTime").Text = seconds;
-					F<SimpleButton>(tab, "BtnSearchMapCmd").PerformClick();
+					Ui.Field<TextEdit>(tab, "textMapTimeSearchDay").Text = days;
+					Ui.Field<TextEdit>(tab, "textMapTime").Text = seconds;
+					Ui.Field<SimpleButton>(tab, "BtnSearchMapCmd").PerformClick();
 				}
 				Ui.Until(() => boxes.Texts.Count == 2);
 				Assert.All(boxes.Texts, t => Assert.Equal("", t));
@@ -164,13 +159,13 @@ namespace GMTool.Tests
 
 		private static List<GoldData> Gold(SearchGoldEx tab, int style, string from, string amount = "")
 		{
-			F<ComboBoxEdit>(tab, "comSearchStyle").SelectedIndex = style;
-			F<ComboBoxEdit>(tab, "comSearchFrom").EditValue = from;
-			F<TextEdit>(tab, "textGoldNumber").Text = amount;
-			F<GridEx>(tab, "gridEx1").SetDatas(null);
-			F<SimpleButton>(tab, "BtnSearch").PerformClick();
-			Ui.Until(() => tab.Enabled && F<GridEx>(tab, "gridEx1").Grid.DataSource != null);
-			return F<GridEx>(tab, "gridEx1").GetAllDatas<GoldData>();
+			Ui.Field<ComboBoxEdit>(tab, "comSearchStyle").SelectedIndex = style;
+			Ui.Field<ComboBoxEdit>(tab, "comSearchFrom").EditValue = from;
+			Ui.Field<TextEdit>(tab, "textGoldNumber").Text = amount;
+			Ui.Field<GridEx>(tab, "gridEx1").SetDatas(null);
+			Ui.Field<SimpleButton>(tab, "BtnSearch").PerformClick();
+			Ui.Until(() => tab.Enabled && Ui.Field<GridEx>(tab, "gridEx1").Grid.DataSource != null);
+			return Ui.Field<GridEx>(tab, "gridEx1").GetAllDatas<GoldData>();
 		}
 
 		/// <summary>Larger than the amounts of earlier runs, so this run's rows lead the top lists.</summary>
@@ -204,8 +199,8 @@ namespace GMTool.Tests
 			SearchGoldEx tab = Tab<SearchGoldEx>("金币查询", uid);
 			using (MessageBoxes boxes = new MessageBoxes())
 			{
-				F<ComboBoxEdit>(tab, "comSearchStyle").SelectedIndex = 2;
-				F<SimpleButton>(tab, "BtnSearch").PerformClick();
+				Ui.Field<ComboBoxEdit>(tab, "comSearchStyle").SelectedIndex = 2;
+				Ui.Field<SimpleButton>(tab, "BtnSearch").PerformClick();
 				Ui.Until(() => boxes.Texts.Count == 1 && tab.Enabled);
 				Assert.Equal("该账号：none" + Tag + "没有角色!", boxes.Texts[0]);
 			}
@@ -215,12 +210,12 @@ namespace GMTool.Tests
 		{
 			string[] f = page == 0 ? new[] { "gridEx1", "SimpleButton", "ComSearchCharacStyle", "ComCreStyle" } : new[] { "gridEx2", "BtnSearch2", "comSearcyStyle", "ComCreStyle2" };
 			Page(tab, page);
-			F<ComboBoxEdit>(tab, f[2]).SelectedIndex = style;
-			F<ComboBoxEdit>(tab, f[3]).SelectedIndex = cre;
-			F<GridEx>(tab, f[0]).SetDatas(null);
-			F<SimpleButton>(tab, f[1]).PerformClick();
-			Ui.Until(() => tab.Enabled && F<GridEx>(tab, f[0]).Grid.DataSource != null);
-			return F<GridEx>(tab, f[0]).GetAllDatas<T>();
+			Ui.Field<ComboBoxEdit>(tab, f[2]).SelectedIndex = style;
+			Ui.Field<ComboBoxEdit>(tab, f[3]).SelectedIndex = cre;
+			Ui.Field<GridEx>(tab, f[0]).SetDatas(null);
+			Ui.Field<SimpleButton>(tab, f[1]).PerformClick();
+			Ui.Until(() => tab.Enabled && Ui.Field<GridEx>(tab, f[0]).Grid.DataSource != null);
+			return Ui.Field<GridEx>(tab, f[0]).GetAllDatas<T>();
 		}
 
 		[Fact]
@@ -238,14 +233,14 @@ namespace GMTool.Tests
 			Assert.Equal(new[] { 100, 200 }, bought.Select(b => b.cera).OrderBy(c => c));
 			Assert.All(bought, b => Assert.Equal((Money, name), (b.NowCre, b.charac_id)));
 			Assert.Equal(2, Cera<log_purchase_history>(tab, 0, 1, 0).Count);
-			F<ButtonEdit>(tab, "TextSelectShopId").Text = shop.ToString();
+			Ui.Field<ButtonEdit>(tab, "TextSelectShopId").Text = shop.ToString();
 			Assert.Equal(900, Cera<log_purchase_history>(tab, 0, 2, 0).Single().after_cera);
 			Assert.Equal(50, Cera<log_point_history>(tab, 0, 0, 1).Single().cera_point);
 			// 点券详情
 			cash_cera top = Cera<cash_cera>(tab, 1, 0, 0)[0];
 			Assert.Equal((uid.ToString(), Money), (top.account, top.cera));
 			Assert.Equal(Money, Cera<cash_cera_point>(tab, 1, 1, 1).Single().cera_point);
-			F<TextEdit>(tab, "textNumber").Text = Money.ToString();
+			Ui.Field<TextEdit>(tab, "textNumber").Text = Money.ToString();
 			Assert.Equal(uid.ToString(), Cera<cash_cera>(tab, 1, 2, 0).Single().account);
 		}
 
@@ -279,12 +274,12 @@ namespace GMTool.Tests
 			File.WriteAllText(Path.Combine(folder, "other.txt"), Line("Item+", "me", "nobody"));
 			TradeLogPan tab = TradeLog();
 			tab.Start(folder);
-			GridEx<FileData> files = F<GridEx<FileData>>(tab, "gridFiles");
+			GridEx<FileData> files = Ui.Field<GridEx<FileData>>(tab, "gridFiles");
 			Assert.Equal(new[] { "20240105-1", "20240106-1" }, files.GetAllDatas().Select(f => f.DateTime).OrderBy(d => d));
 			files.GetAllDatas().ForEach(f => f.Checked = true);
-			GridEx<TradeData> trades = F<GridEx<TradeData>>(tab, "gridTrades");
-			F<BarButtonItem>(tab, "BtnShowCheckedTradeDatas").PerformClick();
-			Ui.Until(() => trades.GetAllDatas().Count > 0 && !F<ProgressPanel>(tab, "progressPanel1").Visible);
+			GridEx<TradeData> trades = Ui.Field<GridEx<TradeData>>(tab, "gridTrades");
+			Ui.Field<BarButtonItem>(tab, "BtnShowCheckedTradeDatas").PerformClick();
+			Ui.Until(() => trades.GetAllDatas().Count > 0 && !Ui.Field<ProgressPanel>(tab, "progressPanel1").Visible);
 			List<TradeData> rows = trades.GetAllDatas();
 			Assert.Equal(new[] { "her", "you" }, rows.Where(r => r.Type == TradeStyle.收入).Select(r => r.SendCharacName).OrderBy(n => n));
 			TradeData expense = rows.Single(r => r.Type == TradeStyle.支出);
@@ -297,13 +292,13 @@ namespace GMTool.Tests
 			string empty = Path.Combine(Path.GetTempPath(), "notrade" + Tag);
 			Directory.CreateDirectory(empty);
 			TradeLogPan tab = TradeLog();
-			F<GridEx<FileData>>(tab, "gridFiles").SetDatas(new List<FileData>());
+			Ui.Field<GridEx<FileData>>(tab, "gridFiles").SetDatas(new List<FileData>());
 			using (MessageBoxes boxes = new MessageBoxes())
 			{
 				tab.Start(empty);
-				F<BarButtonItem>(tab, "BtnShowCheckedTradeDatas").PerformClick();
+				Ui.Field<BarButtonItem>(tab, "BtnShowCheckedTradeDatas").PerformClick();
 				Ui.Until(() => boxes.Texts.Count == 2);
-				F<BarButtonItem>(tab, "barButtonItem1").PerformClick();
+				Ui.Field<BarButtonItem>(tab, "barButtonItem1").PerformClick();
 				Ui.Until(() => boxes.Texts.Count == 3);
 				Assert.Equal(new[] { "", "", "http://drive.tradelogs.example/TradeContent" }, boxes.Texts);
 			}

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -44,6 +45,14 @@ namespace GMTool.Tests
 				AppCore.MainForm.Show();
 			}
 			return AppCore.MainForm;
+		}
+
+		/// <summary>
+		/// A field of the screen, by its name in the code.
+		/// </summary>
+		public static T Field<T>(object owner, string name)
+		{
+			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
 		}
 
 		public static T Find<T>(Control parent, Func<T, bool> match = null) where T : Control

@@ -48,11 +48,6 @@ namespace GMTool.Tests
 
 		public static string Hex(string text) => BitConverter.ToString(Gbk(text)).Replace("-", "");
 
-		public static T Field<T>(object owner, string name)
-		{
-			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
-		}
-
 		/// <summary>The screen's menu item with this caption (or field name).</summary>
 		public static BarItem Item(UserToolsEx u, string name)
 		{
@@ -68,8 +63,8 @@ namespace GMTool.Tests
 
 		public static void Search(UserToolsEx u, string button, string text)
 		{
-			Field<LookUpEdit>(u, "TextSearchUser").Text = text;
-			Run(() => Field<SimpleButton>(u, button).PerformClick());
+			Ui.Field<LookUpEdit>(u, "TextSearchUser").Text = text;
+			Run(() => Ui.Field<SimpleButton>(u, button).PerformClick());
 		}
 
 		public static List<int> Uids(UserToolsEx u) => u.gridUserEx1.GetAllDatas().Select(a => a.UID).ToList();
@@ -97,7 +92,7 @@ namespace GMTool.Tests
 			return timer;
 		}
 
-		public static PropertyGridControl Properties(Form form) => Field<PropertyGridControl>(form, "propertyGridControl");
+		public static PropertyGridControl Properties(Form form) => Ui.Field<PropertyGridControl>(form, "propertyGridControl");
 	}
 
 	public class UserToolTests
@@ -128,7 +123,7 @@ namespace GMTool.Tests
 			Assert.StartsWith("最近七天注册用户：", UserTool.Status);
 			// Enter in the search box searches by the default type of the settings.
 			AppCore.CurrentGameData.GmtoolSet.DefautSearchUserType = SearchUserType.UID;
-			UserTool.Field<LookUpEdit>(u, "TextSearchUser").Text = c.uid.ToString();
+			Ui.Field<LookUpEdit>(u, "TextSearchUser").Text = c.uid.ToString();
 			MethodInfo keyPress = typeof(UserToolsEx).GetMethod("TextSearchUser_KeyPress", BindingFlags.NonPublic | BindingFlags.Instance);
 			UserTool.Run(() => keyPress.Invoke(u, new object[] { null, new KeyPressEventArgs('\r') }));
 			Assert.Equal(new[] { c.uid }, UserTool.Uids(u));
@@ -141,17 +136,17 @@ namespace GMTool.Tests
 			var real = UserTool.Make("10.55.1.1", online: true);
 			var dummy = UserTool.Make("10.0.0.1", online: true);
 			Session.Exec("INSERT INTO taiwan_game_event.event_1306_account_reward (m_id, charac_no) VALUES (@p0, @p1)", real.uid, real.cid);
-			CheckEdit filter = UserTool.Field<CheckEdit>(u, "checkFilterDummy");
+			CheckEdit filter = Ui.Field<CheckEdit>(u, "checkFilterDummy");
 			filter.Checked = false;
-			UserTool.Run(() => UserTool.Field<SimpleButton>(u, "BtnSearchLoginUser").PerformClick());
+			UserTool.Run(() => Ui.Field<SimpleButton>(u, "BtnSearchLoginUser").PerformClick());
 			Assert.Contains(real.uid, UserTool.Uids(u));
 			Assert.Contains(dummy.uid, UserTool.Uids(u));
 			Assert.Equal($"当前在线用户：{UserTool.Uids(u).Count}人", UserTool.Status);
 			filter.Checked = true;
-			UserTool.Run(() => UserTool.Field<SimpleButton>(u, "BtnSearchLoginUser").PerformClick());
+			UserTool.Run(() => Ui.Field<SimpleButton>(u, "BtnSearchLoginUser").PerformClick());
 			Assert.Contains(real.uid, UserTool.Uids(u));
 			Assert.DoesNotContain(dummy.uid, UserTool.Uids(u));
-			UserTool.Run(() => UserTool.Field<SimpleButton>(u, "BtnSearchLoginCharac").PerformClick());
+			UserTool.Run(() => Ui.Field<SimpleButton>(u, "BtnSearchLoginCharac").PerformClick());
 			Assert.Contains(real.cid, UserTool.Cids(u));
 			Assert.DoesNotContain(dummy.cid, UserTool.Cids(u));
 			Assert.Equal($"当前在线角色：{UserTool.Cids(u).Count}人", UserTool.Status);
@@ -200,15 +195,15 @@ namespace GMTool.Tests
 			UserTool.Search(u, "BtnSearchUser", a.acc);
 			UserTool.Item(u, "BarCheckAllUser").PerformClick();
 			string count = "SELECT COUNT(*) FROM d_taiwan.member_punish_info WHERE m_id = @p0";
-			using (UserTool.OnForm<FormSelectPunText>(f => true, f => UserTool.Field<SimpleButton>(f, "BtnClose").PerformClick()))
+			using (UserTool.OnForm<FormSelectPunText>(f => true, f => Ui.Field<SimpleButton>(f, "BtnClose").PerformClick()))
 			{
 				UserTool.Run(() => UserTool.Item(u, "BarPunUser").PerformClick());
 			}
 			Assert.Equal(0, UserTool.Count(count, a.uid));
 			using (UserTool.OnForm<FormSelectPunText>(f => true, f =>
 			{
-				UserTool.Field<TextEdit>(f, "textEdit1").Text = "外挂测试";
-				UserTool.Field<SimpleButton>(f, "BtnOk").PerformClick();
+				Ui.Field<TextEdit>(f, "textEdit1").Text = "外挂测试";
+				Ui.Field<SimpleButton>(f, "BtnOk").PerformClick();
 			}))
 			{
 				UserTool.Run(() => UserTool.Item(u, "BarPunUser").PerformClick());
@@ -247,14 +242,14 @@ namespace GMTool.Tests
 			using (MessageBoxes boxes = new MessageBoxes())
 			using (UserTool.OnForm<FormUpdatePassword>(f => true, f =>
 			{
-				TextEdit text = UserTool.Field<TextEdit>(f, "textEdit1");
+				TextEdit text = Ui.Field<TextEdit>(f, "textEdit1");
 				text.Text = "";
-				UserTool.Field<SimpleButton>(f, "simpleButton2").PerformClick();
+				Ui.Field<SimpleButton>(f, "simpleButton2").PerformClick();
 				text.Text = "newpass1";
-				UserTool.Field<SimpleButton>(f, "simpleButton2").PerformClick();
+				Ui.Field<SimpleButton>(f, "simpleButton2").PerformClick();
 			}))
 			{
-				UserTool.Field<SimpleButton>(u, "BtnUpdatePassWord").PerformClick();
+				Ui.Field<SimpleButton>(u, "BtnUpdatePassWord").PerformClick();
 				Ui.Until(() => UserTool.Status == "修改成功");
 				Assert.Equal(new[] { "" }, boxes.Texts);
 			}
@@ -277,7 +272,7 @@ namespace GMTool.Tests
 				shown = string.Join(",", acc.游戏账号, acc.点券余额, acc.代币券余额, acc.账号金库存款, acc.权限等级, acc.是否为GM, acc.登录IP);
 				acc.点券余额 = "777";
 				acc.是否为GM = false;
-				UserTool.Field<SimpleButton>(f, "BarSave").PerformClick();
+				Ui.Field<SimpleButton>(f, "BarSave").PerformClick();
 			}))
 			{
 				UserTool.Item(u, "BarUserAttributes").PerformClick();

@@ -110,21 +110,8 @@ namespace DevExpress.XtraBars
 		public BarItemPaintStyle PaintStyle { get; set; }
 	}
 
-	public class LinksInfo : List<LinkPersistInfo>
+	public class LinksInfo : ChangeList<LinkPersistInfo>
 	{
-		internal event EventHandler Changed;
-
-		public new void AddRange(IEnumerable<LinkPersistInfo> links)
-		{
-			base.AddRange(links);
-			Changed?.Invoke(this, EventArgs.Empty);
-		}
-
-		public new void Add(LinkPersistInfo link)
-		{
-			base.Add(link);
-			Changed?.Invoke(this, EventArgs.Empty);
-		}
 	}
 
 	public class BarItemImageOptions : ImageOptions

@@ -48,21 +48,8 @@ namespace DevExpress.XtraBars.Navigation
 		}
 	}
 
-	public class NavigationBarItemCollection : List<NavigationBarItem>
+	public class NavigationBarItemCollection : ChangeList<NavigationBarItem>
 	{
-		internal event EventHandler Changed;
-
-		public new void AddRange(IEnumerable<NavigationBarItem> items)
-		{
-			base.AddRange(items);
-			Changed?.Invoke(this, EventArgs.Empty);
-		}
-
-		public new void Add(NavigationBarItem item)
-		{
-			base.Add(item);
-			Changed?.Invoke(this, EventArgs.Empty);
-		}
 	}
 
 	public class NavigationBarAppearance

@@ -1,9 +1,28 @@
 // Stand-in for DevExpress.Utils (appearance, images, tooltips, menu manager) as plain storage types.
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 
 namespace DevExpress.Utils
 {
+	// A list whose owner is told when items are added.
+	public class ChangeList<T> : List<T>
+	{
+		internal event EventHandler Changed;
+
+		public new void AddRange(IEnumerable<T> items)
+		{
+			base.AddRange(items);
+			Changed?.Invoke(this, EventArgs.Empty);
+		}
+
+		public new void Add(T item)
+		{
+			base.Add(item);
+			Changed?.Invoke(this, EventArgs.Empty);
+		}
+	}
+
 	public enum DefaultBoolean { True, False, Default }
 
 	public enum HorzAlignment { Default, Near, Center, Far }
