@@ -156,6 +156,31 @@ namespace GMTool.Tests
 		}
 
 		[Fact]
+		public void RestoreBringsBackExactlyTheSelectedOfTwoBackups()
+		{
+			string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+			int a = NewCharac("tA" + tag, 77);
+			string older = Parts(a);
+			using (FormBackupsCharac form = Open("tA" + tag))
+			{
+				Backup(form, "tA" + tag);
+				Session.Exec("update taiwan_cain_2nd.inventory set money=2468, inventory=x'09' where charac_no=@p0; update taiwan_cain_2nd.user_items set it_id=88 where charac_no=@p0;" +
+					" update taiwan_cain_2nd.creature_items set it_id=88 where charac_no=@p0; update taiwan_cain_2nd.postal set item_id=88 where receive_charac_no=@p0;" +
+					" update taiwan_cain_2nd.letter set letter_text='yo' where charac_no=@p0; update taiwan_cain_2nd.charac_inven_expand set cargo=x'09' where charac_no=@p0;" +
+					" update taiwan_cain.account_cargo a join taiwan_cain.charac_info c on a.m_id=c.m_id set a.cargo=x'09' where c.charac_no=@p0", a);
+				Backup(form, "tA" + tag);
+				string newer = Parts(a);
+				CharacGridEx grid = Search(form, "TextSearchC", "characGridEx3", "tA" + tag);
+				foreach (int row in new[] { 1, 0 })
+				{
+					grid.View.FocusedRowHandle = row;
+					Assert.Equal(new[] { "" }, Click(form, "BackCopyBackups").Texts);
+					Assert.Equal(row == 1 ? newer : older, Parts(a));
+				}
+			}
+		}
+
+		[Fact]
 		public void DeleteRemovesTheFocusedBackupWithItsRows()
 		{
 			string tag = Guid.NewGuid().ToString("N").Substring(0, 8);

@@ -56,6 +56,7 @@ namespace GMTool.Tests
 			int equip = 550 + 2 * 61;
 			bag[equip] = 1; BitConverter.GetBytes(27001).CopyTo(bag, equip + 1); bag[equip + 5] = 7;
 			bag[6406] = 3; BitConverter.GetBytes(3037).CopyTo(bag, 6407); BitConverter.GetBytes(99).CopyTo(bag, 6412);
+			bag[12262] = bag[15129] = 3; // 副职业: first slot and the last, cut to 60 bytes by the blob's end
 			Session.Login();
 			AppCore.CurrentGameData.ItemDatas[27001] = "测试短剑";
 			int cid = MakeCharacter(bag);
@@ -79,6 +80,7 @@ namespace GMTool.Tests
 				GridInventoryEx equipGrid = Ui.Field<GridInventoryEx>(inv, "tabGridEquipmentData");
 				equipGrid.Grid.View.FocusedRowHandle = 2;
 				Ui.Field<BarButtonItem>(equipGrid, "BarClearRow").PerformClick();
+				Ui.Field<BarButtonItem>(Ui.Field<GridInventoryEx>(inv, "tabGridSubOccupationData"), "BarClearPage").PerformClick();
 				Ui.Field<BarEditItem>(inv, "TextMoney").EditValue = 56789;
 				Ui.Field<AvatarItemsEx>(inv, "tabGridAvatarItemsData").Grid.GetAllDatas<User_Items>().Single().stat = 3;
 				using (MessageBoxes boxes = new MessageBoxes(DialogResult.Yes))
@@ -88,6 +90,7 @@ namespace GMTool.Tests
 					Assert.Equal("你确定要保存并上传这个背包吗?", boxes.Texts[0]);
 				}
 				Array.Clear(bag, equip, 61);
+				Array.Clear(bag, 12262, bag.Length - 12262);
 				Assert.Equal(bag, (byte[])Session.Scalar("SELECT UNCOMPRESS(inventory) FROM taiwan_cain_2nd.inventory WHERE charac_no = @p0", cid));
 				Assert.Equal(56789, Convert.ToInt32(Session.Scalar("SELECT money FROM taiwan_cain_2nd.inventory WHERE charac_no = @p0", cid)));
 				Assert.Equal(3, Convert.ToInt32(Session.Scalar("SELECT stat FROM taiwan_cain_2nd.user_items WHERE charac_no = @p0", cid)));

@@ -75,11 +75,11 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 				BackUps_Data charData = ((CharacGridEx)this.characGridEx3).BackupsCheckData;
 				this.object_1 = AppCore.NowSql.Db(Database.taiwan_cain_2nd, null, true);
 				this.object_2 = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
-				await Task.Run(() => this.method_14((uint)charData.charac_no));
+				await Task.Run(() => this.method_14((uint)charData.charac_no, charData.FromId));
 				await this.method_13(charData);
-				await this.method_12((uint)charData.charac_no);
-				await this.method_11((uint)charData.charac_no);
-				await this.method_10((uint)charData.charac_no);
+				await this.method_12((uint)charData.charac_no, charData.FromId);
+				await this.method_11((uint)charData.charac_no, charData.FromId);
+				await this.method_10((uint)charData.charac_no, charData.FromId);
 				AppCore.ShowMsg("", false, null);
 			}
 			catch (Exception ex)

@@ -29,7 +29,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 	public partial class FormBackupsCharac : XtraForm
 	{
 		//------------时装复制开始--------------------
-		private async Task<bool> method_12(uint cid)
+		private async Task<bool> method_12(uint cid, int fromId)
 		{
 			if (this.checkAvat.Checked)
 			{
@@ -40,7 +40,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 				{
 					// Deletion below runs whenever the query succeeds, so an empty backup still
 					// wipes the character's live outfits.
-					var qlis = await ((SqlSugarClient)(object)this.object_2).Queryable<Backups_user_items>().Where((Backups_user_items a) => a.charac_no == cid).ToListAsync();
+					var qlis = await ((SqlSugarClient)(object)this.object_2).Queryable<Backups_user_items>().Where((Backups_user_items a) => a.FromId == fromId).ToListAsync();
 					if (qlis != null)
 					{
 						await ((SqlSugarClient)(object)this.object_1).Deleteable<User_Items>().Where((User_Items a) => a.charac_no == cid).ExecuteCommandAsync();
@@ -82,17 +82,17 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 				
 				this.ShowWaitMessage("正在克隆仓库。。。");
 
-				var backups_charac_inven_expand_0 = await ((SqlSugarClient)this.object_2).Queryable<Backups_charac_inven_expand>().Where(a => a.charac_no == NewdatA.charac_no).FirstAsync();
+				var backups_charac_inven_expand_0 = await ((SqlSugarClient)this.object_2).Queryable<Backups_charac_inven_expand>().Where(a => a.FromId == NewdatA.FromId).FirstAsync();
 				// With no backup row, the live expansion row is left unchanged.
 				if (backups_charac_inven_expand_0 != null)
 				{
 					await ((SqlSugarClient)(object)this.object_1).Updateable(DeepCopy<charac_inven_expand>(backups_charac_inven_expand_0)).ExecuteCommandAsync();
 				}
 				this.ShowWaitMessage("正在克隆账号仓库。。。");
-				// Account storage is written to the taiwan_cain database, not object_1, and
-				// matched by account UID rather than character number.
+				// Account storage is written to the taiwan_cain database, not object_1, onto the
+				// row of the backed-up account UID rather than by character number.
 				SqlSugarClient sqlSugarClient_0 = AppCore.NowSql.Db(GMTool.Models.DnfSql.Enums.Database.taiwan_cain, null, true);
-				var backups_account_cargo_0 = await ((SqlSugarClient)this.object_2).Queryable<Backups_account_cargo>().Where(a => a.m_id == (long)NewdatA.UID).FirstAsync();
+				var backups_account_cargo_0 = await ((SqlSugarClient)this.object_2).Queryable<Backups_account_cargo>().Where(a => a.FromId == NewdatA.FromId).FirstAsync();
 				if (backups_account_cargo_0 != null)
 				{
 					await ((SqlSugarClient)(object)sqlSugarClient_0).Updateable(DeepCopy<account_cargo>(backups_account_cargo_0)).ExecuteCommandAsync();
@@ -106,10 +106,10 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 
 
         //-------------恢复背包数据到角色------------------
-        private async Task method_14(uint cid)
+        private async Task method_14(uint cid, int fromId)
 		{
 			this.ShowWaitMessage("正在克隆背包数据。。。");
-			var backUps_Data_0 = await ((SqlSugarClient)(object)this.object_2).Queryable<BackUps_Data>().Where(a => a.charac_no == cid).FirstAsync();
+			var backUps_Data_0 = await ((SqlSugarClient)(object)this.object_2).Queryable<BackUps_Data>().Where(a => a.FromId == fromId).FirstAsync();
 			var inventory_0 = await ((SqlSugarClient)(object)this.object_1).Queryable<Inventory>().Where(a => a.charac_no == cid).FirstAsync();
 			
 			// Recorded before any checkbox is tested, so it is set even when nothing below is

@@ -157,7 +157,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt
 			{
 				foreach (ItemData current in allDatas)
 				{
-					current.Datas = new byte[61];
+					current.Datas = new byte[current.Datas.Length];
 				}
 				this.Gridex1.View.RefreshData();
 			}
@@ -171,7 +171,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt
                 AppCore.ShowMsg("", true, null);
 				return;
 			}
-			itemData.Datas = new byte[61];
+			itemData.Datas = new byte[itemData.Datas.Length];
 			this.Gridex1.View.RefreshData();
 		}
 
