@@ -68,10 +68,10 @@ namespace GMTool.Tests
 			string tag = DateTime.Now.Ticks.ToString().Substring(8);
 			Session.Exec("INSERT INTO d_taiwan.accounts (accountname) VALUES (@p0)", "cera" + tag);
 			int uid = Convert.ToInt32(Session.Scalar("SELECT UID FROM d_taiwan.accounts WHERE accountname = @p0", "cera" + tag));
-			Session.Exec("INSERT INTO taiwan_login.churn_member_info (m_id, accrue_cera) SELECT @p0, MAX(accrue_cera) + 1 FROM taiwan_login.churn_member_info", uid);
-			Session.Exec("INSERT INTO taiwan_cain.charac_info (m_id, charac_name) VALUES (@p0, @p1)", uid, "gold" + tag);
-			int cid = Convert.ToInt32(Session.Scalar("SELECT charac_no FROM taiwan_cain.charac_info WHERE charac_name = @p0", "gold" + tag));
-			Session.Exec("INSERT INTO taiwan_cain.charac_stat (charac_no, trade_gold_total) SELECT @p0, MAX(trade_gold_total) + 1 FROM taiwan_cain.charac_stat", cid);
+			Session.Exec("INSERT INTO taiwan_login.churn_member_info (m_id, accrue_cera) SELECT @p0, IFNULL(MAX(accrue_cera), 0) + 1 FROM taiwan_login.churn_member_info", uid);
+			Session.Exec("INSERT INTO taiwan_cain.charac_info (m_id, charac_name) VALUES (@p0, @p1)", uid, ("张三" + tag).GbkToLatin1New());
+			int cid = Convert.ToInt32(Session.Scalar("SELECT charac_no FROM taiwan_cain.charac_info WHERE charac_name = @p0", ("张三" + tag).GbkToLatin1New()));
+			Session.Exec("INSERT INTO taiwan_cain.charac_stat (charac_no, trade_gold_total) SELECT @p0, IFNULL(MAX(trade_gold_total), 0) + 1 FROM taiwan_cain.charac_stat", cid);
 			using (ChartDock chart = new ChartDock())
 			{
 				AppCore.MainForm.Controls.Add(chart);
@@ -80,7 +80,7 @@ namespace GMTool.Tests
 				Assert.Equal("cera" + tag, cera.Rows[0]["Name"]);
 				Assert.True(cera.Rows.Count <= 20);
 				DataTable gold = Show(chart, 4);
-				Assert.Equal("gold" + tag, gold.Rows[0]["Name"]);
+				Assert.Equal("张三" + tag, gold.Rows[0]["Name"]);
 			}
 		}
 	}

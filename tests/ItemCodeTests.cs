@@ -144,6 +144,8 @@ namespace GMTool.Tests
 				Assert.Equal(7100003, search.CheckData?.ItemCode);
 				((BarButtonItem)Ui.Field<object>(search, "CopyItemCode")).PerformClick();
 				Assert.Equal("7100003", Clipboard.GetText());
+				((BarButtonItem)Ui.Field<object>(search, "CopyItemName")).PerformClick();
+				Assert.Equal("H测试石头", Clipboard.GetText());
 				rows[0].Checked = true;
 				((BarButtonItem)Ui.Field<object>(search, "RemoveCheckDatas")).PerformClick();
 				Assert.Empty(((GridEx<PvfItem>)Ui.Field<object>(search, "gridEx")).GetAllDatas<PvfItem>());
@@ -198,7 +200,7 @@ namespace GMTool.Tests
 					((BarCheckItem)Ui.Field<object>(search, box)).Checked = true;
 				}
 				Wait(search, "SearchServerItemsAsync");
-				Assert.Equal(new[] { $"{cid} 0 H持有者 8", $"{cid} 0  6", $"0 {uid} h{uid} 4", $"{cid} 0  2" },
+				Assert.Equal(new[] { $"{cid} 0 H持有者 8", $"{cid} 0 H持有者 6", $"0 {uid} h{uid} 4", $"{cid} 0 H持有者 2" },
 					((List<SearchResultData>)Ui.Field<object>(search, "results")).Select(r => $"{r.charac_no} {r.m_id} {r.CharacName ?? r.AccountName} {r.Number}"));
 				Assert.Equal(20L, (long)Ui.Field<object>(search, "itemsNumberSum"));
 				((GridEx<SearchResultData>)Ui.Field<object>(search, "gridEx")).SetDatas((List<SearchResultData>)Ui.Field<object>(search, "results"));

@@ -187,6 +187,7 @@ namespace GMTool.Tests
 			Session.Exec("SET @l = (SELECT IFNULL(MAX(letter_id), 0) FROM taiwan_cain_2nd.letter); INSERT INTO taiwan_cain_2nd.letter (letter_id, charac_no) VALUES (@l + 1, @p0), (@l + 2, @p0);"
 				+ "INSERT INTO taiwan_cain_2nd.postal (receive_charac_no, item_id, letter_id, delete_flag, occ_time) VALUES (@p0, @p1, @l + 1, 0, NOW()), (@p0, @p1, @l + 2, 1, NOW())", charac.charac_no, Item + 4);
 			SearchPostalLogEx tab = Tab<SearchPostalLogEx>("邮件记录", charac);
+			AppCore.CurrentGameData.ItemDatas[Item + 4] = "记录物品";
 			Assert.Equal(2, Search(tab, "收件人").Count);
 			// 过滤已领取 leaves out the received mail
 			Assert.Single(Search(tab, "收件人", true));
@@ -213,13 +214,14 @@ namespace GMTool.Tests
 			Assert.Equal((Item + 4).ToString(), Ui.Field<ButtonEdit>(tab, "textPostalLogCodeNumber").Text);
 			List<PostalSearch> byCode = Search(tab, "指定代码");
 			Assert.Equal(2, byCode.Count);
-			Assert.All(byCode, p => Assert.Equal("记录" + Tag, p.charac_name));
+			Assert.All(byCode, p => Assert.Equal(("记录" + Tag, "记录物品"), (p.charac_name, p.ItemName)));
 			// 搜索 - 代码 opens the same search in its own window
 			Ui.Field<GridEx<PostalSearch>>(tab, "gridPostals").View.FocusedRowHandle = 0;
 			Ui.Field<BarButtonItem>(tab, "BarSearchItemCode").PerformClick();
 			FormSearchPostalLog form = null;
 			Ui.Until(() => (form = Application.OpenForms.OfType<FormSearchPostalLog>().FirstOrDefault()) != null && Ui.Find<SearchPostalLogEx>(form).Enabled);
 			Assert.Equal(2, Ui.Field<GridEx<PostalSearch>>(Ui.Find<SearchPostalLogEx>(form), "gridPostals").GetAllDatas().Count);
+			Assert.Contains("物品：记录物品", form.Text);
 			form.Close();
 			Ui.Field<ComboBoxEdit>(tab, "ComDelPostalStyle").EditValue = "选中角色邮件";
 			using (MessageBoxes boxes = new MessageBoxes(DialogResult.Yes))

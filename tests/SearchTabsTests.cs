@@ -272,6 +272,8 @@ namespace GMTool.Tests
 			File.WriteAllText(Path.Combine(folder, "Log20240105-1.history"), string.Join("\r\n", Line("Item+", "me", "you"), Line("Item-", "me", "him"), "Item+,too,short", "Gold+,x"));
 			File.WriteAllText(Path.Combine(folder, "Log20240106-1.history"), Line("Item+", "me", "her"));
 			File.WriteAllText(Path.Combine(folder, "other.txt"), Line("Item+", "me", "nobody"));
+			Session.Login();
+			AppCore.CurrentGameData.ItemDatas[3037] = "交易物品";
 			TradeLogPan tab = TradeLog();
 			tab.Start(folder);
 			GridEx<FileData> files = Ui.Field<GridEx<FileData>>(tab, "gridFiles");
@@ -283,7 +285,7 @@ namespace GMTool.Tests
 			List<TradeData> rows = trades.GetAllDatas();
 			Assert.Equal(new[] { "her", "you" }, rows.Where(r => r.Type == TradeStyle.收入).Select(r => r.SendCharacName).OrderBy(n => n));
 			TradeData expense = rows.Single(r => r.Type == TradeStyle.支出);
-			Assert.Equal(("me", "him", 3037, 5, "2024-01-05 14:25:30"), (expense.SendCharacName, expense.CharacNameReceive, expense.ItemCode, expense.ItemNumber, expense.Dtime));
+			Assert.Equal(("me", "him", 3037, "交易物品", 5, "2024-01-05 14:25:30"), (expense.SendCharacName, expense.CharacNameReceive, expense.ItemCode, expense.ItemName, expense.ItemNumber, expense.Dtime));
 		}
 
 		[Fact]

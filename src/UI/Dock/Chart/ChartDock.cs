@@ -492,7 +492,7 @@ namespace GMTool.UI.Dock.Chart
                 dt.Columns.Add("Value", typeof(int));
                 foreach (charac_stat stat in list)
                 {
-                    dt.Rows.Add(stat.CharacName, stat.trade_gold_total);
+                    dt.Rows.Add(StrHelper.Latin1ToGbkNew(stat.CharacName), stat.trade_gold_total);
                 }
                 Invoke(new MethodInvoker(delegate
                 {

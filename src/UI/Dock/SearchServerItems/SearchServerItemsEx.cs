@@ -520,7 +520,7 @@ namespace GMTool.UI.Dock.SearchServerItems
 						{
 							foreach (charac_info item in list2)
 							{
-								this.results.Find((SearchResultData it) => it.charac_no == item.charac_no).CharacName = item.charac_name;
+								this.results.FindAll((SearchResultData it) => it.charac_no == item.charac_no).ForEach((SearchResultData it) => it.CharacName = item.charac_name);
 							}
 						}
 					}
@@ -533,7 +533,7 @@ namespace GMTool.UI.Dock.SearchServerItems
 						{
 							foreach (accounts item2 in list3)
 							{
-								this.results.Find((SearchResultData it) => it.m_id == item2.UID).AccountName = item2.accountname;
+								this.results.FindAll((SearchResultData it) => it.m_id == item2.UID).ForEach((SearchResultData it) => it.AccountName = item2.accountname);
 							}
 						}
 					}

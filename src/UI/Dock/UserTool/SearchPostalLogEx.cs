@@ -154,6 +154,7 @@ namespace GMTool.UI.Dock.UserTool
 			{
 				DnfCommon dnfCommon = new DnfCommon(null);
 				List<PostalSearch> postals = await dnfCommon.SearchPostalLogAsync(Seartype, searTimeType, IsgnoreDelete, keyWord);
+				postals.ForEach(p => p.ItemName = AppCore.CurrentGameData?.GetMemoItem(p.item_id));
 				this.gridPostals.SetDatas(postals);
 				AppCore.ShowStatus(string.Format("邮件记录查询完毕 共：{0}条记录", postals.Count), false, null);
 			}

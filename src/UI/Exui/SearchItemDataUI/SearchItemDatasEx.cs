@@ -260,7 +260,7 @@ namespace GMTool.UI.Exui.SearchItemDataUI
                     switch (num2)
                     {
                         case 0u:
-                            StrHelper.smethod_0(getFocusedData.ItemName);
+                            StrHelper.smethod_0(getFocusedData.ItemNameGrid);
                             break;
                         case 1u:
                             StrHelper.smethod_0(getFocusedData.ItemCode.ToString());

@@ -108,7 +108,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder.Tradedes
         {
             get
             {
-                string result = "";
+                string result = AppCore.CurrentGameData?.GetMemoItem(ItemCode);
                 return result;
             }
         }
