@@ -27,8 +27,8 @@ namespace GMTool.Tests
 			byte[] blob = { (byte)n, 1, 2 };
 			Session.Exec("insert into d_taiwan.accounts(accountname) values(@p0)", name);
 			int uid = Convert.ToInt32(Session.Scalar("select UID from d_taiwan.accounts where accountname=@p0", name));
-			Session.Exec("insert into taiwan_cain.charac_info(m_id,charac_name,lev,job) values(@p0,@p1,60,1)", uid, name);
-			int cid = Convert.ToInt32(Session.Scalar("select charac_no from taiwan_cain.charac_info where charac_name=@p0", name));
+			Session.Exec("insert into taiwan_cain.charac_info(m_id,charac_name,lev,job) values(@p0,@p1,60,1)", uid, name.GbkToLatin1New());
+			int cid = Convert.ToInt32(Session.Scalar("select charac_no from taiwan_cain.charac_info where charac_name=@p0", name.GbkToLatin1New()));
 			Session.Exec("insert into taiwan_cain_2nd.inventory(charac_no,money,inventory,equipslot,creature,inventory_capacity) values(@p0,@p1,@p2,@p2,@p2,@p1)", cid, n, blob);
 			Session.Exec("insert into taiwan_cain_2nd.charac_inven_expand(charac_no,cargo,cargo_capacity) values(@p0,@p1,@p2)", cid, blob, n);
 			Session.Exec("insert into taiwan_cain.account_cargo(m_id,money,cargo) values(@p0,@p1,@p2)", uid, n, blob);
@@ -159,12 +159,14 @@ namespace GMTool.Tests
 		public void DeleteRemovesTheFocusedBackupWithItsRows()
 		{
 			string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
-			int a = NewCharac("dA" + tag, 55);
-			using (FormBackupsCharac form = Open("dA" + tag))
+			int a = NewCharac("张三" + tag, 55);
+			using (FormBackupsCharac form = Open("张三" + tag))
 			{
-				Backup(form, "dA" + tag);
-				Backup(form, "dA" + tag);
-				CharacGridEx grid = Search(form, "TextSearchC", "characGridEx3", "dA" + tag);
+				Backup(form, "张三" + tag);
+				Backup(form, "张三" + tag);
+				// the backups are found and listed by the Chinese name
+				CharacGridEx grid = Search(form, "TextSearchC", "characGridEx3", "张三" + tag);
+				Assert.Equal("张三" + tag, grid.BackupsCheckData.charac_name);
 				int fromId = grid.BackupsCheckData.FromId;
 				Assert.Empty(Click(form, "BarDeleteChecked", 0).Texts);
 				Ui.Until(() => BackupRows(a) == 1 && ((List<BackUps_Data>)grid.Grid.DataSource).Count == 1);

@@ -121,6 +121,7 @@ namespace GMTool.Tests
 			using (Gx.When<FormAddonLineSendPostalSetting>(f =>
 			{
 				Ui.Field<TimeEdit>(f, "SendTime").Time = DateTime.Today;
+				Ui.Field<TextEdit>(f, "SendTitle1").Text = "在线奖励";
 				Ui.Field<SimpleButton>(f, "ButtonSave").PerformClick();
 			}, f => f.Enabled && Ui.Field<GridEx<GameItem>>(f, "gameItemGrid").Grid.DataSource == Ui.Field<object>(f, "onlineItems")))
 			{
@@ -139,6 +140,13 @@ namespace GMTool.Tests
 			Assert.Equal($"{7000 + Tag % 1000}x2,{8000 + Tag % 1000}x1", Session.Scalar(mail, cid));
 			Assert.Equal(150, Convert.ToInt32(Session.Scalar("SELECT cera FROM taiwan_billing.cash_cera WHERE account = @p0", uid.ToString())));
 			Assert.Equal(DateTime.Today, Convert.ToDateTime(Session.Scalar("SELECT SendDay FROM gmtool_2021.online_send_setting")));
+			// the title is the mail's sender; it and the log keep their Chinese, also in the plan as read back after the send
+			Assert.Equal("在线奖励".GbkToLatin1New(), Session.Scalar("SELECT DISTINCT send_charac_name FROM taiwan_cain_2nd.postal WHERE receive_charac_no = @p0", cid));
+			Assert.Contains("福利发放日志", Session.Scalar("SELECT Mess FROM gmtool_2021.online_send_postal_log WHERE SendTime >= @p0", start).ToString().Latin1ToGbkNew());
+			plans.SetDatas(null);
+			Ui.Field<BarButtonItem>(schedules, "BarRefGrid").PerformClick();
+			Ui.Until(() => plans.RowCount == 1);
+			Assert.Equal("在线奖励", plans.GetAllDatas()[0].SendTitle1);
 			Session.Exec("UPDATE taiwan_login.login_account_3 SET login_status = 0 WHERE m_id = @p0", uid);
 
 			nav.SelectedItem = nav.Items[0];

@@ -112,6 +112,10 @@ namespace GMTool.Tests
 				Ui.Field<SimpleButton>(tab, "BtnSavePostalText").PerformClick();
 				Ui.Until(() => boxes.Texts.Count == 1);
 			}
+			// they are read back from the database, as after a restart
+			System.Threading.Tasks.Task<GMToolSetting> restart = new GMTool.Models.DnfCommon(null).method_7(null);
+			Ui.Until(() => restart.IsCompleted);
+			AppCore.CurrentGameData.GmtoolSet = restart.Result;
 			AddItems(() => Ui.Field<SimpleButton>(tab, "BtnAddPostalItem").PerformClick(), Item, Item + 1);
 			Ui.Field<SimpleButton>(tab, "BtnSendPostal").PerformClick();
 			Ui.Until(() => tab.Enabled && Count("taiwan_cain_2nd.postal", "receive_charac_no", charac.charac_no) == 2);
@@ -141,7 +145,8 @@ namespace GMTool.Tests
 		{
 			CharacAllData[] characs = { Charac("批量A"), Charac("批量B"), Charac("批量C") };
 			PanSendPostalArr tab = Tab<PanSendPostalArr>("批量邮件", characs);
-			AppCore.CurrentGameData.GmtoolSet.PostalSendName = "GMTool";
+			// a fresh tool's settings hold no sender
+			AppCore.CurrentGameData.GmtoolSet.PostalSendName = null;
 			GridEx<PostalSaveData> saved = Ui.Field<GridEx<PostalSaveData>>(tab, "gridMain");
 			Ui.Until(() => saved.Grid.DataSource != null);
 			Ui.Field<BarButtonItem>(tab, "BarClearChar").PerformClick();

@@ -38,7 +38,7 @@ namespace GMTool.Tests
 		public void SettingsAreSavedAndGiveTheSearchBoxItsDefaultText()
 		{
 			Session.Login();
-			string text = "kw" + DateTime.Now.Ticks % 100000;
+			string text = "张三" + DateTime.Now.Ticks % 100000;
 			using (MessageBoxes boxes = new MessageBoxes())
 			using (GMToolSetting settings = new GMToolSetting())
 			{
@@ -49,7 +49,8 @@ namespace GMTool.Tests
 				Ui.Until(() => boxes.Texts.Count > 0);
 				Assert.Equal("", boxes.Texts[0]);
 			}
-			Assert.Equal(text, Session.Scalar("SELECT DefautSearchUserText FROM gmtool_2021.gmtool_setting"));
+			// the column keeps the text's GBK bytes, as the game's text columns do
+			Assert.Equal(text.GbkToLatin1New(), Session.Scalar("SELECT DefautSearchUserText FROM gmtool_2021.gmtool_setting"));
 			Task<Models.DnfSql.GMTool_2021.GMToolSetting> restart = new DnfCommon(null).method_7(null);
 			Ui.Until(() => restart.IsCompleted);
 			AppCore.CurrentGameData.GmtoolSet = restart.Result;

@@ -30,6 +30,7 @@ namespace GMTool.Models.DnfSql.GMTool_2021
         /// <summary>
         /// 角色名字
         /// </summary>
+        [SugarColumn(IsIgnore = true)]
         public string charac_name
         {
             get
@@ -44,6 +45,12 @@ namespace GMTool.Models.DnfSql.GMTool_2021
                 CharName = value;
             }
         }
+
+        /// <summary>
+        /// The stored form of charac_name (GBK bytes as latin1 text): the column that is read and written.
+        /// </summary>
+        [SugarColumn(ColumnName = "charac_name")]
+        public string charac_nameDb { get { return CharName; } set { CharName = value; } }
 
         /// <summary>
         /// 物品

@@ -19,7 +19,7 @@ namespace GMTool.Models.DnfSql.GMTool_2021
 
 		public long Auction_goldOwID { get; set; }
 
-		[SugarColumn(IsNullable = true)]
+		[SugarColumn(IsIgnore = true)]
 		public string PostalSendName
 		{
 			get
@@ -34,7 +34,14 @@ namespace GMTool.Models.DnfSql.GMTool_2021
 			}
 		}
 
-		[SugarColumn(IsNullable = true)]
+		/// <summary>
+		/// The stored forms (GBK bytes as latin1 text) of PostalSendName, PostalSendText and
+		/// DefautSearchUserText: the columns that are read and written.
+		/// </summary>
+		[SugarColumn(ColumnName = "PostalSendName", IsNullable = true)]
+		public string PostalSendNameDb { get { return this.postalSendName; } set { this.postalSendName = value; } }
+
+		[SugarColumn(IsIgnore = true)]
 		public string PostalSendText
 		{
 			get
@@ -49,9 +56,12 @@ namespace GMTool.Models.DnfSql.GMTool_2021
 			}
 		}
 
+		[SugarColumn(ColumnName = "PostalSendText", IsNullable = true)]
+		public string PostalSendTextDb { get { return this.postalSendText; } set { this.postalSendText = value; } }
+
 		public SearchUserType DefautSearchUserType { get; set; }
 
-		[SugarColumn(IsNullable = true)]
+		[SugarColumn(IsIgnore = true)]
 		public string DefautSearchUserText
 		{
 			get
@@ -63,6 +73,9 @@ namespace GMTool.Models.DnfSql.GMTool_2021
 				this.defautSearchUserText = value;
 			}
 		}
+
+		[SugarColumn(ColumnName = "DefautSearchUserText", IsNullable = true)]
+		public string DefautSearchUserTextDb { get { return this.defautSearchUserText; } set { this.defautSearchUserText = value; } }
 
 		public CdkeyRecoveryStyle CdkeyRecoveryType { get; set; }
 

@@ -14,8 +14,9 @@ namespace GMTool.Models.DnfSql.GMTool_2021
     public partial class OnLineSendSetting : GridExData
     {
         /// <summary>
-        /// Backing fields keep the raw column text. Only the public getters convert it with
-        /// Latin1ToGbkNew, and the setters store values unchanged.
+        /// Backing fields keep the raw column text, which the ...Db properties read and write.
+        /// Only SendTitle1/2 and SendText1/2 convert it with Latin1ToGbkNew, and the setters
+        /// store values unchanged.
         /// </summary>
         private String sendTitle1;
         private String sendText1;
@@ -94,22 +95,38 @@ namespace GMTool.Models.DnfSql.GMTool_2021
         /// <summary>
         /// 发放邮件标题
         /// </summary>
+        [SugarColumn(IsIgnore = true)]
         public String SendTitle1 { get { return StrHelper.Latin1ToGbkNew(sendTitle1); } set { sendTitle1 = value; } }
+
+        [SugarColumn(ColumnName = "SendTitle1")]
+        public String SendTitle1Db { get { return sendTitle1; } set { sendTitle1 = value; } }
 
         /// <summary>
         /// 发放邮件内容
         /// </summary>
+        [SugarColumn(IsIgnore = true)]
         public String SendText1 { get { return StrHelper.Latin1ToGbkNew(sendText1); } set { sendText1 = value; } }
+
+        [SugarColumn(ColumnName = "SendText1")]
+        public String SendText1Db { get { return sendText1; } set { sendText1 = value; } }
 
         /// <summary>
         /// 发放邮件标题
         /// </summary>
+        [SugarColumn(IsIgnore = true)]
         public String SendTitle2 { get { return StrHelper.Latin1ToGbkNew(sendTitle2); } set { sendTitle2 = value; } }
+
+        [SugarColumn(ColumnName = "SendTitle2")]
+        public String SendTitle2Db { get { return sendTitle2; } set { sendTitle2 = value; } }
 
         /// <summary>
         /// 发放邮件内容
         /// </summary>
+        [SugarColumn(IsIgnore = true)]
         public String SendText2 { get { return StrHelper.Latin1ToGbkNew(sendText2); } set { sendText2 = value; } }
+
+        [SugarColumn(ColumnName = "SendText2")]
+        public String SendText2Db { get { return sendText2; } set { sendText2 = value; } }
 
         /// <summary>
         /// 发放方案

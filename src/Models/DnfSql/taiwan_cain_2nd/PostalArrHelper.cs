@@ -85,7 +85,8 @@ namespace GMTool.Models.DnfSql.taiwan_cain_2nd
             postalsToSave = new List<PostalSend>();
             DateTime now = DateTime.Now;
             // Callers pass the sender and letter text as shown; the latin1 columns take their GBK bytes.
-            string sendName = SendName.GbkToLatin1New();
+            // No sender is sent as an empty one.
+            string sendName = (SendName ?? "").GbkToLatin1New();
             string sendText = SendText.GbkToLatin1New();
             // Pet, egg and outfit records expire 9999 days from now.
             DateTime Expire_time = DateTime.Now.AddDays(9999.0);

@@ -595,7 +595,7 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 						AppCore.ShowStatus(mess.ToString(), false, null);
 						OnLineSendPostalLog log = new OnLineSendPostalLog
 						{
-							Mess = mess.ToString(),
+							Mess = mess.ToString().GbkToLatin1New(),
 							SendTime = DateTime.Now
 						};
 						await db.Ado.ExecuteCommandAsync("set names latin1");

@@ -58,8 +58,8 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 			// Sets the session character set on this client before the query, so the name filter
 			// below is sent under it.
 			sqlSugarClient.Ado.ExecuteCommand("set names latin1", new SugarParameter[0]);
-			// Contains becomes a substring match on charac_name.
-			List<BackUps_Data> datas = await sqlSugarClient.Queryable<BackUps_Data>().Where((BackUps_Data a) => a.charac_name.Contains(TextSearchC.Text)).ToListAsync();
+			// Contains becomes a substring match on charac_name, which holds the name's GBK bytes.
+			List<BackUps_Data> datas = await sqlSugarClient.Queryable<BackUps_Data>().Where((BackUps_Data a) => a.charac_name.Contains(TextSearchC.Text.GbkToLatin1New())).ToListAsync();
 			// This method runs off the UI thread, so the grid must be set through BeginInvoke.
 			BeginInvoke((MethodInvoker)delegate
 			{
