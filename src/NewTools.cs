@@ -110,9 +110,15 @@ namespace GMTool
 
 		/// <summary>
 		/// A form opens as a dialog; a control fills the content area, in front of the others.
+		/// Until a login succeeded, a screen that needs the database gives way to 登录.
 		/// </summary>
 		private void ShowScreen(string title, Func<Control> create)
 		{
+			if (AppCore.NowSql == null && !new[] { "首页", "登录", "TradeLogPan", "登陆服务器", "选择游戏进程" }.Contains(title))
+			{
+				leftPan.Controls.OfType<ButtonItem>().Single(b => b.Text.Trim() == "登录").PerformClick();
+				return;
+			}
 			if (!shownScreens.TryGetValue(title, out Control screen) || screen.IsDisposed)
 			{
 				try

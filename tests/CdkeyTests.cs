@@ -215,6 +215,28 @@ namespace GMTool.Tests
 		}
 
 		[Fact]
+		public void CdksAreFoundByTheirRedeemersCharacterAndAccount()
+		{
+			string name = Name();
+			using (DockCdkeyEx dock = Dock())
+			{
+				List<CdkModel> cdks = FiveCdks(dock, name);
+				string account = "cdk" + name.Substring(4);
+				int uid = Convert.ToInt32(Session.Scalar("insert into d_taiwan.accounts(accountname) values(@p0); select last_insert_id()", account));
+				int cid = Convert.ToInt32(Session.Scalar("insert into taiwan_cain.charac_info(m_id,charac_name) values(@p0,@p1); select last_insert_id()", uid, name.GbkToLatin1New()));
+				Session.Exec("update gmtool_2021.cdk_model set UID=@p0, Cid=@p1, IsOver=(Cdk=@p2) where Cdk in (@p2,@p3)", uid, cid, cdks[0].Cdk, cdks[1].Cdk);
+				using (new MessageBoxes())
+				{
+					foreach (var (style, keyWord) in new[] { (CdkSearchStyle.兑换角色名, name), (CdkSearchStyle.兑换账号, account) })
+					{
+						Assert.Equal(cdks[0].Cdk, Search(dock, style, keyWord, CdkStateSearch.已使用).Single().Cdk);
+						Assert.Equal(cdks[1].Cdk, Search(dock, style, keyWord, CdkStateSearch.未使用).Single().Cdk);
+					}
+				}
+			}
+		}
+
+		[Fact]
 		public void TwoCdksAreSetUsedAndOneBackUnused()
 		{
 			string name = Name();

@@ -75,12 +75,13 @@ namespace GMTool.Tests
 		}
 
 		/// <summary>Fills 添加福利道具 and saves it.</summary>
-		private static void FillItem(FormAddGameItem f, int code, string count, string cera)
+		private static void FillItem(FormAddGameItem f, int code, string count, string cera, string point)
 		{
 			Ui.Field<TextEdit>(f, "CdkName").Text = "福利" + code;
 			Ui.Field<TextEdit>(f, "item_id").Text = code.ToString();
 			Ui.Field<TextEdit>(f, "add_info").Text = count;
 			Ui.Field<TextEdit>(f, "creNumber").Text = cera;
+			Ui.Field<TextEdit>(f, "pointNumber").Text = point;
 			Ui.Field<SimpleButton>(f, "BtnSave").PerformClick();
 		}
 
@@ -94,15 +95,16 @@ namespace GMTool.Tests
 			Session.Exec("INSERT INTO taiwan_login.login_account_3 (m_id, login_status, login_ip) VALUES (@p0, 1, '127.0.0.1')", uid);
 			Session.Exec("INSERT INTO taiwan_game_event.event_1306_account_reward (m_id, charac_no) VALUES (@p0, @p1)", uid, cid);
 			Session.Exec("INSERT INTO taiwan_billing.cash_cera (account, cera) VALUES (@p0, 0)", uid.ToString());
+			Session.Exec("INSERT INTO taiwan_billing.cash_cera_point (account, cera_point) VALUES (@p0, 0)", uid.ToString());
 			Session.Exec("DELETE FROM gmtool_2021.game_items WHERE ItemStyle = 0");
 			NewTools main = Ui.MainWindow();
 			main.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "OnLineSendPostalEx").PerformClick();
 			OnLineSendPostalEx rewards = Ui.Find<OnLineSendPostalEx>(main);
 			Ui.Until(() => rewards.Enabled);
 			GridEx<GameItem> pool = Ui.Field<GridEx<GameItem>>(rewards, "gridGameItems");
-			foreach ((int code, string count, string cera) in new[] { (7000 + Tag % 1000, "2", "100"), (8000 + Tag % 1000, "1", "50") })
+			foreach ((int code, string count, string cera, string point) in new[] { (7000 + Tag % 1000, "2", "100", "0"), (8000 + Tag % 1000, "1", "0", "50") })
 			{
-				using (Gx.When<FormAddGameItem>(f => FillItem(f, code, count, cera)))
+				using (Gx.When<FormAddGameItem>(f => FillItem(f, code, count, cera, point)))
 				{
 					Ui.Field<BarButtonItem>(rewards, "BarAddGameItem").PerformClick();
 					Ui.Until(() => pool.GetAllDatas().Any(i => i.CdkName == "福利" + code));
@@ -137,7 +139,7 @@ namespace GMTool.Tests
 			run.PerformClick();
 			Assert.Equal("启动", run.Text);
 			Assert.Equal($"{7000 + Tag % 1000}x2,{8000 + Tag % 1000}x1", Session.Scalar(mail, cid));
-			Assert.Equal(150, Convert.ToInt32(Session.Scalar("SELECT cera FROM taiwan_billing.cash_cera WHERE account = @p0", uid.ToString())));
+			Assert.Equal("100|50", Session.Scalar("SELECT CONCAT(c.cera, '|', p.cera_point) FROM taiwan_billing.cash_cera c JOIN taiwan_billing.cash_cera_point p USING (account) WHERE account = @p0", uid.ToString()));
 			Assert.Equal(DateTime.Today, Convert.ToDateTime(Session.Scalar("SELECT SendDay FROM gmtool_2021.online_send_setting")));
 			Session.Exec("UPDATE taiwan_login.login_account_3 SET login_status = 0 WHERE m_id = @p0", uid);
 

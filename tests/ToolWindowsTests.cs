@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -64,12 +65,14 @@ namespace GMTool.Tests
 		public void SshLoginOpensSftpAndShellAndAWrongPasswordIsRefused()
 		{
 			Ui.MainWindow();
+			File.Delete(Path.Combine(AppCore.ConfPath, "sshUser.dt"));
 			foreach (var (password, ok) in new[] { ("gmssh", true), ("wrong", false) })
 			{
 				using (MessageBoxes boxes = new MessageBoxes())
 				using (FormOpenSsh form = new FormOpenSsh())
 				{
 					form.Show();
+					Assert.Equal(ok ? "root|" : "gmssh|gmssh", Ui.Find<TextEdit>(form, t => t.Name == "Root").Text + "|" + Ui.Find<TextEdit>(form, t => t.Name == "Password").Text);
 					Ui.Find<TextEdit>(form, t => t.Name == "IP").Text = "127.0.0.1";
 					Ui.Find<TextEdit>(form, t => t.Name == "Root").Text = "gmssh";
 					Ui.Find<TextEdit>(form, t => t.Name == "Password").Text = password;

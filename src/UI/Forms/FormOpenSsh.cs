@@ -55,6 +55,7 @@ namespace GMTool.UI.Forms
 				base.Enabled = false;
 				if (await Task.Run<bool>(() => this.ConnectServer(userData)))
 				{
+					ConfCommon.SaveSshUserData(userData);
 					base.DialogResult = global::System.Windows.Forms.DialogResult.OK;
 				}
 				else
