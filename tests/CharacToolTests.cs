@@ -27,12 +27,12 @@ namespace GMTool.Tests
 		public void CharacterPropertiesShowTheCharacterAndSaveLevelAndGold()
 		{
 			var (u, uid, cid, name) = Listed();
-			Session.Exec("UPDATE taiwan_cain_2nd.inventory SET money = 100 WHERE charac_no = @p0", cid);
+			Session.Exec("UPDATE taiwan_cain_2nd.inventory SET money = 100 WHERE charac_no = @p0; UPDATE taiwan_cain.charac_info SET max_fatigue = 156 WHERE charac_no = @p0; UPDATE taiwan_cain.charac_stat SET fatigue = 40 WHERE charac_no = @p0", cid);
 			string shown = null;
 			using (UserTool.OnForm<FormCharacAttributes>(f => UserTool.Properties(f).SelectedObject != null, f =>
 			{
 				CharacExplainSS c = (CharacExplainSS)UserTool.Properties(f).SelectedObject;
-				shown = string.Join(",", c.角色名, c.CID, c.Lev, c.金币余额);
+				shown = string.Join(",", c.角色名, c.CID, c.Lev, c.金币余额, c.剩余疲劳值);
 				c.Lev = "55";
 				c.金币余额 = 4321;
 				Ui.Field<SimpleButton>(f, "BarSave").PerformClick();
@@ -40,8 +40,8 @@ namespace GMTool.Tests
 			{
 				UserTool.Item(u, "BarCharacAttributes").PerformClick();
 			}
-			Assert.Equal($"{name},{cid},30,100", shown);
-			Assert.Equal($"55,4321,{UserTool.Hex(name)}", Session.Scalar("SELECT CONCAT(i.lev, ',', v.money, ',', HEX(i.charac_name)) FROM taiwan_cain.charac_info i JOIN taiwan_cain_2nd.inventory v USING (charac_no) WHERE charac_no = @p0", cid));
+			Assert.Equal($"{name},{cid},30,100,116", shown);
+			Assert.Equal($"55,4321,{UserTool.Hex(name)},40", Session.Scalar("SELECT CONCAT(i.lev, ',', v.money, ',', HEX(i.charac_name), ',', s.fatigue) FROM taiwan_cain.charac_info i JOIN taiwan_cain_2nd.inventory v USING (charac_no) JOIN taiwan_cain.charac_stat s USING (charac_no) WHERE charac_no = @p0", cid));
 		}
 
 		[Fact]
@@ -67,6 +67,13 @@ namespace GMTool.Tests
 			UserTool.Run(() => grade.PerformClick());
 			Assert.Equal(10, Session.Scalar("SELECT pvp_grade FROM taiwan_cain.pvp_result WHERE charac_no = @p0", cid));
 			Assert.Equal(name + " PVP等级已修改为：_1段", UserTool.Status);
+			// with no character selected: the message, and the busy state is not left on
+			u.characGridEx1.method_1(null);
+			using (MessageBoxes boxes = new MessageBoxes())
+			{
+				UserTool.Run(() => grade.PerformClick());
+				Assert.Equal(new[] { "" }, boxes.Texts);
+			}
 		}
 
 		[Fact]

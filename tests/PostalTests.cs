@@ -153,6 +153,16 @@ namespace GMTool.Tests
 				Ui.Until(() => !AppCore.MainForm.UseWaitCursor);
 				Assert.Equal(3, list.AllDatas.Count);
 			}
+			// after 移除选中角色 and after 全部清空 the removed characters are added again
+			Array.ForEach(characs, c => c.Checked = c == characs[0]);
+			Ui.Field<BarButtonItem>(tab, "BarRemoveCheckChar").PerformClick();
+			UserTool.Run(() => Ui.Field<BarButtonItem>(tab, "BarAddCharacs").PerformClick());
+			Assert.Equal(3, list.AllDatas.Count);
+			Ui.Field<BarButtonItem>(tab, "BarClearChar").PerformClick();
+			UserTool.Run(() => Ui.Field<BarButtonItem>(tab, "BarAddCharacs").PerformClick());
+			Array.ForEach(characs, c => c.Checked = true);
+			UserTool.Run(() => Ui.Field<BarButtonItem>(tab, "BarAddCharacs").PerformClick());
+			Assert.Equal(3, list.AllDatas.Count);
 			// the item goes to the saved list (local settings database)
 			AddItems(() => Ui.Field<BarButtonItem>(tab, "BarAddPostalItem").PerformClick(), Item + 3);
 			Ui.Until(() => saved.GetAllDatas().Any(p => p.item_id == Item + 3));

@@ -97,15 +97,20 @@ namespace GMTool.Tests
 			string name = "通关" + Tag;
 			(int uid, int cid) = Charac(name);
 			(int oldUid, int oldCid) = Charac("old" + Tag, 10);
+			// a second character of the same account
+			int cid2 = Convert.ToInt32(Session.Scalar("INSERT INTO taiwan_cain.charac_info (m_id, charac_name) VALUES (@p0, 'b'); SELECT LAST_INSERT_ID()", uid));
+			Session.Exec("INSERT INTO taiwan_cain.charac_stat (charac_no, last_play_time) VALUES (@p0, NOW())", cid2);
 			int map = 7000 + int.Parse(Tag.Substring(4)) % 1000;
-			Session.Exec("INSERT INTO taiwan_cain.charac_option VALUES (@p0, COMPRESS(@p1)), (@p2, COMPRESS(@p3))",
-				cid, ClearTimes(map, 0, 0, 20, 0, 0, map + 1, 10, 0, 50, 0, 0), oldCid, ClearTimes(map, 0, 0, 5, 0, 0));
+			Session.Exec("INSERT INTO taiwan_cain.charac_option VALUES (@p0, COMPRESS(@p1)), (@p2, COMPRESS(@p3)), (@p4, COMPRESS(@p5))",
+				cid, ClearTimes(map, 0, 0, 20, 0, 0, map + 1, 10, 0, 50, 0, 0), oldCid, ClearTimes(map, 0, 0, 5, 0, 0), cid2, ClearTimes(map, 0, 0, 30, 0, 0));
 			MapTimeSearchEx tab = Tab<MapTimeSearchEx>("通关时间", uid, cid);
 			Dictionary<int, List<MapData>> found = Search(tab, 0, "BtnSearchMapCmd");
 			MapData row = found[map].Single(r => r.charac_no == cid);
 			Assert.Equal(name, row.charac_name);
 			Assert.Equal("0分20秒", row.A3Str);
 			Assert.DoesNotContain(found[map], r => r.charac_no == oldCid);
+			List<MapData> both = found[map].Where(r => r.UID == uid).ToList();
+			Assert.Equal(2, both.Count);
 			Assert.False(found.ContainsKey(map + 1) && found[map + 1].Any(r => r.charac_no == cid));
 			// the map list shows the detail rows of the focused map
 			GridView maps = Ui.Field<GridView>(tab, "gridViewMapName");
@@ -116,9 +121,9 @@ namespace GMTool.Tests
 			found = Search(tab, 1, "BtnSearchMapTimeCharacName");
 			Assert.Equal(new[] { map, map + 1 }, found.Keys.OrderBy(k => k));
 			Assert.Equal("0分10秒", found[map + 1].Single().A1Str);
-			// 停封 选中角色 with a reason
-			detail.SetDatas(found[map]);
-			found[map].Single().Checked = true;
+			// 停封 选中角色 with a reason, both characters of the account checked
+			detail.SetDatas(both);
+			both.ForEach(r => r.Checked = true);
 			Timer reason = new Timer { Interval = 50 };
 			reason.Tick += (s, e) =>
 			{

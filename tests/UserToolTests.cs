@@ -111,8 +111,10 @@ namespace GMTool.Tests
 			Assert.Equal("查询完毕 共：1条记录", UserTool.Status);
 			UserTool.Search(u, "BtnSearchUID", b.uid.ToString());
 			Assert.Equal(new[] { b.uid }, UserTool.Uids(u));
+			Session.Exec("INSERT INTO taiwan_billing.cash_cera (account, cera) VALUES (@p0, 7), (@p1, 7)", a.uid.ToString(), b.uid.ToString());
 			UserTool.Search(u, "BtnSearchIP", ip);
 			Assert.Equal(new[] { a.uid, b.uid }, UserTool.Uids(u).OrderBy(x => x));
+			Assert.Equal("查询完毕 共：2条记录" + string.Concat(UserTool.Uids(u).Select(x => $" UID：{x} 点券余额：7 代币券余额：0")), UserTool.Status);
 			UserTool.Search(u, "BtnSearchToDayRegUsers", "");
 			Assert.Contains(a.uid, UserTool.Uids(u));
 			Assert.DoesNotContain(b.uid, UserTool.Uids(u));
@@ -156,12 +158,15 @@ namespace GMTool.Tests
 		public void CharacterSearchesFindByChineseNameAndByCid()
 		{
 			UserToolsEx u = UserTool.Screen();
-			u.gridUserEx1.SetData(null);
 			var a = UserTool.Make();
+			var b = UserTool.Make();
+			Session.Exec("INSERT INTO taiwan_billing.cash_cera (account, cera) VALUES (@p0, 100), (@p1, 200)", a.uid.ToString(), b.uid.ToString());
+			// the account list shows another account: the balance is the listed character's
+			UserTool.Search(u, "BtnSearchUser", b.acc);
 			UserTool.Search(u, "BtnSearchCharacName", a.name);
 			Assert.Equal(new[] { a.cid }, UserTool.Cids(u));
 			Assert.Equal(a.name, u.characGridEx1.CheckData.charac_name);
-			Assert.Equal("查询完毕 共1条记录", UserTool.Status);
+			Assert.Equal($"查询完毕 共1条记录 UID：{a.uid} 点券余额：100 代币券余额：0", UserTool.Status);
 			UserTool.Search(u, "BtnSearchCID", a.cid.ToString());
 			Assert.Equal(new[] { a.cid }, UserTool.Cids(u));
 		}
@@ -254,6 +259,8 @@ namespace GMTool.Tests
 				Assert.Equal(new[] { "" }, boxes.Texts);
 			}
 			Assert.Equal(md5, Session.Scalar("SELECT password FROM d_taiwan.accounts WHERE UID = @p0", a.uid));
+			UserTool.Item(u, "BarLookPwd").PerformClick();
+			Assert.Equal("账号：" + a.acc + " 密码：" + md5, UserTool.Status);
 		}
 
 		[Fact]
@@ -262,14 +269,14 @@ namespace GMTool.Tests
 			UserToolsEx u = UserTool.Screen();
 			u.characGridEx1.method_1(null);
 			var a = UserTool.Make("10.33.2.1");
-			Session.Exec("INSERT INTO taiwan_billing.cash_cera (account, cera) VALUES (@p1, 100); INSERT INTO taiwan_billing.cash_cera_point (account, cera_point) VALUES (@p1, 5); INSERT INTO taiwan_login.gm_manifest (m_id, level) VALUES (@p0, 3); INSERT INTO taiwan_cain.account_cargo (m_id, money) VALUES (@p0, 50)", a.uid, a.uid.ToString());
+			Session.Exec("INSERT INTO taiwan_billing.cash_cera (account, cera) VALUES (@p1, 100); INSERT INTO taiwan_billing.cash_cera_point (account, cera_point) VALUES (@p1, 5); INSERT INTO taiwan_login.gm_manifest (m_id, level) VALUES (@p0, 3); INSERT INTO taiwan_cain.account_cargo (m_id, money) VALUES (@p0, 50); INSERT INTO taiwan_login.churn_member_info (m_id, last_update_time) VALUES (@p0, 1700000000)", a.uid, a.uid.ToString());
 			UserTool.Search(u, "BtnSearchUser", a.acc);
-			Assert.Equal($"UID：{a.uid} 点券余额：100 代币券余额：5", UserTool.Status);
+			Assert.Equal($"查询完毕 共：1条记录 UID：{a.uid} 点券余额：100 代币券余额：5", UserTool.Status);
 			string shown = null;
 			using (UserTool.OnForm<FormUserAttributes>(f => UserTool.Properties(f).SelectedObject != null, f =>
 			{
 				AccountExplainSS acc = (AccountExplainSS)UserTool.Properties(f).SelectedObject;
-				shown = string.Join(",", acc.游戏账号, acc.点券余额, acc.代币券余额, acc.账号金库存款, acc.权限等级, acc.是否为GM, acc.登录IP);
+				shown = string.Join(",", acc.游戏账号, acc.点券余额, acc.代币券余额, acc.账号金库存款, acc.权限等级, acc.是否为GM, acc.登录IP, acc.消费点券时间);
 				acc.点券余额 = "777";
 				acc.是否为GM = false;
 				Ui.Field<SimpleButton>(f, "BarSave").PerformClick();
@@ -277,7 +284,7 @@ namespace GMTool.Tests
 			{
 				UserTool.Item(u, "BarUserAttributes").PerformClick();
 			}
-			Assert.Equal(a.acc + ",100,5,50,等级3,True,10.33.2.1", shown);
+			Assert.Equal(a.acc + ",100,5,50,等级3,True,10.33.2.1," + DateTimeOffset.FromUnixTimeSeconds(1700000000).LocalDateTime, shown);
 			Assert.Equal(777, Session.Scalar("SELECT cera FROM taiwan_billing.cash_cera WHERE account = @p0", a.uid.ToString()));
 			Assert.Equal(0, UserTool.Count("SELECT COUNT(*) FROM taiwan_login.gm_manifest WHERE m_id = @p0", a.uid));
 		}
@@ -287,7 +294,7 @@ namespace GMTool.Tests
 		{
 			UserToolsEx u = UserTool.Screen();
 			u.gridUserEx1.SetData(null);
-			string[] items = { "BarPunUser", "BarClearPunUser", "BarSetGameBoss", "barButtonItem19", "BarRemoveCharAddlimit", "BarAddCharacWriteNumber" };
+			string[] items = { "BarPunUser", "BarClearPunUser", "BarSetGameBoss", "barButtonItem19", "BarRemoveCharAddlimit", "BarAddCharacWriteNumber", "BarLookPwd" };
 			using (MessageBoxes boxes = new MessageBoxes())
 			{
 				foreach (string item in items)

@@ -112,7 +112,7 @@ CREATE TABLE IF NOT EXISTS taiwan_login.member_play_info (
 CREATE TABLE IF NOT EXISTS taiwan_login.churn_member_info (
   m_id int NOT NULL,
   accrue_cera int NOT NULL DEFAULT 0,
-  last_update_time datetime NOT NULL DEFAULT '0000-00-00 00:00:00',
+  last_update_time int NOT NULL DEFAULT 0,
   PRIMARY KEY (m_id)
 ) ENGINE=InnoDB DEFAULT CHARSET=latin1;
 

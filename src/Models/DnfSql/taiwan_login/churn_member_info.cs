@@ -12,7 +12,7 @@ namespace GMTool.Models.DnfSql.taiwan_login
 
 		public int accrue_cera { get; set; }
 
-		public DateTime last_update_time { get; set; }
+		public int last_update_time { get; set; }
 
 		/// <summary>Filled by a join from d_taiwan.accounts; not a column.</summary>
 		[SugarColumn(IsIgnore = true)]

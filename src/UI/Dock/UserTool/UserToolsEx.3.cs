@@ -123,7 +123,7 @@ namespace GMTool.UI.Dock.UserTool
                 if (searType != SearchUserType.UID && searType != SearchUserType.在线用户 && searType != SearchUserType.注册日期) 
                 {
                     //查询充值信息
-                    await Task.Run(async()=>await this.GetBillingInfo());
+                    await Task.Run(async()=>await this.GetBillingInfo(echoText, list.Select(a => a.UID)));
                 }
             }
             catch (Exception ex)
@@ -168,8 +168,9 @@ namespace GMTool.UI.Dock.UserTool
                 }
                 else
                 {
-                    AppCore.ShowStatus(string.Format("查询完毕 共{0}条记录", list.Count), false);
-                    await Task.Run(async()=>await this.GetBillingInfo());
+                    var echoText = string.Format("查询完毕 共{0}条记录", list.Count);
+                    AppCore.ShowStatus(echoText, false);
+                    await Task.Run(async()=>await this.GetBillingInfo(echoText, list.Select(a => a.UID)));
                 }
             }
             catch (Exception ex)
@@ -181,14 +182,11 @@ namespace GMTool.UI.Dock.UserTool
 
 
         /// <summary>
-        /// 查询充值信息: the 点券/代币券 balances of the listed accounts, one status line per account that has them
+        /// 查询充值信息: the 点券/代币券 balances of the accounts the search listed, after its count in one status text
         /// </summary>
-        async Task GetBillingInfo()
+        async Task GetBillingInfo(string countText, IEnumerable<int> listed)
         {
-            var uids = new List<string>();
-            foreach (var item in this.gridUserEx1.GetAllDatas()) uids.Add(item.UID.ToString());
-            foreach (var item in this.characGridEx1.AllDatas) uids.Add(item.UID.ToString());
-            uids = uids.Distinct().ToList();
+            var uids = listed.Select(a => a.ToString()).Distinct().ToList();
             if (uids.Count == 0) return;
             var db = AppCore.NowSql.Db(Database.taiwan_billing);
             var ceras = await db.Queryable<cash_cera>().Where(it => uids.Contains(it.account)).ToListAsync();
@@ -198,8 +196,9 @@ namespace GMTool.UI.Dock.UserTool
                 var cera = ceras.FirstOrDefault(a => a.account == uid);
                 var point = points.FirstOrDefault(a => a.account == uid);
                 if (cera != null || point != null)
-                    AppCore.ShowStatus(string.Format("UID：{0} 点券余额：{1} 代币券余额：{2}", uid, cera?.cera ?? 0, point?.cera_point ?? 0), false);
+                    countText += string.Format(" UID：{0} 点券余额：{1} 代币券余额：{2}", uid, cera?.cera ?? 0, point?.cera_point ?? 0);
             }
+            AppCore.ShowStatus(countText, false);
         }
 
         /// <summary>

@@ -332,6 +332,24 @@ namespace GMTool.UI.Dock.UserTool
 
 		private void BarLookPwd_ItemClick(object sender, ItemClickEventArgs e)
 		{
+			SearchUserData searchUserData_ = gridUserEx1.CheckData;
+			if (searchUserData_ == null)
+			{
+				AppCore.ShowMsg("", true);
+				return;
+			}
+			try
+			{
+				using (SqlSugarClient sqlSugarClient = AppCore.NowSql.Db(Database.d_taiwan))
+				{
+					string password = sqlSugarClient.Queryable<Models.DnfSql.d_taiwan.accounts>().Where(it => it.UID == searchUserData_.UID).First().password;
+					AppCore.ShowStatus("账号：" + searchUserData_.accountname + " 密码：" + password, false);
+				}
+			}
+			catch (Exception ex)
+			{
+				AppCore.ShowMsg(ex.Message, true);
+			}
 		}
 
 		private void BarUserAttributes_ItemClick(object sender, ItemClickEventArgs e)
@@ -416,7 +434,6 @@ namespace GMTool.UI.Dock.UserTool
 
 		private void BarPVPGrade_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			AppCore.SetBusy();
 			int num = e.Item.Tag.ObjToInt();
 			CharacAllData characAllData_ = characGridEx1.CheckData;
 			if (characAllData_ == null)
@@ -424,6 +441,7 @@ namespace GMTool.UI.Dock.UserTool
 				AppCore.ShowMsg("", true);
 				return;
 			}
+			AppCore.SetBusy();
 			try
 			{
 				using (SqlSugarClient sqlSugarClient = AppCore.NowSql.Db(Database.taiwan_cain))

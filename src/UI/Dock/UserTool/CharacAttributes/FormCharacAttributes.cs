@@ -139,7 +139,7 @@ namespace GMTool.UI.Dock.UserTool.CharacAttributes
 
                     sqlstr = string.Format("Update taiwan_cain.charac_info SET max_fatigue = '{0}' where charac_no = @cid", Cs.最大疲劳值);
                     db.Ado.ExecuteCommand(sqlstr, cid);
-                    sqlstr = string.Format("Update taiwan_cain.charac_stat SET fatigue = '{0}' where charac_no = @cid", Cs.剩余疲劳值);
+                    sqlstr = string.Format("Update taiwan_cain.charac_stat SET fatigue = '{0}' where charac_no = @cid", Cs.最大疲劳值 - Cs.剩余疲劳值);
                     db.Ado.ExecuteCommand(sqlstr, cid);
                     sqlstr = "Update taiwan_cain.charac_stat SET fatigue_battery_charging = @value where charac_no = @cid";
                     db.Ado.ExecuteCommand(sqlstr, new SugarParameter("@value", Cs.疲劳电池充电), cid);

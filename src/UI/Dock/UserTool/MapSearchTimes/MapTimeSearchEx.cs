@@ -387,7 +387,10 @@ namespace GMTool.UI.Dock.UserTool.MapSearchTimes
 				List<int> list = new List<int>();
 				foreach (MapData item in checkedDatas)
 				{
-					list.Add(item.UID);
+					if (!list.Contains(item.UID))
+					{
+						list.Add(item.UID);
+					}
 				}
 				await dnfCommon.MuteAccounts(list, true);
 				AppCore.ShowMsg("", false);

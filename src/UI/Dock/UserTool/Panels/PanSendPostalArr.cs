@@ -511,6 +511,7 @@ namespace GMTool.UI.Dock.UserTool.Panels
         private void BarRemoveCheckChar_ItemClick(object sender, ItemClickEventArgs e)
         {
             GridCharac.DelCheckGrid();
+            addedCharacNos.IntersectWith(GridCharac.AllDatas.Select(a => a.charac_no));
         }
 
         /// <summary>
@@ -521,6 +522,7 @@ namespace GMTool.UI.Dock.UserTool.Panels
         private void BarClearChar_ItemClick(object sender, ItemClickEventArgs e)
         {
             GridCharac.method_1(null);
+            addedCharacNos.Clear();
         }
 
         /// <summary>
