@@ -19,17 +19,17 @@ namespace GMTool.Models
             {
                 // Adds in SQL on each matching account row. True means at least one row changed
                 // for each added balance; accounts without a row are skipped.
-                result = await _db.Updateable<cash_cera>()
+                result &= await _db.Updateable<cash_cera>()
                     .SetColumns(it => it.cera == it.cera + creaNumber)
                     .Where(it => uids.Contains(it.account))
                     .ExecuteCommandAsync() > 0;
             }
             if (creaPointNumber > 0)
             {
-                result = await _db.Updateable<cash_cera_point>()
+                result &= await _db.Updateable<cash_cera_point>()
                     .SetColumns(it => it.cera_point == it.cera_point + creaPointNumber)
                     .Where(it => uids.Contains(it.account))
-                    .ExecuteCommandAsync() > 0 && result;
+                    .ExecuteCommandAsync() > 0;
             }
             return result;
         }
