@@ -184,6 +184,25 @@ namespace GMTool.Tests
 			}
 		}
 
+		[Fact]
+		public void BatchMailItemListClearsBusyWithNothingCheckedAndReportsAFailedSave()
+		{
+			PanSendPostalArr tab = Tab<PanSendPostalArr>("批量邮件");
+			GridEx<PostalSaveData> saved = Ui.Field<GridEx<PostalSaveData>>(tab, "gridMain");
+			Ui.Until(() => saved.Grid.DataSource != null);
+			// a row that is no longer in the settings database (removed by another window)
+			saved.SetDatas(new List<PostalSaveData> { new PostalSaveData { Pid = -1, item_id = Item + 5 } });
+			using (MessageBoxes boxes = new MessageBoxes())
+			{
+				Ui.Field<BarButtonItem>(tab, "BarDelCheckPostalGrid").PerformClick();
+				Assert.Single(boxes.Texts);
+				Assert.False(AppCore.MainForm.UseWaitCursor);
+				Ui.Field<BarButtonItem>(tab, "BarSavePostalArr").PerformClick();
+				Ui.Until(() => Ui.Field<GroupControl>(tab, "groupControl2").Enabled);
+				Assert.Equal(2, boxes.Texts.Count);
+			}
+		}
+
 		private static List<PostalSearch> Search(SearchPostalLogEx tab, string type, bool ignoreReceived = false)
 		{
 			Ui.Field<ComboBoxEdit>(tab, "ComPostalLogCharType").EditValue = type;

@@ -91,6 +91,22 @@ namespace GMTool.Tests
 			return found;
 		}
 
+		/// <summary>Answers the ban-reason dialog with this text once started.</summary>
+		private static Timer Reason(string text)
+		{
+			Timer reason = new Timer { Interval = 50 };
+			reason.Tick += (s, e) =>
+			{
+				FormSelectPunText form = Application.OpenForms.OfType<FormSelectPunText>().FirstOrDefault();
+				if (form != null)
+				{
+					Ui.Find<TextEdit>(form).Text = text;
+					Ui.Find<SimpleButton>(form, b => b.Text == "确定").PerformClick();
+				}
+			};
+			return reason;
+		}
+
 		[Fact]
 		public void ClearTimeSearchFindsRecentFastClearsAndBansTheirAccounts()
 		{
@@ -124,16 +140,7 @@ namespace GMTool.Tests
 			// 停封 选中角色 with a reason, both characters of the account checked
 			detail.SetDatas(both);
 			both.ForEach(r => r.Checked = true);
-			Timer reason = new Timer { Interval = 50 };
-			reason.Tick += (s, e) =>
-			{
-				FormSelectPunText form = Application.OpenForms.OfType<FormSelectPunText>().FirstOrDefault();
-				if (form != null)
-				{
-					Ui.Find<TextEdit>(form).Text = "fast";
-					Ui.Find<SimpleButton>(form, b => b.Text == "确定").PerformClick();
-				}
-			};
+			Timer reason = Reason("fast");
 			using (reason)
 			using (MessageBoxes boxes = new MessageBoxes())
 			{
@@ -159,6 +166,23 @@ namespace GMTool.Tests
 				}
 				Ui.Until(() => boxes.Texts.Count == 2);
 				Assert.All(boxes.Texts, t => Assert.Equal("", t));
+			}
+		}
+
+		[Fact]
+		public void ClearTimeBanThatFailsClearsBusy()
+		{
+			(int uid, int cid) = Charac("长原因" + Tag);
+			MapTimeSearchEx tab = Tab<MapTimeSearchEx>("通关时间", uid, cid);
+			Ui.Field<GridEx>(tab, "gridEx1").SetDatas(new List<MapData> { new MapData { UID = uid, Checked = true } });
+			// a reason longer than the column takes
+			using (Timer reason = Reason(new string('x', 300)))
+			using (MessageBoxes boxes = new MessageBoxes())
+			{
+				reason.Start();
+				Ui.Field<BarButtonItem>(tab, "BarPunsCheckCharac").PerformClick();
+				Ui.Until(() => boxes.Texts.Count == 1);
+				Ui.Until(() => !AppCore.MainForm.UseWaitCursor);
 			}
 		}
 

@@ -241,7 +241,7 @@ namespace GMTool.UI.Dock.UserTool
 				Text = string.Format("源邮件信息 => 发件人：{0}  收件人：{1}  物品：{2} NowTime:{3}", new object[]
 				{
 					data.SendName,
-					data.send_charac_no,
+					data.receive_charac_no,
 					data.ItemName,
 					DateTime.Now
 				})

@@ -125,6 +125,7 @@ namespace GMTool.UI.Dock.UserTool.MapSearchTimes
 			{
 				BtnSelectMapID.Text = formSelectPostalItem.pvfItem_0.ItemCode.ToString();
 			}
+			formSelectPostalItem.Dispose();
 		}
 
 		private async void BtnSearchMapCmd_Click(object sender, EventArgs e)
@@ -399,6 +400,7 @@ namespace GMTool.UI.Dock.UserTool.MapSearchTimes
 			catch (Exception exception)
 			{
 				AppCore.ShowMsg(exception.Message);
+				AppCore.SetBusy(false);
 			}
 		}
 

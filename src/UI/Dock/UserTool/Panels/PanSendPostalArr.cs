@@ -456,6 +456,10 @@ namespace GMTool.UI.Dock.UserTool.Panels
                     return;
                 }
                 var result = await ConfCommon.UpdateAsync(list);
+                if (!result)
+                {
+                    AppCore.ShowMsg("", true, null);
+                }
             }
             catch (Exception ex)
             {
@@ -484,6 +488,7 @@ namespace GMTool.UI.Dock.UserTool.Panels
                 if (list.Count == 0)
                 {
                     AppCore.ShowMsg("", true, null);
+                    AppCore.SetBusy(false);
                     return;
                 }
                 if (list != null)

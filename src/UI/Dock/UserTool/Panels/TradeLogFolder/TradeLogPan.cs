@@ -161,14 +161,14 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder
                         fullPath = fileInfo.FullName
                     });
                 }
-                this.gridFiles.SetDatas(list);
+                this.gridFiles.Invoke(new MethodInvoker(() => this.gridFiles.SetDatas(list)));
                 result = Task.CompletedTask;
             }
             return result;
         }
         private Task ReadCheckedTrades()
         {
-            List<FileData> checkedDatas = this.gridFiles.GetCheckedDatas();
+            List<FileData> checkedDatas = (List<FileData>)this.gridFiles.Invoke(new Func<List<FileData>>(this.gridFiles.GetCheckedDatas));
             Task result;
             if (checkedDatas.Count == 0)
             {
@@ -209,7 +209,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder
                         }
                     }
                 }
-                this.gridTrades.SetDatas(list);
+                this.gridTrades.Invoke(new MethodInvoker(() => this.gridTrades.SetDatas(list)));
                 result = Task.CompletedTask;
             }
             return result;
