@@ -203,6 +203,18 @@ namespace GMTool.Tests
 		}
 
 		[Fact]
+		public void DeleteWithNoBackupFocusedShowsTheMessageAndClearsBusy()
+		{
+			string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+			NewCharac("dA" + tag, 88);
+			using (FormBackupsCharac form = Open("dA" + tag))
+			{
+				Assert.Equal(new[] { "" }, Click(form, "BarDeleteChecked").Texts);
+				Assert.False(AppCore.MainForm.UseWaitCursor);
+			}
+		}
+
+		[Fact]
 		public void ClearEmptiesEveryBackupTable()
 		{
 			string tag = Guid.NewGuid().ToString("N").Substring(0, 8);

@@ -45,6 +45,25 @@ namespace GMTool.Tests
 		}
 
 		[Fact]
+		public void CharacterPropertiesShowACharacterWithoutPvpInventorySkillAndQuestShopRows()
+		{
+			var (u, uid, cid, name) = Listed();
+			Session.Exec("DELETE FROM taiwan_cain.pvp_result WHERE charac_no = @p0; DELETE FROM taiwan_cain.charac_quest_shop WHERE charac_no = @p0; DELETE FROM taiwan_cain_2nd.inventory WHERE charac_no = @p0; DELETE FROM taiwan_cain_2nd.skill WHERE charac_no = @p0", cid);
+			string shown = null;
+			using (new MessageBoxes())
+			using (UserTool.OnForm<FormCharacAttributes>(f => UserTool.Properties(f).SelectedObject != null, f =>
+			{
+				CharacExplainSS c = (CharacExplainSS)UserTool.Properties(f).SelectedObject;
+				shown = string.Join(",", c.CID, c.胜利场次, c.金币余额, c.SP余额, c.QP余额);
+				f.Close();
+			}))
+			{
+				UserTool.Item(u, "BarCharacAttributes").PerformClick();
+			}
+			Assert.Equal($"{cid},0,0,0,0", shown);
+		}
+
+		[Fact]
 		public void ClassChangeWritesJobAndGrowType()
 		{
 			var (u, uid, cid, name) = Listed();

@@ -54,18 +54,28 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 
 		private async Task<bool> SearchBackupsAsync()
 		{
-			ISqlSugarClient sqlSugarClient = AppCore.NowSql.Db(GMTool.Models.DnfSql.Enums.Database.gmtool_2021, null, true);
-			// Sets the session character set on this client before the query, so the name filter
-			// below is sent under it.
-			sqlSugarClient.Ado.ExecuteCommand("set names latin1", new SugarParameter[0]);
-			// Contains becomes a substring match on charac_name, which holds the name's GBK bytes.
-			List<BackUps_Data> datas = await sqlSugarClient.Queryable<BackUps_Data>().Where((BackUps_Data a) => a.charac_name.Contains(TextSearchC.Text.GbkToLatin1New())).ToListAsync();
-			// This method runs off the UI thread, so the grid must be set through BeginInvoke.
-			BeginInvoke((MethodInvoker)delegate
+			try
 			{
-				characGridEx3.Grid.DataSource = datas;
-			});
-			return true;
+				// Errors are caught and reported here, so the caller always turns the busy
+				// indicator off.
+				ISqlSugarClient sqlSugarClient = AppCore.NowSql.Db(GMTool.Models.DnfSql.Enums.Database.gmtool_2021, null, true);
+				// Sets the session character set on this client before the query, so the name filter
+				// below is sent under it.
+				sqlSugarClient.Ado.ExecuteCommand("set names latin1", new SugarParameter[0]);
+				// Contains becomes a substring match on charac_name, which holds the name's GBK bytes.
+				List<BackUps_Data> datas = await sqlSugarClient.Queryable<BackUps_Data>().Where((BackUps_Data a) => a.charac_name.Contains(TextSearchC.Text.GbkToLatin1New())).ToListAsync();
+				// This method runs off the UI thread, so the grid must be set through BeginInvoke.
+				BeginInvoke((MethodInvoker)delegate
+				{
+					characGridEx3.Grid.DataSource = datas;
+				});
+				return true;
+			}
+			catch (Exception exception_)
+			{
+				AppCore.ShowMsg(exception_.Message, true, null);
+				return false;
+			}
 		}
 
 		private async void FormBackupsCharac_Load(object sender, EventArgs e)

@@ -44,11 +44,12 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac {
             {
                 object_0 = AppCore.NowSql.Db(GMTool.Models.DnfSql.Enums.Database.taiwan_cain_2nd, null, true);
                 await Task.Run(() => method_6((uint)dataA.charac_no, (uint)dataB.charac_no));
-                await Task.Run(() => CloneAvatarItem((uint)dataA.charac_no, (uint)dataB.charac_no));
+                bool avatars = await Task.Run(() => CloneAvatarItem((uint)dataA.charac_no, (uint)dataB.charac_no));
                 await Task.Run(() => CloneChrcItem((uint)dataA.charac_no, (uint)dataB.charac_no));
                 await Task.Run(() => ClonePostalAsync((uint)dataA.charac_no, (uint)dataB.charac_no));
                 await Task.Run(() => CloneDat(dataA, dataB));
-                AppCore.ShowMsg("", false, null);
+                if (avatars)
+                    AppCore.ShowMsg("", false, null);
             }
             catch (Exception ex)
             {

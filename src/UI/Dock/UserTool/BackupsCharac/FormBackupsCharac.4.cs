@@ -48,7 +48,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
             return true;
         }
         /// <summary>
-        /// Always returns true. Failures are caught and shown, not returned.
+        /// Failures are caught and shown; the target's own rows are then put back and false is returned.
         /// </summary>
         async Task<bool> CloneAvatarItem(uint cidA, uint CidB)
         {
@@ -56,6 +56,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
             {
                 ShowWaitMessage("正在克隆时装....");
                 SqlSugarClient o_db = (SqlSugarClient)object_0;
+                List<User_Items> own = null;
                 try
                 {
                     var ite = await o_db.Queryable<User_Items>().Where(a => a.charac_no == cidA).ToListAsync();
@@ -66,7 +67,8 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
                             it.charac_no = (int)CidB;
                         }
                         // Rows are inserted one at a time after this delete. A failure partway
-                        // leaves the target with only the rows inserted so far.
+                        // puts the target's own rows back in the catch below.
+                        own = await o_db.Queryable<User_Items>().Where(a => a.charac_no == CidB).ToListAsync();
                         await o_db.Deleteable<User_Items>().Where(a => ((a.charac_no == CidB))).ExecuteCommandAsync();
                         int count = 0, total = ite.Count;
 
@@ -83,9 +85,15 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
                 }
                 catch (Exception e)
                 {
+                    if (own != null)
+                    {
+                        await o_db.Deleteable<User_Items>().Where(a => ((a.charac_no == CidB))).ExecuteCommandAsync();
+                        await o_db.Insertable(own).ExecuteCommandAsync();
+                    }
                     AppCore.ShowMsg($@"时装克隆失败！ 不同职业的时装是不能克隆的！
 
 Err:" + e.Message, true);
+                    return false;
                 }
                 o_db = null;
             }

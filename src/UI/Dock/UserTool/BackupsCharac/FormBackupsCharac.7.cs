@@ -27,6 +27,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 				if (data == null)
 				{
 					AppCore.ShowMsg("", true, null);
+					AppCore.SetBusy(false);
 					return;
 				}
 				SqlSugarClient db = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
@@ -77,10 +78,11 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 				this.object_2 = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
 				await Task.Run(() => this.method_14((uint)charData.charac_no, charData.FromId));
 				await this.method_13(charData);
-				await this.method_12((uint)charData.charac_no, charData.FromId);
+				bool avatars = await this.method_12((uint)charData.charac_no, charData.FromId);
 				await this.method_11((uint)charData.charac_no, charData.FromId);
 				await this.method_10((uint)charData.charac_no, charData.FromId);
-				AppCore.ShowMsg("", false, null);
+				if (avatars)
+					AppCore.ShowMsg("", false, null);
 			}
 			catch (Exception ex)
 			{

@@ -19,6 +19,7 @@ using GMTool.UI.From;
 using SqlSugar;
 using SqlSugar.Extensions;
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Threading.Tasks;
@@ -36,6 +37,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 				this.ShowWaitMessage("正在克隆时装....");
 
 				SqlSugarClient sqlSugarClient_0 = (SqlSugarClient)this.object_0;
+				List<User_Items> own = null;
 				try
 				{
 					// Deletion below runs whenever the query succeeds, so an empty backup still
@@ -43,13 +45,14 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 					var qlis = await ((SqlSugarClient)(object)this.object_2).Queryable<Backups_user_items>().Where((Backups_user_items a) => a.FromId == fromId).ToListAsync();
 					if (qlis != null)
 					{
+						own = await ((SqlSugarClient)(object)this.object_1).Queryable<User_Items>().Where((User_Items a) => a.charac_no == cid).ToListAsync();
 						await ((SqlSugarClient)(object)this.object_1).Deleteable<User_Items>().Where((User_Items a) => a.charac_no == cid).ExecuteCommandAsync();
 
 						var num = 0;
 						var count = qlis.Count;
 
 						// Rows are inserted one at a time so progress can be reported after each;
-						// a failure midway leaves only the earlier rows in place.
+						// a failure midway puts the character's own rows back in the catch below.
 						foreach (var item in qlis)
 						{
 							num++;
@@ -61,8 +64,14 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 				}
 				catch(Exception ex)
 				{
-					// Any failure is only reported; the caller still gets true.
+					// The character's own rows are put back, the failure reported and false returned.
+					if (own != null)
+					{
+						await ((SqlSugarClient)(object)this.object_1).Deleteable<User_Items>().Where((User_Items a) => a.charac_no == cid).ExecuteCommandAsync();
+						await ((SqlSugarClient)(object)this.object_1).Insertable(own).ExecuteCommandAsync();
+					}
 					AppCore.ShowMsg("时装恢复失败！ 不同职业的时装是不能克隆的！\r\n\r\nErr:" + ex.Message, true, null);
+					return false;
 				}
 			}
 			return true;

@@ -20,9 +20,10 @@ namespace GMTool.UI.Dock.UserTool.CharacAttributes
 
         void GetInformation()
         {
+            MySqlConnection Conn = null;
             try
             {
-                var Conn = AppCore.NowSql.GetConn;
+                Conn = AppCore.NowSql.GetConn;
                 Conn.Open();
                 //字段
                 string charac_info = "A.lev," +
@@ -112,20 +113,20 @@ namespace GMTool.UI.Dock.UserTool.CharacAttributes
                     CS.已用疲劳值 = (int)ParseInt0(coder["used_fatigue"].ToString());
                     CS.剩余疲劳值 = CS.最大疲劳值 - (int)ParseInt0(coder["fatigue"].ToString());
 
-                    CS.段位 = (CharacExplainSS.PvpGrade)coder.GetInt32("pvp_grade");
-                    CS.胜利场次 = coder.GetInt32("win");
-                    CS.失败场次 = coder.GetInt32("lose");
-                    CS.胜点 = coder.GetInt32("pvp_point");
-                    CS.平均攻击次数 = coder.GetInt32("avg_attacked_count");
-                    CS.平均造成伤害 = coder.GetInt32("avg_deal_damage");
-                    CS.平均技术 = coder.GetInt32("avg_technic");
+                    CS.段位 = (CharacExplainSS.PvpGrade)ParseInt0(coder["pvp_grade"].ToString());
+                    CS.胜利场次 = (int)ParseInt0(coder["win"].ToString());
+                    CS.失败场次 = (int)ParseInt0(coder["lose"].ToString());
+                    CS.胜点 = (int)ParseInt0(coder["pvp_point"].ToString());
+                    CS.平均攻击次数 = (int)ParseInt0(coder["avg_attacked_count"].ToString());
+                    CS.平均造成伤害 = (int)ParseInt0(coder["avg_deal_damage"].ToString());
+                    CS.平均技术 = (int)ParseInt0(coder["avg_technic"].ToString());
                     CS.上次对决时间 = coder[31].ToString();
                     CS.PVP累计时间 = StrHelper.TimeSStoDay(coder[32].ToString());
 
-                    CS.金币余额 = coder.GetInt32("money");
-                    CS.SP总数 = coder.GetInt32("remain_sp_2nd");
-                    CS.SP余额 = coder.GetInt32("remain_sp");
-                    CS.QP余额 = coder.GetInt32("qp");
+                    CS.金币余额 = (int)ParseInt0(coder["money"].ToString());
+                    CS.SP总数 = (int)ParseInt0(coder["remain_sp_2nd"].ToString());
+                    CS.SP余额 = (int)ParseInt0(coder["remain_sp"].ToString());
+                    CS.QP余额 = (int)ParseInt0(coder["qp"].ToString());
                     Invoke(new MethodInvoker(() =>
                     propertyGridControl.SelectedObject = CS));
                 }
@@ -135,8 +136,9 @@ namespace GMTool.UI.Dock.UserTool.CharacAttributes
             }
             catch (Exception P)
             {
+                Conn?.Close();
                 AppCore.ShowMsg(P.Message, true);
-                Close();
+                Invoke(new MethodInvoker(Close));
             }
         }
     }

@@ -45,10 +45,11 @@ namespace GMTool.UI.Dock.UserTool.CharacAttributes
 
         private void AddAccount()
         {
+            MySqlConnection Command = null;
             try
             {
                 var ObjAcc = new AccountExplainSS() { 游戏账号 = UserData.accountname, UID = UserData.UID.ToString() };
-                MySqlConnection Command = AppCore.NowSql.GetConn;
+                Command = AppCore.NowSql.GetConn;
                 Command.Open();
                 MySqlCommand mySqlCommand = new MySqlCommand() { Connection = Command };
                 // 老老实实的把需要查询的字段连接起来,由于数据字段非常的多,直接写出来会很难看
@@ -113,6 +114,7 @@ namespace GMTool.UI.Dock.UserTool.CharacAttributes
             }
             catch (Exception ex)
             {
+                Command?.Close();
                 AppCore.ShowMsg(ex.Message, true, this);
             }
         }
