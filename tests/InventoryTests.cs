@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
+using GMTool.Models.Conf;
 using GMTool.Models.DnfSql.taiwan_cain_2nd;
 using GMTool.Models.UI;
 using GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt;
@@ -131,6 +132,29 @@ namespace GMTool.Tests
 					Search(inv);
 					Assert.Equal(new[] { "请选择角色并点击查询", "" }, boxes.Texts);
 					Assert.Empty(Rows(inv, "tabGridShortcutBarData"));
+				}
+			}
+		}
+
+		[Fact]
+		public void AFailedLoadIsShownAndFreesTheScreen()
+		{
+			using (InventoryEx inv = Open(MakeCharacter(new byte[15189])))
+			{
+				SqlUserData login = AppCore.NowSql;
+				AppCore.NowSql = new SqlUserData { IP = login.IP, Port = login.Port, User = login.User, Passd = "wrong" };
+				try
+				{
+					using (MessageBoxes boxes = new MessageBoxes())
+					{
+						Search(inv);
+						Ui.Until(() => boxes.Texts.Count == 1);
+						Assert.Contains("denied", boxes.Texts[0]);
+					}
+				}
+				finally
+				{
+					AppCore.NowSql = login;
 				}
 			}
 		}

@@ -11,6 +11,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
 using DevExpress.XtraWaitForm;
 using DevExpressEx.Grids;
+using GMTool.Models.Conf;
 using GMTool.Models.DnfSql.taiwan_billing;
 using GMTool.Models.UI;
 using GMTool.UI.Dock.UserTool.MapSearchTimes;
@@ -210,6 +211,28 @@ namespace GMTool.Tests
 				Assert.Equal("该账号：none" + Tag + "没有角色!", boxes.Texts[0]);
 			}
 		}
+		[Fact]
+		public void GoldSearchThatFailsIsShownAndFreesTheTab()
+		{
+			SearchGoldEx tab = Tab<SearchGoldEx>("金币查询");
+			SqlUserData login = AppCore.NowSql;
+			AppCore.NowSql = new SqlUserData { IP = login.IP, Port = login.Port, User = login.User, Passd = "wrong" };
+			try
+			{
+				using (MessageBoxes boxes = new MessageBoxes())
+				{
+					Ui.Field<ComboBoxEdit>(tab, "comSearchStyle").SelectedIndex = 0;
+					Ui.Field<SimpleButton>(tab, "BtnSearch").PerformClick();
+					Ui.Until(() => boxes.Texts.Count == 1 && tab.Enabled);
+					Assert.Contains("denied", boxes.Texts[0]);
+				}
+			}
+			finally
+			{
+				AppCore.NowSql = login;
+			}
+		}
+
 		/// <summary>点券消费记录 (page 0) or 点券详情 (page 1): picks the search and 点券/代币券 and clicks 查询.</summary>
 		private static List<T> Cera<T>(SearchCreEx tab, int page, int style, int cre)
 		{

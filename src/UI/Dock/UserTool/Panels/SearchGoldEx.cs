@@ -93,7 +93,14 @@ namespace GMTool.UI.Dock.UserTool.Panels
         private async void BtnSearch_Click(object sender, EventArgs e)
         {
             SetprogressState(1);
-            await Task.Run(() => QueryGold());
+            try
+            {
+                await Task.Run(() => QueryGold());
+            }
+            catch (Exception ex)
+            {
+                AppCore.ShowMsg(ex.Message, true);
+            }
             SetprogressState(0);
         }
 

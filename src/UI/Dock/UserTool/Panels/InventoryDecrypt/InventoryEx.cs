@@ -314,7 +314,14 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt
         private async void BtnSearch_ItemClick(object sender, ItemClickEventArgs e)
         {
             SetVisibility(1);//禁止操作
-            await Task.Run(LoadInventory);
+            try
+            {
+                await Task.Run(LoadInventory);
+            }
+            catch (Exception ex)
+            {
+                AppCore.ShowMsg(ex.Message, true);
+            }
             SetVisibility(0);
         }
 

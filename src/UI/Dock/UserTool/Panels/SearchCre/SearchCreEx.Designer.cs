@@ -29,7 +29,14 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 			this.gridEx2.SetDatas(null);
 			this.SetGridColumnView();
 			this.SetFormEnable(true);
-			await Task.Run(() => this.QueryCeraBalanceAsync());
+			try
+			{
+				await Task.Run(() => this.QueryCeraBalanceAsync());
+			}
+			catch (Exception ex)
+			{
+				AppCore.ShowMsg(ex.Message, true, null);
+			}
 			this.SetFormEnable(false);
 		}
 
@@ -98,7 +105,14 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 		private async void SearchButton_Click(object sender, EventArgs e)
 		{
 			this.SetGridVisible(true);
-			await Task.Run(() => this.QueryPurchaseLogAsync());
+			try
+			{
+				await Task.Run(() => this.QueryPurchaseLogAsync());
+			}
+			catch (Exception ex)
+			{
+				AppCore.ShowMsg(ex.Message, true, null);
+			}
 			this.SetGridVisible(false);
 		}
 

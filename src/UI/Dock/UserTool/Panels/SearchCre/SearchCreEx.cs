@@ -433,6 +433,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 			{
 				this.TextSelectShopId.Text = formSelectPostalItem.pvfItem_0.ShopID.ToString();
 			}
+			formSelectPostalItem.Dispose();
 		}
 
 		private SqlSugarClient billingDb;

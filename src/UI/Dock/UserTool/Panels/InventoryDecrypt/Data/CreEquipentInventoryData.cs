@@ -94,7 +94,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
         {
             get
             {
-                var byteList = new List<byte>();
+                var byteList = new List<byte>(GetDatas2());
                 var hexString = smethod_8(byteList.ToArray());
 
                 return hexString;

@@ -226,8 +226,9 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
         }
 
 
-        internal void UpdateData(SqlSugar.SqlSugarClient db)
+        internal bool UpdateData(SqlSugar.SqlSugarClient db)
         {
+            var saved = true;
 
             #region 保存角色 账号仓库
             if (this.charac_inven_expand != null)
@@ -256,6 +257,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
                 catch (Exception E)
                 {
                     AppCore.ShowMsg("角色仓库保存失败 Err:" + E.Message, true);
+                    saved = false;
                 }
             }
 
@@ -292,12 +294,14 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
             catch (Exception E)
             {
                 AppCore.ShowMsg("账号仓库保存失败 Err:" + E.Message, true);
+                saved = false;
             }
             #endregion
 
 
 
 
+            return saved;
         }
 
         private object method_2(object bytes)
@@ -422,9 +426,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
                     await db.Updateable(this.CreatureItemsList).ExecuteCommandAsync();
                 }
                 await db.Updateable(this.inventory).ExecuteCommandAsync();
-                this.UpdateData(db);
-
-                return true;
+                return this.UpdateData(db);
             }
             catch (Exception E)
             {
