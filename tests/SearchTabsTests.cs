@@ -235,6 +235,7 @@ namespace GMTool.Tests
 				Assert.Equal("该账号：none" + Tag + "没有角色!", boxes.Texts[0]);
 			}
 		}
+
 		[Fact]
 		public void GoldSearchThatFailsIsShownAndFreesTheTab()
 		{
