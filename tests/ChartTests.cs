@@ -2,9 +2,11 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
 using DevExpress.XtraWaitForm;
+using GMTool.Models.Conf;
 using GMTool.UI.Dock.Chart;
 using Xunit;
 
@@ -81,6 +83,48 @@ namespace GMTool.Tests
 				Assert.True(cera.Rows.Count <= 20);
 				DataTable gold = Show(chart, 4);
 				Assert.Equal("张三" + tag, gold.Rows[0]["Name"]);
+			}
+		}
+
+		[Fact]
+		public void LoginDatesAreNamedByTheirDay()
+		{
+			Session.Login();
+			int uid = new Random().Next(70000000, 80000000);
+			foreach (int days in new[] { 7, 14 })
+			{
+				Session.Exec("INSERT INTO taiwan_login.login_account_3 (m_id, last_login_date) VALUES (@p0, CURDATE() - INTERVAL @p1 DAY)", uid + days, days);
+			}
+			using (ChartDock chart = new ChartDock())
+			{
+				Task<DataTable> load = (Task<DataTable>)typeof(ChartDock).GetMethod("LoadLoginDateTable", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(chart, null);
+				Ui.Until(() => load.IsCompleted);
+				foreach (int days in new[] { 7, 14 })
+				{
+					Assert.Equal(Convert.ToInt32(Session.Scalar("SELECT COUNT(*) FROM taiwan_login.login_account_3 WHERE DATE(last_login_date) = CURDATE() - INTERVAL @p0 DAY", days)), Value(load.Result, DateTime.Today.AddDays(-days).ToString("yyy-MMM-dd")));
+				}
+			}
+		}
+
+		[Fact]
+		public void GuildAndGoldStatisticsOfAFailedLoginEndWithAnEmptyChart()
+		{
+			Session.Login();
+			SqlUserData login = AppCore.NowSql;
+			using (ChartDock chart = new ChartDock())
+			{
+				AppCore.MainForm.Controls.Add(chart);
+				Ui.Until(() => Ui.Field<ChartControl>(chart, "chartControl1").Series[0].DataSource != null);
+				AppCore.NowSql = new SqlUserData { IP = "127.0.0.1", Port = 3306, User = "gmtool", Passd = "wrong" };
+				try
+				{
+					Assert.Null(Show(chart, 2));
+					Assert.Null(Show(chart, 4));
+				}
+				finally
+				{
+					AppCore.NowSql = login;
+				}
 			}
 		}
 	}

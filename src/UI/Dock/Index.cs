@@ -51,11 +51,11 @@ namespace GMTool.UI.Dock
 				}
 				else if (e.URL.Contains("pay.gameshop.example") || e.URL.Contains("www.gameshop.example"))
 				{
+					this.webView.GoBack();
 					if (IsWebUrl(e.URL))
 					{
 						Process.Start(e.URL);
 					}
-					this.webView.GoBack();
 				}
 				else if (e.URL.Contains("http://drive.gmportal.example/LoaderFiles/AVI/avi.mp4"))
 				{
@@ -65,8 +65,9 @@ namespace GMTool.UI.Dock
 					}
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				AppCore.ShowStatus("错误：" + ex.Message + "，请使用浏览器访问：" + e.URL, false, null);
 			}
 		}
 

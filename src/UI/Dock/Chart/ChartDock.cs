@@ -363,27 +363,35 @@ namespace GMTool.UI.Dock.Chart
 
         private async Task<bool> LoadGuildStats()
         {
-            SqlSugarClient db = AppCore.NowSql.Db(Database.d_guild, null);
-            await db.Ado.ExecuteCommandAsync("set names latin1");
-            // Only guilds whose expire_flag is false are charted, one slice per guild sized by
-            // member_count.
-            List<guild_info> list = await db.Queryable<guild_info>().Where((guild_info it) => !it.expire_flag).ToListAsync();
-            if (list != null)
+            try
             {
-                DataTable dt = new DataTable();
-                dt.Columns.Add("Name", typeof(string));
-                dt.Columns.Add("Value", typeof(int));
-                foreach (guild_info guild in list)
+                SqlSugarClient db = AppCore.NowSql.Db(Database.d_guild, null);
+                await db.Ado.ExecuteCommandAsync("set names latin1");
+                // Only guilds whose expire_flag is false are charted, one slice per guild sized by
+                // member_count.
+                List<guild_info> list = await db.Queryable<guild_info>().Where((guild_info it) => !it.expire_flag).ToListAsync();
+                if (list != null)
                 {
-                    dt.Rows.Add(StrHelper.Latin1ToGbkNew(guild.guild_name), guild.member_count);
+                    DataTable dt = new DataTable();
+                    dt.Columns.Add("Name", typeof(string));
+                    dt.Columns.Add("Value", typeof(int));
+                    foreach (guild_info guild in list)
+                    {
+                        dt.Rows.Add(StrHelper.Latin1ToGbkNew(guild.guild_name), guild.member_count);
+                    }
+                    Invoke(new MethodInvoker(delegate
+                    {
+                        chartControl1.Series[0].DataSource = dt;
+                    }));
                 }
-                Invoke(new MethodInvoker(delegate
+                else
                 {
-                    chartControl1.Series[0].DataSource = dt;
-                }));
+                    Invoke(new MethodInvoker(ClearGuildChart));
+                }
             }
-            else
+            catch (Exception exception)
             {
+                AppCore.ShowStatus(exception.Message, false, null);
                 Invoke(new MethodInvoker(ClearGuildChart));
             }
             return true;
@@ -473,31 +481,39 @@ namespace GMTool.UI.Dock.Chart
 
         private async Task<bool> LoadGoldRanking()
         {
-            SqlSugarClient db = AppCore.NowSql.Db(Database.d_taiwan);
-
-            // This is the top 20 characters by trade_gold_total. Because of the left join, a stat
-            // row with no matching charac_info gets no CharacName.
-            List<charac_stat> list = await db.Queryable<charac_stat, charac_info>
-                ((A, B) => new JoinQueryInfos(JoinType.Left, B.charac_no == A.charac_no)).
-                OrderBy(A => A.trade_gold_total, OrderByType.Desc).
-                Select((A, B) => new charac_stat
-                {
-                    trade_gold_total = A.trade_gold_total,
-                    CharacName = B.charac_name
-                }).ToPageListAsync(1, 20);
-            if (list != null)
+            try
             {
-                DataTable dt = new DataTable();
-                dt.Columns.Add("Name", typeof(string));
-                dt.Columns.Add("Value", typeof(int));
-                foreach (charac_stat stat in list)
+                SqlSugarClient db = AppCore.NowSql.Db(Database.d_taiwan);
+
+                // This is the top 20 characters by trade_gold_total. Because of the left join, a stat
+                // row with no matching charac_info gets no CharacName.
+                List<charac_stat> list = await db.Queryable<charac_stat, charac_info>
+                    ((A, B) => new JoinQueryInfos(JoinType.Left, B.charac_no == A.charac_no)).
+                    OrderBy(A => A.trade_gold_total, OrderByType.Desc).
+                    Select((A, B) => new charac_stat
+                    {
+                        trade_gold_total = A.trade_gold_total,
+                        CharacName = B.charac_name
+                    }).ToPageListAsync(1, 20);
+                if (list != null)
                 {
-                    dt.Rows.Add(StrHelper.Latin1ToGbkNew(stat.CharacName), stat.trade_gold_total);
+                    DataTable dt = new DataTable();
+                    dt.Columns.Add("Name", typeof(string));
+                    dt.Columns.Add("Value", typeof(int));
+                    foreach (charac_stat stat in list)
+                    {
+                        dt.Rows.Add(StrHelper.Latin1ToGbkNew(stat.CharacName), stat.trade_gold_total);
+                    }
+                    Invoke(new MethodInvoker(delegate
+                    {
+                        chartControl1.Series[0].DataSource = dt;
+                    }));
                 }
-                Invoke(new MethodInvoker(delegate
-                {
-                    chartControl1.Series[0].DataSource = dt;
-                }));
+            }
+            catch (Exception exception)
+            {
+                AppCore.ShowStatus(exception.Message, false, null);
+                Invoke(new MethodInvoker(ClearCeraChart));
             }
             return true;
         }
@@ -527,7 +543,7 @@ namespace GMTool.UI.Dock.Chart
                 dt.Columns.Add("Value", typeof(int));
                 foreach (KeyValuePair<DateTime, int> item in count)
                 {
-                    dt.Rows.Add(StrHelper.Latin1ToGbkNew(item.Key.Date.ToString("yyy-MMM-ddd")), item.Value);
+                    dt.Rows.Add(StrHelper.Latin1ToGbkNew(item.Key.Date.ToString("yyy-MMM-dd")), item.Value);
                 }
 
                 return dt;

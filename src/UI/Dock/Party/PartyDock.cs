@@ -195,15 +195,17 @@ namespace GMTool.UI.Dock.Party
 
         private async void ButtonAddParty_ItemClick(object sender, ItemClickEventArgs e)
         {
-            FormAddParty formAddParty = new FormAddParty
+            using (FormAddParty formAddParty = new FormAddParty
             {
                 Dock = DockStyle.Fill,
                 StartPosition = FormStartPosition.CenterParent
-            };
-            if (formAddParty.ShowDialog() == DialogResult.OK)
+            })
             {
-                // The list is reloaded only on OK; a cancelled dialog leaves the grid unchanged.
-                await Task.Run(GetData);
+                if (formAddParty.ShowDialog() == DialogResult.OK)
+                {
+                    // The list is reloaded only on OK; a cancelled dialog leaves the grid unchanged.
+                    await Task.Run(GetData);
+                }
             }
         }
 
