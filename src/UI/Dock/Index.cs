@@ -67,7 +67,7 @@ namespace GMTool.UI.Dock
 			}
 			catch (Exception ex)
 			{
-				AppCore.ShowStatus("错误：" + ex.Message + "，请使用浏览器访问：" + e.URL, false, null);
+				AppCore.ShowStatus(ex.Message, false, null);
 			}
 		}
 
