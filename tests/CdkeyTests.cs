@@ -152,6 +152,25 @@ namespace GMTool.Tests
 		}
 
 		[Fact]
+		public void ATemplateTheDatabaseRefusesLeavesTheWindowNotBusy()
+		{
+			using (DockCdkeyEx dock = Dock())
+			using (MessageBoxes boxes = new MessageBoxes())
+			{
+				When<FormAddCdkModel>(form =>
+				{
+					Ui.Find<TextEdit>(form, t => t.Name == "cdkeyName").Text = new string('x', 201);
+					Get<SimpleButton>(form, "BtnSave").PerformClick();
+					Ui.Until(() => boxes.Texts.Count > 0);
+					form.Close();
+				});
+				Get<BarItem>(dock, "BarAddMoedlCheckRows").PerformClick();
+				Assert.Contains("CdkName", boxes.Texts.Single());
+				Assert.False(AppCore.MainForm.UseWaitCursor);
+			}
+		}
+
+		[Fact]
 		public void TemplatesAreFoundByName()
 		{
 			string name = Name();
@@ -211,6 +230,8 @@ namespace GMTool.Tests
 				Assert.All(cdks, c => Assert.Equal(name, c.CdkName));
 				Assert.Equal(cdks[2].Cdk, Search(dock, CdkSearchStyle.CDK序列号, cdks[2].Cdk, CdkStateSearch.未使用).Single().Cdk);
 				Assert.Empty(Search(dock, CdkSearchStyle.CDK序列号, cdks[2].Cdk, CdkStateSearch.已使用));
+				Assert.All(Search(dock, CdkSearchStyle.CDK名称, name), c => Assert.Equal(name, c.CdkName));
+				Assert.Equal(cdks[2].Cdk, Search(dock, CdkSearchStyle.CDK序列号, cdks[2].Cdk).Single().Cdk);
 			}
 		}
 

@@ -71,10 +71,10 @@ namespace GMTool.Models
         public async Task<bool> CreaAdd(int uid, int creaNumber = 0, int creaPointNumber = 0)
         {
             int count;
-            // Only one balance changes per call: a positive creaNumber skips the point update
-            // entirely, and otherwise the point balance gets creaPointNumber added, even when it
-            // is zero or negative.
-            if (creaNumber > 0)
+            // Only one balance changes per call: a nonzero creaNumber (negative to reduce) skips
+            // the point update entirely, and otherwise the point balance gets creaPointNumber
+            // added, even when it is zero or negative.
+            if (creaNumber != 0)
             {
                 // 更改角色人物点券信息
                 count = await _db

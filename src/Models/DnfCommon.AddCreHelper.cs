@@ -212,9 +212,9 @@ namespace GMTool.Models
                                         // is loaded, changed through AddPremium, and written back
                                         // with Updateable.
                                         charac_stat charac_stat = await this._db.Queryable<charac_stat>("taiwan_cain.charac_stat").Where(a => a.charac_no == charData.charac_no).FirstAsync();
-                                        charac_stat.AddPremium(num);
+                                        charac_stat?.AddPremium(num);
                                         string charac_name = charData.charac_name;
-                                        this.AddCreCharInfo(charac_name, (uint)(await this._db.Updateable<charac_stat>(charac_stat).ExecuteCommandAsync()));
+                                        this.AddCreCharInfo(charac_name, charac_stat == null ? 0U : (uint)(await this._db.Updateable<charac_stat>(charac_stat).ExecuteCommandAsync()));
                                         break;
                                     }
                                 case CreType.胜利场次:
@@ -239,7 +239,7 @@ namespace GMTool.Models
                     // An exception ends the whole loop. Accounts or characters already processed
                     // keep their update and message, and the rest are skipped.
                     AppCore.ShowMsg("充值错误：" + ex.Message, false, null);
-                    result = true;
+                    result = false;
                 }
                 return result;
             }

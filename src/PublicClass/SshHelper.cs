@@ -89,7 +89,9 @@ namespace GMTool.PublicClass
 			string text = sshStream.ReadResponse();
 			sshStream.Write(command);
 			sshStream.Flush();
-			sshStream.Write("/n");
+			// Write ends each line itself: this sends an empty line, whose prompt the next call's
+			// first ReadResponse consumes.
+			sshStream.Write("");
 			text = sshStream.ReadResponse();
 			return text;
 		}

@@ -66,7 +66,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
 								item.UID = 0;
 							}
 							item.OverTime = overTime;
-							item.UpdateTime = overTime;
+							item.UpdateTime = now;
 							item.IsOver = isOver;
 						}
 						SqlSugarClient db = AppCore.NowSql.Db(Database.gmtool_2021, null, true);

@@ -60,7 +60,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
                                 list = await query.Where(a => a.IsOver == true).Where(a => a.CdkName.Contains(keyWord)).ToListAsync();
                                 break;
                             case CdkStateSearch.全部:
-                                list = await query.ToListAsync();
+                                list = await query.Where(a => a.CdkName.Contains(keyWord)).ToListAsync();
                                 break;
                         }
                         break;
@@ -79,7 +79,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
                                 list = await query.Where(a => a.IsOver == true).Where(a => a.Cdk == keyWord).ToListAsync();
                                 break;
                             case CdkStateSearch.全部:
-                                list = await query.ToListAsync();
+                                list = await query.Where(a => a.Cdk == keyWord).ToListAsync();
                                 break;
                         }
                         break;

@@ -119,12 +119,14 @@ namespace GMTool.UI.Dock.CdkeyFolder
                 AppCore.ShowStatus(str);
                 this.Invoke(new MethodInvoker(() =>
                 {
-                    FormExtractCdkey formExtractCdkey = new FormExtractCdkey
+                    using (FormExtractCdkey formExtractCdkey = new FormExtractCdkey
                     {
                         StartPosition = FormStartPosition.CenterParent,
                         list_0 = newModels
-                    };
-                    formExtractCdkey.ShowDialog();
+                    })
+                    {
+                        formExtractCdkey.ShowDialog();
+                    }
                 }));
             }
             catch (Exception ex)

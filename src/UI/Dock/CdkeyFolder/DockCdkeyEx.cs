@@ -218,8 +218,10 @@ namespace GMTool.UI.Dock.CdkeyFolder
                 AppCore.ShowMsg("", true);
                 return;
             }
-            FormExtractCdkey formExtractCdkey = new FormExtractCdkey() { StartPosition = FormStartPosition.CenterParent ,list_0=list};
-            formExtractCdkey.ShowDialog();
+            using (FormExtractCdkey formExtractCdkey = new FormExtractCdkey() { StartPosition = FormStartPosition.CenterParent ,list_0=list})
+            {
+                formExtractCdkey.ShowDialog();
+            }
         }
 
         private void View_MouseUp(object sender, MouseEventArgs e)
@@ -239,10 +241,12 @@ namespace GMTool.UI.Dock.CdkeyFolder
                 AppCore.ShowMsg("", true);
                 return;
             }
-            FormAddCdkModel formAddCdkModel = new FormAddCdkModel() { StartPosition = FormStartPosition.CenterParent, IsUpdate = true, Model = gridView, IsModel = false, Text = "修改CDK模板" };
-            if(formAddCdkModel.ShowDialog()== DialogResult.OK)
+            using (FormAddCdkModel formAddCdkModel = new FormAddCdkModel() { StartPosition = FormStartPosition.CenterParent, IsUpdate = true, Model = gridView, IsModel = false, Text = "修改CDK模板" })
             {
-                GridSearchCdkeys.RefDatas();
+                if(formAddCdkModel.ShowDialog()== DialogResult.OK)
+                {
+                    GridSearchCdkeys.RefDatas();
+                }
             }
         }
 
@@ -390,27 +394,31 @@ namespace GMTool.UI.Dock.CdkeyFolder
                 AppCore.ShowMsg("", true);
                 return;
             }
-            FormAddCdkModel formAddCdkModel = new FormAddCdkModel() { StartPosition = FormStartPosition.CenterParent, IsUpdate = true, Model = gridView,IsModel=true,Text= "修改CDK模板" };
-            if (formAddCdkModel.ShowDialog() == DialogResult.OK)
+            using (FormAddCdkModel formAddCdkModel = new FormAddCdkModel() { StartPosition = FormStartPosition.CenterParent, IsUpdate = true, Model = gridView,IsModel=true,Text= "修改CDK模板" })
             {
-                GridCdkModel.RefDatas();
+                if (formAddCdkModel.ShowDialog() == DialogResult.OK)
+                {
+                    GridCdkModel.RefDatas();
+                }
             }
         }
 
         private void BarAddMoedlCheckRows_ItemClick(object sender, ItemClickEventArgs e)
         {
-            FormAddCdkModel formAddCdkModel = new FormAddCdkModel() { StartPosition = FormStartPosition.CenterParent,IsModel=true ,Text= "添加CDK模板" };
-            if (formAddCdkModel.ShowDialog() == DialogResult.OK)
+            using (FormAddCdkModel formAddCdkModel = new FormAddCdkModel() { StartPosition = FormStartPosition.CenterParent,IsModel=true ,Text= "添加CDK模板" })
             {
-                if (this.GridCdkModel.Grid.DataSource == null)
+                if (formAddCdkModel.ShowDialog() == DialogResult.OK)
                 {
-                    this.GridCdkModel.SetDatas(new List<GMTool.Models.DnfSql.GMTool_2021.CdkModel> { formAddCdkModel.Model });
-                }
-                else
-                {
-                    var c = GridCdkModel.GetAllDatas();
-                    c.Add(formAddCdkModel.Model);
-                    GridCdkModel.RefDatas();
+                    if (this.GridCdkModel.Grid.DataSource == null)
+                    {
+                        this.GridCdkModel.SetDatas(new List<GMTool.Models.DnfSql.GMTool_2021.CdkModel> { formAddCdkModel.Model });
+                    }
+                    else
+                    {
+                        var c = GridCdkModel.GetAllDatas();
+                        c.Add(formAddCdkModel.Model);
+                        GridCdkModel.RefDatas();
+                    }
                 }
             }
         }

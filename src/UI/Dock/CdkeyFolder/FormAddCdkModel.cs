@@ -282,6 +282,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
 					Exception ex2 = ex;
 					AppCore.ShowMsg(ex2.Message, false, null);
 					AppCore.ShowStatus(ex2.Message, false, null);
+					AppCore.SetBusy(false);
 				}
 			}
 		}

@@ -31,11 +31,13 @@ namespace GMTool.UI.Dock.CdkeyFolder
 
 		private void textSavePath_ButtonClick(object sender, ButtonPressedEventArgs e)
 		{
-			FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
-			folderBrowserDialog.Description = "选择保存路径...";
-			if (folderBrowserDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+			using (FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog())
 			{
-				this.textSavePath.Text = folderBrowserDialog.SelectedPath;
+				folderBrowserDialog.Description = "选择保存路径...";
+				if (folderBrowserDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+				{
+					this.textSavePath.Text = folderBrowserDialog.SelectedPath;
+				}
 			}
 		}
 
@@ -45,7 +47,16 @@ namespace GMTool.UI.Dock.CdkeyFolder
 			try
 			{
 				Dictionary<string, List<CdkModel>> dictionary = new Dictionary<string, List<CdkModel>>();
-				if (this.CheckCdksCassification.Checked)
+				bool classify = false, dealType = false, random = false;
+				string savePath = null;
+				this.Invoke(new MethodInvoker(() =>
+				{
+					classify = this.CheckCdksCassification.Checked;
+					dealType = this.checkEdit1.Checked;
+					random = this.CheckCdksRandom.Checked;
+					savePath = this.textSavePath.Text;
+				}));
+				if (classify)
 				{
 					foreach (CdkModel model in this.list_0)
 					{
@@ -67,12 +78,11 @@ namespace GMTool.UI.Dock.CdkeyFolder
 					dictionary.Add("CDK导出", new List<CdkModel>(this.list_0));
 				}
 				Dictionary<string, StringBuilder> strBuilder = new Dictionary<string, StringBuilder>();
-				bool dealType = this.checkEdit1.Checked;
 				foreach (KeyValuePair<string, List<CdkModel>> item in dictionary)
 				{
 					StringBuilder str = new StringBuilder();
 					List<CdkModel> list = item.Value;
-					if (this.CheckCdksRandom.Checked)
+					if (random)
 					{
 						list = StrHelper.RandomSortList(list);
 					}
@@ -87,11 +97,11 @@ namespace GMTool.UI.Dock.CdkeyFolder
 							str.AppendLine(temp.Cdk);
 						}
 					}
-					strBuilder.Add($"{item.Key}({list.Count})-{DateTime.Now:yyyMMdd-HH_mm_ss}.txt", str);
+					strBuilder.Add($"{string.Join("_", item.Key.Split(Path.GetInvalidFileNameChars()))}({list.Count})-{DateTime.Now:yyyMMdd-HH_mm_ss}.txt", str);
 				}
 				foreach (var item in strBuilder)
 				{
-					this.lastFilePath = Path.Combine(this.textSavePath.Text, item.Key);
+					this.lastFilePath = Path.Combine(savePath, item.Key);
 					File.WriteAllText((string)this.lastFilePath, item.Value.ToString());
 				}
 				if (strBuilder.Count == 1)
@@ -102,7 +112,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
 				{
 					this.singleFileFlag = IntPtr.Zero;
 				}
-				AppCore.ShowStatus("CDK导出完毕 保存路径：" + this.textSavePath.Text, false, null);
+				AppCore.ShowStatus("CDK导出完毕 保存路径：" + savePath, false, null);
 				AppCore.ShowStatus("", false, null);
 				result = Task.FromResult<bool>(true);
 			}
