@@ -5,6 +5,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraEditors;
 using DevExpressEx.Grids;
+using GMTool.Models.Conf;
 using GMTool.Models.DnfSql.d_taiwan;
 using GMTool.Models.DnfSql.GMTool_2021;
 using GMTool.UI.Dock.OnlineSendPostal;
@@ -72,6 +73,95 @@ namespace GMTool.Tests
 				Assert.NotEqual(DialogResult.OK, form.DialogResult);
 			}
 			Assert.Equal(before, Session.Scalar("SELECT COUNT(*) FROM d_taiwan.dnf_event_log"));
+		}
+
+		/// <summary>发放方案 of the online rewards, loaded.</summary>
+		private static OnLineSendPostaSettingEx OpenPlans()
+		{
+			Session.Login();
+			NewTools main = Ui.MainWindow();
+			main.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "OnLineSendPostalEx").PerformClick();
+			OnLineSendPostalEx rewards = Ui.Find<OnLineSendPostalEx>(main);
+			Ui.Until(() => rewards.Enabled);
+			OfficeNavigationBar nav = Ui.Field<OfficeNavigationBar>(rewards, "NavBarTop");
+			nav.SelectedItem = nav.Items[1];
+			OnLineSendPostaSettingEx schedules = Ui.Find<OnLineSendPostaSettingEx>(rewards);
+			Ui.Until(() => schedules.Enabled && Ui.Field<Control>(schedules, "progressPanel1").Visible == false);
+			return schedules;
+		}
+
+		[Fact]
+		public void EditingAPlanAndSavingKeepsItsDeliveryStyles()
+		{
+			OnLineSendPostaSettingEx schedules = OpenPlans();
+			int id = Convert.ToInt32(Session.Scalar("INSERT INTO gmtool_2021.online_send_setting (IsDayCycle, CheckDummy, IsSendHeaven, IsSendOnLineCharacs, SendTime, SendDay, SendHeavenNumber, Lev1, Lev2, SendTitle1, SendText1, SendTitle2, SendText2, SendStyle, DayPostalStyle1, SendNumber1, SendNumber2, DayPostalStyle2) VALUES (1, 0, 1, 1, '2020-01-01 23:59:59', NOW(), 1, 1, 100, 'p', 't', 'p', 't', 0, 1, 2, 3, 1); SELECT LAST_INSERT_ID()"));
+			try
+			{
+				Ui.Field<BarButtonItem>(schedules, "BarRefGrid").PerformClick();
+				GridEx<OnLineSendSetting> plans = Ui.Field<GridEx<OnLineSendSetting>>(schedules, "gridEx");
+				Ui.Until(() => plans.GetAllDatas().Any(p => p.Id == id));
+				plans.View.FocusedRowHandle = plans.GetAllDatas().FindIndex(p => p.Id == id);
+				using (Gx.When<FormAddonLineSendPostalSetting>(f => Ui.Field<SimpleButton>(f, "ButtonSave").PerformClick(), f => f.Enabled && Ui.Field<GridEx<GameItem>>(f, "gameItemGrid").Grid.DataSource == Ui.Field<object>(f, "onlineItems")))
+				{
+					Ui.Field<BarButtonItem>(schedules, "BarEditItem").PerformClick();
+				}
+				Assert.Equal("1|2|1|3", Session.Scalar("SELECT CONCAT(DayPostalStyle1, '|', SendNumber1, '|', DayPostalStyle2, '|', SendNumber2) FROM gmtool_2021.online_send_setting WHERE Id = @p0", id));
+			}
+			finally
+			{
+				Session.Exec("DELETE FROM gmtool_2021.online_send_setting WHERE Id = @p0", id);
+			}
+		}
+
+		[Fact]
+		public void StopAndStartAgainInThePauseSendsEachPlanOnce()
+		{
+			OnLineSendPostaSettingEx schedules = OpenPlans();
+			Session.Exec("DELETE FROM gmtool_2021.online_send_setting");
+			foreach (int delay in new[] { 10, 11 })
+			{
+				Session.Exec("INSERT INTO gmtool_2021.online_send_setting (IsDayCycle, CheckDummy, IsSendHeaven, IsSendOnLineCharacs, SendTime, SendDay, SendHeavenNumber, Lev1, Lev2, SendTitle1, SendText1, SendTitle2, SendText2, SendStyle, DayPostalStyle1, SendNumber1, SendNumber2, DayPostalStyle2) VALUES (1, 0, 0, 1, NOW() + INTERVAL @p0 SECOND, '2000-01-01', 1, 998, 999, 'p', 't', 'p', 't', 0, 0, 1, 1, 0)", delay);
+			}
+			GridEx<OnLineSendSetting> plans = Ui.Field<GridEx<OnLineSendSetting>>(schedules, "gridEx");
+			plans.SetDatas(null);
+			Ui.Field<BarButtonItem>(schedules, "BarRefGrid").PerformClick();
+			Ui.Until(() => plans.RowCount == 2);
+			DateTime start = DateTime.Now;
+			SimpleButton run = Ui.Field<SimpleButton>(schedules, "BtnStart");
+			run.PerformClick();
+			Ui.Until(() => DateTime.Now > start.AddSeconds(4));
+			run.PerformClick();
+			run.PerformClick();
+			string logs = "SELECT COUNT(*) FROM gmtool_2021.online_send_postal_log WHERE SendTime >= @p0";
+			Ui.Until(() => DateTime.Now > start.AddSeconds(25));
+			Ui.Until(() => Convert.ToInt64(Session.Scalar(logs, start)) >= 1);
+			// the user refreshes the list after the first plan was sent
+			Ui.Field<BarButtonItem>(schedules, "BarRefGrid").PerformClick();
+			Ui.Until(() => DateTime.Now > start.AddSeconds(50));
+			run.PerformClick();
+			Assert.Equal("启动", run.Text);
+			Assert.Equal(2L, Session.Scalar(logs, start));
+		}
+
+		[Fact]
+		public void RefreshingPlansWithoutTheDatabaseShowsTheError()
+		{
+			OnLineSendPostaSettingEx schedules = OpenPlans();
+			SqlUserData login = AppCore.NowSql;
+			AppCore.NowSql = new SqlUserData { IP = "127.0.0.1", Port = 1, User = "gmtool", Passd = "gmtool" };
+			try
+			{
+				using (MessageBoxes boxes = new MessageBoxes())
+				{
+					Ui.Field<BarButtonItem>(schedules, "BarRefGrid").PerformClick();
+					Ui.Until(() => boxes.Texts.Count == 1);
+					Assert.NotEqual("", boxes.Texts[0]);
+				}
+			}
+			finally
+			{
+				AppCore.NowSql = login;
+			}
 		}
 
 		/// <summary>Fills 添加福利道具 and saves it.</summary>

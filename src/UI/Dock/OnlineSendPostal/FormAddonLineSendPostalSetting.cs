@@ -276,6 +276,7 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 					AppCore.ShowMsg(text, true, null);
 				}
 			}
+			formAddGameItem.Dispose();
 			progressPanel1.Visible = false;
 		}
 
@@ -1026,6 +1027,8 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 			NowOnLineSendStyle = Item.SendStyle;
 			DevExtend.EnumDataSour<DayPostalStyle>(DayPostalStyle1);
 			DevExtend.EnumDataSour<DayPostalStyle>(DayPostalStyle2);
+			DayPostalStyle1.Text = Item.DayPostalStyle1.ToString();
+			DayPostalStyle2.Text = Item.DayPostalStyle2.ToString();
 			SendNumber1.DataBindings.Add("Text", Item, "SendNumber1");
 			SendNumber2.DataBindings.Add("Text", Item, "SendNumber2");
 			SendTitle1.Text = Item.SendTitle1;
@@ -1178,54 +1181,61 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 			{
 				Item.SendText2 = " ";
 			}
-			SqlSugarClient db = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
-			if (IsUpdate)
+			try
 			{
-				await db.Deleteable<GameItem>().Where((GameItem it) => it.FromId == Item.Id)
-					.ExecuteCommandAsync();
-				int id = Item.Id;
-				if (Item.SendStyle == OnLineSendStyle.自定义)
+				SqlSugarClient db = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
+				if (IsUpdate)
 				{
-					onlineItems.ForEach(delegate(GameItem it)
+					await db.Deleteable<GameItem>().Where((GameItem it) => it.FromId == Item.Id)
+						.ExecuteCommandAsync();
+					int id = Item.Id;
+					if (Item.SendStyle == OnLineSendStyle.自定义)
 					{
-						it.FromId = id;
-					});
-					heavenItems.ForEach(delegate(GameItem it)
-					{
-						it.FromId = id;
-					});
-					List<GameItem> items = new List<GameItem>();
-					items.AddRange(onlineItems);
-					items.AddRange(heavenItems);
-					StrHelper.CodeSql(db);
-					await db.Insertable(items).ExecuteCommandAsync();
+						onlineItems.ForEach(delegate(GameItem it)
+						{
+							it.FromId = id;
+						});
+						heavenItems.ForEach(delegate(GameItem it)
+						{
+							it.FromId = id;
+						});
+						List<GameItem> items = new List<GameItem>();
+						items.AddRange(onlineItems);
+						items.AddRange(heavenItems);
+						StrHelper.CodeSql(db);
+						await db.Insertable(items).ExecuteCommandAsync();
+					}
+					await db.Ado.ExecuteCommandAsync("set names latin1");
+					await db.Updateable(Item).ExecuteCommandAsync();
 				}
-				await db.Ado.ExecuteCommandAsync("set names latin1");
-				await db.Updateable(Item).ExecuteCommandAsync();
+				else
+				{
+					await db.Ado.ExecuteCommandAsync("set names latin1");
+					int newId = await db.Insertable(Item).ExecuteReturnIdentityAsync();
+					Item.Id = newId;
+					if (Item.SendStyle == OnLineSendStyle.自定义)
+					{
+						onlineItems.ForEach(delegate(GameItem it)
+						{
+							it.FromId = newId;
+						});
+						heavenItems.ForEach(delegate(GameItem it)
+						{
+							it.FromId = newId;
+						});
+						List<GameItem> items2 = new List<GameItem>();
+						items2.AddRange(onlineItems);
+						items2.AddRange(heavenItems);
+						StrHelper.CodeSql(db);
+						await db.Insertable(items2).ExecuteCommandAsync();
+					}
+				}
+				DialogResult = DialogResult.OK;
 			}
-			else
+			catch (Exception ex)
 			{
-				await db.Ado.ExecuteCommandAsync("set names latin1");
-				int newId = await db.Insertable(Item).ExecuteReturnIdentityAsync();
-				Item.Id = newId;
-				if (Item.SendStyle == OnLineSendStyle.自定义)
-				{
-					onlineItems.ForEach(delegate(GameItem it)
-					{
-						it.FromId = newId;
-					});
-					heavenItems.ForEach(delegate(GameItem it)
-					{
-						it.FromId = newId;
-					});
-					List<GameItem> items2 = new List<GameItem>();
-					items2.AddRange(onlineItems);
-					items2.AddRange(heavenItems);
-					StrHelper.CodeSql(db);
-					await db.Insertable(items2).ExecuteCommandAsync();
-				}
+				AppCore.ShowMsg(ex.Message, true, null);
 			}
-			DialogResult = DialogResult.OK;
 		}
 	}
 }

@@ -364,7 +364,7 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 					AppCore.ShowMsg("", true, null);
 					return;
 				}
-				this.runFlag = new IntPtr(1);
+				this.runFlag = new IntPtr(++this.runs);
 				this.SetRunning(true);
 				await Task.Run(() => this.Start());
 			}
@@ -377,12 +377,17 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 
 		private async Task Start()
 		{
-			while (this.runFlag != IntPtr.Zero)
+			IntPtr flag = this.runFlag;
+			while (this.runFlag == flag)
 			{
 				Console.WriteLine("启动成功");
-				List<OnLineSendSetting> settings = this.gridEx.GetAllDatas();
+				List<OnLineSendSetting> settings = (List<OnLineSendSetting>)this.Invoke(new Func<List<OnLineSendSetting>>(() => this.gridEx.GetAllDatas().ToList()));
 				foreach (OnLineSendSetting setting in settings)
 				{
+					if (this.runFlag != flag)
+					{
+						break;
+					}
 					try
 					{
 						if (!setting.IsReachSendTime)
@@ -398,7 +403,7 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 							if (setting.IsSendOnLineCharacs)
 							{
 								List<GameItem> items = await db.Queryable<GameItem>().Where(it => it.ItemStyle == GameItemStyle.在线福利).ToListAsync();
-								if (items == null)
+								if (items == null || items.Count == 0)
 								{
 									mess.AppendLine("在线福利发放失败：尚未设置在线福利道具！");
 								}
@@ -484,9 +489,11 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 											List<CharacAllData> winners = new List<CharacAllData>();
 											int count = characs.Count;
 											mess.Append("\r\n天选之人获得者：");
-											for (int n = 0; n < setting.SendHeavenNumber; n++)
+											for (int n = 0; n < setting.SendHeavenNumber && n < count; n++)
 											{
-												CharacAllData winner = characs[random.Next(0, count)].Clone() as CharacAllData;
+												int pick = random.Next(0, count - n);
+												CharacAllData winner = characs[pick].Clone() as CharacAllData;
+												characs.RemoveAt(pick);
 												mess.Append(winner.charac_name + "|");
 												winners.Add(winner);
 											}
@@ -502,7 +509,7 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 							if (setting.IsSendOnLineCharacs)
 							{
 								List<GameItem> items = await db.Queryable<GameItem>().Where(it => it.FromId == setting.Id).Where(it => it.ItemStyle == GameItemStyle.在线福利自定义).ToListAsync();
-								if (items == null)
+								if (items == null || items.Count == 0)
 								{
 									mess.AppendLine("在线福利发放失败：尚未设置在线福利道具！");
 								}
@@ -577,9 +584,11 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 											List<CharacAllData> winners = new List<CharacAllData>();
 											int count = characs.Count;
 											mess.Append("\r\n天选之人获得者：");
-											for (int n = 0; n < setting.SendHeavenNumber; n++)
+											for (int n = 0; n < setting.SendHeavenNumber && n < count; n++)
 											{
-												CharacAllData winner = characs[random.Next(0, count)].Clone() as CharacAllData;
+												int pick = random.Next(0, count - n);
+												CharacAllData winner = characs[pick].Clone() as CharacAllData;
+												characs.RemoveAt(pick);
 												mess.Append(winner.charac_name + "|");
 												winners.Add(winner);
 											}
@@ -600,7 +609,7 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 						};
 						await db.Ado.ExecuteCommandAsync("set names latin1");
 						await db.Insertable<OnLineSendPostalLog>(log).ExecuteCommandAsync();
-						this.gridEx.RefDatas();
+						this.Invoke(new MethodInvoker(this.gridEx.RefDatas));
 						await Task.Delay(10000);
 					}
 					catch (Exception ex)
@@ -672,10 +681,17 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 
 		private async void BarRefGrid_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			SqlSugarClient db = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
-			await db.Ado.ExecuteCommandAsync("set names latin1");
-			List<OnLineSendSetting> datas = await db.Queryable<OnLineSendSetting>().ToListAsync();
-			this.gridEx.SetDatas(datas);
+			try
+			{
+				SqlSugarClient db = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
+				await db.Ado.ExecuteCommandAsync("set names latin1");
+				List<OnLineSendSetting> datas = await db.Queryable<OnLineSendSetting>().ToListAsync();
+				this.gridEx.SetDatas(datas);
+			}
+			catch (Exception ex)
+			{
+				AppCore.ShowStatus(ex.Message, true, null);
+			}
 		}
 
 		private GridEx<OnLineSendSetting> gridEx = new GridEx<OnLineSendSetting>
@@ -684,6 +700,8 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 		};
 
 		private IntPtr runFlag = IntPtr.Zero;
+
+		private int runs;
 
 		private IContainer components = null;
 

@@ -160,6 +160,7 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 					}
 					AppCore.SetBusy(false);
 				}
+				formAddGameItem.Dispose();
 			}
 		}
 
@@ -240,6 +241,7 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 				}
 				AppCore.SetBusy(false);
 			}
+			formAddGameItem.Dispose();
 		}
 
 		private void UpdateRowCountCaption()
