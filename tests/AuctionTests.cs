@@ -110,6 +110,22 @@ namespace GMTool.Tests
 		}
 
 		[Fact]
+		public void PublishingFreesTheScreenOnlyOnceTheItemsAreListed()
+		{
+			Auction_goldEx screen = Open();
+			using (Gx.When<FormAddAuctionItem>(f => Fill(f, Code + 2, "1", "100")))
+			{
+				Ui.Field<BarButtonItem>(screen, "BarAddItem").PerformClick();
+				Ui.Until(() => Templates(screen).Length == 1);
+			}
+			Ui.Field<BarButtonItem>(screen, "BarCheckGrid1All").PerformClick();
+			Ui.Field<BarEditItem>(screen, "TextAddNumber").EditValue = "100";
+			Ui.Field<BarButtonItem>(screen, "BtnAddAuctionGoldItems").PerformClick();
+			Ui.Until(() => screen.Enabled);
+			Assert.Equal(100L, Session.Scalar("SELECT COUNT(*) FROM taiwan_cain_auction_gold.auction_main WHERE item_id = @p0", Code + 2));
+		}
+
+		[Fact]
 		public void BadPricesAndEquipmentWithoutDurabilityGiveTheCodesMessages()
 		{
 			using (MessageBoxes boxes = new MessageBoxes())
@@ -166,6 +182,30 @@ namespace GMTool.Tests
 			local.Ado.ExecuteCommand("DROP TABLE auction_main");
 			Assert.Equal("7,7,8,8,9", Session.Scalar("SELECT GROUP_CONCAT(unit_price ORDER BY unit_price) FROM gmtool_2021.auction_main"));
 			Assert.Equal(5, Convert.ToInt32(Session.Scalar("SELECT COUNT(DISTINCT auction_id) FROM gmtool_2021.auction_main")));
+		}
+
+		[Fact]
+		public void SharingAgainToTheSameFileReplacesIt()
+		{
+			Open();
+			AppCore.NowSql.Db(Models.DnfSql.Enums.Database.gmtool_2021).Insertable(new AuctionMain { auction_id = 1, item_id = Code, unit_price = 7 }).ExecuteCommand();
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".db");
+			using (MessageBoxes boxes = new MessageBoxes())
+			using (FormImportGoldItems form = new FormImportGoldItems())
+			{
+				form.Show();
+				for (int i = 0; i < 2; i++)
+				{
+					using (Gx.FileDialog(file))
+					using (Gx.When<Form>(f => f.DialogResult = DialogResult.Yes, f => f.GetType().Name == "MessageBoxForm"))
+					{
+						Ui.Field<SimpleButton>(form, "BtnExportShopItem").PerformClick();
+						Ui.Until(() => boxes.Texts.Count == i + 1);
+					}
+				}
+			}
+			SqlSugarClient shared = new SqlSugarClient(new ConnectionConfig { ConnectionString = "DataSource=" + file, DbType = DbType.Sqlite, IsAutoCloseConnection = true, InitKeyType = InitKeyType.Attribute });
+			Assert.Single(shared.Queryable<AuctionMain>().ToList());
 		}
 	}
 }

@@ -14,13 +14,14 @@ using GMTool.UI.Dock.SearchServerItems;
 using GMTool.UI.Exui.SearchItemDataUI;
 using GMTool.UI.Exui.SearchItemDataUI.ImportPvf;
 using PvfEdit.App.PvfHelp;
+using SqlSugar;
 using Xunit;
 
 namespace GMTool.Tests
 {
 	public class ItemCodeTests
 	{
-		private static readonly string[] Strings = { "[name]", "[item]", "weapon/h_sword.equ", "h_potion.stk", "h_stone.stk", "H测试之剑", "H测试药水", "H测试石头" };
+		private static readonly string[] Strings = { "[name]", "[item]", "weapon/h_sword.equ", "h_potion.stk", "h_stone.stk", "H测试之剑", "H测试药水", "H测试石头", "[avatar]" };
 
 		private static void Wait(object owner, string method, params object[] args)
 		{
@@ -174,6 +175,33 @@ namespace GMTool.Tests
 				Assert.Equal(rows, Rows());
 				Ui.Until(() => AppCore.CurrentGameData.ItemDatas.TryGetValue(7100003, out string name) && name == "H测试石头");
 			}
+		}
+
+		[Fact]
+		public void ADbFileTheServerRefusesLeavesTheCodeTableAsItWas()
+		{
+			Session.Login();
+			ImportPack();
+			string rows = Rows();
+			string db = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".db");
+			using (MessageBoxes boxes = new MessageBoxes())
+			using (SearchItemDatasEx search = new SearchItemDatasEx())
+			{
+				Wait(search, "ExportToDbFile", db);
+				new SqlSugarClient(new ConnectionConfig { ConnectionString = "DataSource=" + db, DbType = DbType.Sqlite, IsAutoCloseConnection = true }).Ado.ExecuteCommand("UPDATE pvf_item SET FilePath = @p WHERE ItemCode = 7100003", new { p = new string('h', 201) });
+				Wait(search, "ImportFromDbFile", db);
+				Ui.Until(() => boxes.Texts.Count == 2);
+				Assert.Equal(rows, Rows());
+			}
+		}
+
+		[Fact]
+		public void ShopAvatarRecordsWithStringValuesKeepTheirCodes()
+		{
+			string dir = BuildPack();
+			File.WriteAllBytes(Path.Combine(dir, "etc/newcashshop.etc"), Script(new[] { (ScriptType.Section, 8), I(9200), I(7100001), S(5) }.Concat(Enumerable.Repeat(I(0), 9)).Concat(new[] { I(9201), I(7100003) }).Concat(Enumerable.Repeat(I(0), 10)).ToArray()));
+			AppCore.CurrentPvfPack = new PvfPack(dir, EncodingType.CN);
+			Assert.Equal("9200:7100001 9201:7100003", string.Join(" ", new ShopHelper().OpenShopFile().Select(p => p.ShopID + ":" + p.ItemCode)));
 		}
 
 		[Fact]

@@ -534,10 +534,12 @@ namespace GMTool.UI.Dock.auction_gold
                 db.CodeFirst.SetStringDefaultLength(200).InitTables(typeof(AuctionMain_GMTool));
                 await LoadAuctionTemplatesAsync(db);
                 db = AppCore.NowSql.Db(Enums.Database.taiwan_cain_auction_gold, null, true);
-                CheckAutuctionGoldIsOpen.Checked = db.DbMaintenance.IsAnyTable($"auction_history_{DateTime.Now.ToString("yyyyMM")}", true);
+                bool goldOpen = db.DbMaintenance.IsAnyTable($"auction_history_{DateTime.Now.ToString("yyyyMM")}", true);
+                base.Invoke(new MethodInvoker(() => CheckAutuctionGoldIsOpen.Checked = goldOpen));
                 db.Close();
                 db = AppCore.NowSql.Db(Enums.Database.taiwan_cain_auction_cera, null, true);
-                CheckAutuctionCreaIsOpen.Checked = db.DbMaintenance.IsAnyTable($"auction_history_{DateTime.Now.ToString("yyyyMM")}", true);
+                bool creaOpen = db.DbMaintenance.IsAnyTable($"auction_history_{DateTime.Now.ToString("yyyyMM")}", true);
+                base.Invoke(new MethodInvoker(() => CheckAutuctionCreaIsOpen.Checked = creaOpen));
                 db.Close();
             }
             catch (Exception ex)
@@ -555,7 +557,7 @@ namespace GMTool.UI.Dock.auction_gold
                 {
                     templates = new List<AuctionMain>();
                 }
-                gridAuctions.SetDatas(templates);
+                base.Invoke(new MethodInvoker(() => gridAuctions.SetDatas(templates)));
                 RefreshItemCount();
             }
             catch (Exception ex)
@@ -626,12 +628,12 @@ namespace GMTool.UI.Dock.auction_gold
             }
             Enabled = false;
             AppCore.SetBusy(true);
-            await Task.Run(new Action(AddAuctionItems));
+            await Task.Run(new Func<Task>(AddAuctionItems));
             Enabled = true;
             AppCore.SetBusy(false);
         }
 
-        private async void AddAuctionItems()
+        private async Task AddAuctionItems()
         {
             try
             {

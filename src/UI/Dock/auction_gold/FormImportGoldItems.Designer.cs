@@ -159,6 +159,7 @@ namespace GMTool.UI.Dock.auction_gold
                     SqlSugarClient scope = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
                     List<AuctionMain> list = await scope.Queryable<AuctionMain>().ToListAsync();
                     list.ForEach(it => it.auction_id = 0);
+                    System.IO.File.Delete(openFileDialog1.FileName);
                     SqlSugarClient scope2 = (SqlSugarClient) this.__ConnectToDB(openFileDialog1.FileName);
                     (scope2.CodeFirst.SetStringDefaultLength(200)).InitTables(typeof(AuctionMain));
                     var list2 = await scope2.Insertable<AuctionMain>(list).ExecuteCommandAsync();

@@ -138,6 +138,7 @@ namespace GMTool.UI.Exui.SearchItemDataUI
                 StartPosition = FormStartPosition.CenterParent
             };
             formImportPvf.ShowDialog();
+            formImportPvf.Dispose();
         }
 
         private void SearchItemDatasEx_Load(object sender, EventArgs e)
@@ -993,7 +994,7 @@ namespace GMTool.UI.Exui.SearchItemDataUI
                     pvfItem.SqliteName = null;
                 }
                 SqlSugarClient db2 = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
-                db2.DbMaintenance.TruncateTable("pvf_item");
+                int lastId = await db2.Queryable<PvfItem>().MaxAsync(it => it.Id);
                 if (list.Count == 1)
                 {
                     db2.Ado.ExecuteCommand("set names latin1");
@@ -1003,6 +1004,7 @@ namespace GMTool.UI.Exui.SearchItemDataUI
                     StrHelper.CodeSql(db2);
                 }
                 int result = await db2.Insertable(list).ExecuteCommandAsync();
+                await db2.Deleteable<PvfItem>().Where(it => it.Id <= lastId).ExecuteCommandAsync();
                 db2.Ado.ExecuteCommand("set names latin1");
                 await Task.Run(() => AppCore.CurrentGameData.LoadCodeTables(db2));
                 string text = $"导入完毕 本次共导入：{result}个代码";
@@ -1027,8 +1029,9 @@ namespace GMTool.UI.Exui.SearchItemDataUI
             {
                 await dnfCommon.SaveGmtoolSetting();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                AppCore.ShowMsg(ex.Message, true, null);
             }
             AppCore.SetBusy(false);
         }
@@ -1042,8 +1045,9 @@ namespace GMTool.UI.Exui.SearchItemDataUI
                 AppCore.CurrentGameData.GmtoolSet.CheckPostalStylEautomaticEdit = ((BarCheckItem)CheckPostalStylEautomaticEdit).Checked;
                 await dnfCommon.SaveGmtoolSetting();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                AppCore.ShowMsg(ex.Message, true, null);
             }
             AppCore.SetBusy(false);
         }

@@ -130,6 +130,9 @@ namespace GMTool.UI.Exui.SearchItemDataUI
                                     case AddStyle.Package:
                                         ((ShopData)etcData).PackageIns.Add(id);
                                         break;
+                                    case AddStyle.Avatar:
+                                        ((ShopData)etcData).AvatarInits.Add(id);
+                                        break;
                                     case AddStyle.Coint:
                                         ((ShopData)etcData).CointIntits.Add(id);
                                         break;
