@@ -7,6 +7,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using GMTool.Models;
+using GMTool.Models.Conf;
 using GMTool.Models.DnfSql.Enums;
 using GMTool.Models.DnfSql.GMTool_2021;
 using GMTool.Models.UI;
@@ -64,17 +65,23 @@ namespace GMTool.Tests
 		/// <summary>Types into a search box and presses its button; waits for the grid to fill.</summary>
 		private static CharacGridEx Search(FormBackupsCharac form, string box, string grid, string text)
 		{
-			ButtonEdit edit = Ui.Field<ButtonEdit>(form, box);
 			CharacGridEx gridEx = Ui.Field<CharacGridEx>(form, grid);
 			gridEx.Grid.DataSource = null;
-			Control page = gridEx;
+			Press(form, box, text);
+			Ui.Until(() => gridEx.Grid.DataSource != null);
+			return gridEx;
+		}
+
+		/// <summary>Types into a search box on its tab page and presses its button.</summary>
+		private static void Press(FormBackupsCharac form, string box, string text)
+		{
+			ButtonEdit edit = Ui.Field<ButtonEdit>(form, box);
+			Control page = edit;
 			while (!(page is XtraTabPage))
 				page = page.Parent;
 			Ui.Find<XtraTabControl>(form).SelectedTabPage = (XtraTabPage)page;
 			edit.Text = text;
 			Ui.Find<Button>(edit).PerformClick();
-			Ui.Until(() => gridEx.Grid.DataSource != null);
-			return gridEx;
 		}
 
 		/// <summary>Clicks a button or menu item and waits for the code's closing message.</summary>
@@ -203,7 +210,7 @@ namespace GMTool.Tests
 		}
 
 		[Fact]
-		public void DeleteWithNoBackupFocusedShowsTheMessageAndClearsBusy()
+		public void DeleteWithNoBackupFocusedAndASearchThatFailsShowTheMessageAndClearBusy()
 		{
 			string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
 			NewCharac("dA" + tag, 88);
@@ -211,6 +218,21 @@ namespace GMTool.Tests
 			{
 				Assert.Equal(new[] { "" }, Click(form, "BarDeleteChecked").Texts);
 				Assert.False(AppCore.MainForm.UseWaitCursor);
+				SqlUserData login = AppCore.NowSql;
+				AppCore.NowSql = new SqlUserData { IP = login.IP, Port = login.Port, User = login.User, Passd = "wrong" };
+				try
+				{
+					using (MessageBoxes boxes = new MessageBoxes())
+					{
+						Press(form, "TextSearchC", "dA" + tag);
+						Ui.Until(() => boxes.Texts.Count == 1 && !AppCore.MainForm.UseWaitCursor);
+						Assert.Contains("denied", boxes.Texts[0]);
+					}
+				}
+				finally
+				{
+					AppCore.NowSql = login;
+				}
 			}
 		}
 
