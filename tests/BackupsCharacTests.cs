@@ -7,7 +7,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using GMTool.Models;
-using GMTool.Models.Conf;
 using GMTool.Models.DnfSql.Enums;
 using GMTool.Models.DnfSql.GMTool_2021;
 using GMTool.Models.UI;
@@ -218,20 +217,12 @@ namespace GMTool.Tests
 			{
 				Assert.Equal(new[] { "" }, Click(form, "BarDeleteChecked").Texts);
 				Assert.False(AppCore.MainForm.UseWaitCursor);
-				SqlUserData login = AppCore.NowSql;
-				AppCore.NowSql = new SqlUserData { IP = login.IP, Port = login.Port, User = login.User, Passd = "wrong" };
-				try
+				using (Session.FailingLogin())
+				using (MessageBoxes boxes = new MessageBoxes())
 				{
-					using (MessageBoxes boxes = new MessageBoxes())
-					{
-						Press(form, "TextSearchC", "dA" + tag);
-						Ui.Until(() => boxes.Texts.Count == 1 && !AppCore.MainForm.UseWaitCursor);
-						Assert.Contains("denied", boxes.Texts[0]);
-					}
-				}
-				finally
-				{
-					AppCore.NowSql = login;
+					Press(form, "TextSearchC", "dA" + tag);
+					Ui.Until(() => boxes.Texts.Count == 1 && !AppCore.MainForm.UseWaitCursor);
+					Assert.Contains("denied", boxes.Texts[0]);
 				}
 			}
 		}

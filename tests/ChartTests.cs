@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
 using DevExpress.XtraWaitForm;
-using GMTool.Models.Conf;
 using GMTool.UI.Dock.Chart;
 using Xunit;
 
@@ -110,20 +109,14 @@ namespace GMTool.Tests
 		public void GuildAndGoldStatisticsOfAFailedLoginEndWithAnEmptyChart()
 		{
 			Session.Login();
-			SqlUserData login = AppCore.NowSql;
 			using (ChartDock chart = new ChartDock())
 			{
 				AppCore.MainForm.Controls.Add(chart);
 				Ui.Until(() => Ui.Field<ChartControl>(chart, "chartControl1").Series[0].DataSource != null);
-				AppCore.NowSql = new SqlUserData { IP = "127.0.0.1", Port = 3306, User = "gmtool", Passd = "wrong" };
-				try
+				using (Session.FailingLogin())
 				{
 					Assert.Null(Show(chart, 2));
 					Assert.Null(Show(chart, 4));
-				}
-				finally
-				{
-					AppCore.NowSql = login;
 				}
 			}
 		}

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
-using GMTool.Models.Conf;
 using GMTool.Models.DnfSql.taiwan_cain_2nd;
 using GMTool.Models.UI;
 using GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt;
@@ -141,20 +140,12 @@ namespace GMTool.Tests
 		{
 			using (InventoryEx inv = Open(MakeCharacter(new byte[15189])))
 			{
-				SqlUserData login = AppCore.NowSql;
-				AppCore.NowSql = new SqlUserData { IP = login.IP, Port = login.Port, User = login.User, Passd = "wrong" };
-				try
+				using (Session.FailingLogin())
+				using (MessageBoxes boxes = new MessageBoxes())
 				{
-					using (MessageBoxes boxes = new MessageBoxes())
-					{
-						Search(inv);
-						Ui.Until(() => boxes.Texts.Count == 1);
-						Assert.Contains("denied", boxes.Texts[0]);
-					}
-				}
-				finally
-				{
-					AppCore.NowSql = login;
+					Search(inv);
+					Ui.Until(() => boxes.Texts.Count == 1);
+					Assert.Contains("denied", boxes.Texts[0]);
 				}
 			}
 		}

@@ -5,7 +5,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraEditors;
 using DevExpressEx.Grids;
-using GMTool.Models.Conf;
 using GMTool.Models.DnfSql.d_taiwan;
 using GMTool.Models.DnfSql.GMTool_2021;
 using GMTool.UI.Dock.OnlineSendPostal;
@@ -147,20 +146,12 @@ namespace GMTool.Tests
 		public void RefreshingPlansWithoutTheDatabaseShowsTheError()
 		{
 			OnLineSendPostaSettingEx schedules = OpenPlans();
-			SqlUserData login = AppCore.NowSql;
-			AppCore.NowSql = new SqlUserData { IP = "127.0.0.1", Port = 1, User = "gmtool", Passd = "gmtool" };
-			try
+			using (Session.FailingLogin())
+			using (MessageBoxes boxes = new MessageBoxes())
 			{
-				using (MessageBoxes boxes = new MessageBoxes())
-				{
-					Ui.Field<BarButtonItem>(schedules, "BarRefGrid").PerformClick();
-					Ui.Until(() => boxes.Texts.Count == 1);
-					Assert.NotEqual("", boxes.Texts[0]);
-				}
-			}
-			finally
-			{
-				AppCore.NowSql = login;
+				Ui.Field<BarButtonItem>(schedules, "BarRefGrid").PerformClick();
+				Ui.Until(() => boxes.Texts.Count == 1);
+				Assert.Contains("denied", boxes.Texts[0]);
 			}
 		}
 

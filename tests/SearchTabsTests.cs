@@ -11,7 +11,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
 using DevExpress.XtraWaitForm;
 using DevExpressEx.Grids;
-using GMTool.Models.Conf;
 using GMTool.Models.DnfSql.taiwan_billing;
 using GMTool.Models.UI;
 using GMTool.UI.Dock.UserTool.MapSearchTimes;
@@ -240,21 +239,13 @@ namespace GMTool.Tests
 		public void GoldSearchThatFailsIsShownAndFreesTheTab()
 		{
 			SearchGoldEx tab = Tab<SearchGoldEx>("金币查询");
-			SqlUserData login = AppCore.NowSql;
-			AppCore.NowSql = new SqlUserData { IP = login.IP, Port = login.Port, User = login.User, Passd = "wrong" };
-			try
+			using (Session.FailingLogin())
+			using (MessageBoxes boxes = new MessageBoxes())
 			{
-				using (MessageBoxes boxes = new MessageBoxes())
-				{
-					Ui.Field<ComboBoxEdit>(tab, "comSearchStyle").SelectedIndex = 0;
-					Ui.Field<SimpleButton>(tab, "BtnSearch").PerformClick();
-					Ui.Until(() => boxes.Texts.Count == 1 && tab.Enabled);
-					Assert.Contains("denied", boxes.Texts[0]);
-				}
-			}
-			finally
-			{
-				AppCore.NowSql = login;
+				Ui.Field<ComboBoxEdit>(tab, "comSearchStyle").SelectedIndex = 0;
+				Ui.Field<SimpleButton>(tab, "BtnSearch").PerformClick();
+				Ui.Until(() => boxes.Texts.Count == 1 && tab.Enabled);
+				Assert.Contains("denied", boxes.Texts[0]);
 			}
 		}
 

@@ -1,3 +1,4 @@
+using System;
 using System.Threading.Tasks;
 using GMTool.Models;
 using GMTool.Models.Conf;
@@ -42,6 +43,30 @@ namespace GMTool.Tests
 			using (MySqlConnection conn = Open())
 			{
 				return Command(conn, sql, args).ExecuteScalar();
+			}
+		}
+
+		/// <summary>
+		/// While it lives, the program logs in with a wrong password, so every query it makes fails.
+		/// </summary>
+		public static IDisposable FailingLogin()
+		{
+			return new WrongPassword(AppCore.NowSql);
+		}
+
+		private sealed class WrongPassword : IDisposable
+		{
+			private readonly SqlUserData saved;
+
+			public WrongPassword(SqlUserData saved)
+			{
+				this.saved = saved;
+				AppCore.NowSql = new SqlUserData { IP = saved.IP, Port = saved.Port, User = saved.User, Passd = "wrong" };
+			}
+
+			public void Dispose()
+			{
+				AppCore.NowSql = saved;
 			}
 		}
 
