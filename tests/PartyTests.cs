@@ -74,14 +74,20 @@ namespace GMTool.Tests
 			Assert.Equal(before, Session.Scalar("SELECT COUNT(*) FROM d_taiwan.dnf_event_log"));
 		}
 
-		/// <summary>发放方案 of the online rewards, loaded.</summary>
-		private static OnLineSendPostaSettingEx OpenPlans()
+		/// <summary>The online rewards, opened from the main window's menu.</summary>
+		private static OnLineSendPostalEx Rewards()
 		{
 			Session.Login();
 			NewTools main = Ui.MainWindow();
 			main.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "OnLineSendPostalEx").PerformClick();
 			OnLineSendPostalEx rewards = Ui.Find<OnLineSendPostalEx>(main);
 			Ui.Until(() => rewards.Enabled);
+			return rewards;
+		}
+
+		/// <summary>发放方案 of the online rewards, loaded.</summary>
+		private static OnLineSendPostaSettingEx OpenPlans(OnLineSendPostalEx rewards)
+		{
 			OfficeNavigationBar nav = Ui.Field<OfficeNavigationBar>(rewards, "NavBarTop");
 			nav.SelectedItem = nav.Items[1];
 			OnLineSendPostaSettingEx schedules = Ui.Find<OnLineSendPostaSettingEx>(rewards);
@@ -92,7 +98,7 @@ namespace GMTool.Tests
 		[Fact]
 		public void EditingAPlanAndSavingKeepsItsDeliveryStyles()
 		{
-			OnLineSendPostaSettingEx schedules = OpenPlans();
+			OnLineSendPostaSettingEx schedules = OpenPlans(Rewards());
 			int id = Convert.ToInt32(Session.Scalar("INSERT INTO gmtool_2021.online_send_setting (IsDayCycle, CheckDummy, IsSendHeaven, IsSendOnLineCharacs, SendTime, SendDay, SendHeavenNumber, Lev1, Lev2, SendTitle1, SendText1, SendTitle2, SendText2, SendStyle, DayPostalStyle1, SendNumber1, SendNumber2, DayPostalStyle2) VALUES (1, 0, 1, 1, '2020-01-01 23:59:59', NOW(), 1, 1, 100, 'p', 't', 'p', 't', 0, 1, 2, 3, 1); SELECT LAST_INSERT_ID()"));
 			try
 			{
@@ -115,7 +121,7 @@ namespace GMTool.Tests
 		[Fact]
 		public void StopAndStartAgainInThePauseSendsEachPlanOnce()
 		{
-			OnLineSendPostaSettingEx schedules = OpenPlans();
+			OnLineSendPostaSettingEx schedules = OpenPlans(Rewards());
 			Session.Exec("DELETE FROM gmtool_2021.online_send_setting");
 			foreach (int delay in new[] { 10, 11 })
 			{
@@ -145,7 +151,7 @@ namespace GMTool.Tests
 		[Fact]
 		public void RefreshingPlansWithoutTheDatabaseShowsTheError()
 		{
-			OnLineSendPostaSettingEx schedules = OpenPlans();
+			OnLineSendPostaSettingEx schedules = OpenPlans(Rewards());
 			using (Session.FailingLogin())
 			using (MessageBoxes boxes = new MessageBoxes())
 			{
@@ -178,10 +184,7 @@ namespace GMTool.Tests
 			Session.Exec("INSERT INTO taiwan_billing.cash_cera (account, cera) VALUES (@p0, 0)", uid.ToString());
 			Session.Exec("INSERT INTO taiwan_billing.cash_cera_point (account, cera_point) VALUES (@p0, 0)", uid.ToString());
 			Session.Exec("DELETE FROM gmtool_2021.game_items WHERE ItemStyle = 0");
-			NewTools main = Ui.MainWindow();
-			main.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "OnLineSendPostalEx").PerformClick();
-			OnLineSendPostalEx rewards = Ui.Find<OnLineSendPostalEx>(main);
-			Ui.Until(() => rewards.Enabled);
+			OnLineSendPostalEx rewards = Rewards();
 			GridEx<GameItem> pool = Ui.Field<GridEx<GameItem>>(rewards, "gridGameItems");
 			foreach ((int code, string count, string cera, string point) in new[] { (7000 + Tag % 1000, "2", "100", "0"), (8000 + Tag % 1000, "1", "0", "50") })
 			{
@@ -193,10 +196,7 @@ namespace GMTool.Tests
 			}
 			Assert.Equal(2L, Session.Scalar("SELECT COUNT(*) FROM gmtool_2021.game_items WHERE ItemStyle = 0"));
 
-			OfficeNavigationBar nav = Ui.Field<OfficeNavigationBar>(rewards, "NavBarTop");
-			nav.SelectedItem = nav.Items[1];
-			OnLineSendPostaSettingEx schedules = Ui.Find<OnLineSendPostaSettingEx>(rewards);
-			Ui.Until(() => schedules.Enabled && Ui.Field<Control>(schedules, "progressPanel1").Visible == false);
+			OnLineSendPostaSettingEx schedules = OpenPlans(rewards);
 			Session.Exec("DELETE FROM gmtool_2021.online_send_setting");
 			Ui.Field<BarButtonItem>(schedules, "BarRefGrid").PerformClick();
 			GridEx<OnLineSendSetting> plans = Ui.Field<GridEx<OnLineSendSetting>>(schedules, "gridEx");
@@ -232,6 +232,7 @@ namespace GMTool.Tests
 			Assert.Equal("在线奖励", plans.GetAllDatas()[0].SendTitle1);
 			Session.Exec("UPDATE taiwan_login.login_account_3 SET login_status = 0 WHERE m_id = @p0", uid);
 
+			OfficeNavigationBar nav = Ui.Field<OfficeNavigationBar>(rewards, "NavBarTop");
 			nav.SelectedItem = nav.Items[0];
 			pool.GetAllDatas()[0].Checked = true;
 			Ui.Field<BarButtonItem>(rewards, "BarDeleteCheckedGameItems").PerformClick();
