@@ -122,7 +122,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
                     using (FormExtractCdkey formExtractCdkey = new FormExtractCdkey
                     {
                         StartPosition = FormStartPosition.CenterParent,
-                        list_0 = newModels
+                        Cdks = newModels
                     })
                     {
                         formExtractCdkey.ShowDialog();

@@ -218,7 +218,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
                 AppCore.ShowMsg("", true);
                 return;
             }
-            using (FormExtractCdkey formExtractCdkey = new FormExtractCdkey() { StartPosition = FormStartPosition.CenterParent ,list_0=list})
+            using (FormExtractCdkey formExtractCdkey = new FormExtractCdkey() { StartPosition = FormStartPosition.CenterParent ,Cdks=list})
             {
                 formExtractCdkey.ShowDialog();
             }

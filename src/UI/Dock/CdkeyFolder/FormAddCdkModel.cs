@@ -205,7 +205,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
 					if (flag2)
 					{
 						this.postalSendsGridView.SetDatas(list);
-						this.method_1((uint)list.Count);
+						this.UpdatePostalItemsCount((uint)list.Count);
 					}
 				}
 			}
@@ -286,7 +286,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
 				}
 			}
 		}
-		private void method_1(uint count)
+		private void UpdatePostalItemsCount(uint count)
 		{
 			this.postalItemsCount.Caption = "道具数量：" + count;
 		}
@@ -326,7 +326,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
 					{
 						this.postalSendsGridView.RefDatas();
 					}
-					this.method_1((uint)pendingAddlist.Count);
+					this.UpdatePostalItemsCount((uint)pendingAddlist.Count);
 					this.groupControl2.Enabled = true;
 				}
 			}

@@ -21,12 +21,12 @@ namespace GMTool.UI.Dock.CdkeyFolder
 			this.InitializeComponent();
 		}
 
-		internal List<CdkModel> list_0;
+		internal List<CdkModel> Cdks;
 
 		private void FormExtractCdkey_Load(object sender, EventArgs e)
 		{
 			this.textSavePath.Text = AppCore.CdkeyRootPath;
-			this.Text = "欲导出CDK数量：" + this.list_0.Count.ToString();
+			this.Text = "欲导出CDK数量：" + this.Cdks.Count.ToString();
 		}
 
 		private void textSavePath_ButtonClick(object sender, ButtonPressedEventArgs e)
@@ -58,7 +58,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
 				}));
 				if (classify)
 				{
-					foreach (CdkModel model in this.list_0)
+					foreach (CdkModel model in this.Cdks)
 					{
 						if (!dictionary.ContainsKey(model.CdkName))
 						{
@@ -75,7 +75,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
 				}
 				else
 				{
-					dictionary.Add("CDK导出", new List<CdkModel>(this.list_0));
+					dictionary.Add("CDK导出", new List<CdkModel>(this.Cdks));
 				}
 				Dictionary<string, StringBuilder> strBuilder = new Dictionary<string, StringBuilder>();
 				foreach (KeyValuePair<string, List<CdkModel>> item in dictionary)
