@@ -52,9 +52,9 @@ namespace GMTool.UI.Dock.Chart
             // selection does not call ChangeView.
             ChartStyle.SelectedIndex = 0;
             ChartStyle.SelectedIndexChanged += ChartStyle_SelectedIndexChanged;
-            foreach (object value2 in Enum.GetValues(typeof(SearchStyle)))
+            foreach (object style in Enum.GetValues(typeof(SearchStyle)))
             {
-                ComQeuryStyle.Properties.Items.Add(value2);
+                ComQeuryStyle.Properties.Items.Add(style);
             }
             ComQeuryStyle.SelectedIndexChanged += ComQeuryStyle_SelectedIndexChanged;
             // This replaces the designer's series with one bound to the "Name" and "Value"
@@ -472,7 +472,7 @@ namespace GMTool.UI.Dock.Chart
             }
             catch (Exception exception)
             {
-                // The error message goes to smethod_1, and then the chart is unbound.
+                // The error message goes to the status line, and then the chart is unbound.
                 AppCore.ShowStatus(exception.Message, false, null);
                 Invoke(new MethodInvoker(ClearCeraChart));
             }
