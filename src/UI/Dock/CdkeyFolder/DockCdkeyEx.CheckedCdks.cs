@@ -109,19 +109,18 @@ namespace GMTool.UI.Dock.CdkeyFolder
 				}
 				else if (AppCore.ShowInfo($"您确定要删除选中的：{list.Count}条CDK吗？", null) == DialogResult.Yes)
 				{
-					DnfCommon dnfCommon = new DnfCommon(null);
-					List<int> list2 = new List<int>();
+					List<int> modelIds = new List<int>();
 					foreach (CdkModel item in list)
 					{
-						list2.Add(item.ModelId);
+						modelIds.Add(item.ModelId);
 					}
 					SqlSugarClient db = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
-					int num2 = await db.Deleteable<CdkModel>().In(list2).ExecuteCommandAsync();
-					if (num2 > 0)
+					int deleted = await db.Deleteable<CdkModel>().In(modelIds).ExecuteCommandAsync();
+					if (deleted > 0)
 					{
 						GridSearchCdkeys.DeleteCheckRow();
 					}
-					AppCore.ShowStatus($"本次共删除：{num2}条CDK", false, null);
+					AppCore.ShowStatus($"本次共删除：{deleted}条CDK", false, null);
 				}
 			}
 			catch (Exception ex)

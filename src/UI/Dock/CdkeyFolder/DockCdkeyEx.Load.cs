@@ -45,9 +45,8 @@ namespace GMTool.UI.Dock.CdkeyFolder
                     db = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
                 }
                 DnfCommon dnfCommon = new DnfCommon(null);
-                GridEx<CdkModel> grid = this.GridCdkModel;
                 List<CdkModel> models = await dnfCommon.GetCdkListAsync(db, true);
-                grid.SetDatas(models);
+                this.GridCdkModel.SetDatas(models);
                 this.UpdateRecCdkModelCount((uint)this.GridCdkModel.GetAllDatas().Count);
             }
             catch (Exception ex)

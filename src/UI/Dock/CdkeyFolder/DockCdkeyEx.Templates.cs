@@ -37,8 +37,8 @@ namespace GMTool.UI.Dock.CdkeyFolder
             {
                 try
                 {
-                    var models = new DnfCommon();
-                    var count = await models.DeleteNonModelCdksAsync();
+                    var dnfCommon = new DnfCommon();
+                    var count = await dnfCommon.DeleteNonModelCdksAsync();
                     AppCore.ShowStatus($"清空完毕 本次共清空：{count}条CDK");
                     GridSearchCdkeys.SetDatas(null);
                 }

@@ -59,18 +59,18 @@ namespace GMTool.UI.Dock.CdkeyFolder
 
         private void InitializeComponent_Cdkeys()
         {
-            List<EnumberEntity> list = EnumberHelper.EnumToList<CdkSearchStyle>();
-            DevExpress.XtraEditors.Repository.RepositoryItemComboBox tt = (this.ComSearcyCdkStyle.Edit as DevExpress.XtraEditors.Repository.RepositoryItemComboBox);
-            foreach (var v in list)
+            List<EnumberEntity> styles = EnumberHelper.EnumToList<CdkSearchStyle>();
+            DevExpress.XtraEditors.Repository.RepositoryItemComboBox styleEdit = (this.ComSearcyCdkStyle.Edit as DevExpress.XtraEditors.Repository.RepositoryItemComboBox);
+            foreach (var v in styles)
             {
-                tt.Items.Add(v.EnumName);
+                styleEdit.Items.Add(v.EnumName);
             }
             this.ComSearcyCdkStyle.EditValue = CdkSearchStyle.CDK名称;
-            List<EnumberEntity> list2 = EnumberHelper.EnumToList<CdkStateSearch>();
-            DevExpress.XtraEditors.Repository.RepositoryItemComboBox tt2 = (this.ComCdkStateSearch.Edit as DevExpress.XtraEditors.Repository.RepositoryItemComboBox);
-            foreach (var v in list2)
+            List<EnumberEntity> states = EnumberHelper.EnumToList<CdkStateSearch>();
+            DevExpress.XtraEditors.Repository.RepositoryItemComboBox stateEdit = (this.ComCdkStateSearch.Edit as DevExpress.XtraEditors.Repository.RepositoryItemComboBox);
+            foreach (var v in states)
             {
-                tt2.Items.Add(v.EnumName);
+                stateEdit.Items.Add(v.EnumName);
             }
             this.ComCdkStateSearch.EditValue = CdkStateSearch.未使用;
             (this.TextSearchCdkKeyWord.Edit as DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit).NullValuePrompt = "输入关键字按回车查询";
@@ -235,13 +235,13 @@ namespace GMTool.UI.Dock.CdkeyFolder
 
         private void BarEditNowRowCdkey_ItemClick(object sender, EventArgs e)
         {
-            GMTool.Models.DnfSql.GMTool_2021.CdkModel gridView = GridSearchCdkeys.GetFocusedData;
-            if (gridView == null)
+            GMTool.Models.DnfSql.GMTool_2021.CdkModel cdk = GridSearchCdkeys.GetFocusedData;
+            if (cdk == null)
             {
                 AppCore.ShowMsg("", true);
                 return;
             }
-            using (FormAddCdkModel formAddCdkModel = new FormAddCdkModel() { StartPosition = FormStartPosition.CenterParent, IsUpdate = true, Model = gridView, IsModel = false, Text = "修改CDK模板" })
+            using (FormAddCdkModel formAddCdkModel = new FormAddCdkModel() { StartPosition = FormStartPosition.CenterParent, IsUpdate = true, Model = cdk, IsModel = false, Text = "修改CDK模板" })
             {
                 if(formAddCdkModel.ShowDialog()== DialogResult.OK)
                 {
@@ -388,13 +388,13 @@ namespace GMTool.UI.Dock.CdkeyFolder
 
         private void BarEditModelRow_ItemClick(object sender, EventArgs e)
         {
-            GMTool.Models.DnfSql.GMTool_2021.CdkModel gridView = GridCdkModel.GetFocusedData;
-            if (gridView == null)
+            GMTool.Models.DnfSql.GMTool_2021.CdkModel template = GridCdkModel.GetFocusedData;
+            if (template == null)
             {
                 AppCore.ShowMsg("", true);
                 return;
             }
-            using (FormAddCdkModel formAddCdkModel = new FormAddCdkModel() { StartPosition = FormStartPosition.CenterParent, IsUpdate = true, Model = gridView,IsModel=true,Text= "修改CDK模板" })
+            using (FormAddCdkModel formAddCdkModel = new FormAddCdkModel() { StartPosition = FormStartPosition.CenterParent, IsUpdate = true, Model = template,IsModel=true,Text= "修改CDK模板" })
             {
                 if (formAddCdkModel.ShowDialog() == DialogResult.OK)
                 {
@@ -415,8 +415,8 @@ namespace GMTool.UI.Dock.CdkeyFolder
                     }
                     else
                     {
-                        var c = GridCdkModel.GetAllDatas();
-                        c.Add(formAddCdkModel.Model);
+                        var templates = GridCdkModel.GetAllDatas();
+                        templates.Add(formAddCdkModel.Model);
                         GridCdkModel.RefDatas();
                     }
                 }
@@ -465,8 +465,8 @@ namespace GMTool.UI.Dock.CdkeyFolder
             {
                 if (list.Count > 0)
                 {
-                    var list2 = new List<string>(list.Select(it => it.Cdk));
-                    string text = string.Join("\r\n", list2);
+                    var cdks = new List<string>(list.Select(it => it.Cdk));
+                    string text = string.Join("\r\n", cdks);
                     StrHelper.smethod_0(text);
                     AppCore.ShowStatus("复制成功 数量：" + list.Count.ToString());
                 }
