@@ -180,8 +180,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
 		}
 		private void PostalSendsGridView_MouseUp(object sender, MouseEventArgs e)
 		{
-			bool flag = e.Button == MouseButtons.Right && Control.ModifierKeys == Keys.None;
-			if (flag)
+			if (e.Button == MouseButtons.Right && Control.ModifierKeys == Keys.None)
 			{
 				Point point = new Point(Cursor.Position.X, Cursor.Position.Y);
 				this.popupMenu1.ShowPopup(point);
@@ -190,19 +189,16 @@ namespace GMTool.UI.Dock.CdkeyFolder
 
 		private void FormAddCdkModel_Load(object sender, EventArgs e)
 		{
-			bool isUpdate = this.IsUpdate;
-			if (isUpdate)
+			if (this.IsUpdate)
 			{
 				this.CdkName.Text = this.Model.CdkName;
 				this.creNumber.Text = this.Model.Cre.ToString();
 				this.pointNumber.Text = this.Model.Point.ToString();
 				this.MoneyNumber.Text = this.Model.Money.ToString();
-				bool flag = this.Model.Obj != null;
-				if (flag)
+				if (this.Model.Obj != null)
 				{
 					List<PostalSend> list = this.Model.ToItems();
-					bool flag2 = list != null;
-					if (flag2)
+					if (list != null)
 					{
 						this.postalSendsGridView.SetDatas(list);
 						this.UpdatePostalItemsCount((uint)list.Count);
@@ -213,9 +209,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
 
 		private async void BtnSave_Click(object sender, EventArgs e)
 		{
-			bool flag = string.IsNullOrEmpty(this.CdkName.Text);
-			bool flag2 = flag;
-			if (flag2)
+			if (string.IsNullOrEmpty(this.CdkName.Text))
 			{
 				AppCore.ShowMsg("", true, null);
 			}
@@ -227,8 +221,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
 					SqlSugarClient sqlSugarClient = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
 					sqlSugarClient.Ado.ExecuteCommand("set names latin1", Array.Empty<SugarParameter>());
 					DnfCommon dnfCommon = new DnfCommon(null);
-					bool isUpdate = this.IsUpdate;
-					if (isUpdate)
+					if (this.IsUpdate)
 					{
 						this.Model.UpdateTime = DateTime.Now;
 						this.Model.CdkName = StrHelper.GbkToLatin1New(this.CdkName.Text);
@@ -248,15 +241,13 @@ namespace GMTool.UI.Dock.CdkeyFolder
 							UpdateTime = DateTime.Now,
 							IsModel = this.IsModel
 						};
-						bool flag3 = this.IsModel;
-						if (flag3)
+						if (this.IsModel)
 						{
 							this.Model.Cdk = "此为模板";
 						}
 						int modelId = await dnfCommon.InsertCdkAsync(this.Model, sqlSugarClient);
 						this.Model.ModelId = modelId;
-						bool flag4 = modelId < 0;
-						if (flag4)
+						if (modelId < 0)
 						{
 							AppCore.ShowMsg("", false, null);
 							AppCore.SetBusy(false);
@@ -264,8 +255,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
 						}
 					}
 					List<PostalSend> allDatas = this.postalSendsGridView.GetAllDatas();
-					bool flag5 = allDatas.Count > 0;
-					if (flag5)
+					if (allDatas.Count > 0)
 					{
 						this.Model.SetObj(allDatas);
 					}
@@ -279,9 +269,8 @@ namespace GMTool.UI.Dock.CdkeyFolder
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					AppCore.ShowMsg(ex2.Message, false, null);
-					AppCore.ShowStatus(ex2.Message, false, null);
+					AppCore.ShowMsg(ex.Message, false, null);
+					AppCore.ShowStatus(ex.Message, false, null);
 					AppCore.SetBusy(false);
 				}
 			}
@@ -302,14 +291,12 @@ namespace GMTool.UI.Dock.CdkeyFolder
 				StartPosition = FormStartPosition.CenterParent,
 				SearchUIType = FormSelectPostalItem.SearchUIStyle.CDKEY
 			};
-			bool flag = formSelectPostalItem.ShowDialog() == DialogResult.OK;
-			if (flag)
+			if (formSelectPostalItem.ShowDialog() == DialogResult.OK)
 			{
 				this.groupControl2.Enabled = false;
 				List<PostalSend> pendingAddlist = this.postalSendsGridView.GetAllDatas();
-				int num = pendingAddlist.Count + formSelectPostalItem.list_1.Count;
-				bool flag2 = num > 30;
-				if (flag2)
+				int itemCount = pendingAddlist.Count + formSelectPostalItem.list_1.Count;
+				if (itemCount > 30)
 				{
 					AppCore.ShowMsg("", true, null);
 					this.groupControl2.Enabled = true;
@@ -317,8 +304,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
 				else
 				{
 					pendingAddlist.AddRange(formSelectPostalItem.list_1);
-					bool flag3 = this.postalSendsGridView.Grid.DataSource == null;
-					if (flag3)
+					if (this.postalSendsGridView.Grid.DataSource == null)
 					{
 						this.postalSendsGridView.SetDatas(pendingAddlist);
 					}
