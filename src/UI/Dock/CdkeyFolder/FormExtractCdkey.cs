@@ -102,15 +102,15 @@ namespace GMTool.UI.Dock.CdkeyFolder
 				foreach (var item in strBuilder)
 				{
 					this.lastFilePath = Path.Combine(savePath, item.Key);
-					File.WriteAllText((string)this.lastFilePath, item.Value.ToString());
+					File.WriteAllText(this.lastFilePath, item.Value.ToString());
 				}
 				if (strBuilder.Count == 1)
 				{
-					this.singleFileFlag = new IntPtr(1);
+					this.singleFile = true;
 				}
 				else
 				{
-					this.singleFileFlag = IntPtr.Zero;
+					this.singleFile = false;
 				}
 				AppCore.ShowStatus("CDK导出完毕 保存路径：" + savePath, false, null);
 				AppCore.ShowStatus("", false, null);
@@ -318,16 +318,15 @@ namespace GMTool.UI.Dock.CdkeyFolder
 					this.Height = 205;
 					this.progressPanel2.Visible = true;
 					this.BtnExtract.Enabled = false;
-					bool flag = await Task.Run<bool>(new Func<Task<bool>>(this.ExportCdks));
-					if (flag)
+					if (await Task.Run<bool>(new Func<Task<bool>>(this.ExportCdks)))
 					{
 						if (this.checkOpenDir.Checked)
 						{
 							try
 							{
-								if (this.singleFileFlag != IntPtr.Zero)
+								if (this.singleFile)
 								{
-									StrHelper.OpenFolderAndSelectFile((string)this.lastFilePath);
+									StrHelper.OpenFolderAndSelectFile(this.lastFilePath);
 								}
 								else
 								{
@@ -372,9 +371,9 @@ namespace GMTool.UI.Dock.CdkeyFolder
 
 		private ProgressPanel progressPanel2;
 
-		private IntPtr singleFileFlag = IntPtr.Zero;
+		private bool singleFile = false;
 
-		private object lastFilePath = "";
+		private string lastFilePath = "";
 
 		private IContainer components = null;
 	}
