@@ -17,19 +17,18 @@ namespace GMTool.UI.Dock.auction_gold
         private GroupControl groupControl1;
         private SimpleButton BtnImportNowShopItem;
         private SimpleButton BtnImportSelectShopItem;
-        private object __components = null;
+        private System.ComponentModel.IContainer components = null;
 
         public FormImportGoldItems()
         {
             this.InitializeComponent();
         }
 
-        private object __ConnectToDB(string url)
+        private SqlSugarClient ConnectToDb(string url)
         {
             string str = "DataSource=" + url;
-            SqlSugarClient scope1 = new SqlSugarClient(new ConnectionConfig { ConnectionString = str, DbType = DbType.Sqlite, IsAutoCloseConnection = true, InitKeyType = InitKeyType.Attribute, ConfigureExternalServices = new ConfigureExternalServices { EntityService = (type, column) => { if (column.PropertyName.Equals("auction_id")) column.IsIdentity = true; } } });
-            scope1.DbMaintenance.CreateDatabase();
-            SqlSugarClient db = scope1;
+            SqlSugarClient db = new SqlSugarClient(new ConnectionConfig { ConnectionString = str, DbType = DbType.Sqlite, IsAutoCloseConnection = true, InitKeyType = InitKeyType.Attribute, ConfigureExternalServices = new ConfigureExternalServices { EntityService = (type, column) => { if (column.PropertyName.Equals("auction_id")) column.IsIdentity = true; } } });
+            db.DbMaintenance.CreateDatabase();
             return db;
         }
 
@@ -44,8 +43,8 @@ namespace GMTool.UI.Dock.auction_gold
 
         protected override void Dispose(bool disposing)
         {
-            if ((disposing && (this.__components != null)))
-                ((IDisposable)__components).Dispose();
+            if ((disposing && (this.components != null)))
+                components.Dispose();
 
             base.Dispose(disposing);
         }
@@ -144,14 +143,14 @@ namespace GMTool.UI.Dock.auction_gold
         private async void BtnExportShopItem_Click(object sender, EventArgs e)
         {
             string exName = ".db";
-            SaveFileDialog openFileDialog1 = new SaveFileDialog
+            SaveFileDialog saveFileDialog = new SaveFileDialog
             {
                 Filter = "拍卖行商品文件（*" + exName + "）|*"+ exName,
                 FilterIndex = 0,
                 RestoreDirectory = true,
                 FileName = "拍卖行商品文件"
             };
-            if (openFileDialog1.ShowDialog() == DialogResult.OK)
+            if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
                 AppCore.SetBusy(true);
                 try
@@ -159,12 +158,12 @@ namespace GMTool.UI.Dock.auction_gold
                     SqlSugarClient scope = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
                     List<AuctionMain> list = await scope.Queryable<AuctionMain>().ToListAsync();
                     list.ForEach(it => it.auction_id = 0);
-                    System.IO.File.Delete(openFileDialog1.FileName);
-                    SqlSugarClient scope2 = (SqlSugarClient) this.__ConnectToDB(openFileDialog1.FileName);
+                    System.IO.File.Delete(saveFileDialog.FileName);
+                    SqlSugarClient scope2 = this.ConnectToDb(saveFileDialog.FileName);
                     (scope2.CodeFirst.SetStringDefaultLength(200)).InitTables(typeof(AuctionMain));
-                    var list2 = await scope2.Insertable<AuctionMain>(list).ExecuteCommandAsync();
+                    await scope2.Insertable<AuctionMain>(list).ExecuteCommandAsync();
                     AppCore.SetBusy(false);
-                    AppCore.ShowMsg("导出成功：" + openFileDialog1.FileName, false, null);
+                    AppCore.ShowMsg("导出成功：" + saveFileDialog.FileName, false, null);
                 }
                 catch (Exception exception1)
                 {
@@ -185,7 +184,7 @@ namespace GMTool.UI.Dock.auction_gold
                 try
                 {
                     AppCore.SetBusy(true);
-                    SqlSugarClient scope = (SqlSugarClient) this.__ConnectToDB(op.FileName);
+                    SqlSugarClient scope = this.ConnectToDb(op.FileName);
                     List<AuctionMain> list =  await scope.Queryable<AuctionMain>().ToListAsync();
                     if (list == null)
                     {
