@@ -221,7 +221,7 @@ namespace GMTool.UI.Dock.auction_gold
         {
             if (disposing && components != null)
             {
-                ((IDisposable)components).Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -506,8 +506,7 @@ namespace GMTool.UI.Dock.auction_gold
                 {
                     List<int> ids = checkedDatas.Select((AuctionMain it) => it.auction_id)
                         .ToList();
-                    int num = ids.Count;
-                    AppCore.ShowStatus(num.ToString(), false, null);
+                    AppCore.ShowStatus(ids.Count.ToString(), false, null);
                     SqlSugarClient sqlSugarClient = AppCore.NowSql.Db(Enums.Database.gmtool_2021, null, true);
                     int deleted = await sqlSugarClient.Deleteable<AuctionMain_GMTool>()
                         .In(ids)
@@ -573,7 +572,7 @@ namespace GMTool.UI.Dock.auction_gold
             {
                 StartPosition = FormStartPosition.CenterParent
             };
-            if (((Form)form).ShowDialog() == DialogResult.OK)
+            if (form.ShowDialog() == DialogResult.OK)
             {
                 AppCore.SetBusy(true);
                 try

@@ -162,8 +162,8 @@ namespace GMTool.UI.Dock.auction_gold
                 this.unit_price.Focus();
                 return;
             }
-            long num = ExtendClass.Tolongs(this.unit_price.Text) * ExtendClass.Tolongs(this.add_info.Text);
-            if (num < 2000000000L)
+            long totalPrice = ExtendClass.Tolongs(this.unit_price.Text) * ExtendClass.Tolongs(this.add_info.Text);
+            if (totalPrice < 2000000000L)
             {
                 if (!this.ResultData.seal_flag || this.ResultData.endurance > 0)
                 {
@@ -174,7 +174,7 @@ namespace GMTool.UI.Dock.auction_gold
                 this.endurance.Focus();
                 return;
             }
-            AppCore.ShowMsg(string.Format("商品总价不能超过20E！ 当前商品总价：{0}\r\n\r\n商品总价计算方式为：单价 x 道具数量 请重新设置单价或道具数量", num), true, this);
+            AppCore.ShowMsg(string.Format("商品总价不能超过20E！ 当前商品总价：{0}\r\n\r\n商品总价计算方式为：单价 x 道具数量 请重新设置单价或道具数量", totalPrice), true, this);
         }
 
         protected override void Dispose(bool disposing)
