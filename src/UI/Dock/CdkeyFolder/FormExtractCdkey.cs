@@ -21,12 +21,12 @@ namespace GMTool.UI.Dock.CdkeyFolder
 			this.InitializeComponent();
 		}
 
-		internal List<CdkModel> list_0;
+		internal List<CdkModel> Cdks;
 
 		private void FormExtractCdkey_Load(object sender, EventArgs e)
 		{
 			this.textSavePath.Text = AppCore.CdkeyRootPath;
-			this.Text = "欲导出CDK数量：" + this.list_0.Count.ToString();
+			this.Text = "欲导出CDK数量：" + this.Cdks.Count.ToString();
 		}
 
 		private void textSavePath_ButtonClick(object sender, ButtonPressedEventArgs e)
@@ -58,7 +58,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
 				}));
 				if (classify)
 				{
-					foreach (CdkModel model in this.list_0)
+					foreach (CdkModel model in this.Cdks)
 					{
 						if (!dictionary.ContainsKey(model.CdkName))
 						{
@@ -75,7 +75,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
 				}
 				else
 				{
-					dictionary.Add("CDK导出", new List<CdkModel>(this.list_0));
+					dictionary.Add("CDK导出", new List<CdkModel>(this.Cdks));
 				}
 				Dictionary<string, StringBuilder> strBuilder = new Dictionary<string, StringBuilder>();
 				foreach (KeyValuePair<string, List<CdkModel>> item in dictionary)
@@ -102,15 +102,15 @@ namespace GMTool.UI.Dock.CdkeyFolder
 				foreach (var item in strBuilder)
 				{
 					this.lastFilePath = Path.Combine(savePath, item.Key);
-					File.WriteAllText((string)this.lastFilePath, item.Value.ToString());
+					File.WriteAllText(this.lastFilePath, item.Value.ToString());
 				}
 				if (strBuilder.Count == 1)
 				{
-					this.singleFileFlag = new IntPtr(1);
+					this.singleFile = true;
 				}
 				else
 				{
-					this.singleFileFlag = IntPtr.Zero;
+					this.singleFile = false;
 				}
 				AppCore.ShowStatus("CDK导出完毕 保存路径：" + savePath, false, null);
 				AppCore.ShowStatus("", false, null);
@@ -318,16 +318,15 @@ namespace GMTool.UI.Dock.CdkeyFolder
 					this.Height = 205;
 					this.progressPanel2.Visible = true;
 					this.BtnExtract.Enabled = false;
-					bool flag = await Task.Run<bool>(new Func<Task<bool>>(this.ExportCdks));
-					if (flag)
+					if (await Task.Run<bool>(new Func<Task<bool>>(this.ExportCdks)))
 					{
 						if (this.checkOpenDir.Checked)
 						{
 							try
 							{
-								if (this.singleFileFlag != IntPtr.Zero)
+								if (this.singleFile)
 								{
-									StrHelper.OpenFolderAndSelectFile((string)this.lastFilePath);
+									StrHelper.OpenFolderAndSelectFile(this.lastFilePath);
 								}
 								else
 								{
@@ -372,9 +371,9 @@ namespace GMTool.UI.Dock.CdkeyFolder
 
 		private ProgressPanel progressPanel2;
 
-		private IntPtr singleFileFlag = IntPtr.Zero;
+		private bool singleFile = false;
 
-		private object lastFilePath = "";
+		private string lastFilePath = "";
 
 		private IContainer components = null;
 	}
