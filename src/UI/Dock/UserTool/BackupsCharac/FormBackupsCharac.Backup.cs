@@ -14,7 +14,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 {
     public partial class FormBackupsCharac : XtraForm
     {
-        private async Task method_7()
+        private async Task BackupAsync()
         {
             try
             {

@@ -15,8 +15,8 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac {
     public partial class FormBackupsCharac : XtraForm {
         private async void btnClone_Click(object sender, EventArgs e)
         {
-            CharacAllData dataA = ((CharacGridEx)GridA).CheckData;
-            CharacAllData dataB = ((CharacGridEx)Grid_B).CheckData;
+            CharacAllData dataA = GridA.CheckData;
+            CharacAllData dataB = Grid_B.CheckData;
             if (dataA == null)
             {
                 AppCore.ShowMsg("", true, null);
@@ -38,12 +38,12 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac {
 
         private async Task CloneAsync()
         {
-            CharacAllData dataA = ((CharacGridEx)GridA).CheckData;
-            CharacAllData dataB = ((CharacGridEx)Grid_B).CheckData;
+            CharacAllData dataA = GridA.CheckData;
+            CharacAllData dataB = Grid_B.CheckData;
             try
             {
-                object_0 = AppCore.NowSql.Db(GMTool.Models.DnfSql.Enums.Database.taiwan_cain_2nd, null, true);
-                await Task.Run(() => method_6((uint)dataA.charac_no, (uint)dataB.charac_no));
+                cloneDb = AppCore.NowSql.Db(GMTool.Models.DnfSql.Enums.Database.taiwan_cain_2nd, null, true);
+                await Task.Run(() => CloneInventoryAsync((uint)dataA.charac_no, (uint)dataB.charac_no));
                 bool avatars = await Task.Run(() => CloneAvatarItem((uint)dataA.charac_no, (uint)dataB.charac_no));
                 await Task.Run(() => CloneChrcItem((uint)dataA.charac_no, (uint)dataB.charac_no));
                 await Task.Run(() => ClonePostalAsync((uint)dataA.charac_no, (uint)dataB.charac_no));
@@ -61,10 +61,10 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac {
         {
             int sourceCharacNo = (int)cidA;
             int targetCharacNo = (int)CidB;
-            if (((CheckEdit)checkPostal).Checked)
+            if (checkPostal.Checked)
             {
                 ShowWaitMessage("正在克隆邮件....");
-                SqlSugar.SqlSugarClient db = (SqlSugar.SqlSugarClient)object_0;
+                SqlSugar.SqlSugarClient db = cloneDb;
                 List<PostalSend> postals = await db.Queryable<PostalSend>().Where((PostalSend a) => a.receive_charac_no == sourceCharacNo).Where((PostalSend a) => !a.delete_flag).Where((PostalSend a) => !a.avata_flag && !a.creature_flag)
                     .ToListAsync();
                 if (postals != null)

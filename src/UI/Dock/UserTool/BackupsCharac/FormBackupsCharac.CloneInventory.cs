@@ -14,11 +14,11 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 {
     public partial class FormBackupsCharac : DevExpress.XtraEditors.XtraForm
     {
-        async Task<bool> method_6(uint cidA, uint CidB)
+        async Task<bool> CloneInventoryAsync(uint cidA, uint CidB)
         {
             ShowWaitMessage("正在克隆背包数据。。。");
-            var inventory = await ((SqlSugarClient)this.object_0).Queryable<Inventory>().Where(a => a.charac_no == cidA).FirstAsync();
-            var inventoryMy = await ((SqlSugarClient)this.object_0).Queryable<Inventory>().Where(a => a.charac_no == CidB).FirstAsync();
+            var inventory = await this.cloneDb.Queryable<Inventory>().Where(a => a.charac_no == cidA).FirstAsync();
+            var inventoryMy = await this.cloneDb.Queryable<Inventory>().Where(a => a.charac_no == CidB).FirstAsync();
             if (this.checkinventory.Checked)
             {
                 inventoryMy.inventory = inventory.inventory;
@@ -37,8 +37,8 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
             {
                 inventoryMy.money = inventory.money;
             }
-            var int_0 = await ((SqlSugarClient)this.object_0).Updateable<Inventory>(inventoryMy).ExecuteCommandAsync();
-            return int_0 == 1;
+            var updated = await this.cloneDb.Updateable<Inventory>(inventoryMy).ExecuteCommandAsync();
+            return updated == 1;
         }
 
         private async void BtnBackups_Click(object sender, EventArgs e)
@@ -52,7 +52,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
             ShowWaitMessage("备份中... 耐心等待...");
             this.Enabled = false;
             this.progressPanel1.Visible = true;
-            await Task.Run(new Func<Task>(this.method_7));
+            await Task.Run(new Func<Task>(this.BackupAsync));
             this.progressPanel1.Visible = false;
             this.Enabled = true;
             ShowWaitMessage(null);

@@ -29,7 +29,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
             if (checkCre.Checked)
             {
                 ShowWaitMessage("正在克隆宠物....");
-                SqlSugarClient o_db = (SqlSugarClient)object_0;
+                SqlSugarClient o_db = cloneDb;
                 List<Creature_Items> item = await o_db.Queryable<Creature_Items>().Where(a => a.charac_no == cidA).ToListAsync();
                 if (item != null)
                 {
@@ -55,7 +55,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
             if (checkAvat.Checked)
             {
                 ShowWaitMessage("正在克隆时装....");
-                SqlSugarClient o_db = (SqlSugarClient)object_0;
+                SqlSugarClient o_db = cloneDb;
                 List<User_Items> own = null;
                 try
                 {
@@ -109,7 +109,7 @@ Err:" + e.Message, true);
             if (checkedcargo.Checked)
             {
                 ShowWaitMessage("正在克隆仓库。。。");
-                SqlSugarClient o_db = (SqlSugarClient)object_0;
+                SqlSugarClient o_db = cloneDb;
                 charac_inven_expand c = await o_db.Queryable<charac_inven_expand>().Where(a => a.charac_no == dataA.charac_no).FirstAsync();
                 // Account storage is handled only when the character storage row exists.
                 if (c != null)

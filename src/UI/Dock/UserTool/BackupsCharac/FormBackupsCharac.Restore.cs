@@ -23,7 +23,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 			AppCore.SetBusy(true);
 			try
 			{
-				BackUps_Data data = ((CharacGridEx)this.characGridEx3).BackupsCheckData;
+				BackUps_Data data = this.characGridEx3.BackupsCheckData;
 				if (data == null)
 				{
 					AppCore.ShowMsg("", true, null);
@@ -40,7 +40,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 					await db.Deleteable<Backups_Letter>().Where(a => a.FromId == data.FromId).ExecuteCommandAsync();
 					await db.Deleteable<Backups_Postal>().Where(a => a.FromId == data.FromId).ExecuteCommandAsync();
 					await db.Deleteable<Backups_user_items>().Where(a => a.FromId == data.FromId).ExecuteCommandAsync();
-					((CharacGridEx)this.characGridEx3).DeleteFocusRow();
+					this.characGridEx3.DeleteFocusRow();
 				}
 				else
 				{
@@ -56,7 +56,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 
 		private async void BackCopyBackups_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			BackUps_Data data = ((CharacGridEx)this.characGridEx3).BackupsCheckData;
+			BackUps_Data data = this.characGridEx3.BackupsCheckData;
 			if (data == null)
 			{
 				AppCore.ShowMsg("", true, null);
@@ -73,14 +73,14 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 		{
 			try
 			{
-				BackUps_Data charData = ((CharacGridEx)this.characGridEx3).BackupsCheckData;
-				this.object_1 = AppCore.NowSql.Db(Database.taiwan_cain_2nd, null, true);
-				this.object_2 = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
-				await Task.Run(() => this.method_14((uint)charData.charac_no, charData.FromId));
-				await this.method_13(charData);
-				bool avatars = await this.method_12((uint)charData.charac_no, charData.FromId);
-				await this.method_11((uint)charData.charac_no, charData.FromId);
-				await this.method_10((uint)charData.charac_no, charData.FromId);
+				BackUps_Data charData = this.characGridEx3.BackupsCheckData;
+				this.restoreGameDb = AppCore.NowSql.Db(Database.taiwan_cain_2nd, null, true);
+				this.restoreBackupDb = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
+				await Task.Run(() => this.RestoreInventoryAsync((uint)charData.charac_no, charData.FromId));
+				await this.RestoreCargoAsync(charData);
+				bool avatars = await this.RestoreAvatarsAsync((uint)charData.charac_no, charData.FromId);
+				await this.RestoreCreaturesAsync((uint)charData.charac_no, charData.FromId);
+				await this.RestorePostalAsync((uint)charData.charac_no, charData.FromId);
 				if (avatars)
 					AppCore.ShowMsg("", false, null);
 			}

@@ -30,33 +30,32 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 	public partial class FormBackupsCharac : XtraForm
 	{
 		//------------时装复制开始--------------------
-		private async Task<bool> method_12(uint cid, int fromId)
+		private async Task<bool> RestoreAvatarsAsync(uint cid, int fromId)
 		{
 			if (this.checkAvat.Checked)
 			{
 				this.ShowWaitMessage("正在克隆时装....");
 
-				SqlSugarClient sqlSugarClient_0 = (SqlSugarClient)this.object_0;
 				List<User_Items> own = null;
 				try
 				{
 					// Deletion below runs whenever the query succeeds, so an empty backup still
 					// wipes the character's live outfits.
-					var qlis = await ((SqlSugarClient)(object)this.object_2).Queryable<Backups_user_items>().Where((Backups_user_items a) => a.FromId == fromId).ToListAsync();
-					if (qlis != null)
+					var backupAvatars = await this.restoreBackupDb.Queryable<Backups_user_items>().Where((Backups_user_items a) => a.FromId == fromId).ToListAsync();
+					if (backupAvatars != null)
 					{
-						own = await ((SqlSugarClient)(object)this.object_1).Queryable<User_Items>().Where((User_Items a) => a.charac_no == cid).ToListAsync();
-						await ((SqlSugarClient)(object)this.object_1).Deleteable<User_Items>().Where((User_Items a) => a.charac_no == cid).ExecuteCommandAsync();
+						own = await this.restoreGameDb.Queryable<User_Items>().Where((User_Items a) => a.charac_no == cid).ToListAsync();
+						await this.restoreGameDb.Deleteable<User_Items>().Where((User_Items a) => a.charac_no == cid).ExecuteCommandAsync();
 
 						var num = 0;
-						var count = qlis.Count;
+						var count = backupAvatars.Count;
 
 						// Rows are inserted one at a time so progress can be reported after each;
 						// a failure midway puts the character's own rows back in the catch below.
-						foreach (var item in qlis)
+						foreach (var item in backupAvatars)
 						{
 							num++;
-							await ((SqlSugarClient)(object)this.object_1).Insertable(DeepCopy<User_Items>(item)).ExecuteCommandAsync();
+							await this.restoreGameDb.Insertable(DeepCopy<User_Items>(item)).ExecuteCommandAsync();
 							this.ShowWaitMessage(string.Format("正在克隆时装 进度{0}%", AppCore.GetPercent(num, count)));
 						}
 						this.ShowWaitMessage(null);
@@ -67,8 +66,8 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 					// The character's own rows are put back, the failure reported and false returned.
 					if (own != null)
 					{
-						await ((SqlSugarClient)(object)this.object_1).Deleteable<User_Items>().Where((User_Items a) => a.charac_no == cid).ExecuteCommandAsync();
-						await ((SqlSugarClient)(object)this.object_1).Insertable(own).ExecuteCommandAsync();
+						await this.restoreGameDb.Deleteable<User_Items>().Where((User_Items a) => a.charac_no == cid).ExecuteCommandAsync();
+						await this.restoreGameDb.Insertable(own).ExecuteCommandAsync();
 					}
 					AppCore.ShowMsg("时装恢复失败！ 不同职业的时装是不能克隆的！\r\n\r\nErr:" + ex.Message, true, null);
 					return false;
@@ -82,29 +81,29 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 
 
 		//------------仓库复制开始--------------------
-		private async Task<bool> method_13(object datA)
+		private async Task<bool> RestoreCargoAsync(object datA)
 		{
-			var NewdatA = (BackUps_Data)datA;
+			var backupData = (BackUps_Data)datA;
 			
 			if (this.checkedcargo.Checked)
 			{
 				
 				this.ShowWaitMessage("正在克隆仓库。。。");
 
-				var backups_charac_inven_expand_0 = await ((SqlSugarClient)this.object_2).Queryable<Backups_charac_inven_expand>().Where(a => a.FromId == NewdatA.FromId).FirstAsync();
+				var expandBackup = await this.restoreBackupDb.Queryable<Backups_charac_inven_expand>().Where(a => a.FromId == backupData.FromId).FirstAsync();
 				// With no backup row, the live expansion row is left unchanged.
-				if (backups_charac_inven_expand_0 != null)
+				if (expandBackup != null)
 				{
-					await ((SqlSugarClient)(object)this.object_1).Updateable(DeepCopy<charac_inven_expand>(backups_charac_inven_expand_0)).ExecuteCommandAsync();
+					await this.restoreGameDb.Updateable(DeepCopy<charac_inven_expand>(expandBackup)).ExecuteCommandAsync();
 				}
 				this.ShowWaitMessage("正在克隆账号仓库。。。");
-				// Account storage is written to the taiwan_cain database, not object_1, onto the
+				// Account storage is written to the taiwan_cain database, not restoreGameDb, onto the
 				// row of the backed-up account UID rather than by character number.
-				SqlSugarClient sqlSugarClient_0 = AppCore.NowSql.Db(GMTool.Models.DnfSql.Enums.Database.taiwan_cain, null, true);
-				var backups_account_cargo_0 = await ((SqlSugarClient)this.object_2).Queryable<Backups_account_cargo>().Where(a => a.FromId == NewdatA.FromId).FirstAsync();
-				if (backups_account_cargo_0 != null)
+				SqlSugarClient accountDb = AppCore.NowSql.Db(GMTool.Models.DnfSql.Enums.Database.taiwan_cain, null, true);
+				var cargoBackup = await this.restoreBackupDb.Queryable<Backups_account_cargo>().Where(a => a.FromId == backupData.FromId).FirstAsync();
+				if (cargoBackup != null)
 				{
-					await ((SqlSugarClient)(object)sqlSugarClient_0).Updateable(DeepCopy<account_cargo>(backups_account_cargo_0)).ExecuteCommandAsync();
+					await accountDb.Updateable(DeepCopy<account_cargo>(cargoBackup)).ExecuteCommandAsync();
 				}
 			}
 			return true;
@@ -115,40 +114,40 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 
 
         //-------------恢复背包数据到角色------------------
-        private async Task method_14(uint cid, int fromId)
+        private async Task RestoreInventoryAsync(uint cid, int fromId)
 		{
 			this.ShowWaitMessage("正在克隆背包数据。。。");
-			var backUps_Data_0 = await ((SqlSugarClient)(object)this.object_2).Queryable<BackUps_Data>().Where(a => a.FromId == fromId).FirstAsync();
-			var inventory_0 = await ((SqlSugarClient)(object)this.object_1).Queryable<Inventory>().Where(a => a.charac_no == cid).FirstAsync();
+			var backup = await this.restoreBackupDb.Queryable<BackUps_Data>().Where(a => a.FromId == fromId).FirstAsync();
+			var inventory = await this.restoreGameDb.Queryable<Inventory>().Where(a => a.charac_no == cid).FirstAsync();
 			
 			// Recorded before any checkbox is tested, so it is set even when nothing below is
 			// restored.
-			this.handle = (IntPtr)backUps_Data_0.FromId;
+			this.handle = (IntPtr)backup.FromId;
 
 			
 			// Inventory contents and capacity go together so the restored items fit the slot count
 			// they were saved with.
 			if (this.checkinventory.Checked)
 			{
-				inventory_0.inventory = backUps_Data_0.inventory;
-				inventory_0.inventory_capacity = backUps_Data_0.inventory_capacity;
+				inventory.inventory = backup.inventory;
+				inventory.inventory_capacity = backup.inventory_capacity;
 			}
 			if (this.checkequipslot.Checked)
 			{
-				inventory_0.equipslot = backUps_Data_0.equipslot;
+				inventory.equipslot = backup.equipslot;
 			}
 			if (this.checkCreEqu.Checked)
 			{
-				inventory_0.creature = backUps_Data_0.creature;
-				inventory_0.creature_flag = backUps_Data_0.creature_flag;
+				inventory.creature = backup.creature;
+				inventory.creature_flag = backup.creature_flag;
 			}
 			if (this.checkGold.Checked)
 			{
-				inventory_0.money = backUps_Data_0.money;
+				inventory.money = backup.money;
 			}
 			// The whole live row is written back, so unselected fields keep their current live
 			// values.
-			await ((SqlSugarClient)(object)this.object_1).Updateable(inventory_0).ExecuteCommandAsync();
+			await this.restoreGameDb.Updateable(inventory).ExecuteCommandAsync();
 		}
 		//-------------恢复背包数据到角色------------------
 

@@ -21,13 +21,13 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 		/// <summary>
 		/// Runs only when checkPostal is ticked, and always returns true.
 		/// </summary>
-		private async Task<bool> method_10(uint cid, int fromId)
+		private async Task<bool> RestorePostalAsync(uint cid, int fromId)
         {
             if (checkPostal.Checked)
 			{
 				ShowWaitMessage("正在克隆邮件....");
 				// Casting cid to int wraps values above int.MaxValue; 4294967295 becomes -1.
-				List<Backups_Postal> postals = await object_2.Queryable<Backups_Postal>().Where((Backups_Postal a) => a.FromId == fromId).ToListAsync();
+				List<Backups_Postal> postals = await restoreBackupDb.Queryable<Backups_Postal>().Where((Backups_Postal a) => a.FromId == fromId).ToListAsync();
 				// An empty backup list still passes this check, so the live rows below are still
 				// deleted.
 				if (postals != null)
@@ -35,30 +35,30 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 					// Live rows are deleted before the backup copies are inserted, so a restore
 					// replaces the mail instead of duplicating it. Letters are cleared here even
 					// if their backup is empty.
-					await object_1.Deleteable<PostalSend>().Where((PostalSend a) => a.receive_charac_no == (int)cid).ExecuteCommandAsync();
-					await object_1.Deleteable<Letter>().Where((Letter a) => a.charac_no == (int)cid).ExecuteCommandAsync();
-					await object_1.Insertable<PostalSend>(DeepCopy<List<PostalSend>>(postals)).ExecuteCommandAsync();
-					List<Backups_Letter> letters = await object_2.Queryable<Backups_Letter>().Where((Backups_Letter a) => a.FromId == fromId).ToListAsync();
+					await restoreGameDb.Deleteable<PostalSend>().Where((PostalSend a) => a.receive_charac_no == (int)cid).ExecuteCommandAsync();
+					await restoreGameDb.Deleteable<Letter>().Where((Letter a) => a.charac_no == (int)cid).ExecuteCommandAsync();
+					await restoreGameDb.Insertable<PostalSend>(DeepCopy<List<PostalSend>>(postals)).ExecuteCommandAsync();
+					List<Backups_Letter> letters = await restoreBackupDb.Queryable<Backups_Letter>().Where((Backups_Letter a) => a.FromId == fromId).ToListAsync();
 					if (letters != null)
 					{
-						await object_1.Insertable<Letter>(DeepCopy<List<Letter>>(letters)).ExecuteCommandAsync();
+						await restoreGameDb.Insertable<Letter>(DeepCopy<List<Letter>>(letters)).ExecuteCommandAsync();
 					}
 				}
 			}
 			return true;
         }
 		
-		private async Task<bool> method_11(uint cid, int fromId)
+		private async Task<bool> RestoreCreaturesAsync(uint cid, int fromId)
         {
             if (checkCre.Checked)
 			{
 				ShowWaitMessage("正在克隆宠物....");
-				List<Backups_creature_items> creatures = await object_2.Queryable<Backups_creature_items>().Where((Backups_creature_items a) => a.FromId == fromId).ToListAsync();
+				List<Backups_creature_items> creatures = await restoreBackupDb.Queryable<Backups_creature_items>().Where((Backups_creature_items a) => a.FromId == fromId).ToListAsync();
 				if (creatures != null)
 				{
 					// Same delete-then-insert order as the mail restore.
-					await object_1.Deleteable<Creature_Items>().Where((Creature_Items a) => a.charac_no == (int)cid).ExecuteCommandAsync();
-					await object_1.Insertable<Creature_Items>(DeepCopy<List<Creature_Items>>(creatures)).ExecuteCommandAsync();
+					await restoreGameDb.Deleteable<Creature_Items>().Where((Creature_Items a) => a.charac_no == (int)cid).ExecuteCommandAsync();
+					await restoreGameDb.Insertable<Creature_Items>(DeepCopy<List<Creature_Items>>(creatures)).ExecuteCommandAsync();
 				}
 			}
 			return true;

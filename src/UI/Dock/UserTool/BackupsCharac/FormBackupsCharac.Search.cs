@@ -23,12 +23,12 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 {
 	public partial class FormBackupsCharac : XtraForm
 	{
-		private void method_15()
+		private void ShowCharacList()
 		{
 			GridA.Grid.DataSource = characList;
 		}
 
-		private void method_16()
+		private void DisableBackup()
 		{
 			BtnBackups.Enabled = false;
 		}
@@ -80,13 +80,13 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 
 		private async void FormBackupsCharac_Load(object sender, EventArgs e)
 		{
-			// The tab control stays hidden behind the progress panel until method_1 finishes.
+			// The tab control stays hidden behind the progress panel until InitBackupTables finishes.
 			await Task.Run((Func<Task>)InitBackupTables);
 			progressPanel3.Visible = false;
 			xtraTabControl1.Visible = true;
 		}
 
-		private async void c_KeyDown(object sender, KeyEventArgs e)
+		private async void TextSearchA_KeyDown(object sender, KeyEventArgs e)
 		{
 			if (e.KeyCode == Keys.Return)
 			{
@@ -98,7 +98,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 			}
 		}
 
-		private async void c_ButtonClick(object sender, ButtonPressedEventArgs e)
+		private async void TextSearchA_ButtonClick(object sender, ButtonPressedEventArgs e)
 		{
 			GridA.Grid.DataSource = null;
 			AppCore.SetBusy(true);
@@ -135,7 +135,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 			}
 		}
 
-		private async void a(object sender, ButtonPressedEventArgs e)
+		private async void TextSearchB_ButtonClick(object sender, ButtonPressedEventArgs e)
 		{
 			Grid_B.Grid.DataSource = null;
 			AppCore.SetBusy(true);

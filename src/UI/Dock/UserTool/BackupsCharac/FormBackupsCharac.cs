@@ -27,19 +27,13 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 		internal List<CharacAllData> characList;
 
 		/// <summary>Game database (taiwan_cain_2nd) of the running clone.</summary>
-		private SqlSugarClient object_0;
+		private SqlSugarClient cloneDb;
 
 		/// <summary>Game database (taiwan_cain_2nd) of the running restore.</summary>
-		private SqlSugarClient object_1;
+		private SqlSugarClient restoreGameDb;
 
 		/// <summary>Backup database (gmtool_2021) of the running restore.</summary>
-		private SqlSugarClient object_2;
-
-		private object stateObject1;
-
-		private object stateObject2;
-
-		private object stateObject3;
+		private SqlSugarClient restoreBackupDb;
 
 		private IntPtr handle;
 
@@ -117,28 +111,26 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 
 		private BarButtonItem BarClearBackups;
 
-		private object barButtonItem1;
-
 		public FormBackupsCharac()
 		{
 			components = null;
 			InitializeComponent();
-			((ButtonEdit)TextSearchA).ButtonClick += c_ButtonClick;
-			((Control)TextSearchA).KeyDown += c_KeyDown;
-			((ButtonEdit)TextSearchB).ButtonClick += a;
-			((Control)TextSearchB).KeyDown += TextSearchB_KeyDown;
-			((Control)TextSearchC).KeyDown += TextSearchC_KeyDown;
-			((ButtonEdit)TextSearchC).ButtonClick += TextSearchC_ButtonClick;
-			((CharacGridEx)GridA).IsCharacBackups = true;
-			((CharacGridEx)Grid_B).IsCharacBackups = true;
-			((CharacGridEx)characGridEx3).IsCharacBackups = true;
+			TextSearchA.ButtonClick += TextSearchA_ButtonClick;
+			TextSearchA.KeyDown += TextSearchA_KeyDown;
+			TextSearchB.ButtonClick += TextSearchB_ButtonClick;
+			TextSearchB.KeyDown += TextSearchB_KeyDown;
+			TextSearchC.KeyDown += TextSearchC_KeyDown;
+			TextSearchC.ButtonClick += TextSearchC_ButtonClick;
+			GridA.IsCharacBackups = true;
+			Grid_B.IsCharacBackups = true;
+			characGridEx3.IsCharacBackups = true;
 		}
 
 		private Task InitBackupTables()
 		{
 			if (characList != null)
 			{
-				BeginInvoke(new MethodInvoker(method_15));
+				BeginInvoke(new MethodInvoker(ShowCharacList));
 			}
 			try
 			{
@@ -154,7 +146,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 			catch (Exception ex)
 			{
 				AppCore.ShowMsg("创建所需数据表时发生错误 这将导致GMTool无法进行角色备份 请尝试重启GMTool\r\n\r\nErr:" + ex.Message, true, null);
-				BeginInvoke(new MethodInvoker(method_16));
+				BeginInvoke(new MethodInvoker(DisableBackup));
 			}
 			return Task.FromResult(true);
 		}
@@ -189,7 +181,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 				val.DbMaintenance.TruncateTable("Backups_Letter");
 				val.DbMaintenance.TruncateTable("Backups_Postal");
 				val.DbMaintenance.TruncateTable("Backups_user_items");
-				((CharacGridEx)characGridEx3).Grid.DataSource = null;
+				characGridEx3.Grid.DataSource = null;
 				AppCore.ShowMsg("", false, null);
 			}
 			catch (Exception ex)
@@ -202,7 +194,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 		{
 			if (disposing && components != null)
 			{
-				((IDisposable)components).Dispose();
+				components.Dispose();
 			}
 			base.Dispose(disposing);
 		}
