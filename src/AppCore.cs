@@ -76,7 +76,7 @@ namespace GMTool
                 else
                 {
                     DockUser dockUser = MainForm.DockUser;
-                    result = ((dockUser != null) ? dockUser.characGridEx1.d(false) : null);
+                    result = ((dockUser != null) ? dockUser.characGridEx1.GetCheckedCharacs(false) : null);
                 }
                 return result;
             }

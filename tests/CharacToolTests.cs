@@ -87,7 +87,7 @@ namespace GMTool.Tests
 			Assert.Equal(10, Session.Scalar("SELECT pvp_grade FROM taiwan_cain.pvp_result WHERE charac_no = @p0", cid));
 			Assert.Equal(name + " PVP等级已修改为：_1段", UserTool.Status);
 			// with no character selected: the message, and the busy state is not left on
-			u.characGridEx1.method_1(null);
+			u.characGridEx1.SetData(null);
 			using (MessageBoxes boxes = new MessageBoxes())
 			{
 				UserTool.Run(() => grade.PerformClick());
@@ -182,7 +182,7 @@ namespace GMTool.Tests
 		public void CharacterActionsWithNoCharacterSelectedShowTheMessage()
 		{
 			UserToolsEx u = UserTool.Screen();
-			u.characGridEx1.method_1(null);
+			u.characGridEx1.SetData(null);
 			string[] items = { "BarCharacAttributes", "蓝拳天使", "缔造者", "无限负重", "BarClearTradingRestrictions", "BarAddPostalArrSendChardatas", "BarClearPostal", "BarAddToGuildMember" };
 			using (MessageBoxes boxes = new MessageBoxes())
 			{

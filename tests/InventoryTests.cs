@@ -30,7 +30,7 @@ namespace GMTool.Tests
 			Session.Login();
 			NewTools main = Ui.MainWindow();
 			Ui.Find<ButtonItem>(main, b => b.Text.Trim() == "账号管理").PerformClick();
-			main.DockUser.characGridEx1.method_1(new List<CharacAllData> { new CharacAllData { charac_no = cid, UID = cid, charac_name = "inv" } });
+			main.DockUser.characGridEx1.SetData(new List<CharacAllData> { new CharacAllData { charac_no = cid, UID = cid, charac_name = "inv" } });
 			main.DockUser.characGridEx1.View.FocusedRowHandle = 0;
 			InventoryEx inv = new InventoryEx { Dock = DockStyle.Fill };
 			main.Controls.Add(inv);

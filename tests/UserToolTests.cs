@@ -101,7 +101,7 @@ namespace GMTool.Tests
 		public void AccountSearchesListTheMatchingAccounts()
 		{
 			UserToolsEx u = UserTool.Screen();
-			u.characGridEx1.method_1(null);
+			u.characGridEx1.SetData(null);
 			string ip = "9." + DateTime.Now.Ticks % 100000000 + ".";
 			var a = UserTool.Make(ip + "1");
 			var b = UserTool.Make(ip + "2", regDaysAgo: 3);
@@ -187,7 +187,7 @@ namespace GMTool.Tests
 			Assert.Equal(u.gridUserEx1.CheckData.login_ip, Clipboard.GetText());
 			UserTool.Search(u, "BtnSearchCID", a.cid.ToString());
 			UserTool.Item(u, "BarCheckAllChar").PerformClick();
-			Assert.Equal(new[] { a.cid }, u.characGridEx1.d(false).Select(x => x.charac_no));
+			Assert.Equal(new[] { a.cid }, u.characGridEx1.GetCheckedCharacs(false).Select(x => x.charac_no));
 			UserTool.Item(u, "BarCoayCharacName").PerformClick();
 			Assert.Equal(a.name, Clipboard.GetText());
 		}
@@ -267,7 +267,7 @@ namespace GMTool.Tests
 		public void AccountPropertiesShowTheAccountAndSaveAChangedBalance()
 		{
 			UserToolsEx u = UserTool.Screen();
-			u.characGridEx1.method_1(null);
+			u.characGridEx1.SetData(null);
 			var a = UserTool.Make("10.33.2.1");
 			Session.Exec("INSERT INTO taiwan_billing.cash_cera (account, cera) VALUES (@p1, 100); INSERT INTO taiwan_billing.cash_cera_point (account, cera_point) VALUES (@p1, 5); INSERT INTO taiwan_login.gm_manifest (m_id, level) VALUES (@p0, 3); INSERT INTO taiwan_cain.account_cargo (m_id, money) VALUES (@p0, 50); INSERT INTO taiwan_login.churn_member_info (m_id, last_update_time) VALUES (@p0, 1700000000)", a.uid, a.uid.ToString());
 			UserTool.Search(u, "BtnSearchUser", a.acc);

@@ -202,7 +202,7 @@ namespace GMTool.UI.Dock.UserTool
 						}
 					case DelePostalStyle.选中角色邮件:
 						{
-							List<CharacAllData> characs = AppCore.MainForm.DockUser.characGridEx1.d(false);
+							List<CharacAllData> characs = AppCore.MainForm.DockUser.characGridEx1.GetCheckedCharacs(false);
 							foreach (CharacAllData charac in characs)
 							{
 								object characName = charac.charac_name;

@@ -70,7 +70,7 @@ namespace GMTool.UI.Dock.UserTool
         private async void BarAddPostalArrSendChardatas_ItemClick(object sender, ItemClickEventArgs e)
         {
             this.xtraTabControl1.SelectedTabPageIndex = 1;
-            var datas = this.characGridEx1.d(false);
+            var datas = this.characGridEx1.GetCheckedCharacs(false);
 
             if (datas.Count == 0)
             {
@@ -105,7 +105,7 @@ namespace GMTool.UI.Dock.UserTool
             #region 清空角色的所有邮件
             try
             {
-                var list = this.characGridEx1.d(false);//获取选中的角色数据
+                var list = this.characGridEx1.GetCheckedCharacs(false);//获取选中的角色数据
 
                 if (list.Count == 0)
                 {

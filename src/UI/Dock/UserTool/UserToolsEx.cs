@@ -427,7 +427,7 @@ namespace GMTool.UI.Dock.UserTool
 			FormBackupsCharac formBackupsCharac = new FormBackupsCharac
 			{
 				StartPosition = FormStartPosition.CenterParent,
-				characList = characGridEx1.d(isEnable_0: false)
+				characList = characGridEx1.GetCheckedCharacs(skipDeleted: false)
 			};
 			formBackupsCharac.ShowDialog();
 		}

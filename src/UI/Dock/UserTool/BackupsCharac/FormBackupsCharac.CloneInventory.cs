@@ -43,7 +43,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 
         private async void BtnBackups_Click(object sender, EventArgs e)
         {
-            List<CharacAllData> list = this.Grid_B.d(false);
+            List<CharacAllData> list = this.Grid_B.GetCheckedCharacs(false);
             if (list.Count == 0)
             {
                 AppCore.ShowMsg("", true, null);

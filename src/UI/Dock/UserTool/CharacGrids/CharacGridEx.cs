@@ -11,7 +11,7 @@ namespace GMTool.UI.Dock.UserTool.CharacGrids
 	/// <summary>
 	/// The character list of the account screen (and of the clone/backup form): rows of <see cref="CharacAllData"/>
 	/// with a check column; in backup mode (<see cref="IsCharacBackups"/>) it also shows <see cref="BackUps_Data"/> rows.
-	/// The focused row is <see cref="CheckData"/>, the checked rows are <see cref="d"/>.
+	/// The focused row is <see cref="CheckData"/>, the checked rows are <see cref="GetCheckedCharacs"/>.
 	/// </summary>
 	public class CharacGridEx : GridEx
 	{
@@ -67,29 +67,29 @@ namespace GMTool.UI.Dock.UserTool.CharacGrids
 			get { return View.GetFocusedRow() as BackUps_Data; }
 		}
 
-		/// <summary>The bound list itself (rows added to it show after <see cref="e"/>); a new empty list when none is bound.</summary>
+		/// <summary>The bound list itself (rows added to it show after <see cref="RefreshGrid"/>); a new empty list when none is bound.</summary>
 		internal List<CharacAllData> AllDatas
 		{
 			get { return GetAllDatas<CharacAllData>(); }
 		}
 
-		/// <summary>The checked characters; with <paramref name="isEnable_0"/> only those not deleted.</summary>
-		internal List<CharacAllData> d(bool isEnable_0)
+		/// <summary>The checked characters; with <paramref name="skipDeleted"/> only those not deleted.</summary>
+		internal List<CharacAllData> GetCheckedCharacs(bool skipDeleted)
 		{
 			List<CharacAllData> list = GetCheckedDatas<CharacAllData>();
-			if (isEnable_0)
+			if (skipDeleted)
 				list.RemoveAll(a => a.delete_flag);
 			return list;
 		}
 
 		/// <summary>Binds the list (null clears the grid).</summary>
-		internal void method_1(List<CharacAllData> datas)
+		internal void SetData(List<CharacAllData> datas)
 		{
 			SetDatas(datas);
 		}
 
 		/// <summary>Repaints the rows after the bound list changed.</summary>
-		public void e()
+		public void RefreshGrid()
 		{
 			RefDatas();
 		}

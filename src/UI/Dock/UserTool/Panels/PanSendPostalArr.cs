@@ -135,7 +135,7 @@ namespace GMTool.UI.Dock.UserTool.Panels
             if (temp.Count == 0)
             {
                 //直接添加
-                this.GridCharac.method_1(addDatas);
+                this.GridCharac.SetData(addDatas);
                 lastCountInt = addDatas.Count;
                 allCountInt = addDatas.Count;
                 //增加记录数量
@@ -187,7 +187,7 @@ namespace GMTool.UI.Dock.UserTool.Panels
                         }
                     }
                 }
-                GridCharac.e();
+                GridCharac.RefreshGrid();
             }
             //输出信息
             var msg = string.Format("批量邮件 本次共添加角色：{0}人", lastCountInt);
@@ -256,7 +256,7 @@ namespace GMTool.UI.Dock.UserTool.Panels
         private async void BarAddCharacs_ItemClick(object sender, ItemClickEventArgs e)
         {
             //获取角色列表
-            var datas = AppCore.MainForm.DockUser.characGridEx1.d(false);
+            var datas = AppCore.MainForm.DockUser.characGridEx1.GetCheckedCharacs(false);
             if (datas.Count == 0)
             {
                 AppCore.ShowMsg("", true, null);
@@ -390,10 +390,10 @@ namespace GMTool.UI.Dock.UserTool.Panels
                 switch (CharStyle)
                 {
                     case ArrPostalCharStyle.欲发送角色:
-                        list3 = GridCharac.d(false);
+                        list3 = GridCharac.GetCheckedCharacs(false);
                         break;
                     case ArrPostalCharStyle.角色列表选中角色:
-                        list3 = AppCore.MainForm.DockUser.characGridEx1.d(false);
+                        list3 = AppCore.MainForm.DockUser.characGridEx1.GetCheckedCharacs(false);
                         break;
                     case ArrPostalCharStyle.在线角色:
                         SetCaption("正在获取在线角色.....");
@@ -526,7 +526,7 @@ namespace GMTool.UI.Dock.UserTool.Panels
         /// <param name="e"></param>
         private void BarClearChar_ItemClick(object sender, ItemClickEventArgs e)
         {
-            GridCharac.method_1(null);
+            GridCharac.SetData(null);
             addedCharacNos.Clear();
         }
 
