@@ -6,35 +6,29 @@ using GMTool.Common;
 
 namespace GMTool.UI.Dock.UserTool
 {
-	// Token: 0x02000170 RID: 368
 	public class FormUpdatePassword : XtraForm
 	{
-		// Token: 0x06000ACE RID: 2766 RVA: 0x00018963 File Offset: 0x00016B63
 		public FormUpdatePassword()
 		{
 			this.InitializeComponent();
 			this.Load += this.FormUpdatePassword_Load;
 		}
 
-		// Token: 0x06000ACF RID: 2767 RVA: 0x000C5E94 File Offset: 0x000C4094
 		private void FormUpdatePassword_Load(object sender, EventArgs e)
 		{
 			this.textEdit1.Text = Models.DnfSql.GMTool_2021.CdkModel.GetRandomString(10, true, true, true, true, null);
 		}
 
-		// Token: 0x06000AD0 RID: 2768 RVA: 0x00005B3F File Offset: 0x00003D3F
 		private void simpleButton3_Click(object sender, EventArgs e)
 		{
 			base.Close();
 		}
 
-		// Token: 0x06000AD1 RID: 2769 RVA: 0x000C5EF4 File Offset: 0x000C40F4
 		private void simpleButton1_Click(object sender, EventArgs e)
 		{
 			this.textEdit1.Text = Models.DnfSql.GMTool_2021.CdkModel.GetRandomString(10, true, true, true, true, null);
 		}
 
-		// Token: 0x06000AD2 RID: 2770 RVA: 0x000C5F54 File Offset: 0x000C4154
 		private void simpleButton2_Click(object sender, EventArgs e)
 		{
 			if (string.IsNullOrEmpty(this.textEdit1.Text))
@@ -42,7 +36,7 @@ namespace GMTool.UI.Dock.UserTool
 				AppCore.ShowMsg("", true, this);
 				return;
 			}
-			this.string_0 = this.textEdit1.Text;
+			this.NewPassword = this.textEdit1.Text;
 			base.DialogResult = DialogResult.OK;
 		}
 
@@ -55,7 +49,6 @@ namespace GMTool.UI.Dock.UserTool
 			base.Dispose(disposing);
 		}
 
-		// Token: 0x06000AD4 RID: 2772 RVA: 0x00007924 File Offset: 0x00005B24
 		private void InitializeComponent()
 		{
 			this.labelControl1 = new LabelControl();
@@ -108,25 +101,18 @@ namespace GMTool.UI.Dock.UserTool
 			base.PerformLayout();
 		}
 
-		// Token: 0x0400080E RID: 2062
-		internal string string_0;
+		internal string NewPassword;
 
-		// Token: 0x0400080F RID: 2063
 		private LabelControl labelControl1;
 
-		// Token: 0x04000810 RID: 2064
 		private TextEdit textEdit1;
 
-		// Token: 0x04000811 RID: 2065
 		private SimpleButton simpleButton1;
 
-		// Token: 0x04000812 RID: 2066
 		private SimpleButton simpleButton2;
 
-		// Token: 0x04000813 RID: 2067
 		private SimpleButton simpleButton3;
 
-		// Token: 0x04000814 RID: 2068
 		private IContainer components = null;
 	}
 }

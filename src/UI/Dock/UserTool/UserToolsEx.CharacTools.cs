@@ -156,12 +156,12 @@ namespace GMTool.UI.Dock.UserTool
 
             if (showFrom.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                var pwdMd5 = StrHelper.GetMD5(showFrom.string_0);
+                var pwdMd5 = StrHelper.GetMD5(showFrom.NewPassword);
 
                 var SqlDB = AppCore.NowSql.Db(Database.d_taiwan);
                 DnfCommon dnf = new DnfCommon(SqlDB);
 
-                var result = await dnf.method_1(userData.UID, showFrom.string_0);
+                var result = await dnf.method_1(userData.UID, showFrom.NewPassword);
 
                 string codeMsg = result;
 
