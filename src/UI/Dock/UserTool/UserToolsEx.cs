@@ -43,10 +43,9 @@ namespace GMTool.UI.Dock.UserTool
 			var enums = EnumberHelper.EnumToList<CharacExplainSS.PvpGrade>();
 			foreach (var item in enums)
 			{
-				BarButtonItem barButtonItem = new BarButtonItem();
-				barButtonItem.Caption = item.EnumName;
-				barButtonItem.Tag = item.EnumValue;
-				BarButtonItem btn = barButtonItem;
+				BarButtonItem btn = new BarButtonItem();
+				btn.Caption = item.EnumName;
+				btn.Tag = item.EnumValue;
 				BarConvertPVPGrade.AddItem(btn);
 				btn.ItemClick += BarPVPGrade_ItemClick;
 			}
@@ -79,9 +78,7 @@ namespace GMTool.UI.Dock.UserTool
 			{
 				if (e.KeyChar == '\r')
 				{
-					SearchUserType defautSearchUserType = AppCore.CurrentGameData.GmtoolSet.DefautSearchUserType;
-					SearchUserType searchUserType = defautSearchUserType;
-					switch (searchUserType)
+					switch (AppCore.CurrentGameData.GmtoolSet.DefautSearchUserType)
 					{
 						case SearchUserType.账号:
 							BtnSearchUser_Click(null, null);
@@ -126,11 +123,8 @@ namespace GMTool.UI.Dock.UserTool
 		private void xtraTabControl1_SelectedPageChanged(object sender, TabPageChangedEventArgs e)
 		{
 			AppCore.SetBusy();
-			XtraTabNames xtraTabNames_ = (XtraTabNames)Enum.Parse(typeof(XtraTabNames), e.Page.Text);
-			XtraTabNames xtraTabNames2 = xtraTabNames_;
-
-			XtraTabNames xtraTabNames3 = xtraTabNames2;
-			switch (xtraTabNames3)
+			XtraTabNames tabName = (XtraTabNames)Enum.Parse(typeof(XtraTabNames), e.Page.Text);
+			switch (tabName)
 			{
 				case XtraTabNames.发送邮件:
 					if (PanSendPostal == null)
@@ -294,23 +288,23 @@ namespace GMTool.UI.Dock.UserTool
 
 		private void CopyUserData(object type)
 		{
-			SearchUserData searchUserData_ = gridUserEx1.CheckData;
-			if (searchUserData_ != null)
+			SearchUserData userData = gridUserEx1.CheckData;
+			if (userData != null)
 			{
 				try
 				{
 					string a = (string)type;
 					if (a == "账号")
 					{
-						StrHelper.smethod_0(searchUserData_.accountname);
+						StrHelper.smethod_0(userData.accountname);
 					}
 					else if (a == "UID")
 					{
-						StrHelper.smethod_0(searchUserData_.UID.ToString());
+						StrHelper.smethod_0(userData.UID.ToString());
 					}
 					else if (a == "IP")
 					{
-						StrHelper.smethod_0(searchUserData_.login_ip);
+						StrHelper.smethod_0(userData.login_ip);
 					}
 				}
 				catch (Exception ex)
@@ -332,8 +326,8 @@ namespace GMTool.UI.Dock.UserTool
 
 		private void BarLookPwd_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			SearchUserData searchUserData_ = gridUserEx1.CheckData;
-			if (searchUserData_ == null)
+			SearchUserData userData = gridUserEx1.CheckData;
+			if (userData == null)
 			{
 				AppCore.ShowMsg("", true);
 				return;
@@ -342,8 +336,8 @@ namespace GMTool.UI.Dock.UserTool
 			{
 				using (SqlSugarClient sqlSugarClient = AppCore.NowSql.Db(Database.d_taiwan))
 				{
-					string password = sqlSugarClient.Queryable<Models.DnfSql.d_taiwan.accounts>().Where(it => it.UID == searchUserData_.UID).First().password;
-					AppCore.ShowStatus("账号：" + searchUserData_.accountname + " 密码：" + password, false);
+					string password = sqlSugarClient.Queryable<Models.DnfSql.d_taiwan.accounts>().Where(it => it.UID == userData.UID).First().password;
+					AppCore.ShowStatus("账号：" + userData.accountname + " 密码：" + password, false);
 				}
 			}
 			catch (Exception ex)
@@ -354,13 +348,13 @@ namespace GMTool.UI.Dock.UserTool
 
 		private void BarUserAttributes_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			SearchUserData uSearchUserData_ = gridUserEx1.CheckData;
-			if (uSearchUserData_ != null)
+			SearchUserData userData = gridUserEx1.CheckData;
+			if (userData != null)
 			{
 				FormUserAttributes formUserAttributes = new FormUserAttributes
 				{
 					StartPosition = FormStartPosition.CenterParent,
-					UserData = uSearchUserData_
+					UserData = userData
 				};
 				formUserAttributes.ShowDialog();
 			}
@@ -375,8 +369,8 @@ namespace GMTool.UI.Dock.UserTool
 		{
 			try
 			{
-				CharacAllData characAllData_ = characGridEx1.CheckData;
-				if (characAllData_ == null)
+				CharacAllData characData = characGridEx1.CheckData;
+				if (characData == null)
 				{
 					return;
 				}
@@ -388,17 +382,17 @@ namespace GMTool.UI.Dock.UserTool
 					{
 						if (a == "CID")
 						{
-							StrHelper.smethod_0(characAllData_.charac_no.ToString());
+							StrHelper.smethod_0(characData.charac_no.ToString());
 						}
 					}
 					else
 					{
-						StrHelper.smethod_0(characAllData_.UID.ToString());
+						StrHelper.smethod_0(characData.UID.ToString());
 					}
 				}
 				else
 				{
-					StrHelper.smethod_0(characAllData_.charac_name);
+					StrHelper.smethod_0(characData.charac_name);
 				}
 			}
 			catch (Exception ex)
@@ -435,8 +429,8 @@ namespace GMTool.UI.Dock.UserTool
 		private void BarPVPGrade_ItemClick(object sender, ItemClickEventArgs e)
 		{
 			int num = e.Item.Tag.ObjToInt();
-			CharacAllData characAllData_ = characGridEx1.CheckData;
-			if (characAllData_ == null)
+			CharacAllData characData = characGridEx1.CheckData;
+			if (characData == null)
 			{
 				AppCore.ShowMsg("", true);
 				return;
@@ -447,9 +441,9 @@ namespace GMTool.UI.Dock.UserTool
 				using (SqlSugarClient sqlSugarClient = AppCore.NowSql.Db(Database.taiwan_cain))
 				{
 					string sql = "Update taiwan_cain.pvp_result SET pvp_grade = @pvpGrade where charac_no = @characNo";
-					if (sqlSugarClient.Ado.ExecuteCommand(sql, new SugarParameter("@pvpGrade", num), new SugarParameter("@characNo", characAllData_.charac_no)) > 0)
+					if (sqlSugarClient.Ado.ExecuteCommand(sql, new SugarParameter("@pvpGrade", num), new SugarParameter("@characNo", characData.charac_no)) > 0)
 					{
-						AppCore.ShowStatus($"{characAllData_.charac_name} PVP等级已修改为：{(CharacExplainSS.PvpGrade)num}", false);
+						AppCore.ShowStatus($"{characData.charac_name} PVP等级已修改为：{(CharacExplainSS.PvpGrade)num}", false);
 					}
 					else
 					{
@@ -471,8 +465,8 @@ namespace GMTool.UI.Dock.UserTool
 
 		private void BarCharacAttributes_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			CharacAllData characAllData_ = characGridEx1.CheckData;
-			if (characAllData_ == null)
+			CharacAllData characData = characGridEx1.CheckData;
+			if (characData == null)
 			{
 				AppCore.ShowMsg("", true);
 				return;
@@ -480,7 +474,7 @@ namespace GMTool.UI.Dock.UserTool
 			FormCharacAttributes formCharacAttributes = new FormCharacAttributes
 			{
 				StartPosition = FormStartPosition.CenterParent,
-				characAllData_0 = characAllData_
+				CharacData = characData
 			};
 			formCharacAttributes.ShowDialog();
 		}

@@ -37,7 +37,7 @@ namespace GMTool.UI.Dock.UserTool.CharacAttributes
                 //总字段
                 string q = charac_info + charac_members + guild_member + fatigue_a + pvp_result + inventory + skill;
                 //查询条件
-                string w = string.Format("where A.charac_no = {0}", characAllData_0.charac_no);
+                string w = string.Format("where A.charac_no = {0}", CharacData.charac_no);
                 //总语句
                 string s = ("select "
                     + q + " from "
@@ -59,8 +59,8 @@ namespace GMTool.UI.Dock.UserTool.CharacAttributes
                 //创建一个实体类
                 var CS = new CharacExplainSS()
                 {
-                    角色名 = characAllData_0.charac_name,
-                    CID = characAllData_0.charac_no.ToString(),
+                    角色名 = CharacData.charac_name,
+                    CID = CharacData.charac_no.ToString(),
                 };
                 #region
                 if (coder.Read())

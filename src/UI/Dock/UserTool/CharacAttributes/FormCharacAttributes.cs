@@ -14,7 +14,7 @@ namespace GMTool.UI.Dock.UserTool.CharacAttributes
 {
     public partial class FormCharacAttributes : DevExpress.XtraEditors.XtraForm
     {
-        internal CharacAllData characAllData_0;
+        internal CharacAllData CharacData;
         private readonly DevExpress.XtraVerticalGrid.PropertyGridControl propertyGridControl;
         public FormCharacAttributes()
         {
@@ -254,10 +254,8 @@ namespace GMTool.UI.Dock.UserTool.CharacAttributes
         private async void BarSave_Click(object sender, EventArgs e)
         {
             this.progressPanel1.Visible = true;
-            bool flag = await Task.Run(this.ChangeInformation);
-
-            bool flag2 = flag;
-            if (flag2)
+            bool saved = await Task.Run(this.ChangeInformation);
+            if (saved)
             {
                 base.Close();
             }
