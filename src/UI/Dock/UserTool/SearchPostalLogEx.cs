@@ -75,7 +75,7 @@ namespace GMTool.UI.Dock.UserTool
 		}
 		private void ComDelPostalStyle_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (this.ComDelPostalStyle.SelectedIndex == 2)
+			if (this.ComDelPostalStyle.SelectedIndex == (int)DelePostalStyle.指定代码邮件)
 			{
 				this.textPostalItemIDDel.Visible = true;
 				this.BtnDelPostals.Left = this.textPostalItemIDDel.Left + this.textPostalItemIDDel.Width + 5;
@@ -467,8 +467,7 @@ namespace GMTool.UI.Dock.UserTool
 		}
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}

@@ -51,8 +51,7 @@ namespace GMTool.UI.Dock.UserTool
 				{
 
 					int result = await dnfCommon.MuteAccounts(uids, true);
-					int num = result;
-					if (num != -1)
+					if (result != -1)
 					{
 						foreach (SearchUserData searchUserData2 in searchUserDatas)
 						{
@@ -90,8 +89,7 @@ namespace GMTool.UI.Dock.UserTool
 				{
 
 					int result = await dnfCommon.UnmuteAccounts(uids);
-					int num = result;
-					if (num != -1)
+					if (result != -1)
 					{
 						foreach (SearchUserData searchUserData2 in searchUserDatas)
 						{

@@ -171,9 +171,7 @@ namespace GMTool.UI.Dock.UserTool
 
         private byte IsSearchKeyWordMatch(object log)
         {
-            byte Result;
-            Result = (byte)(((SearchUserKeyWordLog)log).KeyWord == ((Control)TextSearchUser).Text ? 1 : 0);
-            return Result;
+            return (byte)(((SearchUserKeyWordLog)log).KeyWord == TextSearchUser.Text ? 1 : 0);
         }
     }
 }

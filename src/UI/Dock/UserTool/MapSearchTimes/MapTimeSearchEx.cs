@@ -157,8 +157,7 @@ namespace GMTool.UI.Dock.UserTool.MapSearchTimes
 			SetBusy(1);
 			await Task.Run(delegate
 			{
-				Task task = LoadMapTimesAsync(sql);
-				return task;
+				return LoadMapTimesAsync(sql);
 			});
 			SetBusy(0);
 		}
@@ -183,8 +182,7 @@ namespace GMTool.UI.Dock.UserTool.MapSearchTimes
 			SetBusy(1);
 			await Task.Run(delegate
 			{
-				Task task = LoadMapTimesAsync(sql);
-				return task;
+				return LoadMapTimesAsync(sql);
 			});
 			SetBusy(0);
 		}
@@ -195,11 +193,10 @@ namespace GMTool.UI.Dock.UserTool.MapSearchTimes
 			try
 			{
 				SqlSugarClient sqlClient = AppCore.NowSql.Db(Database.d_taiwan, null);
-				List<MapData> queryResult = await sqlClient.Ado.SqlQueryAsync<MapData>((string)sql);
-				List<MapData> rows = queryResult;
+				List<MapData> rows = await sqlClient.Ado.SqlQueryAsync<MapData>((string)sql);
 				foreach (MapData row in rows)
 				{
-					List<MapData> rowMaps = row.Docum();
+					List<MapData> rowMaps = row.SplitByMap();
 					foreach (MapData map in rowMaps)
 					{
 						if (mapDatas.ContainsKey(map.MapID))

@@ -77,7 +77,7 @@ namespace GMTool.UI.Dock.UserTool.SearchPostalLog
 
         private void OnSearchCompleted()
         {
-            ((Control)this.searchPostalLogEx1).Enabled = true;
+            this.searchPostalLogEx1.Enabled = true;
 
             ((Control)this.progressPanel1).Visible = false;
         }

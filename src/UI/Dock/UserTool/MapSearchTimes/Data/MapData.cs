@@ -8,7 +8,7 @@ namespace GMTool.UI.Dock.UserTool.MapSearchTimes.Data
 {
 	/// <summary>
 	/// A row of the clear-time query: taiwan_cain.charac_option.best_clear_time with the character and its account.
-	/// <see cref="Docum"/> turns it into one row per dungeon that matches <see cref="MapTimeSearchEx.Cmd"/>.
+	/// <see cref="SplitByMap"/> turns it into one row per dungeon that matches <see cref="MapTimeSearchEx.Cmd"/>.
 	/// best_clear_time is, like the game's other blobs, a 4-byte length and a zlib stream; inflated it is one
 	/// 24-byte record per dungeon: the dungeon id, then the best clear times in seconds of 普通级, 冒险级, 王者级,
 	/// 地狱级, 英雄级 (the order of <see cref="MapGrid"/>), each a little-endian int, 0 where not cleared.
@@ -41,7 +41,7 @@ namespace GMTool.UI.Dock.UserTool.MapSearchTimes.Data
 
 		public int UID { get; set; }
 
-		/// <summary>The dungeon of this row (set by <see cref="Docum"/>).</summary>
+		/// <summary>The dungeon of this row (set by <see cref="SplitByMap"/>).</summary>
 		public int MapID { get; set; }
 
 		public Image Img => UI.Res.GetCharacJobImg(job, false);
@@ -69,7 +69,7 @@ namespace GMTool.UI.Dock.UserTool.MapSearchTimes.Data
 		/// One row per dungeon of best_clear_time whose id is the searched one (any when -1) and whose time at the
 		/// searched difficulty (at any difficulty for 所有难度) is within the searched seconds.
 		/// </summary>
-		public List<MapData> Docum()
+		public List<MapData> SplitByMap()
 		{
 			List<MapData> list = new List<MapData>();
 			if (best_clear_time == null || best_clear_time.Length <= 4)
