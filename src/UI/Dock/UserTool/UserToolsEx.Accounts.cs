@@ -22,12 +22,12 @@ namespace GMTool.UI.Dock.UserTool
 
 		private async void BtnSearchToDayRegUsers_Click(object sender, EventArgs e)
 		{
-			await this.SearCharac(SearchUserType.注册日期, string.Format("{0:yyyy-MM-dd} 00:00:00", DateTime.Now), "今日注册用户：{0}人");
+			await this.SearchUsers(SearchUserType.注册日期, string.Format("{0:yyyy-MM-dd} 00:00:00", DateTime.Now), "今日注册用户：{0}人");
 		}
 
 		private async void BtnSearchReg7Day_Click(object sender, EventArgs e)
 		{
-			await this.SearCharac(SearchUserType.注册日期, string.Format("{0:yyyy-MM-dd} 00:00:00", DateTime.Now.AddDays(-7.0)), "最近七天注册用户：{0}人");
+			await this.SearchUsers(SearchUserType.注册日期, string.Format("{0:yyyy-MM-dd} 00:00:00", DateTime.Now.AddDays(-7.0)), "最近七天注册用户：{0}人");
 		}
 
 		private async void BarPunUser_ItemClick(object sender, ItemClickEventArgs e)

@@ -69,7 +69,7 @@ namespace GMTool.UI.Dock.UserTool
         /// <param name="e"></param>
         async void BtnSearchUser_Click(object sender, EventArgs e)
         {
-            await this.SearCharac(SearchUserType.账号);
+            await this.SearchUsers(SearchUserType.账号);
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace GMTool.UI.Dock.UserTool
         /// <param name="e"></param>
         async void BtnSearchUID_Click(object sender, EventArgs e)
         {
-            await this.SearCharac(SearchUserType.UID);
+            await this.SearchUsers(SearchUserType.UID);
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace GMTool.UI.Dock.UserTool
         /// <param name="e"></param>
         async void BtnSearchLoginUser_Click(object sender, EventArgs e)
         {
-            await this.SearCharac(SearchUserType.在线用户,null,"当前在线用户：{0}人");
+            await this.SearchUsers(SearchUserType.在线用户,null,"当前在线用户：{0}人");
         }
 
         /// <summary>
@@ -99,7 +99,7 @@ namespace GMTool.UI.Dock.UserTool
         /// <param name="e"></param>
         async void BtnSearchIP_Click(object sender, EventArgs e)
         {
-            await this.SearCharac(SearchUserType.IP);
+            await this.SearchUsers(SearchUserType.IP);
         }
 
         /// <summary>
@@ -108,7 +108,7 @@ namespace GMTool.UI.Dock.UserTool
         /// <param name="searType">查询方式</param>
         /// <param name="keyWord">查询关键字</param>
         /// <param name="echoText">查询结束后响应的文字</param>
-        internal async Task SearCharac(SearchUserType searType, string keyWord = null, string echoText = null)
+        internal async Task SearchUsers(SearchUserType searType, string keyWord = null, string echoText = null)
         {
             keyWord = keyWord == null ? this.TextSearchUser.Text : keyWord;
             this.gridUserEx1.SetData(null);

@@ -33,8 +33,7 @@ namespace GMTool.UI.Dock.UserTool
 				SqlSugarClient SqlSugarClient = AppCore.NowSql.Db(Database.taiwan_cain, null, true);
 				string text = string.Empty;
 				int num = 0;
-				string text2 = e.Link.Caption;
-				switch (text2)
+				switch (e.Link.Caption)
 				{
 					case "无限负重":
 						text = "UPDATE taiwan_cain.charac_info set inven_weight=99999999 where charac_no=@charac_no";

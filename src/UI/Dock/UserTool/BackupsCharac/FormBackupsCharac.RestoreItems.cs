@@ -122,7 +122,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 			
 			// Recorded before any checkbox is tested, so it is set even when nothing below is
 			// restored.
-			this.handle = (IntPtr)backup.FromId;
+			this.restoredFromId = (IntPtr)backup.FromId;
 
 			
 			// Inventory contents and capacity go together so the restored items fit the slot count

@@ -71,9 +71,9 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 				});
 				return true;
 			}
-			catch (Exception exception_)
+			catch (Exception ex)
 			{
-				AppCore.ShowMsg(exception_.Message, true, null);
+				AppCore.ShowMsg(ex.Message, true, null);
 				return false;
 			}
 		}
@@ -118,9 +118,9 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 					GridA.Grid.DataSource = charDatas;
 				});
 			}
-			catch (Exception exception_)
+			catch (Exception ex)
 			{
-				AppCore.ShowMsg(exception_.Message, true, null);
+				AppCore.ShowMsg(ex.Message, true, null);
 			}
 		}
 
@@ -153,9 +153,9 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 					Grid_B.Grid.DataSource = charDatas;
 				});
 			}
-			catch (Exception exception_)
+			catch (Exception ex)
 			{
-				AppCore.ShowMsg(exception_.Message, true, null);
+				AppCore.ShowMsg(ex.Message, true, null);
 			}
 		}
 	}

@@ -35,7 +35,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 		/// <summary>Backup database (gmtool_2021) of the running restore.</summary>
 		private SqlSugarClient restoreBackupDb;
 
-		private IntPtr handle;
+		private IntPtr restoredFromId;
 
 		private System.ComponentModel.IContainer components;
 
