@@ -293,16 +293,16 @@ namespace GMTool.UI.Dock.UserTool
 			{
 				try
 				{
-					string a = (string)type;
-					if (a == "账号")
+					string kind = (string)type;
+					if (kind == "账号")
 					{
 						StrHelper.smethod_0(userData.accountname);
 					}
-					else if (a == "UID")
+					else if (kind == "UID")
 					{
 						StrHelper.smethod_0(userData.UID.ToString());
 					}
-					else if (a == "IP")
+					else if (kind == "IP")
 					{
 						StrHelper.smethod_0(userData.login_ip);
 					}
@@ -375,12 +375,12 @@ namespace GMTool.UI.Dock.UserTool
 					return;
 				}
 
-				string a = (string)type;
-				if (!(a == "角色名"))
+				string kind = (string)type;
+				if (!(kind == "角色名"))
 				{
-					if (!(a == "UID"))
+					if (!(kind == "UID"))
 					{
-						if (a == "CID")
+						if (kind == "CID")
 						{
 							StrHelper.smethod_0(characData.charac_no.ToString());
 						}
