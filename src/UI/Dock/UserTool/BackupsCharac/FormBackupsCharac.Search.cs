@@ -23,12 +23,12 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 {
 	public partial class FormBackupsCharac : XtraForm
 	{
-		private void method_15()
+		private void ShowCharacList()
 		{
 			GridA.Grid.DataSource = characList;
 		}
 
-		private void method_16()
+		private void DisableBackup()
 		{
 			BtnBackups.Enabled = false;
 		}
@@ -71,22 +71,22 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 				});
 				return true;
 			}
-			catch (Exception exception_)
+			catch (Exception ex)
 			{
-				AppCore.ShowMsg(exception_.Message, true, null);
+				AppCore.ShowMsg(ex.Message, true, null);
 				return false;
 			}
 		}
 
 		private async void FormBackupsCharac_Load(object sender, EventArgs e)
 		{
-			// The tab control stays hidden behind the progress panel until method_1 finishes.
+			// The tab control stays hidden behind the progress panel until InitBackupTables finishes.
 			await Task.Run((Func<Task>)InitBackupTables);
 			progressPanel3.Visible = false;
 			xtraTabControl1.Visible = true;
 		}
 
-		private async void c_KeyDown(object sender, KeyEventArgs e)
+		private async void TextSearchA_KeyDown(object sender, KeyEventArgs e)
 		{
 			if (e.KeyCode == Keys.Return)
 			{
@@ -98,7 +98,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 			}
 		}
 
-		private async void c_ButtonClick(object sender, ButtonPressedEventArgs e)
+		private async void TextSearchA_ButtonClick(object sender, ButtonPressedEventArgs e)
 		{
 			GridA.Grid.DataSource = null;
 			AppCore.SetBusy(true);
@@ -118,9 +118,9 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 					GridA.Grid.DataSource = charDatas;
 				});
 			}
-			catch (Exception exception_)
+			catch (Exception ex)
 			{
-				AppCore.ShowMsg(exception_.Message, true, null);
+				AppCore.ShowMsg(ex.Message, true, null);
 			}
 		}
 
@@ -135,7 +135,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 			}
 		}
 
-		private async void a(object sender, ButtonPressedEventArgs e)
+		private async void TextSearchB_ButtonClick(object sender, ButtonPressedEventArgs e)
 		{
 			Grid_B.Grid.DataSource = null;
 			AppCore.SetBusy(true);
@@ -153,9 +153,9 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 					Grid_B.Grid.DataSource = charDatas;
 				});
 			}
-			catch (Exception exception_)
+			catch (Exception ex)
 			{
-				AppCore.ShowMsg(exception_.Message, true, null);
+				AppCore.ShowMsg(ex.Message, true, null);
 			}
 		}
 	}

@@ -70,7 +70,7 @@ namespace GMTool.UI.Dock.UserTool
         private async void BarAddPostalArrSendChardatas_ItemClick(object sender, ItemClickEventArgs e)
         {
             this.xtraTabControl1.SelectedTabPageIndex = 1;
-            var datas = this.characGridEx1.d(false);
+            var datas = this.characGridEx1.GetCheckedCharacs(false);
 
             if (datas.Count == 0)
             {
@@ -105,7 +105,7 @@ namespace GMTool.UI.Dock.UserTool
             #region 清空角色的所有邮件
             try
             {
-                var list = this.characGridEx1.d(false);//获取选中的角色数据
+                var list = this.characGridEx1.GetCheckedCharacs(false);//获取选中的角色数据
 
                 if (list.Count == 0)
                 {
@@ -156,12 +156,12 @@ namespace GMTool.UI.Dock.UserTool
 
             if (showFrom.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                var pwdMd5 = StrHelper.GetMD5(showFrom.string_0);
+                var pwdMd5 = StrHelper.GetMD5(showFrom.NewPassword);
 
                 var SqlDB = AppCore.NowSql.Db(Database.d_taiwan);
                 DnfCommon dnf = new DnfCommon(SqlDB);
 
-                var result = await dnf.method_1(userData.UID, showFrom.string_0);
+                var result = await dnf.method_1(userData.UID, showFrom.NewPassword);
 
                 string codeMsg = result;
 
