@@ -12,28 +12,28 @@ namespace GMTool.UI.Dock.SearchServerItems
 	/// </summary>
 	internal class SearchServerAllItemsHelper
 	{
-		public Inventory inventory_0;
+		public Inventory Inventory;
 
-		public charac_inven_expand charac_inven_expand_0;
+		public charac_inven_expand CharacCargo;
 
-		public account_cargo account_cargo_0;
+		public account_cargo AccountCargo;
 
 		/// <summary>背包: the bag's slots start at byte 184.</summary>
-		internal int method_0(int itemCode)
+		internal int CountInBag(int itemCode)
 		{
-			return CountItems(this.inventory_0.inventory, 184, itemCode);
+			return CountItems(this.Inventory.inventory, 184, itemCode);
 		}
 
 		/// <summary>仓库: the storage's slots start at byte 1.</summary>
-		internal int method_1(int itemCode)
+		internal int CountInCargo(int itemCode)
 		{
-			return CountItems(this.charac_inven_expand_0.cargo, 1, itemCode);
+			return CountItems(this.CharacCargo.cargo, 1, itemCode);
 		}
 
 		/// <summary>账号仓库: the storage's slots start at byte 1.</summary>
-		internal int method_2(int itemCode)
+		internal int CountInAccountCargo(int itemCode)
 		{
-			return CountItems(this.account_cargo_0.cargo, 1, itemCode);
+			return CountItems(this.AccountCargo.cargo, 1, itemCode);
 		}
 
 		/// <summary>

@@ -125,16 +125,16 @@ namespace GMTool.UI.Dock.SearchServerItems
 			if (items != null)
 			{
 				int searchItemCode = this.SearchItemCode;
-				foreach (GMTool.Models.DnfSql.taiwan_cain_2nd.Inventory m in items)
+				foreach (GMTool.Models.DnfSql.taiwan_cain_2nd.Inventory inventory in items)
 				{
-					SearchServerAllItemsHelper _SearchServerAllItemsHelper_ = new SearchServerAllItemsHelper();
-					_SearchServerAllItemsHelper_.inventory_0 = m;
-					int num = _SearchServerAllItemsHelper_.method_0(searchItemCode);
+					SearchServerAllItemsHelper helper = new SearchServerAllItemsHelper();
+					helper.Inventory = inventory;
+					int num = helper.CountInBag(searchItemCode);
 					if (num > 0)
 					{
 						this.results.Add(new SearchResultData
 						{
-							charac_no = m.charac_no,
+							charac_no = inventory.charac_no,
 							Number = num
 						});
 					}
@@ -147,16 +147,16 @@ namespace GMTool.UI.Dock.SearchServerItems
 			if (items != null)
 			{
 				int searchItemCode = this.SearchItemCode;
-				foreach (charac_inven_expand temp in items)
+				foreach (charac_inven_expand cargo in items)
 				{
-					SearchServerAllItemsHelper _SearchServerAllItemsHelper_ = new SearchServerAllItemsHelper();
-					_SearchServerAllItemsHelper_.charac_inven_expand_0 = temp;
-					int num = _SearchServerAllItemsHelper_.method_1(searchItemCode);
+					SearchServerAllItemsHelper helper = new SearchServerAllItemsHelper();
+					helper.CharacCargo = cargo;
+					int num = helper.CountInCargo(searchItemCode);
 					if (num > 0)
 					{
 						this.results.Add(new SearchResultData
 						{
-							charac_no = temp.charac_no,
+							charac_no = cargo.charac_no,
 							Number = num
 						});
 					}
@@ -164,21 +164,21 @@ namespace GMTool.UI.Dock.SearchServerItems
 			}
 		}
 
-		private void AddAccountCargoResults(List<account_cargo> Items)
+		private void AddAccountCargoResults(List<account_cargo> items)
 		{
-			if (Items != null)
+			if (items != null)
 			{
 				int searchItemCode = this.SearchItemCode;
-				foreach (account_cargo account_cargo_ in Items)
+				foreach (account_cargo cargo in items)
 				{
-					SearchServerAllItemsHelper _SearchServerAllItemsHelper_ = new SearchServerAllItemsHelper();
-					_SearchServerAllItemsHelper_.account_cargo_0 = account_cargo_;
-					int num = _SearchServerAllItemsHelper_.method_2(searchItemCode);
+					SearchServerAllItemsHelper helper = new SearchServerAllItemsHelper();
+					helper.AccountCargo = cargo;
+					int num = helper.CountInAccountCargo(searchItemCode);
 					if (num > 0)
 					{
 						this.results.Add(new SearchResultData
 						{
-							m_id = UtilConvert.ObjToInt(account_cargo_.m_id),
+							m_id = UtilConvert.ObjToInt(cargo.m_id),
 							Number = num
 						});
 					}
