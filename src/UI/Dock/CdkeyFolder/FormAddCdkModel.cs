@@ -307,7 +307,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
 			{
 				this.groupControl2.Enabled = false;
 				List<PostalSend> pendingAddlist = this.postalSendsGridView.GetAllDatas();
-				int num = pendingAddlist.Count + formSelectPostalItem.list_1.Count;
+				int num = pendingAddlist.Count + formSelectPostalItem.CdkeyItems.Count;
 				bool flag2 = num > 30;
 				if (flag2)
 				{
@@ -316,7 +316,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
 				}
 				else
 				{
-					pendingAddlist.AddRange(formSelectPostalItem.list_1);
+					pendingAddlist.AddRange(formSelectPostalItem.CdkeyItems);
 					bool flag3 = this.postalSendsGridView.Grid.DataSource == null;
 					if (flag3)
 					{

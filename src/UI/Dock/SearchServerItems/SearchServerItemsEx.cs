@@ -95,7 +95,7 @@ namespace GMTool.UI.Dock.SearchServerItems
 			formSelectPostalItem.Text = "双击选择代码";
 			if (formSelectPostalItem.ShowDialog() == DialogResult.OK)
 			{
-				this.TextKeyword.EditValue = formSelectPostalItem.pvfItem_0.ItemCode.ToString();
+				this.TextKeyword.EditValue = formSelectPostalItem.SelectedItem.ItemCode.ToString();
 			}
 		}
 

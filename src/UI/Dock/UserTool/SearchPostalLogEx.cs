@@ -443,7 +443,7 @@ namespace GMTool.UI.Dock.UserTool
 			};
 			if (formSelectPostalItem.ShowDialog() == DialogResult.OK)
 			{
-				this.textPostalLogCodeNumber.Text = formSelectPostalItem.pvfItem_0.ItemCode.ToString();
+				this.textPostalLogCodeNumber.Text = formSelectPostalItem.SelectedItem.ItemCode.ToString();
 			}
 		}
 		private async void BtnDelPostals_Click(object sender, EventArgs e)
@@ -462,7 +462,7 @@ namespace GMTool.UI.Dock.UserTool
 			};
 			if (formSelectPostalItem.ShowDialog() == DialogResult.OK)
 			{
-				this.textPostalItemIDDel.Text = formSelectPostalItem.pvfItem_0.ItemCode.ToString();
+				this.textPostalItemIDDel.Text = formSelectPostalItem.SelectedItem.ItemCode.ToString();
 			}
 		}
 		protected override void Dispose(bool disposing)

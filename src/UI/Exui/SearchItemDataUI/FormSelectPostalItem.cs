@@ -15,7 +15,7 @@ using System.Windows.Forms;
 namespace GMTool.UI.Exui.SearchItemDataUI
 {
     /// <summary>
-    /// 选择道具：双击选择一个代码（pvfItem_0），或在邮件栏填写数量等后添加为邮件道具（list_0 / CDKEY 时 list_1）
+    /// 选择道具：双击选择一个代码（SelectedItem），或在邮件栏填写数量等后添加为邮件道具（PostalItems / CDKEY 时 CdkeyItems）
     /// </summary>
     public class FormSelectPostalItem : XtraForm
     {
@@ -28,17 +28,17 @@ namespace GMTool.UI.Exui.SearchItemDataUI
         /// <summary>
         /// 双击选中的代码
         /// </summary>
-        public PvfItem pvfItem_0;
+        public PvfItem SelectedItem;
 
         /// <summary>
         /// 欲发送道具（邮件）
         /// </summary>
-        public List<PostalSaveData> list_0 = new List<PostalSaveData>();
+        public List<PostalSaveData> PostalItems = new List<PostalSaveData>();
 
         /// <summary>
         /// 欲发送道具（CDKEY）
         /// </summary>
-        public List<PostalSend> list_1 = new List<PostalSend>();
+        public List<PostalSend> CdkeyItems = new List<PostalSend>();
 
         private IContainer components = null;
         private GroupControl groupControl1;
@@ -127,8 +127,8 @@ namespace GMTool.UI.Exui.SearchItemDataUI
             {
                 return;
             }
-            pvfItem_0 = searchItemDatasEx1.CheckData;
-            if (pvfItem_0 != null)
+            SelectedItem = searchItemDatasEx1.CheckData;
+            if (SelectedItem != null)
             {
                 DialogResult = DialogResult.OK;
             }
@@ -161,12 +161,12 @@ namespace GMTool.UI.Exui.SearchItemDataUI
             PostalStyle postalType = (PostalStyle)PostalType.SelectedIndex;
             bool automatic = !searchItemDatasEx1.CheckPostalStylEautomaticEditState;
             List<PvfItem> checkDatas = searchItemDatasEx1.CheckBoxItem.Checked ? searchItemDatasEx1.CheckDatas : new List<PvfItem>();
-            list_0 = new List<PostalSaveData>();
+            PostalItems = new List<PostalSaveData>();
             if (checkDatas.Count > 0)
             {
                 foreach (PvfItem item in checkDatas)
                 {
-                    list_0.Add(NewPostal(item.ItemCode, item.ItemNameGrid, automatic ? item.PostalType : postalType));
+                    PostalItems.Add(NewPostal(item.ItemCode, item.ItemNameGrid, automatic ? item.PostalType : postalType));
                 }
             }
             else
@@ -180,11 +180,11 @@ namespace GMTool.UI.Exui.SearchItemDataUI
                 PvfItem checkData = searchItemDatasEx1.CheckData;
                 int itemCode = item_id.Text.ObjToInt();
                 string itemName = (checkData != null && checkData.ItemCode == itemCode) ? checkData.ItemNameGrid : "";
-                list_0.Add(NewPostal(itemCode, itemName, postalType));
+                PostalItems.Add(NewPostal(itemCode, itemName, postalType));
             }
             if (SearchUIType == SearchUIStyle.CDKEY)
             {
-                list_1 = AppCore.JsonToClass<List<PostalSend>>(list_0);
+                CdkeyItems = AppCore.JsonToClass<List<PostalSend>>(PostalItems);
             }
             DialogResult = DialogResult.OK;
         }

@@ -123,7 +123,7 @@ namespace GMTool.UI.Dock.UserTool.MapSearchTimes
 			};
 			if (formSelectPostalItem.ShowDialog() == DialogResult.OK)
 			{
-				BtnSelectMapID.Text = formSelectPostalItem.pvfItem_0.ItemCode.ToString();
+				BtnSelectMapID.Text = formSelectPostalItem.SelectedItem.ItemCode.ToString();
 			}
 			formSelectPostalItem.Dispose();
 		}

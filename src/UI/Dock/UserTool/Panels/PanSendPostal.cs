@@ -85,7 +85,7 @@ namespace GMTool.UI.Dock.UserTool.Panels
                 if (form.ShowDialog() == DialogResult.OK)
                 {
                     List<PostalSaveData> list = gridPostal.GetAllDatas();
-                    list.AddRange(form.list_0);
+                    list.AddRange(form.PostalItems);
                     gridPostal.SetDatas(list);
                     gridPostal.RefDatas();
                 }

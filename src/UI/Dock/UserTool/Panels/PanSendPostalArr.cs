@@ -320,7 +320,7 @@ namespace GMTool.UI.Dock.UserTool.Panels
             {
                 ShowProgress(1);
                 groupControl2.Enabled = false;
-                await Task.Run(() => AddPostalItems(form.list_0));
+                await Task.Run(() => AddPostalItems(form.PostalItems));
                 groupControl2.Enabled = true;
                 ShowProgress(0);
             }

@@ -431,7 +431,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 			bool flag = formSelectPostalItem.ShowDialog() == DialogResult.OK;
 			if (flag)
 			{
-				this.TextSelectShopId.Text = formSelectPostalItem.pvfItem_0.ShopID.ToString();
+				this.TextSelectShopId.Text = formSelectPostalItem.SelectedItem.ShopID.ToString();
 			}
 			formSelectPostalItem.Dispose();
 		}
