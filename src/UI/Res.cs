@@ -25,9 +25,9 @@ namespace GMTool.UI
 			new[] { "缔造者" }
 		};
 
-		internal static Image image_0 => null;
+		internal static Image LoggedInImage => null;
 
-		internal static Image image_1 => null;
+		internal static Image LoggedOutImage => null;
 
 		internal static string GetCharGrowType(int job, int grow_type)
 		{

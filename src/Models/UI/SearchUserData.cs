@@ -10,8 +10,8 @@ namespace GMTool.Models.UI
 		{
 			get
 			{
-				// login_status false shows Res.image_1 and true shows Res.image_0.
-				return (!this.login_status) ? Res.image_1 : Res.image_0;
+				// login_status false shows Res.LoggedOutImage and true shows Res.LoggedInImage.
+				return (!this.login_status) ? Res.LoggedOutImage : Res.LoggedInImage;
 			}
 		}
 
