@@ -92,7 +92,7 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 			this.components = new Container();
 			ComponentResourceManager resources = new ComponentResourceManager(typeof(OnLineSendPostaSettingEx));
 			this.barManager1 = new BarManager(this.components);
-			this.toolTip = new DevExpress.XtraBars.Bar();
+			this.barTools = new DevExpress.XtraBars.Bar();
 			this.BarAddItems = new BarButtonItem();
 			this.bar1 = new DevExpress.XtraBars.Bar();
 			this.barDockControlTop = new BarDockControl();
@@ -114,7 +114,7 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 			this.panelControl1.SuspendLayout();
 			base.SuspendLayout();
 			// barManager1
-			this.barManager1.Bars.AddRange(new DevExpress.XtraBars.Bar[] { this.toolTip, this.bar1 });
+			this.barManager1.Bars.AddRange(new DevExpress.XtraBars.Bar[] { this.barTools, this.bar1 });
 			this.barManager1.DockControls.Add(this.barDockControlTop);
 			this.barManager1.DockControls.Add(this.barDockControlBottom);
 			this.barManager1.DockControls.Add(this.barDockControlLeft);
@@ -123,17 +123,17 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 			this.barManager1.Items.AddRange(new BarItem[] { this.BarAddItems, this.BarEditItem, this.BarDeleteCheckedItem, this.BarSetSettingIsaaaaa, this.BarRefGrid });
 			this.barManager1.MaxItemId = 5;
 			this.barManager1.StatusBar = this.bar1;
-			// toolTip
-			this.toolTip.BarName = "Tools";
-			this.toolTip.DockCol = 0;
-			this.toolTip.DockRow = 0;
-			this.toolTip.DockStyle = BarDockStyle.Top;
-			this.toolTip.LinksPersistInfo.AddRange(new LinkPersistInfo[] { new LinkPersistInfo(BarLinkUserDefines.PaintStyle, this.BarAddItems, BarItemPaintStyle.CaptionGlyph) });
-			this.toolTip.OptionsBar.AllowQuickCustomization = false;
-			this.toolTip.OptionsBar.DrawDragBorder = false;
-			this.toolTip.OptionsBar.RotateWhenVertical = false;
-			this.toolTip.OptionsBar.UseWholeRow = true;
-			this.toolTip.Text = "Tools";
+			// barTools
+			this.barTools.BarName = "Tools";
+			this.barTools.DockCol = 0;
+			this.barTools.DockRow = 0;
+			this.barTools.DockStyle = BarDockStyle.Top;
+			this.barTools.LinksPersistInfo.AddRange(new LinkPersistInfo[] { new LinkPersistInfo(BarLinkUserDefines.PaintStyle, this.BarAddItems, BarItemPaintStyle.CaptionGlyph) });
+			this.barTools.OptionsBar.AllowQuickCustomization = false;
+			this.barTools.OptionsBar.DrawDragBorder = false;
+			this.barTools.OptionsBar.RotateWhenVertical = false;
+			this.barTools.OptionsBar.UseWholeRow = true;
+			this.barTools.Text = "Tools";
 			// BarAddItems
 			this.BarAddItems.Caption = "添加发放方案";
 			this.BarAddItems.Id = 0;
@@ -707,7 +707,7 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 
 		private BarManager barManager1;
 
-		private DevExpress.XtraBars.Bar toolTip;
+		private DevExpress.XtraBars.Bar barTools;
 
 		private BarButtonItem BarAddItems;
 
