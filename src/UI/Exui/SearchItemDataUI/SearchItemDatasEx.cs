@@ -154,7 +154,7 @@ namespace GMTool.UI.Exui.SearchItemDataUI
             {
                 ((BarItem)checkIsArrChecked).Visibility = BarItemVisibility.Never;
             }
-            ((ColumnView)gridEx.View).Columns.Add(new GridColumnEx
+            gridEx.View.Columns.Add(new GridColumnEx
             {
                 FieldName = "Checked",
                 AllowEdit = false,
@@ -162,7 +162,6 @@ namespace GMTool.UI.Exui.SearchItemDataUI
                 HAlignment = HorzAlignment.Center,
                 Visible = flag
             });
-            GridEx<PvfItem> grid = gridEx;
             GridColumn[] columns = new GridColumnEx[2]
             {
                 new GridColumnEx
@@ -182,16 +181,14 @@ namespace GMTool.UI.Exui.SearchItemDataUI
                 }
             };
 
-            grid.AddColumns(columns);
+            gridEx.AddColumns(columns);
 
             if (AllowMultipleChoices)
             {
                 gridEx.ExMultipleChoice = true;
             }
             ((BarCheckItem)checkIsArrChecked).CheckedChanged += new ItemClickEventHandler(checkIsArrChecked_CheckedChanged);
-            PvfItemStyle pvfItemStyle = ItemStyle;
-            PvfItemStyle val = pvfItemStyle;
-            if ((int)val != 0)
+            if (ItemStyle != PvfItemStyle.物品_道具)
             {
                 ((BarItem)CheckPostalStylEautomaticEdit).Visibility = BarItemVisibility.Never;
                 return;
@@ -201,7 +198,7 @@ namespace GMTool.UI.Exui.SearchItemDataUI
 
         private void CheckShowItemCode_CheckedChanged(object sender, ItemClickEventArgs e)
         {
-            foreach (GridColumn column in ((ColumnView)gridEx.View).Columns)
+            foreach (GridColumn column in gridEx.View.Columns)
             {
                 if (column.FieldName.Equals("ItemCode"))
                 {
@@ -214,8 +211,7 @@ namespace GMTool.UI.Exui.SearchItemDataUI
         {
             get
             {
-                PvfItem getFocusedData = gridEx.GetFocusedData;
-                return getFocusedData;
+                return gridEx.GetFocusedData;
             }
         }
 
@@ -223,8 +219,7 @@ namespace GMTool.UI.Exui.SearchItemDataUI
         {
             get
             {
-                List<PvfItem> checkedDatas = gridEx.GetCheckedDatas();
-                return checkedDatas;
+                return gridEx.GetCheckedDatas();
             }
         }
 
@@ -232,14 +227,13 @@ namespace GMTool.UI.Exui.SearchItemDataUI
         {
             get
             {
-                DevExpress.XtraGrid.Views.Grid.GridView view = gridEx.View;
-                return view;
+                return gridEx.View;
             }
         }
 
         public void SetCheckedChanged()
         {
-            ((ColumnView)gridEx.View).Columns[0].Visible = false;
+            gridEx.View.Columns[0].Visible = false;
             ((BarItem)checkIsArrChecked).Enabled = false;
             ((BarItem)CheckPostalStylEautomaticEdit).Enabled = false;
         }
@@ -256,9 +250,7 @@ namespace GMTool.UI.Exui.SearchItemDataUI
                 PvfItem getFocusedData = gridEx.GetFocusedData;
                 if (getFocusedData != null)
                 {
-                    uint num = type;
-                    uint num2 = num;
-                    switch (num2)
+                    switch (type)
                     {
                         case 0u:
                             StrHelper.smethod_0(getFocusedData.ItemNameGrid);
@@ -806,12 +798,12 @@ namespace GMTool.UI.Exui.SearchItemDataUI
             {
                 ((Control)progressPanel1).Visible = true;
                 gridEx.Grid.DataSource = null;
-                ((Control)gridEx).Visible = false;
+                gridEx.Visible = false;
                 Enabled = false;
                 await Task.Run(() => SearchItems());
                 Enabled = true;
                 ((Control)progressPanel1).Visible = false;
-                ((Control)gridEx).Visible = true;
+                gridEx.Visible = true;
             }
         }
 
@@ -819,12 +811,12 @@ namespace GMTool.UI.Exui.SearchItemDataUI
         {
             ((Control)progressPanel1).Visible = true;
             gridEx.Grid.DataSource = null;
-            ((Control)gridEx).Visible = false;
+            gridEx.Visible = false;
             Enabled = false;
             await Task.Run(() => SearchItems());
             Enabled = true;
             ((Control)progressPanel1).Visible = false;
-            ((Control)gridEx).Visible = true;
+            gridEx.Visible = true;
         }
 
         private async Task<bool> SearchItems()
@@ -1020,9 +1012,9 @@ namespace GMTool.UI.Exui.SearchItemDataUI
         private async void checkIsArrChecked_CheckedChanged(object sender, ItemClickEventArgs e)
         {
             AppCore.SetBusy(true);
-            ((ColumnView)gridEx.View).Columns[0].VisibleIndex = 0;
-            ((ColumnView)gridEx.View).Columns[0].Visible = ((BarCheckItem)checkIsArrChecked).Checked;
-            ((ColumnView)gridEx.View).Columns[0].Width = 20;
+            gridEx.View.Columns[0].VisibleIndex = 0;
+            gridEx.View.Columns[0].Visible = ((BarCheckItem)checkIsArrChecked).Checked;
+            gridEx.View.Columns[0].Width = 20;
             AppCore.CurrentGameData.GmtoolSet.FormSearchItemExIsSelects = ((BarCheckItem)checkIsArrChecked).Checked;
             DnfCommon dnfCommon = new DnfCommon(null);
             try

@@ -13,7 +13,7 @@ namespace GMTool.UI.Exui.SearchItemDataUI
     /// </summary>
     class ShopHelper
     {
-        object etcData;
+        ShopData etcData;
         /// <summary>
         /// Returns null if no pack is loaded, the file is missing or anything throws. Returns an
         /// empty list if the data is shorter than 7 bytes.
@@ -59,22 +59,22 @@ namespace GMTool.UI.Exui.SearchItemDataUI
                                     case AddStyle.Note:
                                         break;
                                     case AddStyle.item:
-                                        ((ShopData)etcData).ItemInts.Add(id);
+                                        etcData.ItemInts.Add(id);
                                         break;
                                     case AddStyle.Premium:
-                                        ((ShopData)etcData).PremiumInts.Add(id);
+                                        etcData.PremiumInts.Add(id);
                                         break;
                                     case AddStyle.Package:
-                                        ((ShopData)etcData).PackageIns.Add(id);
+                                        etcData.PackageIns.Add(id);
                                         break;
                                     case AddStyle.Avatar:
-                                        ((ShopData)etcData).AvatarInits.Add(id);
+                                        etcData.AvatarInits.Add(id);
                                         break;
                                     case AddStyle.Coint:
-                                        ((ShopData)etcData).CointIntits.Add(id);
+                                        etcData.CointIntits.Add(id);
                                         break;
                                     case AddStyle.AvatarCoint:
-                                        ((ShopData)etcData).AvatarCointInits.Add(id);
+                                        etcData.AvatarCointInits.Add(id);
                                         break;
                                 }
                                 break;
@@ -122,22 +122,22 @@ namespace GMTool.UI.Exui.SearchItemDataUI
                                     case AddStyle.Note:
                                         break;
                                     case AddStyle.item:
-                                        ((ShopData)etcData).ItemInts.Add(id);
+                                        etcData.ItemInts.Add(id);
                                         break;
                                     case AddStyle.Premium:
-                                        ((ShopData)etcData).PremiumInts.Add(id);
+                                        etcData.PremiumInts.Add(id);
                                         break;
                                     case AddStyle.Package:
-                                        ((ShopData)etcData).PackageIns.Add(id);
+                                        etcData.PackageIns.Add(id);
                                         break;
                                     case AddStyle.Avatar:
-                                        ((ShopData)etcData).AvatarInits.Add(id);
+                                        etcData.AvatarInits.Add(id);
                                         break;
                                     case AddStyle.Coint:
-                                        ((ShopData)etcData).CointIntits.Add(id);
+                                        etcData.CointIntits.Add(id);
                                         break;
                                     case AddStyle.AvatarCoint:
-                                        ((ShopData)etcData).AvatarCointInits.Add(id);
+                                        etcData.AvatarCointInits.Add(id);
                                         break;
 
 
@@ -149,7 +149,7 @@ namespace GMTool.UI.Exui.SearchItemDataUI
                     }
 
                 }
-                return ((ShopData)etcData).GetDatas;
+                return etcData.GetDatas;
             }
             catch (Exception)
             {
