@@ -206,16 +206,16 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 
 		private void DayPostalStyle1_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			bool flag2 = DevExtend.ToEnum<DayPostalStyle>(DayPostalStyle1) == DayPostalStyle.随机挑选;
-			SendNumber1.Visible = flag2;
-			labelControl1.Visible = flag2;
+			bool isRandom = DevExtend.ToEnum<DayPostalStyle>(DayPostalStyle1) == DayPostalStyle.随机挑选;
+			SendNumber1.Visible = isRandom;
+			labelControl1.Visible = isRandom;
 		}
 
 		private void DayPostalStyle2_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			bool flag2 = DevExtend.ToEnum<DayPostalStyle>(DayPostalStyle2) == DayPostalStyle.随机挑选;
-			SendNumber2.Visible = flag2;
-			labelControl2.Visible = flag2;
+			bool isRandom = DevExtend.ToEnum<DayPostalStyle>(DayPostalStyle2) == DayPostalStyle.随机挑选;
+			SendNumber2.Visible = isRandom;
+			labelControl2.Visible = isRandom;
 		}
 
 		private OnLineSendStyle NowOnLineSendStyle
@@ -272,8 +272,7 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 				}
 				catch (Exception ex)
 				{
-					string text = "添加道具时发生错误：" + ex.Message;
-					AppCore.ShowMsg(text, true, null);
+					AppCore.ShowMsg("添加道具时发生错误：" + ex.Message, true, null);
 				}
 			}
 			formAddGameItem.Dispose();
@@ -290,18 +289,16 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 			}
 			if (NowItemType == GameItemStyle.在线福利自定义)
 			{
-				GameItem[] array = checkedItems.ToArray();
-				foreach (GameItem data in array)
+				foreach (GameItem data in checkedItems)
 				{
 					onlineItems.Remove(data);
 				}
 			}
 			else
 			{
-				GameItem[] array2 = checkedItems.ToArray();
-				foreach (GameItem data2 in array2)
+				foreach (GameItem data in checkedItems)
 				{
-					heavenItems.Remove(data2);
+					heavenItems.Remove(data);
 				}
 			}
 			gameItemGrid.RefDatas();

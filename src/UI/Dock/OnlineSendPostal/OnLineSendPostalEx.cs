@@ -87,14 +87,14 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 			((OfficeNavigationBar)NavBarTop).SelectedItem = ((OfficeNavigationBar)NavBarTop).Items[0];
 			RepositoryItemComboBox repositoryItemComboBox = (RepositoryItemComboBox)((BarEditItem)ComGameType).Edit;
 			repositoryItemComboBox.SelectedIndexChanged += new EventHandler(ComGameType_SelectedIndexChanged);
-			repositoryItemComboBox.Items.Add((object)"在线福利");
-			repositoryItemComboBox.Items.Add((object)"天选之人");
-			((BarEditItem)ComGameType).EditValue = (object)"在线福利";
-			((Control)xtraTabPage1).Controls.Add((Control)gridGameItems);
-			gridGameItems.Grid.DataSource = (object)new List<GameItem>();
+			repositoryItemComboBox.Items.Add("在线福利");
+			repositoryItemComboBox.Items.Add("天选之人");
+			((BarEditItem)ComGameType).EditValue = "在线福利";
+			((Control)xtraTabPage1).Controls.Add(gridGameItems);
+			gridGameItems.Grid.DataSource = new List<GameItem>();
 			base.Load += new EventHandler(OnLineSendPostalEx_Load);
 			gridGameItems.PoupMenuEx = (PopupMenu)popupMenu1;
-			((DevExpress.XtraGrid.Views.Base.BaseView)gridGameItems.View).DoubleClick += new EventHandler(GameItemView_DoubleClick);
+			gridGameItems.View.DoubleClick += new EventHandler(GameItemView_DoubleClick);
 		}
 
 		private void OnLineSendPostalEx_Load(object sender, EventArgs e)
@@ -116,8 +116,7 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 		{
 			get
 			{
-				GameItemStyle gameItemStyle = (GameItemStyle)Enum.Parse(typeof(GameItemStyle), ((BarEditItem)ComGameType).EditValue.ToString());
-				return gameItemStyle;
+				return (GameItemStyle)Enum.Parse(typeof(GameItemStyle), ((BarEditItem)ComGameType).EditValue.ToString());
 			}
 		}
 
@@ -147,16 +146,14 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 					try
 					{
 						SqlSugarClient dbclient = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
-						bool flag = await new DnfCommon(null).UpdateGameItem(dbclient, formAddGameItem.GameItem);
-						if (flag)
+						if (await new DnfCommon(null).UpdateGameItem(dbclient, formAddGameItem.GameItem))
 						{
 							gridGameItems.RefDatas();
 						}
 					}
 					catch (Exception ex)
 					{
-						string nowLog = "修改道具时发生错误：" + ex.Message;
-						AppCore.ShowStatus(nowLog, true, null);
+						AppCore.ShowStatus("修改道具时发生错误：" + ex.Message, true, null);
 					}
 					AppCore.SetBusy(false);
 				}
@@ -205,7 +202,7 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 			{
 				SqlSugarClient dbclient = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
 				List<GameItem> gameItems = await new DnfCommon(null).GetGameItems(NowItemType, dbclient);
-				gridGameItems.SetDatas((object)gameItems);
+				gridGameItems.SetDatas(gameItems);
 				return true;
 			}
 			catch (Exception ex)
@@ -227,8 +224,7 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 				try
 				{
 					SqlSugarClient dbclient = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
-					bool flag = await new DnfCommon(null).InsertGameItem(NowItemType, dbclient, formAddGameItem.GameItem);
-					if (flag)
+					if (await new DnfCommon(null).InsertGameItem(NowItemType, dbclient, formAddGameItem.GameItem))
 					{
 						gridGameItems.AddData(formAddGameItem.GameItem);
 					}
@@ -236,8 +232,7 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 				}
 				catch (Exception ex)
 				{
-					string nowLog = "添加道具时发生错误：" + ex.Message;
-					AppCore.ShowStatus(nowLog, true, null);
+					AppCore.ShowStatus("添加道具时发生错误：" + ex.Message, true, null);
 				}
 				AppCore.SetBusy(false);
 			}
@@ -262,8 +257,7 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 				try
 				{
 					SqlSugarClient dbclient = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
-					bool flag = await new DnfCommon(null).DeleteGameItem(dbclient, checkedDatas);
-					if (flag)
+					if (await new DnfCommon(null).DeleteGameItem(dbclient, checkedDatas))
 					{
 						gridGameItems.DeleteCheckRow();
 					}
