@@ -53,8 +53,7 @@ namespace GMTool.UI.Dock
 			}
 			catch (Exception ex)
 			{
-				Exception ex2 = ex;
-				AppCore.ShowMsg(ex2.Message, true, null);
+				AppCore.ShowMsg(ex.Message, true, null);
 			}
 		}
 

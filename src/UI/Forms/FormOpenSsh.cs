@@ -68,7 +68,6 @@ namespace GMTool.UI.Forms
 
 		private Task<bool> ConnectServer(SshUserData userData)
 		{
-			bool value = false;
 			try
 			{
 				this.Ssh = new SshHelper(userData);
@@ -80,7 +79,7 @@ namespace GMTool.UI.Forms
 			{
 				AppCore.ShowMsg("服务器连接失败：" + ex.Message, true, this);
 			}
-			return Task.FromResult<bool>(value);
+			return Task.FromResult<bool>(false);
 		}
 
 		protected override void Dispose(bool disposing)

@@ -39,9 +39,7 @@ namespace GMTool.UI.Dock.Party
         /// </summary>
         public FormAddParty()
         {
-            GridEx<dnf_event_info> th1 = new GridEx<dnf_event_info>();
-            th1.Dock = DockStyle.Fill;
-            this.eventGrid = th1;
+            this.eventGrid = new GridEx<dnf_event_info> { Dock = DockStyle.Fill };
             this.components = null;
             this.InitializeComponent();
             this.panelControl2.Controls.Add(this.eventGrid);
@@ -171,11 +169,10 @@ namespace GMTool.UI.Dock.Party
 
         private async void FormAddParty_Load(object sender, EventArgs e)
         {
-            Dictionary<string, string> m;
             base.Enabled = false;
             this.ShowLoading(true);
             await Task.Run(() => this.LoadEventsAsync());
-            m = new Dictionary<string, string>
+            Dictionary<string, string> columns = new Dictionary<string, string>
             {
                 {
                     "Checked",
@@ -190,7 +187,7 @@ namespace GMTool.UI.Dock.Party
                     null
                 }
             };
-            this.eventGrid.SetColumnsVis(m, true, false, false);
+            this.eventGrid.SetColumnsVis(columns, true, false, false);
             this.ShowLoading(false);
             base.Enabled = true;
         }

@@ -183,13 +183,11 @@ namespace GMTool.UI.Dock.Party
             try
             {
                 SqlSugarClient sqlSugarClient = AppCore.NowSql.Db(Database.d_taiwan);
-                GridEx<dnf_event_log> gridEx = gridEvents;
-                gridEx.SetDatas(await new DnfCommon(sqlSugarClient).GetEventLogsAsync());
+                gridEvents.SetDatas(await new DnfCommon(sqlSugarClient).GetEventLogsAsync());
             }
             catch (Exception ex)
             {
-                Exception exception = ex;
-                AppCore.ShowMsg("加载已开启活动时发生错误：" + exception.Message, true);
+                AppCore.ShowMsg("加载已开启活动时发生错误：" + ex.Message, true);
             }
         }
 
@@ -220,18 +218,17 @@ namespace GMTool.UI.Dock.Party
                 try
                 {
                     SqlSugarClient sqlSugarClient = AppCore.NowSql.Db(Database.d_taiwan);
-                    IEnumerable<int> arg = checkedDatas.Select((dnf_event_log it) => it.log_id);
+                    IEnumerable<int> logIds = checkedDatas.Select((dnf_event_log it) => it.log_id);
                     // Grid rows are removed only when the database reports at least one deleted
                     // row; otherwise the grid is left as it was.
-                    if (await sqlSugarClient.Deleteable<dnf_event_log>().In(arg).ExecuteCommandAsync() > 0)
+                    if (await sqlSugarClient.Deleteable<dnf_event_log>().In(logIds).ExecuteCommandAsync() > 0)
                     {
                         gridEvents.DeleteCheckRow();
                     }
                 }
                 catch (Exception ex)
                 {
-                    Exception exception = ex;
-                    AppCore.ShowMsg(exception.Message, true);
+                    AppCore.ShowMsg(ex.Message, true);
                 }
                 // This sits outside the try and the catch does not rethrow, so the loading
                 // indicator is hidden after both success and error.

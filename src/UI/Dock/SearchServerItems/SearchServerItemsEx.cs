@@ -103,8 +103,7 @@ namespace GMTool.UI.Dock.SearchServerItems
 		{
 			get
 			{
-				int result = ((this.TextKeyword.EditValue == null) ? -1 : UtilConvert.ObjToInt(this.TextKeyword.EditValue));
-				return result;
+				return (this.TextKeyword.EditValue == null) ? -1 : UtilConvert.ObjToInt(this.TextKeyword.EditValue);
 			}
 		}
 
@@ -188,14 +187,9 @@ namespace GMTool.UI.Dock.SearchServerItems
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing;
-			if (flag)
+			if (disposing && this.components != null)
 			{
-				bool flag2 = this.components != null;
-				if (flag2)
-				{
-					this.components.Dispose();
-				}
+				this.components.Dispose();
 			}
 			base.Dispose(disposing);
 		}
