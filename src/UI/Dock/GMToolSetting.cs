@@ -10,10 +10,8 @@ using GMTool.PublicClass;
 
 namespace GMTool.UI.Dock
 {
-	// Token: 0x02000150 RID: 336
 	public class GMToolSetting : DevExpress.XtraEditors.XtraUserControl
 	{
-		// Token: 0x06000A3F RID: 2623 RVA: 0x000B6E68 File Offset: 0x000B5068
 		public GMToolSetting()
 		{
 			this.InitializeComponent();
@@ -35,7 +33,6 @@ namespace GMTool.UI.Dock
 			base.Dispose(disposing);
 		}
 
-		// Token: 0x06000A4B RID: 2635 RVA: 0x000B70F8 File Offset: 0x000B52F8
 		private async void BtnSave_Click(object sender, EventArgs e)
 		{
 			try
@@ -57,7 +54,6 @@ namespace GMTool.UI.Dock
 			}
 		}
 
-		// Token: 0x06000A4E RID: 2638 RVA: 0x00007BFC File Offset: 0x00005DFC
 		private void InitializeComponent()
 		{
 			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(GMToolSetting));
@@ -149,31 +145,22 @@ namespace GMTool.UI.Dock
 			base.ResumeLayout(false);
 		}
 
-		// Token: 0x0400068A RID: 1674
 		private IContainer components = null;
 
-		// Token: 0x0400068B RID: 1675
 		private PanelControl panelControl1;
 
-		// Token: 0x0400068C RID: 1676
 		private GroupControl groupControl1;
 
-		// Token: 0x0400068D RID: 1677
 		private ComboBoxEdit ComBoUserToolSearchEditDownPressStyle;
 
-		// Token: 0x0400068E RID: 1678
 		private LabelControl labelControl1;
 
-		// Token: 0x0400068F RID: 1679
 		private TextEdit textUserToolSeachEditText;
 
-		// Token: 0x04000690 RID: 1680
 		private LabelControl labelControl2;
 
-		// Token: 0x04000691 RID: 1681
 		private PanelControl panelControl2;
 
-		// Token: 0x04000692 RID: 1682
 		private SimpleButton BtnSave;
 	}
 }

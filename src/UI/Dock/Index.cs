@@ -12,17 +12,14 @@ using MB;
 
 namespace GMTool.UI.Dock
 {
-	// Token: 0x0200014D RID: 333
 	public class Index : XtraUserControl
 	{
-		// Token: 0x06000A30 RID: 2608 RVA: 0x00018678 File Offset: 0x00016878
 		public Index()
 		{
 			this.InitializeComponent();
 			this.Load += this.Index_Load;
 		}
 
-		// Token: 0x06000A31 RID: 2609 RVA: 0x000B62F8 File Offset: 0x000B44F8
 		private void Index_Load(object sender, EventArgs e)
 		{
 			this.webView = new WebView();
@@ -39,7 +36,6 @@ namespace GMTool.UI.Dock
 			this.webView.OnLoadingFinish += this.WebView_OnLoadingFinish;
 		}
 
-		// Token: 0x06000A32 RID: 2610 RVA: 0x000B6390 File Offset: 0x000B4590
 		private void WebView_OnLoadingFinish(object sender, LoadingFinishEventArgs e)
 		{
 			try
@@ -71,7 +67,6 @@ namespace GMTool.UI.Dock
 			}
 		}
 
-		// Token: 0x06000A33 RID: 2611 RVA: 0x000B644C File Offset: 0x000B464C
 		private void WebView_OnDownload(object sender, DownloadEventArgs e)
 		{
 			try
@@ -93,13 +88,11 @@ namespace GMTool.UI.Dock
 			return Uri.TryCreate(url, UriKind.Absolute, out uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
 		}
 
-		// Token: 0x06000A34 RID: 2612 RVA: 0x000058E7 File Offset: 0x00003AE7
 		private void BarGoBack_ItemClick(object sender, ItemClickEventArgs e)
 		{
 			this.webView.GoBack();
 		}
 
-		// Token: 0x06000A35 RID: 2613 RVA: 0x000058F4 File Offset: 0x00003AF4
 		private void barButtonItem2_ItemClick(object sender, ItemClickEventArgs e)
 		{
 			this.webView.Reload();
@@ -114,7 +107,6 @@ namespace GMTool.UI.Dock
 			base.Dispose(disposing);
 		}
 
-		// Token: 0x06000A39 RID: 2617 RVA: 0x00007A5C File Offset: 0x00005C5C
 		private void InitializeComponent()
 		{
 			this.components = new Container();
@@ -212,43 +204,30 @@ namespace GMTool.UI.Dock
 			base.PerformLayout();
 		}
 
-		// Token: 0x04000682 RID: 1666
 		private const string HomeUrl = "http://www.gmportal.example";
 
-		// Token: 0x04000683 RID: 1667
 		private WebView webView = null;
 
-		// Token: 0x04000684 RID: 1668
 		private IContainer components = null;
 
-		// Token: 0x04000685 RID: 1669
 		private Timer timer1;
 
-		// Token: 0x04000686 RID: 1670
 		private BarManager barManager1;
 
-		// Token: 0x04000687 RID: 1671
 		private Bar bar1;
 
-		// Token: 0x04000688 RID: 1672
 		private BarDockControl barDockControlTop;
 
-		// Token: 0x04000689 RID: 1673
 		private BarDockControl barDockControlBottom;
 
-		// Token: 0x0400068A RID: 1674
 		private BarDockControl barDockControlLeft;
 
-		// Token: 0x0400068B RID: 1675
 		private BarDockControl barDockControlRight;
 
-		// Token: 0x0400068C RID: 1676
 		private BarButtonItem BarGoBack;
 
-		// Token: 0x0400068D RID: 1677
 		private BarButtonItem barButtonItem2;
 
-		// Token: 0x0400068E RID: 1678
 		private PanelControl panelControl1;
 	}
 }
