@@ -143,12 +143,12 @@ namespace GMTool.UI.Exui.SearchItemDataUI
 
         private void SearchItemDatasEx_Load(object sender, EventArgs e)
         {
-            bool flag = false;
+            bool isSelects = false;
             if (AllowMultipleChoices)
             {
                 ((BarItem)checkIsArrChecked).Visibility = BarItemVisibility.Always;
-                flag = AppCore.CurrentGameData.GmtoolSet.FormSearchItemExIsSelects;
-                ((BarCheckItem)checkIsArrChecked).Checked = flag;
+                isSelects = AppCore.CurrentGameData.GmtoolSet.FormSearchItemExIsSelects;
+                ((BarCheckItem)checkIsArrChecked).Checked = isSelects;
             }
             else
             {
@@ -160,7 +160,7 @@ namespace GMTool.UI.Exui.SearchItemDataUI
                 AllowEdit = false,
                 Width = 15,
                 HAlignment = HorzAlignment.Center,
-                Visible = flag
+                Visible = isSelects
             });
             GridColumn[] columns = new GridColumnEx[2]
             {
