@@ -46,7 +46,6 @@ namespace GMTool.UI.Dock
 				DnfCommon dnfCommon = new DnfCommon(null);
 				await dnfCommon.SaveGmtoolSetting();
 				AppCore.ShowMsg("", false, null);
-				dnfCommon = null;
 			}
 			catch (Exception ex)
 			{
