@@ -295,7 +295,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
 			{
 				this.groupControl2.Enabled = false;
 				List<PostalSend> pendingAddlist = this.postalSendsGridView.GetAllDatas();
-				int itemCount = pendingAddlist.Count + formSelectPostalItem.list_1.Count;
+				int itemCount = pendingAddlist.Count + formSelectPostalItem.CdkeyItems.Count;
 				if (itemCount > 30)
 				{
 					AppCore.ShowMsg("", true, null);
@@ -303,7 +303,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
 				}
 				else
 				{
-					pendingAddlist.AddRange(formSelectPostalItem.list_1);
+					pendingAddlist.AddRange(formSelectPostalItem.CdkeyItems);
 					if (this.postalSendsGridView.Grid.DataSource == null)
 					{
 						this.postalSendsGridView.SetDatas(pendingAddlist);

@@ -39,9 +39,7 @@ namespace GMTool.UI.Dock.Party
         /// </summary>
         public FormAddParty()
         {
-            GridEx<dnf_event_info> th1 = new GridEx<dnf_event_info>();
-            th1.Dock = DockStyle.Fill;
-            this.eventGrid = th1;
+            this.eventGrid = new GridEx<dnf_event_info> { Dock = DockStyle.Fill };
             this.components = null;
             this.InitializeComponent();
             this.panelControl2.Controls.Add(this.eventGrid);
@@ -103,58 +101,58 @@ namespace GMTool.UI.Dock.Party
             this.panelControl1.Controls.Add(this.labelControl1);
             this.panelControl1.Controls.Add(this.BtnAdd);
             this.panelControl1.Dock = DockStyle.Bottom;
-            this.panelControl1.Location = new System.Drawing.Point(0, 0x11a);
+            this.panelControl1.Location = new System.Drawing.Point(0, 282);
             this.panelControl1.Name = "panelControl1";
-            this.panelControl1.Size = new System.Drawing.Size(0x2c9, 0x43);
+            this.panelControl1.Size = new System.Drawing.Size(713, 67);
             this.panelControl1.TabIndex = 0;
             this.BtnAdd.Anchor = AnchorStyles.Right | AnchorStyles.Top;
-            this.BtnAdd.Location = new System.Drawing.Point(0x20b, 0x16);
+            this.BtnAdd.Location = new System.Drawing.Point(523, 22);
             this.BtnAdd.Name = "BtnAdd";
-            this.BtnAdd.Size = new System.Drawing.Size(0x9b, 0x21);
+            this.BtnAdd.Size = new System.Drawing.Size(155, 33);
             this.BtnAdd.TabIndex = 0;
             this.BtnAdd.Text = "添加";
             this.BtnAdd.Click += new EventHandler(this.BtnAdd_Click);
             this.panelControl2.Dock = DockStyle.Fill;
             this.panelControl2.Location = new System.Drawing.Point(0, 0);
             this.panelControl2.Name = "panelControl2";
-            this.panelControl2.Size = new System.Drawing.Size(0x2c9, 0x11a);
+            this.panelControl2.Size = new System.Drawing.Size(713, 282);
             this.panelControl2.TabIndex = 1;
             this.labelControl1.Anchor = AnchorStyles.Right | AnchorStyles.Top;
-            this.labelControl1.Location = new System.Drawing.Point(0x128, 30);
+            this.labelControl1.Location = new System.Drawing.Point(296, 30);
             this.labelControl1.Name = "labelControl1";
-            this.labelControl1.Size = new System.Drawing.Size(0x2b, 14);
+            this.labelControl1.Size = new System.Drawing.Size(43, 14);
             this.labelControl1.TabIndex = 1;
             this.labelControl1.Text = "参数1：";
             this.labelControl2.Anchor = AnchorStyles.Right | AnchorStyles.Top;
-            this.labelControl2.Location = new System.Drawing.Point(0x192, 30);
+            this.labelControl2.Location = new System.Drawing.Point(402, 30);
             this.labelControl2.Name = "labelControl2";
-            this.labelControl2.Size = new System.Drawing.Size(0x2b, 14);
+            this.labelControl2.Size = new System.Drawing.Size(43, 14);
             this.labelControl2.TabIndex = 3;
             this.labelControl2.Text = "参数2：";
             this.labelControl3.Anchor = AnchorStyles.Right | AnchorStyles.Top;
-            this.labelControl3.Location = new System.Drawing.Point(0x98, 0x1f);
+            this.labelControl3.Location = new System.Drawing.Point(152, 31);
             this.labelControl3.Name = "labelControl3";
             this.labelControl3.Size = new System.Drawing.Size(60, 14);
             this.labelControl3.TabIndex = 5;
             this.labelControl3.Text = "活动编号：";
             this.eventID.Anchor = AnchorStyles.Right | AnchorStyles.Top;
-            this.eventID.Location = new System.Drawing.Point(0xd8, 0x1c);
+            this.eventID.Location = new System.Drawing.Point(216, 28);
             this.eventID.Name = "eventID";
-            this.eventID.Size = new System.Drawing.Size(0x4a, 20);
+            this.eventID.Size = new System.Drawing.Size(74, 20);
             this.eventID.TabIndex = 6;
             this.textNumber2.Anchor = AnchorStyles.Right | AnchorStyles.Top;
-            this.textNumber2.Location = new System.Drawing.Point(450, 0x1c);
+            this.textNumber2.Location = new System.Drawing.Point(450, 28);
             this.textNumber2.Name = "textNumber2";
-            this.textNumber2.Size = new System.Drawing.Size(0x2f, 20);
+            this.textNumber2.Size = new System.Drawing.Size(47, 20);
             this.textNumber2.TabIndex = 4;
             this.textNumber1.Anchor = AnchorStyles.Right | AnchorStyles.Top;
-            this.textNumber1.Location = new System.Drawing.Point(0x158, 0x1c);
+            this.textNumber1.Location = new System.Drawing.Point(344, 28);
             this.textNumber1.Name = "textNumber1";
-            this.textNumber1.Size = new System.Drawing.Size(0x2f, 20);
+            this.textNumber1.Size = new System.Drawing.Size(47, 20);
             this.textNumber1.TabIndex = 2;
             base.AutoScaleDimensions = new System.Drawing.SizeF(7f, 14f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new System.Drawing.Size(0x2c9, 0x15d);
+            base.ClientSize = new System.Drawing.Size(713, 349);
             base.Controls.Add(this.panelControl2);
             base.Controls.Add(this.panelControl1);
             base.Name = "FormAddParty";
@@ -171,11 +169,10 @@ namespace GMTool.UI.Dock.Party
 
         private async void FormAddParty_Load(object sender, EventArgs e)
         {
-            Dictionary<string, string> m;
             base.Enabled = false;
             this.ShowLoading(true);
             await Task.Run(() => this.LoadEventsAsync());
-            m = new Dictionary<string, string>
+            Dictionary<string, string> columns = new Dictionary<string, string>
             {
                 {
                     "Checked",
@@ -190,7 +187,7 @@ namespace GMTool.UI.Dock.Party
                     null
                 }
             };
-            this.eventGrid.SetColumnsVis(m, true, false, false);
+            this.eventGrid.SetColumnsVis(columns, true, false, false);
             this.ShowLoading(false);
             base.Enabled = true;
         }
