@@ -53,7 +53,7 @@ namespace GMTool.Tests
 		private static FormBackupsCharac Open(string name)
 		{
 			Session.Login();
-			System.Threading.Tasks.Task<List<CharacAllData>> found = new DnfCommon(null).method_6(SearchUserType.角色, name);
+			System.Threading.Tasks.Task<List<CharacAllData>> found = new DnfCommon(null).SearchCharacsAsync(SearchUserType.角色, name);
 			Ui.Until(() => found.IsCompleted);
 			FormBackupsCharac form = new FormBackupsCharac { StartPosition = FormStartPosition.CenterParent, characList = found.Result };
 			form.Show();

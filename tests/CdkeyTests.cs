@@ -347,7 +347,7 @@ namespace GMTool.Tests
 				Ui.Find<TextEdit>(recovery, t => t.Name == "textRecoveryItemNumber").Text = "7";
 				Ui.Find<SimpleButton>(recovery).PerformClick();
 				Ui.Until(() => Session.Scalar("select concat(CdkeyRecoveryType,'|',CdkeyRecoveryItemNumber) from gmtool_2021.gmtool_setting") as string == "1|7");
-				Task<GMToolSetting> restart = new DnfCommon(null).method_7();
+				Task<GMToolSetting> restart = new DnfCommon(null).GetGmtoolSettingAsync();
 				Ui.Until(() => restart.IsCompleted);
 				AppCore.CurrentGameData.GmtoolSet = restart.Result;
 				using (CdkeyRecoveryEx again = new CdkeyRecoveryEx())

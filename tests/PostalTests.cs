@@ -113,7 +113,7 @@ namespace GMTool.Tests
 				Ui.Until(() => boxes.Texts.Count == 1);
 			}
 			// they are read back from the database, as after a restart
-			System.Threading.Tasks.Task<GMToolSetting> restart = new GMTool.Models.DnfCommon(null).method_7(null);
+			System.Threading.Tasks.Task<GMToolSetting> restart = new GMTool.Models.DnfCommon(null).GetGmtoolSettingAsync(null);
 			Ui.Until(() => restart.IsCompleted);
 			AppCore.CurrentGameData.GmtoolSet = restart.Result;
 			AddItems(() => Ui.Field<SimpleButton>(tab, "BtnAddPostalItem").PerformClick(), Item, Item + 1);

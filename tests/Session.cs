@@ -22,7 +22,7 @@ namespace GMTool.Tests
 			}
 			ConfCommon.Init();
 			AppCore.NowSql = new SqlUserData { IP = "127.0.0.1", Port = 3306, User = "gmtool", Passd = "gmtool" };
-			Task<bool> setup = new DnfCommon(null).method_0(AppCore.NowSql.Db(Database.d_taiwan));
+			Task<bool> setup = new DnfCommon(null).InitGmtoolDataAsync(AppCore.NowSql.Db(Database.d_taiwan));
 			Ui.Until(() => setup.IsCompleted);
 			Ui.Until(() => AppCore.CurrentGameData?.GmtoolSet != null);
 		}

@@ -52,7 +52,7 @@ namespace GMTool.Tests
 			}
 			// the column keeps the text's GBK bytes, as the game's text columns do
 			Assert.Equal(text.GbkToLatin1New(), Session.Scalar("SELECT DefautSearchUserText FROM gmtool_2021.gmtool_setting"));
-			Task<Models.DnfSql.GMTool_2021.GMToolSetting> restart = new DnfCommon(null).method_7(null);
+			Task<Models.DnfSql.GMTool_2021.GMToolSetting> restart = new DnfCommon(null).GetGmtoolSettingAsync(null);
 			Ui.Until(() => restart.IsCompleted);
 			AppCore.CurrentGameData.GmtoolSet = restart.Result;
 			Assert.Equal(SearchUserType.UID, restart.Result.DefautSearchUserType);

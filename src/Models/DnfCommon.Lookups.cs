@@ -33,7 +33,7 @@ namespace GMTool.Models
 {
 	internal partial class DnfCommon
 	{
-		internal async Task<List<int>> method_2(int uid)
+		internal async Task<List<int>> GetCharacNosAsync(int uid)
 		{
 			SqlSugarClient db = AppCore.NowSql.Db(Database.taiwan_cain, null, true);
 			List<charac_info> characters = await db.Queryable<charac_info>().Where(a => a.m_id == uid).ToListAsync();
@@ -46,7 +46,7 @@ namespace GMTool.Models
 			return characNos;
 		}
 
-		internal async Task<int> method_3(string characName, bool isSetLatin1 = true)
+		internal async Task<int> GetCharacNoAsync(string characName, bool isSetLatin1 = true)
 		{
 			// Passing false keeps _db's current session charset.
 			if (isSetLatin1)
@@ -67,7 +67,7 @@ namespace GMTool.Models
 			return result;
 		}
 
-		internal async Task<int> method_4(string accountName)
+		internal async Task<int> GetUidAsync(string accountName)
 		{
 			accounts account = await _db.Queryable<accounts>().Where(it => it.accountname == accountName).FirstAsync();
 			int result;
@@ -83,7 +83,7 @@ namespace GMTool.Models
 			return result;
 		}
 
-		internal async Task<List<SearchUserData>> method_5(SearchUserType style, string keyWord, bool checkFilterDummy = false, SqlSugarClient db = null)
+		internal async Task<List<SearchUserData>> SearchUsersAsync(SearchUserType style, string keyWord, bool checkFilterDummy = false, SqlSugarClient db = null)
 		{
 			// A passed client is used as is; the statement sets latin1 itself.
 			SqlSugarClient sqlSugarClient = db ?? AppCore.NowSql.Db(Database.d_taiwan, null, true);
@@ -127,7 +127,7 @@ namespace GMTool.Models
 			return result;
 		}
 
-		internal async Task<List<CharacAllData>> method_6(SearchUserType style, string keyWord, bool checkFilterDummy = false)
+		internal async Task<List<CharacAllData>> SearchCharacsAsync(SearchUserType style, string keyWord, bool checkFilterDummy = false)
 		{
 			SqlSugarClient sqlSugarClient = AppCore.NowSql.Db(Database.d_taiwan, null, true);
 			// The join to b carries login_status = 1, so for characters of offline accounts every
@@ -170,7 +170,7 @@ namespace GMTool.Models
 			return result;
 		}
 
-		internal async Task<GMToolSetting> method_7(SqlSugarClient db = null)
+		internal async Task<GMToolSetting> GetGmtoolSettingAsync(SqlSugarClient db = null)
 		{
 			// latin1 is set only on the client created here; a passed client keeps its current
 			// charset.

@@ -91,7 +91,7 @@ namespace GMTool.Models
 			}
 		}
 
-		internal async Task<bool> method_0(SqlSugarClient db)
+		internal async Task<bool> InitGmtoolDataAsync(SqlSugarClient db)
 		{
 			try
 			{
@@ -109,7 +109,7 @@ namespace GMTool.Models
 				sqlSugarClient.CodeFirst.SetStringDefaultLength(200).InitTables(typeof(GameItem));
 				GameData gameData = new GameData
 				{
-					GmtoolSet = await new DnfCommon(null).method_7(null)
+					GmtoolSet = await new DnfCommon(null).GetGmtoolSettingAsync(null)
 				};
 				AppCore.CurrentGameData = gameData;
 				AppCore.CurrentGameData.Init(sqlSugarClient);
@@ -125,7 +125,7 @@ namespace GMTool.Models
 			}
 		}
 
-		internal async Task<string> method_1(int uid, string newPassword)
+		internal async Task<string> ChangePasswordAsync(int uid, string newPassword)
 		{
 			int result;
 			string result2;

@@ -65,7 +65,7 @@ namespace GMTool.UI.Forms
 			}
 			await ConfCommon.UpdateSqlUserDataAsync(data);
 			AppCore.NowSql = data;
-			if (await new DnfCommon(null).method_0(data.Db(Database.d_taiwan)))
+			if (await new DnfCommon(null).InitGmtoolDataAsync(data.Db(Database.d_taiwan)))
 			{
 				AppCore.ShowStatus(await new DnfCommon(data.Db(Database.d_taiwan, null, true)).GetServerStatusText());
 				base.DialogResult = DialogResult.OK;

@@ -94,7 +94,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
                             AppCore.ShowMsg("", true, null);
                             return;
                         }
-                        int cid = await new DnfCommon(AppCore.NowSql.Db(Database.taiwan_cain)).method_3(keyWord, false);
+                        int cid = await new DnfCommon(AppCore.NowSql.Db(Database.taiwan_cain)).GetCharacNoAsync(keyWord, false);
                         if (cid == -1)
                         {
                             AppCore.ShowMsg("", true, null);
@@ -121,7 +121,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
                             AppCore.ShowMsg("", true, null);
                             return;
                         }
-                        int uid = await new DnfCommon(AppCore.NowSql.Db(Database.d_taiwan)).method_4(keyWord);
+                        int uid = await new DnfCommon(AppCore.NowSql.Db(Database.d_taiwan)).GetUidAsync(keyWord);
                         if (uid == -1)
                         {
                             AppCore.ShowMsg("", true, null);

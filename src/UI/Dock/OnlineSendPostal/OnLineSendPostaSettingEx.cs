@@ -420,7 +420,7 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 										}
 										items = picked;
 									}
-									List<CharacAllData> characs = await new DnfCommon(null).method_6(SearchUserType.在线角色, "", setting.CheckDummy);
+									List<CharacAllData> characs = await new DnfCommon(null).SearchCharacsAsync(SearchUserType.在线角色, "", setting.CheckDummy);
 									if (characs.Count == 0)
 									{
 										mess.AppendLine("在线福利发送失败：当前没有角色在线无法发送！");
@@ -466,7 +466,7 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 										}
 										items = picked;
 									}
-									List<CharacAllData> characs = await new DnfCommon(null).method_6(SearchUserType.在线角色, "", setting.CheckDummy);
+									List<CharacAllData> characs = await new DnfCommon(null).SearchCharacsAsync(SearchUserType.在线角色, "", setting.CheckDummy);
 									if (characs.Count == 0)
 									{
 										mess.AppendLine("天选之人福利发放失败：当前没有角色在线无法挑选天选之人！");
@@ -515,7 +515,7 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 								}
 								else
 								{
-									List<CharacAllData> characs = await new DnfCommon(null).method_6(SearchUserType.在线角色, "", setting.CheckDummy);
+									List<CharacAllData> characs = await new DnfCommon(null).SearchCharacsAsync(SearchUserType.在线角色, "", setting.CheckDummy);
 									if (characs.Count == 0)
 									{
 										mess.AppendLine("在线福利发送失败：当前没有角色在线无法发送！");
@@ -561,7 +561,7 @@ namespace GMTool.UI.Dock.OnlineSendPostal
 										}
 										items = picked;
 									}
-									List<CharacAllData> characs = await new DnfCommon(null).method_6(SearchUserType.在线角色, "", setting.CheckDummy);
+									List<CharacAllData> characs = await new DnfCommon(null).SearchCharacsAsync(SearchUserType.在线角色, "", setting.CheckDummy);
 									if (characs.Count == 0)
 									{
 										mess.AppendLine("天选之人福利发放失败：当前没有角色在线无法挑选天选之人！");

@@ -116,7 +116,7 @@ namespace GMTool.UI.Dock.UserTool
             try
             {
                 var m = new DnfCommon();
-                List<SearchUserData> list = await m.method_5(searType, keyWord, this.checkFilterDummy.Checked);
+                List<SearchUserData> list = await m.SearchUsersAsync(searType, keyWord, this.checkFilterDummy.Checked);
                 this.gridUserEx1.SetData(list);
                 echoText = echoText == null ? string.Format("查询完毕 共：{0}条记录", list.Count) : string.Format(echoText, list.Count);
                 AppCore.ShowStatus(echoText, false);
@@ -156,7 +156,7 @@ namespace GMTool.UI.Dock.UserTool
             try
             {
                 var m = new DnfCommon();
-                List<CharacAllData> list = await m.method_6(searType, keyWord, this.checkFilterDummy.Checked);
+                List<CharacAllData> list = await m.SearchCharacsAsync(searType, keyWord, this.checkFilterDummy.Checked);
                 this.characGridEx1.Grid.DataSource = list;
                 if(searType== SearchUserType.在线角色)
                 {

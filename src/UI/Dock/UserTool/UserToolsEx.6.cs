@@ -161,7 +161,7 @@ namespace GMTool.UI.Dock.UserTool
                 var SqlDB = AppCore.NowSql.Db(Database.d_taiwan);
                 DnfCommon dnf = new DnfCommon(SqlDB);
 
-                var result = await dnf.method_1(userData.UID, showFrom.string_0);
+                var result = await dnf.ChangePasswordAsync(userData.UID, showFrom.string_0);
 
                 string codeMsg = result;
 

@@ -112,7 +112,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 			{
 				// Errors are caught and reported here, so the caller always turns the busy
 				// indicator off.
-				List<CharacAllData> charDatas = await new DnfCommon(null).method_6(SearchUserType.角色, TextSearchA.Text, false);
+				List<CharacAllData> charDatas = await new DnfCommon(null).SearchCharacsAsync(SearchUserType.角色, TextSearchA.Text, false);
 				BeginInvoke((MethodInvoker)delegate
 				{
 					GridA.Grid.DataSource = charDatas;
@@ -147,7 +147,7 @@ namespace GMTool.UI.Dock.UserTool.BackupsCharac
 		{
 			try
 			{
-				List<CharacAllData> charDatas = await new DnfCommon(null).method_6(SearchUserType.角色, TextSearchB.Text, false);
+				List<CharacAllData> charDatas = await new DnfCommon(null).SearchCharacsAsync(SearchUserType.角色, TextSearchB.Text, false);
 				BeginInvoke((MethodInvoker)delegate
 				{
 					Grid_B.Grid.DataSource = charDatas;

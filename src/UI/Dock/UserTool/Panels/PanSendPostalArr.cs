@@ -397,11 +397,11 @@ namespace GMTool.UI.Dock.UserTool.Panels
                         break;
                     case ArrPostalCharStyle.在线角色:
                         SetCaption("正在获取在线角色.....");
-                        list3 = await dnfCommon.method_6(SearchUserType.在线角色, "", false);
+                        list3 = await dnfCommon.SearchCharacsAsync(SearchUserType.在线角色, "", false);
                         break;
                     case ArrPostalCharStyle.全服角色:
                         SetCaption("正在获取全服角色.....");
-                        list3 = await dnfCommon.method_6(SearchUserType.角色, "", false);
+                        list3 = await dnfCommon.SearchCharacsAsync(SearchUserType.角色, "", false);
                         break;
                 }
                 SetCaption("发送中 请稍后 很快就好...");

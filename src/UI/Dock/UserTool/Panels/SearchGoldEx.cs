@@ -228,7 +228,7 @@ namespace GMTool.UI.Dock.UserTool.Panels
                 return null;
             }
             DnfCommon dnfCommon = new DnfCommon();
-            List<int> shopIds = await dnfCommon.method_2(searchUserData.UID);
+            List<int> shopIds = await dnfCommon.GetCharacNosAsync(searchUserData.UID);
             if (shopIds.Count == 0)
             {
                 AppCore.ShowMsg("该账号：" + searchUserData.accountname + "没有角色!", true);
