@@ -150,9 +150,9 @@ namespace GMTool
 			}
 		}
 
-		internal static void MethodReturntMain(bool isShow)
+		internal static void ShowMain(bool isShow)
 		{
-			MainForm.method_6(isShow);
+			MainForm.ShowMain(isShow);
 		}
 
 		internal static Dictionary<string, SqlUserData> SqlUserData { get; set; }
@@ -185,7 +185,7 @@ namespace GMTool
 			{
 				ShowMsg(msg, true, form);
 			}
-			MainForm.method_5(msg);
+			MainForm.SetStatusText(msg);
 		}
 
 		internal static DialogResult ShowInfo(string msg, Form form = null)

@@ -154,11 +154,11 @@ namespace GMTool
 		/// <summary>
 		/// Status-bar text.
 		/// </summary>
-		internal void method_5(string msg)
+		internal void SetStatusText(string msg)
 		{
 			if (InvokeRequired)
 			{
-				BeginInvoke(new Action(() => method_5(msg)));
+				BeginInvoke(new Action(() => SetStatusText(msg)));
 				return;
 			}
 			statusText.Text = msg;
@@ -167,7 +167,7 @@ namespace GMTool
 		/// <summary>
 		/// Shows or hides the main window.
 		/// </summary>
-		internal void method_6(bool isShow)
+		internal void ShowMain(bool isShow)
 		{
 			Visible = isShow;
 		}

@@ -117,7 +117,7 @@ namespace GMTool.Tests
 		{
 			GridEx<PvfItem> grid = (GridEx<PvfItem>)Ui.Field<object>(search, "gridEx");
 			ButtonEdit box = Ui.Find<ButtonEdit>(search, b => b.Name == "BtnSearch");
-			AppCore.MainForm.method_5("");
+			AppCore.MainForm.SetStatusText("");
 			box.Text = keyword;
 			Ui.Find<Button>(box).PerformClick();
 			Ui.Until(() => Status != "" && search.Enabled && grid.GetAllDatas<PvfItem>() != null);

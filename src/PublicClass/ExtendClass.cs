@@ -40,7 +40,7 @@ namespace GMTool
 		/// Binds a list (e.g. the search keyword history) to a look-up box: the items it offers, the fields
 		/// shown and returned, the text when empty and whether the drop-down shows its column header.
 		/// </summary>
-		public static void smethod_0(DevExpress.XtraEditors.LookUpEdit edit, object dataSource, string displayMember, string valueMember, string nullText, bool showHeader)
+		public static void BindLookUp(DevExpress.XtraEditors.LookUpEdit edit, object dataSource, string displayMember, string valueMember, string nullText, bool showHeader)
 		{
 			edit.Properties.DataSource = dataSource;
 			edit.Properties.DisplayMember = displayMember;

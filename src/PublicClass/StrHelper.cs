@@ -59,7 +59,7 @@ namespace GMTool
 		/// <summary>
 		/// Copies the text to the clipboard.
 		/// </summary>
-		public static void smethod_0(string text)
+		public static void CopyToClipboard(string text)
 		{
 			Clipboard.SetText(string.IsNullOrEmpty(text) ? " " : text);
 		}

@@ -467,7 +467,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
                 {
                     var list2 = new List<string>(list.Select(it => it.Cdk));
                     string text = string.Join("\r\n", list2);
-                    StrHelper.smethod_0(text);
+                    StrHelper.CopyToClipboard(text);
                     AppCore.ShowStatus("复制成功 数量：" + list.Count.ToString());
                 }
                 else

@@ -46,7 +46,7 @@ namespace GMTool.UI.Dock.SearchServerItems
 			{
 				try
 				{
-					StrHelper.smethod_0(this.gridEx.GetFocusedData.AccountName);
+					StrHelper.CopyToClipboard(this.gridEx.GetFocusedData.AccountName);
 					AppCore.ShowStatus(this.gridEx.GetFocusedData.AccountName, false, null);
 				}
 				catch (Exception ex)
@@ -62,7 +62,7 @@ namespace GMTool.UI.Dock.SearchServerItems
 			{
 				try
 				{
-					StrHelper.smethod_0(this.gridEx.GetFocusedData.CharacName);
+					StrHelper.CopyToClipboard(this.gridEx.GetFocusedData.CharacName);
 					AppCore.ShowStatus(this.gridEx.GetFocusedData.CharacName, false, null);
 				}
 				catch (Exception ex)

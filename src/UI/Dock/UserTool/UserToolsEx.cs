@@ -33,7 +33,7 @@ namespace GMTool.UI.Dock.UserTool
 			searchKeyWordLogs = new List<SearchUserKeyWordLog>();
 			components = null;
 			InitializeComponent();
-			ExtendClass.smethod_0(TextSearchUser, searchKeyWordLogs, "KeyWord", "KeyWord", "", true);
+			ExtendClass.BindLookUp(TextSearchUser, searchKeyWordLogs, "KeyWord", "KeyWord", "", true);
 			TextSearchUser.Properties.NullValuePrompt = "查询内容";
 			TextSearchUser.EditValue = "19974";
 			SizeChanged += UserToolsEx_SizeChanged;
@@ -302,15 +302,15 @@ namespace GMTool.UI.Dock.UserTool
 					string a = (string)type;
 					if (a == "账号")
 					{
-						StrHelper.smethod_0(searchUserData_.accountname);
+						StrHelper.CopyToClipboard(searchUserData_.accountname);
 					}
 					else if (a == "UID")
 					{
-						StrHelper.smethod_0(searchUserData_.UID.ToString());
+						StrHelper.CopyToClipboard(searchUserData_.UID.ToString());
 					}
 					else if (a == "IP")
 					{
-						StrHelper.smethod_0(searchUserData_.login_ip);
+						StrHelper.CopyToClipboard(searchUserData_.login_ip);
 					}
 				}
 				catch (Exception ex)
@@ -388,17 +388,17 @@ namespace GMTool.UI.Dock.UserTool
 					{
 						if (a == "CID")
 						{
-							StrHelper.smethod_0(characAllData_.charac_no.ToString());
+							StrHelper.CopyToClipboard(characAllData_.charac_no.ToString());
 						}
 					}
 					else
 					{
-						StrHelper.smethod_0(characAllData_.UID.ToString());
+						StrHelper.CopyToClipboard(characAllData_.UID.ToString());
 					}
 				}
 				else
 				{
-					StrHelper.smethod_0(characAllData_.charac_name);
+					StrHelper.CopyToClipboard(characAllData_.charac_name);
 				}
 			}
 			catch (Exception ex)

@@ -261,13 +261,13 @@ namespace GMTool.UI.Exui.SearchItemDataUI
                     switch (num2)
                     {
                         case 0u:
-                            StrHelper.smethod_0(getFocusedData.ItemNameGrid);
+                            StrHelper.CopyToClipboard(getFocusedData.ItemNameGrid);
                             break;
                         case 1u:
-                            StrHelper.smethod_0(getFocusedData.ItemCode.ToString());
+                            StrHelper.CopyToClipboard(getFocusedData.ItemCode.ToString());
                             break;
                         case 2u:
-                            StrHelper.smethod_0(getFocusedData.FilePath);
+                            StrHelper.CopyToClipboard(getFocusedData.FilePath);
                             break;
                     }
                 }
