@@ -72,7 +72,7 @@ namespace GMTool
 			return (long)(time.ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
 		}
 
-		public static DateTime ConvertStringToDateTime2(string unixTime)
+		public static DateTime UnixTimeToDateTime(string unixTime)
 		{
 			return new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(UtilConvert.ObjToInt(unixTime)).ToLocalTime();
 		}

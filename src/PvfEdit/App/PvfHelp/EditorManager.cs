@@ -33,7 +33,7 @@ namespace PvfEdit.App.PvfHelp
         /// Unlike GetFileText, a failed binary ani decode returns null here rather than error text,
         /// so callers must check for null.
         /// </summary>
-        public static string GetFileText2(PvfFile file, EncodingType encoding)
+        public static string GetFileTextOrNull(PvfFile file, EncodingType encoding)
         {
             if (file.Data==null)
             { return ""; }
@@ -41,9 +41,7 @@ namespace PvfEdit.App.PvfHelp
             {
                 if (!AppCore.Setting.UseCompatibleDecompiler)
                 {
-                    var text = new ScriptFilePraser(file, AppCore.CurrentPvfPack).PraseText();
-
-                    return text;
+                    return new ScriptFilePraser(file, AppCore.CurrentPvfPack).PraseText();
                 }
                 else
                 {
@@ -128,7 +126,7 @@ namespace PvfEdit.App.PvfHelp
                                 // undoing the earlier traditional conversion.
                                 fileText = ChineseHelper.ToSimplified(fileText);
 
-                                byte[] data = Encoding.GetEncoding(936).GetBytes(fileText);
+                                byte[] data = Encoding.GetEncoding((int)EncodingType.CN).GetBytes(fileText);
                                 file.WriteFileData(data);
                                 break;
                             }
@@ -136,7 +134,7 @@ namespace PvfEdit.App.PvfHelp
                         case SaveMode.TextFileBig5:
                             {
                                 fileText = ChineseHelper.ToTraditional(fileText);
-                                byte[] data = Encoding.GetEncoding(950).GetBytes(fileText);
+                                byte[] data = Encoding.GetEncoding((int)EncodingType.TW).GetBytes(fileText);
                                 file.WriteFileData(data);
                                 break;
                             }
@@ -225,14 +223,14 @@ namespace PvfEdit.App.PvfHelp
     }
 
     /// <summary>
-    /// Per top-level folder, FileCodeDictionary maps path to code and FileCodeDictionary2 maps code
+    /// Per top-level folder, FileCodeDictionary maps path to code and CodeFileDictionary maps code
     /// to path. Paths are stored lowercase with '/' separators.
     /// </summary>
     internal class ListFileTable
     {
         public Dictionary<string, Dictionary<string, int>> FileCodeDictionary;
 
-        public Dictionary<string, Dictionary<int, string>> FileCodeDictionary2;
+        public Dictionary<string, Dictionary<int, string>> CodeFileDictionary;
 
         /// <summary>
         /// A folder's list file is the one whose key is built from the folder's own name plus
@@ -245,7 +243,7 @@ namespace PvfEdit.App.PvfHelp
             if (FileCodeDictionary != null)
             {
                 FileCodeDictionary.Clear();
-                FileCodeDictionary2.Clear();
+                CodeFileDictionary.Clear();
             }
             if (pack.LstFileList != null)
             {
@@ -253,7 +251,7 @@ namespace PvfEdit.App.PvfHelp
             }
 
             FileCodeDictionary = new Dictionary<string, Dictionary<string, int>>();
-            FileCodeDictionary2 = new Dictionary<string, Dictionary<int, string>>();
+            CodeFileDictionary = new Dictionary<string, Dictionary<int, string>>();
 
             //Init
             foreach (var kvpFile in pack.FileList.Where(item => item.Key == PathsHelper.PathFix(item.Value.PathName) + item.Value.PathName + ".lst"))
@@ -261,7 +259,7 @@ namespace PvfEdit.App.PvfHelp
                 var currentPvfFile = kvpFile.Value;
                 var pathHead = currentPvfFile.PathName;
                 FileCodeDictionary.Add(pathHead, new Dictionary<string, int>());
-                FileCodeDictionary2.Add(pathHead, new Dictionary<int, string>());
+                CodeFileDictionary.Add(pathHead, new Dictionary<int, string>());
                 SetFileTable(pathHead, currentPvfFile, pack.Strtable);
             }
             // Runs after the folder loop, so the quest.lst code-to-path table replaces any
@@ -276,14 +274,14 @@ namespace PvfEdit.App.PvfHelp
             {
                 FileCodeDictionary.Add("n_quest", exceptionHeader);
             }
-            if (!FileCodeDictionary2.ContainsKey("n_quest"))
+            if (!CodeFileDictionary.ContainsKey("n_quest"))
             {
-                FileCodeDictionary2.Add("n_quest", new Dictionary<int, string>());
+                CodeFileDictionary.Add("n_quest", new Dictionary<int, string>());
             }
             var lstFileList = AppCore.CurrentPvfPack.GetFile("n_quest/quest.lst");
             if (lstFileList != null)
             {
-                var dic = AppCore.CurrentPvfPack.GetLst3(lstFileList);
+                var dic = AppCore.CurrentPvfPack.GetLstCodePaths(lstFileList);
                 foreach (var kv2 in dic)
                 {
                     // For path-to-code, the first code seen for a path wins.
@@ -292,7 +290,7 @@ namespace PvfEdit.App.PvfHelp
                         exceptionHeader.Add(kv2.Value, kv2.Key);
                     }
                 }
-                FileCodeDictionary2["n_quest"] = dic;
+                CodeFileDictionary["n_quest"] = dic;
             }
         }
 
@@ -311,9 +309,9 @@ namespace PvfEdit.App.PvfHelp
             {
                 FileCodeDictionary[basePath].Add(filePath, code);
 
-                if (!FileCodeDictionary2[basePath].ContainsKey(code))
+                if (!CodeFileDictionary[basePath].ContainsKey(code))
                 {
-                    FileCodeDictionary2[basePath].Add(code, filePath);
+                    CodeFileDictionary[basePath].Add(code, filePath);
                 }
 
                 return true;
@@ -323,10 +321,10 @@ namespace PvfEdit.App.PvfHelp
 
         internal void SetFileTable(string basePath, PvfFile file, Stringtable stringtable)
         {
-            var dictionary_0 = FileCodeDictionary[basePath];
-            var dictionary_1 = FileCodeDictionary2[basePath];
-            dictionary_0.Clear();
-            dictionary_1.Clear();
+            var pathToCode = FileCodeDictionary[basePath];
+            var codeToPath = CodeFileDictionary[basePath];
+            pathToCode.Clear();
+            codeToPath.Clear();
 
             // Proceeds only when basePath is not blank and the file's ShortName contains it.
             if (!(string.IsNullOrWhiteSpace(basePath) || !file.ShortName.Contains(basePath))) //检测文件是否为列表文件
@@ -336,27 +334,27 @@ namespace PvfEdit.App.PvfHelp
                     AppCore.CurrentPvfPack.LstFileList.Add(file.PathName, file.ShortName);
                 }
 
-                var filedatalen_0 = file.DataLen;
+                var dataLen = file.DataLen;
 
                 // Entries are 10 bytes each, starting at offset 2. The int code is at i+1 and the
                 // string-table index at i+6. With DataLen 22, i takes 2 and 12, so codes are read
                 // at bytes 3 and 13 and indexes at 8 and 18.
-                if (file.IsScriptFile && filedatalen_0 >= 12)
+                if (file.IsScriptFile && dataLen >= 12)
                 {
-                    for (var i = 2; i < filedatalen_0 - 5; i += 10)
+                    for (var i = 2; i < dataLen - 5; i += 10)
                     {
                         var code = BitConverter.ToInt32(file.Data, i + 1);
                         var str = (PathsHelper.PathFix(basePath)
                                    + stringtable.GetStringItem(BitConverter.ToInt32(file.Data, i + 1 + 5
                                    ))).Replace('\\', '/').ToLower();
                         // A duplicate path or code keeps its first entry.
-                        if (!dictionary_0.ContainsKey(str))
+                        if (!pathToCode.ContainsKey(str))
                         {
-                            dictionary_0.Add(str, code);
+                            pathToCode.Add(str, code);
                         }
-                        if (!dictionary_1.ContainsKey(code))
+                        if (!codeToPath.ContainsKey(code))
                         {
-                            dictionary_1.Add(code, str);
+                            codeToPath.Add(code, str);
                         }
                     }
                 }
@@ -410,9 +408,9 @@ namespace PvfEdit.App.PvfHelp
             }
             foreach (var str in headerStrs)
             {
-                if (FileCodeDictionary2.ContainsKey(str) && FileCodeDictionary2[str].ContainsKey(code))
+                if (CodeFileDictionary.ContainsKey(str) && CodeFileDictionary[str].ContainsKey(code))
                 {
-                    var basePath = FileCodeDictionary2[str][code];
+                    var basePath = CodeFileDictionary[str][code];
                     Console.WriteLine(basePath);
                     return AppCore.CurrentPvfPack.GetName(basePath);
                 }

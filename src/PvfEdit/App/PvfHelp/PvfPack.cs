@@ -83,7 +83,7 @@ namespace PvfEdit.App.PvfHelp
         }
 
         /// <summary>Code to path of a .lst file; a duplicate code keeps its first path.</summary>
-        public Dictionary<int, string> GetLst3(PvfFile file)
+        public Dictionary<int, string> GetLstCodePaths(PvfFile file)
         {
             var result = new Dictionary<int, string>();
             for (var i = 2; file.IsScriptFile && i + 10 <= file.DataLen; i += 10)

@@ -89,7 +89,7 @@ namespace GMTool.UI.Dock.UserTool.CharacAttributes
                     ObjAcc.累计贸易中心 = StrSe(rows["sum(f.trade_cnt)"].ToString(), "0");
                     ObjAcc.今日贸易中心 = StrSe(rows["trade_cnt"].ToString(), "0");
                     ObjAcc.累计消费点券 = rows["accrue_cera"].ToString();
-                    ObjAcc.消费点券时间 = StrHelper.ConvertStringToDateTime2(rows["last_update_time"].ToString()).ToString();
+                    ObjAcc.消费点券时间 = StrHelper.UnixTimeToDateTime(rows["last_update_time"].ToString()).ToString();
                     ObjAcc.每日贸易金币 = StrSe(rows["trade_gold_daily"].ToString(), "0");
                     ObjAcc.地图获得金币 = StrSe(rows["dungeon_gain_gold"].ToString(), "0");
                     ObjAcc.注册日期 = rows["updt_date"].ToString();

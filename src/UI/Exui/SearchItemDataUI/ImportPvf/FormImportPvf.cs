@@ -82,7 +82,7 @@ namespace GMTool.UI.Exui.SearchItemDataUI.ImportPvf
             List<PvfItem> items = new List<PvfItem>();
             foreach (KeyValuePair<string, PvfItemStyle> list in ListStyles)
             {
-                if (!pack.FileTable.FileCodeDictionary2.TryGetValue(list.Key, out Dictionary<int, string> codes))
+                if (!pack.FileTable.CodeFileDictionary.TryGetValue(list.Key, out Dictionary<int, string> codes))
                 {
                     continue;
                 }
