@@ -134,8 +134,7 @@ namespace GMTool
 				// CheckDir runs on every read, before the path is handed out.
 				string text = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Conf\\Sqlite");
 				text.CheckDir();
-				string result = text;
-				return result;
+				return text;
 			}
 		}
 		
@@ -145,8 +144,7 @@ namespace GMTool
 			{
 				string text = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Conf\\Cdkeys");
 				text.CheckDir();
-				string result = text;
-				return result;
+				return text;
 			}
 		}
 
@@ -215,8 +213,7 @@ namespace GMTool
 			// checked makes the multiplication throw OverflowException instead of wrapping once
 			// nValue exceeds int.MaxValue / 100. Integer division truncates, so (1, 3) gives 33,
 			// and an nMaxValue of 0 throws DivideByZeroException.
-			int result = checked(nValue * 100) / nMaxValue;
-			return result;
+			return checked(nValue * 100) / nMaxValue;
 		}
 
 		internal static T JsonToClass<T>(object obj)

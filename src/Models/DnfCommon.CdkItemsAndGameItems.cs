@@ -25,7 +25,7 @@ namespace GMTool.Models
         internal async Task<bool> UpdateCdkModel(CdkModel model, SqlSugarClient db)
         {
             int rowRS = await db.Updateable(model).ExecuteCommandAsync();
-            return rowRS > 0 ? true : false;
+            return rowRS > 0;
         }
 
         /// <summary>
@@ -34,7 +34,7 @@ namespace GMTool.Models
         internal async Task<bool> DeleteCdkModels(List<int> modelIds, SqlSugarClient db)
         {
             int rowRS = await db.Deleteable<CdkModel>().In(modelIds).ExecuteCommandAsync();
-            return rowRS > 0 ? true : false;
+            return rowRS > 0;
         }
 
         /// <summary>
@@ -46,7 +46,7 @@ namespace GMTool.Models
             // of their items. False also when a template had no items.
             int rowRS = await db.Deleteable<CdkeyPostalItem>().In(
                 it => it.ModelID, modelIds).ExecuteCommandAsync();
-            return rowRS > 0 ? true : false;
+            return rowRS > 0;
         }
 
         internal async Task<List<GameItem>> GetGameItems(GameItemStyle style, SqlSugarClient db)
@@ -54,8 +54,7 @@ namespace GMTool.Models
             // Switches this connection's character set to latin1 before reading; it stays in
             // effect for later commands sent on the same connection.
             await db.Ado.ExecuteCommandAsync("set names latin1");
-            var list = await db.Queryable<GameItem>().Where(it => (int)it.ItemStyle == (int)style).ToListAsync();
-            return list;
+            return await db.Queryable<GameItem>().Where(it => (int)it.ItemStyle == (int)style).ToListAsync();
         }
 
         /// <summary>

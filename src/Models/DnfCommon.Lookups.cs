@@ -174,7 +174,7 @@ namespace GMTool.Models
 		{
 			// latin1 is set only on the client created here; a passed client keeps its current
 			// charset.
-			if ((object)db == null)
+			if (db == null)
 			{
 				db = AppCore.NowSql.Db(Database.gmtool_2021, null, true);
 				db.Ado.ExecuteCommand("set names latin1", Array.Empty<SugarParameter>());

@@ -107,11 +107,10 @@ namespace GMTool.Models
 				sqlSugarClient.CodeFirst.SetStringDefaultLength(200).InitTables(typeof(GMToolSetting));
 				sqlSugarClient.CodeFirst.SetStringDefaultLength(200).InitTables(typeof(PvfItem));
 				sqlSugarClient.CodeFirst.SetStringDefaultLength(200).InitTables(typeof(GameItem));
-				GameData gameData = new GameData
+				AppCore.CurrentGameData = new GameData
 				{
 					GmtoolSet = await new DnfCommon(null).GetGmtoolSettingAsync(null)
 				};
-				AppCore.CurrentGameData = gameData;
 				AppCore.CurrentGameData.Init(sqlSugarClient);
 				return true;
 			}

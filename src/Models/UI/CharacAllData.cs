@@ -24,7 +24,7 @@ namespace GMTool.Models.UI
             get
             {
                 // Online means m_id is nonzero. The setter stores the flag into m_id.
-                return m_id == 0 ? false : true;
+                return m_id != 0;
             }
             set
             {
