@@ -74,8 +74,7 @@ namespace GMTool.Models
         internal static SkinData GetSkinData()
         {
             var db = DB;
-            SkinData data = db.Queryable<SkinData>().First();
-            return data;
+            return db.Queryable<SkinData>().First();
         }
 
         /// <summary>
@@ -90,7 +89,7 @@ namespace GMTool.Models
 
                 string connectionString = $"DataSource={path}";
 
-                var db = new SqlSugarClient(new ConnectionConfig()
+                return new SqlSugarClient(new ConnectionConfig()
                 {
                     ConnectionString = connectionString,
                     DbType = DbType.Sqlite,
@@ -102,7 +101,6 @@ namespace GMTool.Models
                         EntityService = (property, column) => { if (property.Name == "Best" || property.Name == "ItemName") column.IsIgnore = false; }
                     }
                 });
-                return db;
             }
         }
         internal static Dictionary<string, SqlUserData> GetSqlUserDatas()
@@ -160,8 +158,7 @@ namespace GMTool.Models
             var db = DB;
                // Writes the generated identity back into each entity, so later Update or Delete
                // calls can match rows by key.
-               bool rt =await db.Insertable(postalDatas).ExecuteCommandIdentityIntoEntityAsync();
-            return rt;
+               return await db.Insertable(postalDatas).ExecuteCommandIdentityIntoEntityAsync();
         }
         /// <summary>
         /// 查询所有快递包裹信息
@@ -170,8 +167,7 @@ namespace GMTool.Models
         internal static async Task<List<PostalSaveData>> GetPostalSaveDatasAsync()
         {
             var db = DB;            
-                var list = await db.Queryable<PostalSaveData>().ToListAsync();
-                return list;
+                return await db.Queryable<PostalSaveData>().ToListAsync();
         }
         /// <summary>
         /// 删除快递包裹
@@ -244,8 +240,7 @@ namespace GMTool.Models
         internal static async Task<List<AuctionMain>> GetAuctionMainsAsync()
         {
             var db = DB;           
-                var list = await db.Queryable<AuctionMain>().ToListAsync();
-                return list;            
+                return await db.Queryable<AuctionMain>().ToListAsync();
         }
         /// <summary>
         /// 将物品数据写入指定的数据库文件

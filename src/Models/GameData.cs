@@ -124,18 +124,15 @@ namespace GMTool.Models
         internal string GetMemoTown(int code)
         {
             // Unknown codes fall back to the number itself, so 1234 displays as "1234".
-            string MemoTown = this.TownDatas.ContainsKey(code) ? this.TownDatas[code] : code.ToString();
-            return MemoTown;
+            return this.TownDatas.ContainsKey(code) ? this.TownDatas[code] : code.ToString();
         }
         internal string GetMemoMap(int code)
         {
-            string MemoMap = this.MapDatas.ContainsKey(code) ? this.MapDatas[code] : code.ToString();
-            return MemoMap;
+            return this.MapDatas.ContainsKey(code) ? this.MapDatas[code] : code.ToString();
         }
         internal string GetMemoItem(int code)
         {
-            string MemoItem = this.ItemDatas.ContainsKey(code) ? this.ItemDatas[code] : code.ToString();
-            return MemoItem;
+            return this.ItemDatas.ContainsKey(code) ? this.ItemDatas[code] : code.ToString();
         }
     }
 }
