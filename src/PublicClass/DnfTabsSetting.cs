@@ -10,10 +10,10 @@ namespace GMTool.PublicClass
 
 		private PropertyInfo property;
 
-		internal DnfTabsSetting(PropertyInfo type, EntityColumnInfo column)
+		internal DnfTabsSetting(PropertyInfo property, EntityColumnInfo column)
 		{
 			this.column = column;
-			property = type;
+			this.property = property;
 		}
 
 		internal void ApplyPostalSetting(bool isSendPostal)

@@ -119,8 +119,7 @@ namespace GMTool.PublicClass
 		{
 			try
 			{
-				byte[] result = sftpClient.ReadAllBytes(remotePath);
-				return result;
+				return sftpClient.ReadAllBytes(remotePath);
 			}
 			catch (Exception ex)
 			{

@@ -223,32 +223,32 @@ namespace GMTool.Models.DnfSql.GMTool_2021
 		/// </summary>
 		public static string GetRandomString(int length, bool useNum = false, bool useLow = false, bool useUpp = false, bool useSpe = false, string custom = null)
 		{
-			byte[] array = new byte[4];
+			byte[] bytes = new byte[4];
 			RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider();
 			string text = null;
-			string text2 = custom;
+			string alphabet = custom;
 			if (useNum)
 			{
-				text2 += "0123456789";
+				alphabet += "0123456789";
 			}
 			if (useLow)
 			{
-				text2 += "abcdefghijklmnopqrstuvwxyz";
+				alphabet += "abcdefghijklmnopqrstuvwxyz";
 			}
 			if (useUpp)
 			{
-				text2 += "ABCDEFGHIJKLMNOPQRSTUVWXYZ";
+				alphabet += "ABCDEFGHIJKLMNOPQRSTUVWXYZ";
 			}
 			if (useSpe)
 			{
-				text2 += "_*";
+				alphabet += "_*";
 			}
 			for (int i = 0; i < length; i++)
 			{
-				rng.GetBytes(array);
+				rng.GetBytes(bytes);
 				// Each character uses 4 random bytes read as a uint, taken modulo the alphabet
 				// size.
-				text += text2.Substring((int)(BitConverter.ToUInt32(array, 0) % (uint)text2.Length), 1);
+				text += alphabet.Substring((int)(BitConverter.ToUInt32(bytes, 0) % (uint)alphabet.Length), 1);
 			}
 			return text;
 		}

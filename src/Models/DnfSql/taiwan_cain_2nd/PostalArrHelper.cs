@@ -32,35 +32,35 @@ namespace GMTool.Models.DnfSql.taiwan_cain_2nd
 
         /// <summary>
         /// Reads the current maximum letter_id and adds 1, then a random offset of 2099 to 108998.
-        /// Example: max 500, num2 5, num3 123 gives 501 + 5000 + 123 = 5624.
+        /// Example: max 500, thousands 5, extra 123 gives 501 + 5000 + 123 = 5624.
         /// </summary>
         private async Task<int> GetNextLetterIdAsync()
         {
-            int num = await Db.Queryable<Letter>().MaxAsync((Letter it) => it.letter_id) + 1;
+            int nextId = await Db.Queryable<Letter>().MaxAsync((Letter it) => it.letter_id) + 1;
             Random random = new Random(Guid.NewGuid().GetHashCode());
-            int num2 = random.Next(2, 100);
-            int num3 = random.Next(99, 9999);
-            return num + num2 * 1000 + num3;
+            int thousands = random.Next(2, 100);
+            int extra = random.Next(99, 9999);
+            return nextId + thousands * 1000 + extra;
         }
 
         private async Task<int> GetNextCreatureIdAsync()
         {
             // Same scheme as GetNextLetterIdAsync, applied to creature ui_id.
-            int num = await Db.Queryable<Creature_Items>().MaxAsync((Creature_Items it) => it.ui_id) + 1;
+            int nextId = await Db.Queryable<Creature_Items>().MaxAsync((Creature_Items it) => it.ui_id) + 1;
             Random random = new Random(Guid.NewGuid().GetHashCode());
-            int num2 = random.Next(2, 100);
-            int num3 = random.Next(99, 9999);
-            return num + num2 * 1000 + num3;
+            int thousands = random.Next(2, 100);
+            int extra = random.Next(99, 9999);
+            return nextId + thousands * 1000 + extra;
         }
 
         private async Task<int> GetNextUserItemIdAsync()
         {
             // Same scheme as GetNextLetterIdAsync, applied to user item ui_id.
-            int num = await Db.Queryable<User_Items>().MaxAsync((User_Items it) => it.ui_id) + 1;
+            int nextId = await Db.Queryable<User_Items>().MaxAsync((User_Items it) => it.ui_id) + 1;
             Random random = new Random(Guid.NewGuid().GetHashCode());
-            int num2 = random.Next(2, 100);
-            int num3 = random.Next(99, 9999);
-            return num + num2 * 1000 + num3;
+            int thousands = random.Next(2, 100);
+            int extra = random.Next(99, 9999);
+            return nextId + thousands * 1000 + extra;
         }
 
         /// <summary>
