@@ -126,19 +126,19 @@ namespace GMTool.Models
 
 		internal async Task<string> ChangePasswordAsync(int uid, string newPassword)
 		{
-			int result;
-			string result2;
+			int rows;
+			string message;
 			try
 			{
-				result = await _db.Updateable<accounts>().SetColumns((accounts it) => it.password == StrHelper.GetMD5(newPassword)).Where((accounts it) => it.UID == uid)
+				rows = await _db.Updateable<accounts>().SetColumns((accounts it) => it.password == StrHelper.GetMD5(newPassword)).Where((accounts it) => it.UID == uid)
 					.ExecuteCommandAsync();
-				result2 = ((result == 1) ? "修改成功" : "修改失败请重试");
+				message = ((rows == 1) ? "修改成功" : "修改失败请重试");
 			}
 			catch (Exception ex)
 			{
-				result2 = ex.Message;
+				message = ex.Message;
 			}
-			return result2;
+			return message;
 		}
 	}
 }

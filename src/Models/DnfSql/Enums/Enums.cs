@@ -149,7 +149,7 @@ namespace GMTool.Models.DnfSql.Enums
 		商城编号
 	}
 
-	public enum Searcy2Style
+	public enum CreSearchRange
 	{
 		全服前20名,
 		选中账号,

@@ -73,12 +73,9 @@ namespace GMTool.Models.DnfSql.taiwan_cain_2nd
             // The ID helpers read Db, so it must be set before they run.
             Db = db;
             // The three start IDs are read once, and the loop then counts up from each locally.
-            int temp = await GetNextLetterIdAsync();
-            int Letter_ID = temp;
-            int temp2 = await GetNextCreatureIdAsync();
-            int Cr_id = temp2;
-            int temp3 = await GetNextUserItemIdAsync();
-            int User_UI_Index = temp3;
+            int Letter_ID = await GetNextLetterIdAsync();
+            int Cr_id = await GetNextCreatureIdAsync();
+            int User_UI_Index = await GetNextUserItemIdAsync();
             userItems = new List<User_ItemsArray>();
             creatureItems = new List<Creature_ItemsArray>();
             letters = new List<LetterArray>();
@@ -198,9 +195,9 @@ namespace GMTool.Models.DnfSql.taiwan_cain_2nd
             {
                 await Db.Insertable(userItems).ExecuteCommandAsync();
             }
-            foreach (PostalSend item2 in postalsToSave)
+            foreach (PostalSend postal in postalsToSave)
             {
-                Console.WriteLine($"Cid:{item2.receive_charac_no}:{item2.item_id}");
+                Console.WriteLine($"Cid:{postal.receive_charac_no}:{postal.item_id}");
             }
             return await Db.Insertable(postalsToSave).ExecuteCommandAsync();
         }

@@ -49,10 +49,10 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 				List<cash_cera> list = new List<cash_cera>();
 				switch (this.Search2Type)
 				{
-				case Searcy2Style.全服前20名:
+				case CreSearchRange.全服前20名:
 					list = await sqlSugarClient.Queryable<cash_cera, accounts>((cash_cera a, accounts b) => new JoinQueryInfos(JoinType.Right, a.account == b.UID.ToString())).Select<cash_cera>().OrderBy((cash_cera a) => a.cera, OrderByType.Desc).ToPageListAsync(0, 20);
 					break;
-				case Searcy2Style.选中账号:
+				case CreSearchRange.选中账号:
 				{
 					SearchUserData accData = AppCore.UserCheckData;
 					if (accData == null)
@@ -63,7 +63,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 					list = await sqlSugarClient.Queryable<cash_cera, accounts>((cash_cera a, accounts b) => new JoinQueryInfos(JoinType.Right, a.account == b.UID.ToString())).Select<cash_cera>().Where((cash_cera a) => a.account == accData.UID.ToString()).OrderBy((cash_cera a) => a.cera, OrderByType.Desc).ToListAsync();
 					break;
 				}
-				case Searcy2Style.大于等于此金额:
+				case CreSearchRange.大于等于此金额:
 				{
 					int num = this.textNumber.Text.ObjToInt();
 					list = await sqlSugarClient.Queryable<cash_cera, accounts>((cash_cera a, accounts b) => new JoinQueryInfos(JoinType.Right, a.account == b.UID.ToString())).Select<cash_cera>().Where((cash_cera a) => a.cera >= num).OrderBy((cash_cera a) => a.cera, OrderByType.Desc).ToListAsync();
@@ -77,10 +77,10 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 				List<cash_cera_point> list2 = new List<cash_cera_point>();
 				switch (this.Search2Type)
 				{
-				case Searcy2Style.全服前20名:
+				case CreSearchRange.全服前20名:
 					list2 = await sqlSugarClient.Queryable<cash_cera_point, accounts>((cash_cera_point a, accounts b) => new JoinQueryInfos(JoinType.Right, a.account == b.UID.ToString())).Select<cash_cera_point>().OrderBy((cash_cera_point a) => a.cera_point, OrderByType.Desc).ToPageListAsync(0, 20);
 					break;
-				case Searcy2Style.选中账号:
+				case CreSearchRange.选中账号:
 				{
 					SearchUserData pointAccData = AppCore.UserCheckData;
 					if (pointAccData == null)
@@ -91,7 +91,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 					list2 = await sqlSugarClient.Queryable<cash_cera_point, accounts>((cash_cera_point a, accounts b) => new JoinQueryInfos(JoinType.Right, a.account == b.UID.ToString())).Select<cash_cera_point>().Where((cash_cera_point a) => a.account == pointAccData.UID.ToString()).OrderBy((cash_cera_point a) => a.cera_point, OrderByType.Desc).ToListAsync();
 					break;
 				}
-				case Searcy2Style.大于等于此金额:
+				case CreSearchRange.大于等于此金额:
 				{
 					int pointNum = this.textNumber.Text.ObjToInt();
 					list2 = await sqlSugarClient.Queryable<cash_cera_point, accounts>((cash_cera_point a, accounts b) => new JoinQueryInfos(JoinType.Right, a.account == b.UID.ToString())).Select<cash_cera_point>().Where((cash_cera_point a) => a.cera_point >= pointNum).OrderBy((cash_cera_point a) => a.cera_point, OrderByType.Desc).ToListAsync();

@@ -49,11 +49,11 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 			this.InitSearch2Grid();
 		}
 
-		private Searcy2Style Search2Type
+		private CreSearchRange Search2Type
 		{
 			get
 			{
-				return (Searcy2Style)this.comSearcyStyle.SelectedIndex;
+				return (CreSearchRange)this.comSearcyStyle.SelectedIndex;
 			}
 		}
 
@@ -95,7 +95,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 
 		private void comSearcyStyle_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			bool flag = this.Search2Type == Searcy2Style.大于等于此金额;
+			bool flag = this.Search2Type == CreSearchRange.大于等于此金额;
 			if (flag)
 			{
 				this.textNumber.Visible = true;
