@@ -102,8 +102,7 @@ namespace GMTool.Models.DnfSql.GMTool_2021
 		{
 			get
 			{
-				int num = this.ItemsCount;
-				return num.ToString() + "  (双击:查看/修改)";
+				return this.ItemsCount.ToString() + "  (双击:查看/修改)";
 			}
 		}
 

@@ -72,7 +72,7 @@ namespace GMTool.Models.DnfSql.GMTool_2021
                         return SendDay.Date < DateTime.Now.Date;
                     }
                     else
-                        return (SendDay.Date > Convert.ToDateTime("1992-12-1 00:00:00").Date ? false : true);//只有第一次时才为真
+                        return SendDay.Date <= Convert.ToDateTime("1992-12-1 00:00:00").Date;//只有第一次时才为真
                 }
                 // Before today's send time it is always false, whatever SendDay holds.
                 return false;
