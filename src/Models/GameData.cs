@@ -72,8 +72,8 @@ namespace GMTool.Models
                 List<GMTool.Models.DnfSql.GMTool_2021.PvfItem> pvfItems = await db.Queryable<GMTool.Models.DnfSql.GMTool_2021.PvfItem>().Where(it => it.Id > 0).ToListAsync();
                 foreach (GMTool.Models.DnfSql.GMTool_2021.PvfItem item in pvfItems)
                 {
-                    GMTool.Models.DnfSql.GMTool_2021.PvfItemStyle clearType = item.ItemType;
-                    switch (clearType)
+                    GMTool.Models.DnfSql.GMTool_2021.PvfItemStyle itemType = item.ItemType;
+                    switch (itemType)
                     {
                         case GMTool.Models.DnfSql.GMTool_2021.PvfItemStyle.物品_道具:
                             // On duplicate codes the first row read wins and later ones are

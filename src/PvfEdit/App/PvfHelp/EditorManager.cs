@@ -282,12 +282,12 @@ namespace PvfEdit.App.PvfHelp
             if (lstFileList != null)
             {
                 var dic = AppCore.CurrentPvfPack.GetLstCodePaths(lstFileList);
-                foreach (var kv2 in dic)
+                foreach (var codePath in dic)
                 {
                     // For path-to-code, the first code seen for a path wins.
-                    if (!exceptionHeader.ContainsKey(kv2.Value))
+                    if (!exceptionHeader.ContainsKey(codePath.Value))
                     {
-                        exceptionHeader.Add(kv2.Value, kv2.Key);
+                        exceptionHeader.Add(codePath.Value, codePath.Key);
                     }
                 }
                 CodeFileDictionary["n_quest"] = dic;
@@ -439,11 +439,11 @@ namespace PvfEdit.App.PvfHelp
                     return null;
                 }
 
-                foreach (var currentDictionary in FileCodeDictionary[key])
+                foreach (var pathCode in FileCodeDictionary[key])
                 {
-                    if (currentDictionary.Value == itemCode)
+                    if (pathCode.Value == itemCode)
                     {
-                        fomateedPath = currentDictionary.Key;
+                        fomateedPath = pathCode.Key;
                         break;
                     }
                 }
