@@ -160,17 +160,15 @@ namespace GMTool.Models
                             {
                                 case CreType.代币券:
                                     {
-                                        string accountname = user.accountname;
                                         // ExecuteCommandAsync returns the number of affected rows.
                                         // Zero means no row matched the UID, and AddCreAccountInfo
                                         // reports that as a failure.
-                                        this.AddCreAccountInfo(accountname, (uint)(await this._db.Ado.ExecuteCommandAsync("UPDATE taiwan_billing.cash_cera_point SET cera_point = cera_point+@num WHERE account =@uid", new SugarParameter("@num", num), new SugarParameter("@uid", user.UID))));
+                                        this.AddCreAccountInfo(user.accountname, (uint)(await this._db.Ado.ExecuteCommandAsync("UPDATE taiwan_billing.cash_cera_point SET cera_point = cera_point+@num WHERE account =@uid", new SugarParameter("@num", num), new SugarParameter("@uid", user.UID))));
                                         break;
                                     }
                                 case CreType.点券:
                                     {
-                                        string accountname = user.accountname;
-                                        this.AddCreAccountInfo(accountname, (uint)(await this._db.Ado.ExecuteCommandAsync("UPDATE taiwan_billing.cash_cera SET cera = cera+@num WHERE account =@uid", new SugarParameter("@num", num), new SugarParameter("@uid", user.UID))));
+                                        this.AddCreAccountInfo(user.accountname, (uint)(await this._db.Ado.ExecuteCommandAsync("UPDATE taiwan_billing.cash_cera SET cera = cera+@num WHERE account =@uid", new SugarParameter("@num", num), new SugarParameter("@uid", user.UID))));
                                         break;
                                     }
                             }
@@ -184,26 +182,22 @@ namespace GMTool.Models
                             {
                                 case CreType.SP:
                                     {
-                                        string charac_name = charData.charac_name;
-                                        this.AddCreCharInfo(charac_name, (uint)(await this._db.Ado.ExecuteCommandAsync("UPDATE taiwan_cain_2nd.skill SET remain_sp = remain_sp+@num WHERE charac_no =@no", new SugarParameter("@num", num), new SugarParameter("@no", charData.charac_no))));
+                                        this.AddCreCharInfo(charData.charac_name, (uint)(await this._db.Ado.ExecuteCommandAsync("UPDATE taiwan_cain_2nd.skill SET remain_sp = remain_sp+@num WHERE charac_no =@no", new SugarParameter("@num", num), new SugarParameter("@no", charData.charac_no))));
                                         break;
                                     }
                                 case CreType.TP:
                                     {
-                                        string charac_name = charData.charac_name;
-                                        this.AddCreCharInfo(charac_name, (uint)(await this._db.Ado.ExecuteCommandAsync("UPDATE taiwan_cain_2nd.skill SET remain_sfp_1st = remain_sfp_1st+@num WHERE charac_no =@no", new SugarParameter("@num", num), new SugarParameter("@no", charData.charac_no))));
+                                        this.AddCreCharInfo(charData.charac_name, (uint)(await this._db.Ado.ExecuteCommandAsync("UPDATE taiwan_cain_2nd.skill SET remain_sfp_1st = remain_sfp_1st+@num WHERE charac_no =@no", new SugarParameter("@num", num), new SugarParameter("@no", charData.charac_no))));
                                         break;
                                     }
                                 case CreType.QP技能点:
                                     {
-                                        string charac_name = charData.charac_name;
-                                        this.AddCreCharInfo(charac_name, (uint)(await this._db.Ado.ExecuteCommandAsync("UPDATE taiwan_cain.charac_quest_shop SET qp = qp+@num WHERE charac_no =@no", new SugarParameter("@num", num), new SugarParameter("@no", charData.charac_no))));
+                                        this.AddCreCharInfo(charData.charac_name, (uint)(await this._db.Ado.ExecuteCommandAsync("UPDATE taiwan_cain.charac_quest_shop SET qp = qp+@num WHERE charac_no =@no", new SugarParameter("@num", num), new SugarParameter("@no", charData.charac_no))));
                                         break;
                                     }
                                 case CreType.胜点:
                                     {
-                                        string charac_name = charData.charac_name;
-                                        this.AddCreCharInfo(charac_name, (uint)(await this._db.Ado.ExecuteCommandAsync("UPDATE taiwan_cain.pvp_result SET win_point = win_point+@num WHERE charac_no =@no", new SugarParameter("@num", num), new SugarParameter("@no", charData.charac_no))));
+                                        this.AddCreCharInfo(charData.charac_name, (uint)(await this._db.Ado.ExecuteCommandAsync("UPDATE taiwan_cain.pvp_result SET win_point = win_point+@num WHERE charac_no =@no", new SugarParameter("@num", num), new SugarParameter("@no", charData.charac_no))));
                                         break;
                                     }
                                 case CreType.疲劳值:
@@ -213,20 +207,17 @@ namespace GMTool.Models
                                         // with Updateable.
                                         charac_stat charac_stat = await this._db.Queryable<charac_stat>("taiwan_cain.charac_stat").Where(a => a.charac_no == charData.charac_no).FirstAsync();
                                         charac_stat?.AddPremium(num);
-                                        string charac_name = charData.charac_name;
-                                        this.AddCreCharInfo(charac_name, charac_stat == null ? 0U : (uint)(await this._db.Updateable<charac_stat>(charac_stat).ExecuteCommandAsync()));
+                                        this.AddCreCharInfo(charData.charac_name, charac_stat == null ? 0U : (uint)(await this._db.Updateable<charac_stat>(charac_stat).ExecuteCommandAsync()));
                                         break;
                                     }
                                 case CreType.胜利场次:
                                     {
-                                        string charac_name = charData.charac_name;
-                                        this.AddCreCharInfo(charac_name, (uint)(await this._db.Ado.ExecuteCommandAsync("UPDATE taiwan_cain.pvp_result SET win = win+@num WHERE charac_no =@no", new SugarParameter("@num", num), new SugarParameter("@no", charData.charac_no))));
+                                        this.AddCreCharInfo(charData.charac_name, (uint)(await this._db.Ado.ExecuteCommandAsync("UPDATE taiwan_cain.pvp_result SET win = win+@num WHERE charac_no =@no", new SugarParameter("@num", num), new SugarParameter("@no", charData.charac_no))));
                                         break;
                                     }
                                 case CreType.失败场次:
                                     {
-                                        string charac_name = charData.charac_name;
-                                        this.AddCreCharInfo(charac_name, (uint)(await this._db.Ado.ExecuteCommandAsync("UPDATE taiwan_cain.pvp_result SET lose = lose+@num WHERE charac_no =@no", new SugarParameter("@num", num), new SugarParameter("@no", charData.charac_no))));
+                                        this.AddCreCharInfo(charData.charac_name, (uint)(await this._db.Ado.ExecuteCommandAsync("UPDATE taiwan_cain.pvp_result SET lose = lose+@num WHERE charac_no =@no", new SugarParameter("@num", num), new SugarParameter("@no", charData.charac_no))));
                                         break;
                                     }
                             }
