@@ -134,8 +134,7 @@ namespace GMTool
 				// CheckDir runs on every read, before the path is handed out.
 				string text = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Conf\\Sqlite");
 				text.CheckDir();
-				string result = text;
-				return result;
+				return text;
 			}
 		}
 		
@@ -145,14 +144,13 @@ namespace GMTool
 			{
 				string text = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Conf\\Cdkeys");
 				text.CheckDir();
-				string result = text;
-				return result;
+				return text;
 			}
 		}
 
-		internal static void MethodReturntMain(bool isShow)
+		internal static void ShowMain(bool isShow)
 		{
-			MainForm.method_6(isShow);
+			MainForm.ShowMain(isShow);
 		}
 
 		internal static Dictionary<string, SqlUserData> SqlUserData { get; set; }
@@ -185,7 +183,7 @@ namespace GMTool
 			{
 				ShowMsg(msg, true, form);
 			}
-			MainForm.method_5(msg);
+			MainForm.SetStatusText(msg);
 		}
 
 		internal static DialogResult ShowInfo(string msg, Form form = null)
@@ -215,8 +213,7 @@ namespace GMTool
 			// checked makes the multiplication throw OverflowException instead of wrapping once
 			// nValue exceeds int.MaxValue / 100. Integer division truncates, so (1, 3) gives 33,
 			// and an nMaxValue of 0 throws DivideByZeroException.
-			int result = checked(nValue * 100) / nMaxValue;
-			return result;
+			return checked(nValue * 100) / nMaxValue;
 		}
 
 		internal static T JsonToClass<T>(object obj)

@@ -91,7 +91,7 @@ namespace GMTool.Models
 			}
 		}
 
-		internal async Task<bool> method_0(SqlSugarClient db)
+		internal async Task<bool> InitGmtoolDataAsync(SqlSugarClient db)
 		{
 			try
 			{
@@ -107,11 +107,10 @@ namespace GMTool.Models
 				sqlSugarClient.CodeFirst.SetStringDefaultLength(200).InitTables(typeof(GMToolSetting));
 				sqlSugarClient.CodeFirst.SetStringDefaultLength(200).InitTables(typeof(PvfItem));
 				sqlSugarClient.CodeFirst.SetStringDefaultLength(200).InitTables(typeof(GameItem));
-				GameData gameData = new GameData
+				AppCore.CurrentGameData = new GameData
 				{
-					GmtoolSet = await new DnfCommon(null).method_7(null)
+					GmtoolSet = await new DnfCommon(null).GetGmtoolSettingAsync(null)
 				};
-				AppCore.CurrentGameData = gameData;
 				AppCore.CurrentGameData.Init(sqlSugarClient);
 				return true;
 			}
@@ -125,21 +124,21 @@ namespace GMTool.Models
 			}
 		}
 
-		internal async Task<string> method_1(int uid, string newPassword)
+		internal async Task<string> ChangePasswordAsync(int uid, string newPassword)
 		{
-			int result;
-			string result2;
+			int rows;
+			string message;
 			try
 			{
-				result = await _db.Updateable<accounts>().SetColumns((accounts it) => it.password == StrHelper.GetMD5(newPassword)).Where((accounts it) => it.UID == uid)
+				rows = await _db.Updateable<accounts>().SetColumns((accounts it) => it.password == StrHelper.GetMD5(newPassword)).Where((accounts it) => it.UID == uid)
 					.ExecuteCommandAsync();
-				result2 = ((result == 1) ? "修改成功" : "修改失败请重试");
+				message = ((rows == 1) ? "修改成功" : "修改失败请重试");
 			}
 			catch (Exception ex)
 			{
-				result2 = ex.Message;
+				message = ex.Message;
 			}
-			return result2;
+			return message;
 		}
 	}
 }

@@ -72,8 +72,8 @@ namespace GMTool.Models
                 List<GMTool.Models.DnfSql.GMTool_2021.PvfItem> pvfItems = await db.Queryable<GMTool.Models.DnfSql.GMTool_2021.PvfItem>().Where(it => it.Id > 0).ToListAsync();
                 foreach (GMTool.Models.DnfSql.GMTool_2021.PvfItem item in pvfItems)
                 {
-                    GMTool.Models.DnfSql.GMTool_2021.PvfItemStyle clearType = item.ItemType;
-                    switch (clearType)
+                    GMTool.Models.DnfSql.GMTool_2021.PvfItemStyle itemType = item.ItemType;
+                    switch (itemType)
                     {
                         case GMTool.Models.DnfSql.GMTool_2021.PvfItemStyle.物品_道具:
                             // On duplicate codes the first row read wins and later ones are
@@ -124,18 +124,15 @@ namespace GMTool.Models
         internal string GetMemoTown(int code)
         {
             // Unknown codes fall back to the number itself, so 1234 displays as "1234".
-            string MemoTown = this.TownDatas.ContainsKey(code) ? this.TownDatas[code] : code.ToString();
-            return MemoTown;
+            return this.TownDatas.ContainsKey(code) ? this.TownDatas[code] : code.ToString();
         }
         internal string GetMemoMap(int code)
         {
-            string MemoMap = this.MapDatas.ContainsKey(code) ? this.MapDatas[code] : code.ToString();
-            return MemoMap;
+            return this.MapDatas.ContainsKey(code) ? this.MapDatas[code] : code.ToString();
         }
         internal string GetMemoItem(int code)
         {
-            string MemoItem = this.ItemDatas.ContainsKey(code) ? this.ItemDatas[code] : code.ToString();
-            return MemoItem;
+            return this.ItemDatas.ContainsKey(code) ? this.ItemDatas[code] : code.ToString();
         }
     }
 }

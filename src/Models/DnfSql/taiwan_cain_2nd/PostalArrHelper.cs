@@ -32,35 +32,35 @@ namespace GMTool.Models.DnfSql.taiwan_cain_2nd
 
         /// <summary>
         /// Reads the current maximum letter_id and adds 1, then a random offset of 2099 to 108998.
-        /// Example: max 500, num2 5, num3 123 gives 501 + 5000 + 123 = 5624.
+        /// Example: max 500, thousands 5, extra 123 gives 501 + 5000 + 123 = 5624.
         /// </summary>
         private async Task<int> GetNextLetterIdAsync()
         {
-            int num = await Db.Queryable<Letter>().MaxAsync((Letter it) => it.letter_id) + 1;
+            int nextId = await Db.Queryable<Letter>().MaxAsync((Letter it) => it.letter_id) + 1;
             Random random = new Random(Guid.NewGuid().GetHashCode());
-            int num2 = random.Next(2, 100);
-            int num3 = random.Next(99, 9999);
-            return num + num2 * 1000 + num3;
+            int thousands = random.Next(2, 100);
+            int extra = random.Next(99, 9999);
+            return nextId + thousands * 1000 + extra;
         }
 
         private async Task<int> GetNextCreatureIdAsync()
         {
             // Same scheme as GetNextLetterIdAsync, applied to creature ui_id.
-            int num = await Db.Queryable<Creature_Items>().MaxAsync((Creature_Items it) => it.ui_id) + 1;
+            int nextId = await Db.Queryable<Creature_Items>().MaxAsync((Creature_Items it) => it.ui_id) + 1;
             Random random = new Random(Guid.NewGuid().GetHashCode());
-            int num2 = random.Next(2, 100);
-            int num3 = random.Next(99, 9999);
-            return num + num2 * 1000 + num3;
+            int thousands = random.Next(2, 100);
+            int extra = random.Next(99, 9999);
+            return nextId + thousands * 1000 + extra;
         }
 
         private async Task<int> GetNextUserItemIdAsync()
         {
             // Same scheme as GetNextLetterIdAsync, applied to user item ui_id.
-            int num = await Db.Queryable<User_Items>().MaxAsync((User_Items it) => it.ui_id) + 1;
+            int nextId = await Db.Queryable<User_Items>().MaxAsync((User_Items it) => it.ui_id) + 1;
             Random random = new Random(Guid.NewGuid().GetHashCode());
-            int num2 = random.Next(2, 100);
-            int num3 = random.Next(99, 9999);
-            return num + num2 * 1000 + num3;
+            int thousands = random.Next(2, 100);
+            int extra = random.Next(99, 9999);
+            return nextId + thousands * 1000 + extra;
         }
 
         /// <summary>
@@ -73,12 +73,9 @@ namespace GMTool.Models.DnfSql.taiwan_cain_2nd
             // The ID helpers read Db, so it must be set before they run.
             Db = db;
             // The three start IDs are read once, and the loop then counts up from each locally.
-            int temp = await GetNextLetterIdAsync();
-            int Letter_ID = temp;
-            int temp2 = await GetNextCreatureIdAsync();
-            int Cr_id = temp2;
-            int temp3 = await GetNextUserItemIdAsync();
-            int User_UI_Index = temp3;
+            int Letter_ID = await GetNextLetterIdAsync();
+            int Cr_id = await GetNextCreatureIdAsync();
+            int User_UI_Index = await GetNextUserItemIdAsync();
             userItems = new List<User_ItemsArray>();
             creatureItems = new List<Creature_ItemsArray>();
             letters = new List<LetterArray>();
@@ -198,9 +195,9 @@ namespace GMTool.Models.DnfSql.taiwan_cain_2nd
             {
                 await Db.Insertable(userItems).ExecuteCommandAsync();
             }
-            foreach (PostalSend item2 in postalsToSave)
+            foreach (PostalSend postal in postalsToSave)
             {
-                Console.WriteLine($"Cid:{item2.receive_charac_no}:{item2.item_id}");
+                Console.WriteLine($"Cid:{postal.receive_charac_no}:{postal.item_id}");
             }
             return await Db.Insertable(postalsToSave).ExecuteCommandAsync();
         }

@@ -467,7 +467,7 @@ namespace GMTool.UI.Dock.CdkeyFolder
                 {
                     var cdks = new List<string>(list.Select(it => it.Cdk));
                     string text = string.Join("\r\n", cdks);
-                    StrHelper.smethod_0(text);
+                    StrHelper.CopyToClipboard(text);
                     AppCore.ShowStatus("复制成功 数量：" + list.Count.ToString());
                 }
                 else

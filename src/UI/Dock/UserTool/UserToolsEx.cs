@@ -33,7 +33,7 @@ namespace GMTool.UI.Dock.UserTool
 			searchKeyWordLogs = new List<SearchUserKeyWordLog>();
 			components = null;
 			InitializeComponent();
-			ExtendClass.smethod_0(TextSearchUser, searchKeyWordLogs, "KeyWord", "KeyWord", "", true);
+			ExtendClass.BindLookUp(TextSearchUser, searchKeyWordLogs, "KeyWord", "KeyWord", "", true);
 			TextSearchUser.Properties.NullValuePrompt = "查询内容";
 			TextSearchUser.EditValue = "19974";
 			SizeChanged += UserToolsEx_SizeChanged;
@@ -296,15 +296,15 @@ namespace GMTool.UI.Dock.UserTool
 					string kind = (string)type;
 					if (kind == "账号")
 					{
-						StrHelper.smethod_0(userData.accountname);
+						StrHelper.CopyToClipboard(userData.accountname);
 					}
 					else if (kind == "UID")
 					{
-						StrHelper.smethod_0(userData.UID.ToString());
+						StrHelper.CopyToClipboard(userData.UID.ToString());
 					}
 					else if (kind == "IP")
 					{
-						StrHelper.smethod_0(userData.login_ip);
+						StrHelper.CopyToClipboard(userData.login_ip);
 					}
 				}
 				catch (Exception ex)
@@ -382,17 +382,17 @@ namespace GMTool.UI.Dock.UserTool
 					{
 						if (kind == "CID")
 						{
-							StrHelper.smethod_0(characData.charac_no.ToString());
+							StrHelper.CopyToClipboard(characData.charac_no.ToString());
 						}
 					}
 					else
 					{
-						StrHelper.smethod_0(characData.UID.ToString());
+						StrHelper.CopyToClipboard(characData.UID.ToString());
 					}
 				}
 				else
 				{
-					StrHelper.smethod_0(characData.charac_name);
+					StrHelper.CopyToClipboard(characData.charac_name);
 				}
 			}
 			catch (Exception ex)
