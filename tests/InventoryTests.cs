@@ -154,10 +154,10 @@ namespace GMTool.Tests
 		public void BlobsRoundTripWithMariaDb()
 		{
 			byte[] data = Enumerable.Range(0, 15189).Select(i => (byte)(i * 7 % 251)).ToArray();
-			byte[] ours = new byte[] { 0x55, 0x3b, 0, 0 }.Concat(BytesHelper.smethod_3(data)).ToArray();
+			byte[] ours = new byte[] { 0x55, 0x3b, 0, 0 }.Concat(BytesHelper.Deflate(data)).ToArray();
 			Assert.Equal(data, (byte[])Session.Scalar("SELECT UNCOMPRESS(@p0)", ours));
 			byte[] theirs = (byte[])Session.Scalar("SELECT COMPRESS(@p0)", data);
-			Assert.Equal(data, BytesHelper.smethod_0(BytesHelper.smethod_4(theirs, 4, theirs.Length)));
+			Assert.Equal(data, BytesHelper.Inflate(BytesHelper.Slice(theirs, 4, theirs.Length)));
 		}
 	}
 }

@@ -109,9 +109,9 @@ namespace GMTool.UI.Dock.UserTool
 						break;
 					case "开发测试":
 						new_charac_quest quest = await SqlSugarClient.Queryable<new_charac_quest>().Where((new_charac_quest it) => it.charac_no == charData.charac_no).FirstAsync();
-						Console.WriteLine(BytesHelper.smethod_8(quest.clear_quest));
+						Console.WriteLine(BytesHelper.ToHex(quest.clear_quest));
 						int num4 = BitConverter.ToInt32(quest.clear_quest, 0);
-						byte[] array = BytesHelper.smethod_0(BytesHelper.smethod_4(quest.clear_quest, 4, quest.clear_quest.Length));
+						byte[] array = BytesHelper.Inflate(BytesHelper.Slice(quest.clear_quest, 4, quest.clear_quest.Length));
 						Console.WriteLine(string.Format("头部长度：{0} 数据长度：{1}", num4, array.Length));
 						StringBuilder stringBuilder = new StringBuilder();
 						int num5 = 0;

@@ -10,38 +10,38 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
 	public static class BytesHelper
 	{
 		/// <summary>Inflates a zlib stream.</summary>
-		public static byte[] smethod_0(byte[] bytes)
+		public static byte[] Inflate(byte[] bytes)
 		{
 			return bytes.Decompress();
 		}
 
 		/// <summary>Deflates into a zlib stream.</summary>
-		public static byte[] smethod_3(byte[] bytes)
+		public static byte[] Deflate(byte[] bytes)
 		{
 			return bytes.Compress();
 		}
 
 		/// <summary>count bytes from start on; fewer where the array ends first.</summary>
-		public static byte[] smethod_4(byte[] bytes, int start, int count)
+		public static byte[] Slice(byte[] bytes, int start, int count)
 		{
 			return bytes.Skip(start).Take(count).ToArray();
 		}
 
 		/// <summary>Writes value over bytes[start..end) and returns bytes.</summary>
-		public static byte[] smethod_6(byte[] bytes, byte[] value, int start, int end)
+		public static byte[] Overwrite(byte[] bytes, byte[] value, int start, int end)
 		{
 			Array.Copy(value, 0, bytes, start, end - start);
 			return bytes;
 		}
 
 		/// <summary>Hex text of the bytes.</summary>
-		public static string smethod_8(byte[] bytes)
+		public static string ToHex(byte[] bytes)
 		{
 			return BitConverter.ToString(bytes).Replace("-", "");
 		}
 
 		/// <summary>Bytes of a hex text.</summary>
-		public static byte[] smethod_9(string hex)
+		public static byte[] FromHex(string hex)
 		{
 			return Enumerable.Range(0, hex.Length / 2).Select(i => Convert.ToByte(hex.Substring(i * 2, 2), 16)).ToArray();
 		}

@@ -39,7 +39,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
         {
             get
             {
-                var hexString = smethod_8(GetDatas1());
+                var hexString = ToHex(GetDatas1());
 
                 return hexString;
             }
@@ -95,7 +95,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
             get
             {
                 var byteList = new List<byte>(GetDatas2());
-                var hexString = smethod_8(byteList.ToArray());
+                var hexString = ToHex(byteList.ToArray());
 
                 return hexString;
             }

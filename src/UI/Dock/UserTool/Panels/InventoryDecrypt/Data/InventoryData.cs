@@ -31,7 +31,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
         {
             get
             {
-                var hexString = BytesHelper.smethod_8(ByteDatas);
+                var hexString = BytesHelper.ToHex(ByteDatas);
 
                 return hexString;
             }

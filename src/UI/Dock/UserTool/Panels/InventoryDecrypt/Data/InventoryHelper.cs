@@ -85,7 +85,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
         {
             var inventory = this.inventory.inventory;
 
-            byte[] allInventory = BytesHelper.smethod_0(BytesHelper.smethod_4(inventory, 4, inventory.Length));// 全背包数据（一解密）
+            byte[] allInventory = BytesHelper.Inflate(BytesHelper.Slice(inventory, 4, inventory.Length));// 全背包数据（一解密）
 
 
             if (allInventory.Length != 15189)
@@ -96,7 +96,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
 
             try
             {
-                byte[] inventoryItemData = BytesHelper.smethod_4(allInventory, 184, 366); // 角色背包数据
+                byte[] inventoryItemData = BytesHelper.Slice(allInventory, 184, 366); // 角色背包数据
 
                 var capacity = 1952;
                 switch (this.inventory.inventory_capacity)
@@ -113,11 +113,11 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
                         break;
                 }
 
-                byte[] inventoryItemData1 = BytesHelper.smethod_4(allInventory, 550, capacity);
-                byte[] inventoryItemData2 = BytesHelper.smethod_4(allInventory, 3478, capacity);
-                byte[] inventoryItemData3 = BytesHelper.smethod_4(allInventory, 6406, capacity);
-                byte[] avatarItemData = BytesHelper.smethod_4(allInventory, 9334, capacity);
-                byte[] skillSlotData = BytesHelper.smethod_4(allInventory, 12262, capacity);
+                byte[] inventoryItemData1 = BytesHelper.Slice(allInventory, 550, capacity);
+                byte[] inventoryItemData2 = BytesHelper.Slice(allInventory, 3478, capacity);
+                byte[] inventoryItemData3 = BytesHelper.Slice(allInventory, 6406, capacity);
+                byte[] avatarItemData = BytesHelper.Slice(allInventory, 9334, capacity);
+                byte[] skillSlotData = BytesHelper.Slice(allInventory, 12262, capacity);
 
 
                 inventoryData.Init(inventoryItemData);
@@ -132,12 +132,12 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
 
 
                 byte[] inventoryEquipSlotData = this.inventory.equipslot;
-                inventoryEquipSlotData = BytesHelper.smethod_0(BytesHelper.smethod_4(inventoryEquipSlotData, 4, inventoryEquipSlotData.Length));
-                equipSlot.Init(BytesHelper.smethod_4(inventoryEquipSlotData, 1, 732));
+                inventoryEquipSlotData = BytesHelper.Inflate(BytesHelper.Slice(inventoryEquipSlotData, 4, inventoryEquipSlotData.Length));
+                equipSlot.Init(BytesHelper.Slice(inventoryEquipSlotData, 1, 732));
 
                 byte[] inventoryCreatureData = this.inventory.creature;
-                inventoryCreatureData = BytesHelper.smethod_0(BytesHelper.smethod_4(inventoryCreatureData, 4, inventoryCreatureData.Length));
-                CreEquipentInventoryData.Init(BytesHelper.smethod_4(inventoryCreatureData, 6040, 183), BytesHelper.smethod_4(inventoryCreatureData, 1, 2989));
+                inventoryCreatureData = BytesHelper.Inflate(BytesHelper.Slice(inventoryCreatureData, 4, inventoryCreatureData.Length));
+                CreEquipentInventoryData.Init(BytesHelper.Slice(inventoryCreatureData, 6040, 183), BytesHelper.Slice(inventoryCreatureData, 1, 2989));
             }
             catch (Exception E)
             {
@@ -158,8 +158,8 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
             {
                 if (charac_inven_expand != null && charac_inven_expand.cargo != null)
                 {
-                    byte[] bytes = BytesHelper.smethod_0(BytesHelper.smethod_4(charac_inven_expand.cargo, 4, charac_inven_expand.cargo.Length));
-                    bytes = BytesHelper.smethod_4(bytes, 1, (charac_inven_expand.cargo_capacity * 61));
+                    byte[] bytes = BytesHelper.Inflate(BytesHelper.Slice(charac_inven_expand.cargo, 4, charac_inven_expand.cargo.Length));
+                    bytes = BytesHelper.Slice(bytes, 1, (charac_inven_expand.cargo_capacity * 61));
                     charEcargo.Init(bytes);
                     return true;
 
@@ -184,8 +184,8 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
                 if (account_cargo != null && account_cargo.cargo != null)
                 {
                     byte[] cargo = account_cargo.cargo;
-                    cargo = BytesHelper.smethod_0(BytesHelper.smethod_4(cargo, 4, cargo.Length));
-                    cargo = BytesHelper.smethod_4(cargo, 1, (account_cargo.capacity * 61));
+                    cargo = BytesHelper.Inflate(BytesHelper.Slice(cargo, 4, cargo.Length));
+                    cargo = BytesHelper.Slice(cargo, 1, (account_cargo.capacity * 61));
                     accEcargo.Init(cargo);
                     return true;
 
@@ -237,11 +237,11 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
                 try
                 {
                     var bytes = charEcargo.ByteDatas;
-                    byte[] cargo = BytesHelper.smethod_0(BytesHelper.smethod_4(charac_inven_expand.cargo, 4, charac_inven_expand.cargo.Length));
+                    byte[] cargo = BytesHelper.Inflate(BytesHelper.Slice(charac_inven_expand.cargo, 4, charac_inven_expand.cargo.Length));
 
                     Array.Copy(bytes, 0, cargo, 1, bytes.Length);
 
-                    cargo = BytesHelper.smethod_3(cargo);
+                    cargo = BytesHelper.Deflate(cargo);
 
                     List<byte> byteList = new List<byte> { 0x55, 0x3b, 0x0, 0x0 };
 
@@ -271,11 +271,11 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
                     {
 
 
-                        byte[] cargo = BytesHelper.smethod_0(BytesHelper.smethod_4(account_cargo.cargo, 4, account_cargo.cargo.Length));
+                        byte[] cargo = BytesHelper.Inflate(BytesHelper.Slice(account_cargo.cargo, 4, account_cargo.cargo.Length));
 
                         Array.Copy(bytes, 0, cargo, 1, bytes.Length);
 
-                        cargo = BytesHelper.smethod_3(cargo);
+                        cargo = BytesHelper.Deflate(cargo);
 
                         List<byte> byteList = new List<byte> { 0x55, 0x3b, 0x0, 0x0 };
 
@@ -327,7 +327,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
             {
                 #region 背包主要
 
-                var emptyBytes = BytesHelper.smethod_9((string)method_0());
+                var emptyBytes = BytesHelper.FromHex((string)method_0());
 
                 var allInventory1 = inventoryData.ByteDatas;
                 var allInventory2 = inventoryData1.ByteDatas;
@@ -337,7 +337,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
                 var allInventory6 = avatarData.ByteDatas;
 
                 var inventory = emptyBytes; //所有背包数据（一层解密）
-                inventory = BytesHelper.smethod_0(BytesHelper.smethod_4(inventory, 4, inventory.Length));
+                inventory = BytesHelper.Inflate(BytesHelper.Slice(inventory, 4, inventory.Length));
 
                 var bytes3 = allInventory1;
                 Array.Copy(bytes3, 0, inventory, 184, bytes3.Length);
@@ -364,7 +364,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
                 Array.Copy(bytes3, 0, inventory, 12262, bytes3.Length);
 
 
-                var inventory1 = BytesHelper.smethod_3(inventory);//重新加密
+                var inventory1 = BytesHelper.Deflate(inventory);//重新加密
 
 
                 var byteList = new List<byte> { 0x55, 0x3b, 0x0, 0x0 };
@@ -382,13 +382,13 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
 
                 var equipBytes1 = equipSlot.ByteDatas;
 
-                allEquipSlot = BytesHelper.smethod_0(BytesHelper.smethod_4(allEquipSlot, 4, allEquipSlot.Length));
+                allEquipSlot = BytesHelper.Inflate(BytesHelper.Slice(allEquipSlot, 4, allEquipSlot.Length));
 
                 bytes3 = equipBytes1;
-                allEquipSlot = BytesHelper.smethod_9("000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000");
+                allEquipSlot = BytesHelper.FromHex("000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000");
                 Array.Copy(bytes3, 0, allEquipSlot, 1, bytes3.Length);
 
-                allEquipSlot = BytesHelper.smethod_3(allEquipSlot);
+                allEquipSlot = BytesHelper.Deflate(allEquipSlot);
 
                 var equipBytes = (byte[])method_2(allEquipSlot);
 
@@ -397,12 +397,12 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
 
                 var allCreature = this.inventory.creature;
 
-                allCreature = BytesHelper.smethod_0(BytesHelper.smethod_4(allCreature, 4, allCreature.Length));
+                allCreature = BytesHelper.Inflate(BytesHelper.Slice(allCreature, 4, allCreature.Length));
                 bytes3 = petBytes;
                 Array.Copy(bytes3, 0, allCreature, 1, bytes3.Length);
                 bytes3 = creatureBytes;
                 Array.Copy(bytes3, 0, allCreature, 6040, bytes3.Length);
-                allCreature = BytesHelper.smethod_3(allCreature);
+                allCreature = BytesHelper.Deflate(allCreature);
                 var creatureBytes1 = (byte[])method_2(allCreature);
 
                 #endregion

@@ -94,7 +94,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
             }
             set
             {
-                Datas = BytesHelper.smethod_6(Datas, BitConverter.GetBytes(value), 1, 5);
+                Datas = BytesHelper.Overwrite(Datas, BitConverter.GetBytes(value), 1, 5);
             }
         }
 
@@ -127,7 +127,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
             }
             set
             {
-                Datas = BytesHelper.smethod_6(Datas, BitConverter.GetBytes(value), 6, 10);
+                Datas = BytesHelper.Overwrite(Datas, BitConverter.GetBytes(value), 6, 10);
             }
         }
 
