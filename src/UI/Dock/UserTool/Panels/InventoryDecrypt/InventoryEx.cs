@@ -348,12 +348,12 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt
                 this.inventoryHelper.inventory = _Inventory;
                 if (this.inventoryHelper.Decrypt())
                 {
-                    this.tabGridShortcutBarData.Grid.SetDatas(this.inventoryHelper.inventoryData.ItemDatas);
-                    this.tabGridEquipmentData.Grid.SetDatas(this.inventoryHelper.inventoryData1.ItemDatas);
-                    this.tabGridStackableData.Grid.SetDatas(this.inventoryHelper.inventoryData2.ItemDatas);
-                    this.tabGridMaterialScienceData.Grid.SetDatas(this.inventoryHelper.inventoryData3.ItemDatas);
+                    this.tabGridShortcutBarData.Grid.SetDatas(this.inventoryHelper.shortcutBarData.ItemDatas);
+                    this.tabGridEquipmentData.Grid.SetDatas(this.inventoryHelper.equipmentData.ItemDatas);
+                    this.tabGridStackableData.Grid.SetDatas(this.inventoryHelper.stackableData.ItemDatas);
+                    this.tabGridMaterialScienceData.Grid.SetDatas(this.inventoryHelper.materialData.ItemDatas);
                     this.tabGridSubOccupationData.Grid.SetDatas(this.inventoryHelper.skillSlot.ItemDatas);
-                    this.tabGridQuestData.Grid.SetDatas(this.inventoryHelper.avatarData.ItemDatas);
+                    this.tabGridQuestData.Grid.SetDatas(this.inventoryHelper.questData.ItemDatas);
                     this.tabGridEquipslotData.Grid.SetDatas(this.inventoryHelper.equipSlot.ItemDatas);
                     this.tabGridCreEquipentData.Grid.SetDatas(this.inventoryHelper.CreEquipentInventoryData.ItemDatas);
                     this.Invoke((MethodInvoker)delegate

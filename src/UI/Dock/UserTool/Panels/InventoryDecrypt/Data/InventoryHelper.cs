@@ -29,26 +29,26 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
         /// <summary>
         /// 角色背包
         /// </summary>
-        internal InventoryData inventoryData = new InventoryData();
+        internal InventoryData shortcutBarData = new InventoryData();
 
         /// <summary>
-        /// 角色纯金栏
+        /// 装备栏
         /// </summary>
-        internal InventoryData inventoryData1 = new InventoryData();
+        internal InventoryData equipmentData = new InventoryData();
 
         /// <summary>
         /// 消耗品栏
         /// </summary>
-        internal InventoryData inventoryData2 = new InventoryData();
+        internal InventoryData stackableData = new InventoryData();
 
         /// <summary>
         /// 材料
         /// </summary>
-        internal InventoryData inventoryData3 = new InventoryData();
+        internal InventoryData materialData = new InventoryData();
         /// <summary>
-        /// 时装
+        /// 任务
         /// </summary>
-        internal InventoryData avatarData = new InventoryData();
+        internal InventoryData questData = new InventoryData();
 
         /// <summary>
         /// 穿戴装备
@@ -96,7 +96,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
 
             try
             {
-                byte[] inventoryItemData = BytesHelper.Slice(allInventory, 184, 366); // 角色背包数据
+                byte[] shortcutBarItemData = BytesHelper.Slice(allInventory, 184, 366); // 角色背包数据
 
                 var capacity = 1952;
                 switch (this.inventory.inventory_capacity)
@@ -113,19 +113,19 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
                         break;
                 }
 
-                byte[] inventoryItemData1 = BytesHelper.Slice(allInventory, 550, capacity);
-                byte[] inventoryItemData2 = BytesHelper.Slice(allInventory, 3478, capacity);
-                byte[] inventoryItemData3 = BytesHelper.Slice(allInventory, 6406, capacity);
-                byte[] avatarItemData = BytesHelper.Slice(allInventory, 9334, capacity);
+                byte[] equipmentItemData = BytesHelper.Slice(allInventory, 550, capacity);
+                byte[] stackableItemData = BytesHelper.Slice(allInventory, 3478, capacity);
+                byte[] materialItemData = BytesHelper.Slice(allInventory, 6406, capacity);
+                byte[] questItemData = BytesHelper.Slice(allInventory, 9334, capacity);
                 byte[] skillSlotData = BytesHelper.Slice(allInventory, 12262, capacity);
 
 
-                inventoryData.Init(inventoryItemData);
-                inventoryData1.Init(inventoryItemData1);
-                inventoryData2.Init(inventoryItemData2);
-                inventoryData3.Init(inventoryItemData3);
+                shortcutBarData.Init(shortcutBarItemData);
+                equipmentData.Init(equipmentItemData);
+                stackableData.Init(stackableItemData);
+                materialData.Init(materialItemData);
                 skillSlot.Init(skillSlotData);
-                avatarData.Init(avatarItemData);
+                questData.Init(questItemData);
 
 
 
@@ -202,27 +202,27 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
 
 
         //背包初始化bytes
-        private object method_0()
+        private string GetEmptyInventoryHex()
         {
-            string str3 = "553B0000789CEDC1010D000000C2A0F74F6D0F071400000000000000000000000000009C1B3B550001";
+            string hex = "553B0000789CEDC1010D000000C2A0F74F6D0F071400000000000000000000000000009C1B3B550001";
             switch (this.inventory.inventory_capacity)
             {
                 case 0:
-                    str3 = "553B0000789CEDC1010D000000C2A0F74F6D0F071400000000000000000000000000009C1B3B550001";
+                    hex = "553B0000789CEDC1010D000000C2A0F74F6D0F071400000000000000000000000000009C1B3B550001";
                     break;
 
                 case 8:
-                    str3 = "553B0000789CEDC1010D000000C2A0F74F6D0F071400000000000000000000000000009C1B3B550001";
+                    hex = "553B0000789CEDC1010D000000C2A0F74F6D0F071400000000000000000000000000009C1B3B550001";
                     break;
 
                 case 0x10:
-                    str3 = "553B0000789CEDC1010D000000C2A0F74F6D0F071400000000000000000000000000009C1B3B550001";
+                    hex = "553B0000789CEDC1010D000000C2A0F74F6D0F071400000000000000000000000000009C1B3B550001";
                     break;
 
                 default:
                     break;
             }
-            return str3;
+            return hex;
         }
 
 
@@ -304,19 +304,18 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
             return saved;
         }
 
-        private object method_2(object bytes)
+        private byte[] AddBlobHeader(byte[] bytes)
         {
             List<byte> byteList = new List<byte> { 0x55, 0x3b, 0x0, 0x0 };
 
-            foreach (var item in (byte[])bytes)
+            foreach (var item in bytes)
             {
                 byteList.Add(item);
             }
-            var bytes2 = byteList.ToArray();
 
 
 
-            return bytes2;
+            return byteList.ToArray();
         }
 
 
@@ -327,14 +326,14 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
             {
                 #region 背包主要
 
-                var emptyBytes = BytesHelper.FromHex((string)method_0());
+                var emptyBytes = BytesHelper.FromHex(GetEmptyInventoryHex());
 
-                var allInventory1 = inventoryData.ByteDatas;
-                var allInventory2 = inventoryData1.ByteDatas;
-                var allInventory3 = inventoryData2.ByteDatas;
-                var allInventory4 = inventoryData3.ByteDatas;
+                var allInventory1 = shortcutBarData.ByteDatas;
+                var allInventory2 = equipmentData.ByteDatas;
+                var allInventory3 = stackableData.ByteDatas;
+                var allInventory4 = materialData.ByteDatas;
                 var allInventory5 = skillSlot.ByteDatas;
-                var allInventory6 = avatarData.ByteDatas;
+                var allInventory6 = questData.ByteDatas;
 
                 var inventory = emptyBytes; //所有背包数据（一层解密）
                 inventory = BytesHelper.Inflate(BytesHelper.Slice(inventory, 4, inventory.Length));
@@ -390,7 +389,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
 
                 allEquipSlot = BytesHelper.Deflate(allEquipSlot);
 
-                var equipBytes = (byte[])method_2(allEquipSlot);
+                var equipBytes = AddBlobHeader(allEquipSlot);
 
                 var creatureBytes = CreEquipentInventoryData.GetDatas1();
                 var petBytes = CreEquipentInventoryData.GetDatas2();
@@ -403,7 +402,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
                 bytes3 = creatureBytes;
                 Array.Copy(bytes3, 0, allCreature, 6040, bytes3.Length);
                 allCreature = BytesHelper.Deflate(allCreature);
-                var creatureBytes1 = (byte[])method_2(allCreature);
+                var creatureBytes1 = AddBlobHeader(allCreature);
 
                 #endregion
 
