@@ -255,7 +255,7 @@ namespace GMTool.UI.Dock.UserTool
 			panelLoginCharacBtns.Left = splitContainerUser.Panel2.Left;
 			if (PanSendPostal != null)
 			{
-				PanSendPostal.method_0(splitContainerUser.Panel2.Width);
+				PanSendPostal.SetPostalItemsWidth(splitContainerUser.Panel2.Width);
 			}
 		}
 

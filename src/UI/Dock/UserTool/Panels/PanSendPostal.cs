@@ -70,7 +70,7 @@ namespace GMTool.UI.Dock.UserTool.Panels
         /// 欲发送道具栏与角色列表同宽
         /// </summary>
         /// <param name="width"></param>
-        public void method_0(int width)
+        public void SetPostalItemsWidth(int width)
         {
             groupControl2.Width = width;
         }
