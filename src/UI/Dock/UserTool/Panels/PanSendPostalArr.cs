@@ -82,7 +82,7 @@ namespace GMTool.UI.Dock.UserTool.Panels
             CheckForDuplication.Checked = true;
             groupControl2.Controls.Add(gridMain);
             gridMain.BringToFront();
-            gridMain.View.MouseUp += GridCharacs_MouseUp;
+            gridMain.View.MouseUp += GridMain_MouseUp;
             GridCharac.View.MouseUp += GridCharac_MouseUp;
             var list = EnumberHelper.EnumToList<ArrPostalCharStyle>();
             foreach (var std in list)
@@ -111,7 +111,7 @@ namespace GMTool.UI.Dock.UserTool.Panels
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void GridCharacs_MouseUp(object sender, MouseEventArgs e)
+        private void GridMain_MouseUp(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Right && ModifierKeys == Keys.None)
             {
@@ -371,18 +371,18 @@ namespace GMTool.UI.Dock.UserTool.Panels
             {
                 SetCaption("正在整理欲发送道具.....");
                 //获取列表类容
-                var list1 = gridMain.GetCheckedDatas();
-                if (list1.Count == 0)
+                var checkedPostals = gridMain.GetCheckedDatas();
+                if (checkedPostals.Count == 0)
                 {
                     AppCore.ShowMsg("", true, null);
                     return;
                 }
                 //获取列表并且转换
-                var list2 = AppCore.JsonToClass<List<PostalSend>>(list1);
+                var postals = AppCore.JsonToClass<List<PostalSend>>(checkedPostals);
                 //获取发送对象类型
                 var CharStyle = (ArrPostalCharStyle)comArrPostalCharStyle.SelectedIndex;
                 //获取角色列表
-                var list3 = new List<CharacAllData>();
+                var characs = new List<CharacAllData>();
 
                 //获取邮包对象
                 var dnfCommon = new DnfCommon(null);
@@ -390,18 +390,18 @@ namespace GMTool.UI.Dock.UserTool.Panels
                 switch (CharStyle)
                 {
                     case ArrPostalCharStyle.欲发送角色:
-                        list3 = GridCharac.d(false);
+                        characs = GridCharac.d(false);
                         break;
                     case ArrPostalCharStyle.角色列表选中角色:
-                        list3 = AppCore.MainForm.DockUser.characGridEx1.d(false);
+                        characs = AppCore.MainForm.DockUser.characGridEx1.d(false);
                         break;
                     case ArrPostalCharStyle.在线角色:
                         SetCaption("正在获取在线角色.....");
-                        list3 = await dnfCommon.method_6(SearchUserType.在线角色, "", false);
+                        characs = await dnfCommon.method_6(SearchUserType.在线角色, "", false);
                         break;
                     case ArrPostalCharStyle.全服角色:
                         SetCaption("正在获取全服角色.....");
-                        list3 = await dnfCommon.method_6(SearchUserType.角色, "", false);
+                        characs = await dnfCommon.method_6(SearchUserType.角色, "", false);
                         break;
                 }
                 SetCaption("发送中 请稍后 很快就好...");
@@ -409,11 +409,11 @@ namespace GMTool.UI.Dock.UserTool.Panels
                 {
                     SendName = AppCore.CurrentGameData.GmtoolSet.PostalSendName,
                     SendText = AppCore.CurrentGameData.GmtoolSet.PostalSendText,
-                    Characters = list3,
-                    PostalDatas = list2,
+                    Characters = characs,
+                    PostalDatas = postals,
                 };
                 var value = await postalArrHelper.Send();
-                AppCore.ShowStatus(string.Format("批量邮件发送完毕 本次共发送：{0}人  {1}封邮件", list3.Count, value), false, null);
+                AppCore.ShowStatus(string.Format("批量邮件发送完毕 本次共发送：{0}人  {1}封邮件", characs.Count, value), false, null);
             }
             catch (Exception ex)
             {
