@@ -252,7 +252,7 @@ namespace GMTool.Tests
 		/// <summary>点券消费记录 (page 0) or 点券详情 (page 1): picks the search and 点券/代币券 and clicks 查询.</summary>
 		private static List<T> Cera<T>(SearchCreEx tab, int page, int style, int cre)
 		{
-			string[] f = page == 0 ? new[] { "gridEx1", "SimpleButton", "ComSearchCharacStyle", "ComCreStyle" } : new[] { "gridEx2", "BtnSearch2", "comSearcyStyle", "ComCreStyle2" };
+			string[] f = page == 0 ? new[] { "gridEx1", "BtnSearch", "ComSearchCharacStyle", "ComCreStyle" } : new[] { "gridEx2", "BtnSearch2", "comSearcyStyle", "ComCreStyle2" };
 			Page(tab, page);
 			Ui.Field<ComboBoxEdit>(tab, f[2]).SelectedIndex = style;
 			Ui.Field<ComboBoxEdit>(tab, f[3]).SelectedIndex = cre;

@@ -285,7 +285,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 			this.progressPanel1 = new ProgressPanel();
 			this.gridEx1 = new GridEx();
 			this.panelControl1 = new PanelControl();
-			this.SimpleButton = new SimpleButton();
+			this.BtnSearch = new SimpleButton();
 			this.TextSelectShopId = new ButtonEdit();
 			this.ComSearchCharacStyle = new ComboBoxEdit();
 			this.ComCreStyle = new ComboBoxEdit();
@@ -368,7 +368,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 			this.gridEx1.Name = "gridEx1";
 			this.gridEx1.Size = new global::System.Drawing.Size(830, 261);
 			this.gridEx1.TabIndex = 1;
-			this.panelControl1.Controls.Add(this.SimpleButton);
+			this.panelControl1.Controls.Add(this.BtnSearch);
 			this.panelControl1.Controls.Add(this.TextSelectShopId);
 			this.panelControl1.Controls.Add(this.ComSearchCharacStyle);
 			this.panelControl1.Controls.Add(this.ComCreStyle);
@@ -377,12 +377,12 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 			this.panelControl1.Name = "panelControl1";
 			this.panelControl1.Size = new global::System.Drawing.Size(830, 40);
 			this.panelControl1.TabIndex = 0;
-			this.SimpleButton.Location = new global::System.Drawing.Point(203, 10);
-			this.SimpleButton.Name = "BtnSearch";
-			this.SimpleButton.Size = new global::System.Drawing.Size(80, 23);
-			this.SimpleButton.TabIndex = 3;
-			this.SimpleButton.Text = "查询";
-			this.SimpleButton.Click += this.SearchButton_Click;
+			this.BtnSearch.Location = new global::System.Drawing.Point(203, 10);
+			this.BtnSearch.Name = "BtnSearch";
+			this.BtnSearch.Size = new global::System.Drawing.Size(80, 23);
+			this.BtnSearch.TabIndex = 3;
+			this.BtnSearch.Text = "查询";
+			this.BtnSearch.Click += this.SearchButton_Click;
 			this.TextSelectShopId.Location = new global::System.Drawing.Point(203, 10);
 			this.TextSelectShopId.Name = "TextSelectShopId";
 			this.TextSelectShopId.Properties.Buttons.AddRange(new EditorButton[]
@@ -541,7 +541,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 
 		private PanelControl panelControl1;
 
-		private SimpleButton SimpleButton;
+		private SimpleButton BtnSearch;
 
 		private ButtonEdit TextSelectShopId;
 

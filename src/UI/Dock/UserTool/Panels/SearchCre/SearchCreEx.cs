@@ -248,13 +248,13 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 			bool flag = searchCharacStyle == SearchCharacStyle.商城编号;
 			if (flag)
 			{
-				this.SimpleButton.Left = this.TextSelectShopId.Left + this.TextSelectShopId.Width + 5;
+				this.BtnSearch.Left = this.TextSelectShopId.Left + this.TextSelectShopId.Width + 5;
 				this.TextSelectShopId.Visible = true;
 			}
 			else
 			{
 				this.TextSelectShopId.Visible = false;
-				this.SimpleButton.Left = this.TextSelectShopId.Left;
+				this.BtnSearch.Left = this.TextSelectShopId.Left;
 			}
 		}
 
