@@ -43,8 +43,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 		private async Task QueryCeraBalanceAsync()
 		{
 			SqlSugarClient sqlSugarClient = AppCore.NowSql.Db(Database.taiwan_billing, null, true);
-			bool flag = this.Search2Style == CreStyle.点券;
-			if (flag)
+			if (this.Search2Style == CreStyle.点券)
 			{
 				List<cash_cera> list = new List<cash_cera>();
 				switch (this.Search2Type)
@@ -122,8 +121,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 			CreStyle nowCreStyle = (CreStyle)this.ComCreStyle.SelectedIndex;
 			this.billingDb = AppCore.NowSql.Db(Database.taiwan_billing, null, true);
 			this.billingDb.Ado.ExecuteCommand("set names latin1");
-			bool flag = nowCreStyle == CreStyle.点券;
-			if (flag)
+			if (nowCreStyle == CreStyle.点券)
 			{
 				List<log_purchase_history> list = new List<log_purchase_history>();
 				switch (searchCharacStyle)
@@ -209,8 +207,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 				JoinType.Left, a.account_id == b.UID.ToString(),
 				JoinType.Left, c.account == a.account_id,
 				JoinType.Left, d.charac_name == a.charac_id)).Where((log_purchase_history a) => a.charac_id == charData.CharName).Select<log_purchase_history>().ToListAsync();
-			bool flag = list == null || list.Count == 0;
-			if (flag)
+			if (list == null || list.Count == 0)
 			{
 				AppCore.ShowStatus("", false, null);
 			}
@@ -245,8 +242,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 				JoinType.Left, a.account_id == b.UID.ToString(),
 				JoinType.Left, c.account == a.account_id,
 				JoinType.Left, d.charac_name == a.charac_id)).Where((log_point_history a) => a.charac_id == charData.CharName).Select<log_point_history>().ToListAsync();
-			bool flag = list == null || list.Count == 0;
-			if (flag)
+			if (list == null || list.Count == 0)
 			{
 				AppCore.ShowStatus("", false, null);
 			}
@@ -266,8 +262,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}

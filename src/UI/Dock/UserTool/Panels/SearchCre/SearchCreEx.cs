@@ -95,8 +95,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 
 		private void comSearcyStyle_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			bool flag = this.Search2Type == Searcy2Style.大于等于此金额;
-			if (flag)
+			if (this.Search2Type == Searcy2Style.大于等于此金额)
 			{
 				this.textNumber.Visible = true;
 				this.BtnSearch2.Left = this.textNumber.Left + this.textNumber.Width + 5;
@@ -117,20 +116,17 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 		private void SetGridColumnView()
 		{
 			CreStyle creStyle = (CreStyle)this.ComCreStyle2.SelectedIndex;
-			bool flag = creStyle == CreStyle.点券;
-			if (flag)
+			if (creStyle == CreStyle.点券)
 			{
 				for (int i = 0; i < this.gridEx2.View.Columns.Count; i++)
 				{
-					bool flag2 = this.gridEx2.View.Columns[i].Caption == creStyle.ToString();
-					if (flag2)
+					if (this.gridEx2.View.Columns[i].Caption == creStyle.ToString())
 					{
 						this.gridEx2.View.Columns[i].Visible = true;
 					}
 					else
 					{
-						bool flag3 = this.gridEx2.View.Columns[i].Caption == CreStyle.代币券.ToString();
-						if (flag3)
+						if (this.gridEx2.View.Columns[i].Caption == CreStyle.代币券.ToString())
 						{
 							this.gridEx2.View.Columns[i].Visible = false;
 						}
@@ -141,15 +137,13 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 			{
 				for (int j = 0; j < this.gridEx2.View.Columns.Count; j++)
 				{
-					bool flag4 = this.gridEx2.View.Columns[j].Caption == creStyle.ToString();
-					if (flag4)
+					if (this.gridEx2.View.Columns[j].Caption == creStyle.ToString())
 					{
 						this.gridEx2.View.Columns[j].Visible = true;
 					}
 					else
 					{
-						bool flag5 = this.gridEx2.View.Columns[j].Caption == CreStyle.点券.ToString();
-						if (flag5)
+						if (this.gridEx2.View.Columns[j].Caption == CreStyle.点券.ToString())
 						{
 							this.gridEx2.View.Columns[j].Visible = false;
 						}
@@ -245,8 +239,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 		private void ComSearchCharacStyle_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			SearchCharacStyle searchCharacStyle = (SearchCharacStyle)this.ComSearchCharacStyle.SelectedIndex;
-			bool flag = searchCharacStyle == SearchCharacStyle.商城编号;
-			if (flag)
+			if (searchCharacStyle == SearchCharacStyle.商城编号)
 			{
 				this.BtnSearch.Left = this.TextSelectShopId.Left + this.TextSelectShopId.Width + 5;
 				this.TextSelectShopId.Visible = true;
@@ -278,13 +271,11 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 
 		private void SetGridVisible(bool vis)
 		{
-			bool flag = vis;
-			if (flag)
+			if (vis)
 			{
 				this.gridEx1.View.Columns.Clear();
 				this.gridEx1.SetDatas(null);
-				bool flag2 = this.NowCreStyle == CreStyle.点券;
-				if (flag2)
+				if (this.NowCreStyle == CreStyle.点券)
 				{
 					this.gridEx1.AddColumns(new GridColumn[]
 					{
@@ -428,8 +419,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 				Text = "双击物品即可选择",
 				ShowPostalPan = false
 			};
-			bool flag = formSelectPostalItem.ShowDialog() == DialogResult.OK;
-			if (flag)
+			if (formSelectPostalItem.ShowDialog() == DialogResult.OK)
 			{
 				this.TextSelectShopId.Text = formSelectPostalItem.pvfItem_0.ShopID.ToString();
 			}
