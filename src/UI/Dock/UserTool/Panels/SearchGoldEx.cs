@@ -78,7 +78,7 @@ namespace GMTool.UI.Dock.UserTool.Panels
 
         private void comSearchStyle_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (comSearchStyle.SelectedIndex == 3)
+            if ((SearchStyle)comSearchStyle.SelectedIndex == SearchStyle.大于等于此金额)
             {
                 textGoldNumber.Visible = true;
                 BtnSearch.Left = textGoldNumber.Left + textGoldNumber.Width + 5;
@@ -121,7 +121,7 @@ namespace GMTool.UI.Dock.UserTool.Panels
                     list = await SeachSelectUser(db);
                     break;
                 case SearchStyle.大于等于此金额:
-                    list = await SerachAddCharac(db);
+                    list = await SearchMoneyAtLeast(db);
                     break;
             }
             gridEx1.SetDatas(list);
@@ -228,8 +228,8 @@ namespace GMTool.UI.Dock.UserTool.Panels
                 return null;
             }
             DnfCommon dnfCommon = new DnfCommon();
-            List<int> shopIds = await dnfCommon.method_2(searchUserData.UID);
-            if (shopIds.Count == 0)
+            List<int> characNos = await dnfCommon.method_2(searchUserData.UID);
+            if (characNos.Count == 0)
             {
                 AppCore.ShowMsg("该账号：" + searchUserData.accountname + "没有角色!", true);
                 return null;
@@ -240,7 +240,7 @@ namespace GMTool.UI.Dock.UserTool.Panels
             {
                 case SearchFrom.背包:
                     List<GoldData> list = new List<GoldData>();
-                    foreach (var item in shopIds)
+                    foreach (var item in characNos)
                     {
                         var sql = "set names latin1; select A.charac_no,A.money,B.charac_name from taiwan_cain_2nd.inventory A JOIN taiwan_cain.charac_info B ON B.charac_no=A.charac_no where A.charac_no =@charac_no";
                         var data2 = await db.Ado.SqlQueryAsync<GoldData>(sql, new { charac_no = item });
@@ -249,17 +249,16 @@ namespace GMTool.UI.Dock.UserTool.Panels
                     return list;
                 case SearchFrom.仓库:
                     var sqlstr = "set names latin1;select A.m_id,A.money,B.accountname from taiwan_cain.account_cargo A JOIN d_taiwan.accounts B ON B.UID=A.m_id where A.m_id=@m_id";
-                    var data = await db.Ado.SqlQueryAsync<GoldData>(sqlstr, new { m_id = searchUserData.UID });
-                    return data;
+                    return await db.Ado.SqlQueryAsync<GoldData>(sqlstr, new { m_id = searchUserData.UID });
                 case SearchFrom.邮件:
                     AppCore.ShowStatus("", false);
                     break;
             }
             return null;
         }
-        private async Task<List<GoldData>> SerachAddCharac(SqlSugarClient db)
+        private async Task<List<GoldData>> SearchMoneyAtLeast(SqlSugarClient db)
         {
-            var MoeyNumber = UtilConvert.ObjToInt(textGoldNumber.Text);
+            var minMoney = UtilConvert.ObjToInt(textGoldNumber.Text);
             SearchFrom searchFrom = (SearchFrom)Enum.Parse(typeof(SearchFrom), comSearchFrom.Text);
             SetGridViewColume(searchFrom);
             var sql = string.Empty;
@@ -275,7 +274,7 @@ namespace GMTool.UI.Dock.UserTool.Panels
                     AppCore.ShowStatus("", false);
                     return null;
             }
-            return await db.Ado.SqlQueryAsync<GoldData>(sql, new { money = MoeyNumber });
+            return await db.Ado.SqlQueryAsync<GoldData>(sql, new { money = minMoney });
         }
 
         private enum SearchStyle { 全服前20名, 选中角色, 选中账号, 大于等于此金额 }
