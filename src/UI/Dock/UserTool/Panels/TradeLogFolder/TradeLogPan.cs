@@ -184,25 +184,25 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder
                     text = File.ReadAllText(current.fullPath);
                     if (!string.IsNullOrEmpty(text))
                     {
-                        string[] array = text.Split(this.lineSeparators, StringSplitOptions.RemoveEmptyEntries);
-                        foreach (string text2 in array)
+                        string[] lines = text.Split(this.lineSeparators, StringSplitOptions.RemoveEmptyEntries);
+                        foreach (string line in lines)
                         {
-                            if (text2.Contains("Item+"))
+                            if (line.Contains("Item+"))
                             {
-                                string[] array3 = text2.Split(this.fieldSeparators, StringSplitOptions.RemoveEmptyEntries);
-                                if (array3.Length == 27)
+                                string[] fields = line.Split(this.fieldSeparators, StringSplitOptions.RemoveEmptyEntries);
+                                if (fields.Length == 27)
                                 {
-                                    list.Add(new TradeData(TradeStyle.收入, array3, current.DateTime));
+                                    list.Add(new TradeData(TradeStyle.收入, fields, current.DateTime));
                                 }
                             }
                             else
                             {
-                                if (text2.Contains("Item-"))
+                                if (line.Contains("Item-"))
                                 {
-                                    string[] array4 = text2.Split(this.fieldSeparators, StringSplitOptions.RemoveEmptyEntries);
-                                    if (array4.Length == 27)
+                                    string[] fields = line.Split(this.fieldSeparators, StringSplitOptions.RemoveEmptyEntries);
+                                    if (fields.Length == 27)
                                     {
-                                        list.Add(new TradeData(TradeStyle.支出, array4, current.DateTime));
+                                        list.Add(new TradeData(TradeStyle.支出, fields, current.DateTime));
                                     }
                                 }
                             }
@@ -231,7 +231,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder
         private void InitializeComponent()
         {
             this.components = new Container();
-            ComponentResourceManager tradeLogPan = new ComponentResourceManager(typeof(TradeLogPan));
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(TradeLogPan));
             this.barManagerMain = new BarManager(this.components);
             this.barStatus = new Bar();
             this.barMainTools = new Bar();
@@ -318,7 +318,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder
             this.barMainTools.Text = "Custom 3";
             this.BtnSelectFolder.Caption = "选择日志文件夹";
             this.BtnSelectFolder.Id = 7;
-            this.BtnSelectFolder.ImageOptions.SvgImage = (SvgImage)tradeLogPan.GetObject("BtnOpenServer.ImageOptions.SvgImage");
+            this.BtnSelectFolder.ImageOptions.SvgImage = (SvgImage)resources.GetObject("BtnOpenServer.ImageOptions.SvgImage");
             this.BtnSelectFolder.Name = "BtnSelectFolder";
             this.BtnSelectFolder.ItemClick += this.BtnSelectFolder_ItemClick;
             this.barDockControlTop.CausesValidation = false;
@@ -417,7 +417,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder
             this.barDockControlFilesRight.Size = new Size(0, 164);
             this.BtnShowCheckedTradeDatas.Caption = "查看选中交易记录";
             this.BtnShowCheckedTradeDatas.Id = 0;
-            this.BtnShowCheckedTradeDatas.ImageOptions.SvgImage = (SvgImage)tradeLogPan.GetObject("barButtonItem1.ImageOptions.SvgImage1");
+            this.BtnShowCheckedTradeDatas.ImageOptions.SvgImage = (SvgImage)resources.GetObject("barButtonItem1.ImageOptions.SvgImage1");
             this.BtnShowCheckedTradeDatas.Name = "BtnShowCheckedTradeDatas";
             this.BtnShowCheckedTradeDatas.ItemClick += this.BtnShowCheckedTradeDatas_ItemClick;
             this.barFileTools.BarName = "Custom 3";
@@ -436,7 +436,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder
             this.barButtonItem1.Alignment = BarItemLinkAlignment.Right;
             this.barButtonItem1.Caption = "使用教程";
             this.barButtonItem1.Id = 10;
-            this.barButtonItem1.ImageOptions.SvgImage = (SvgImage)tradeLogPan.GetObject("barButtonItem1.ImageOptions.SvgImage");
+            this.barButtonItem1.ImageOptions.SvgImage = (SvgImage)resources.GetObject("barButtonItem1.ImageOptions.SvgImage");
             this.barButtonItem1.Name = "barButtonItem1";
             this.barButtonItem1.ItemClick += this.barButtonItem1_ItemClick;
             base.AutoScaleDimensions = new SizeF(7f, 14f);
