@@ -66,8 +66,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchGold
             {
                 // The conversion runs on every read while the setter keeps the raw value, so
                 // assigning this result back would convert it twice.
-                string result = StrHelper.Latin1ToGbkNew((string)_characName);
-                return result;
+                return StrHelper.Latin1ToGbkNew((string)_characName);
             }
             set
             {
@@ -92,8 +91,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchGold
             get
             {
                 // Rebuilt from money on each read, so it always follows the current amount.
-                string result = StrHelper.ChinaNum.ToRMB(money);
-                return result;
+                return StrHelper.ChinaNum.ToRMB(money);
             }
         }
     }

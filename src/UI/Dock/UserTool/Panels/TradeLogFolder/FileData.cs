@@ -15,9 +15,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder
         public string DateTime { get {
                 // Replace removes every "Log" and ".history" in the name, not only the prefix and
                 // extension; a null FileName throws.
-                string date = FileName.Replace("Log", "").Replace(".history", "");
-               string s = date;
-                return s;
+                return FileName.Replace("Log", "").Replace(".history", "");
             } }
     }
 }

@@ -39,9 +39,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
         {
             get
             {
-                var hexString = ToHex(GetDatas1());
-
-                return hexString;
+                return ToHex(GetDatas1());
             }
         }
 
@@ -65,8 +63,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
             }
 
             byteList.RemoveAt(byteList.Count - 1);
-            var bytes = byteList.ToArray();
-            return bytes;
+            return byteList.ToArray();
         }
 
 
@@ -82,8 +79,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
                 byteList.AddRange(ItemDatas[i].Datas.ToList());
 
             }
-            var bytes = byteList.ToArray();
-            return bytes;
+            return byteList.ToArray();
         }
 
         /// <summary>
@@ -94,10 +90,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
         {
             get
             {
-                var byteList = new List<byte>(GetDatas2());
-                var hexString = ToHex(byteList.ToArray());
-
-                return hexString;
+                return ToHex(GetDatas2());
             }
         }
 

@@ -31,9 +31,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
         {
             get
             {
-                var hexString = BytesHelper.ToHex(ByteDatas);
-
-                return hexString;
+                return BytesHelper.ToHex(ByteDatas);
             }
         }
 
@@ -50,8 +48,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
                 {
                     byteList.AddRange(item.Datas.ToList());
                }
-                var bytes = byteList.ToArray();
-                return bytes;
+                return byteList.ToArray();
             }
         }
     }

@@ -55,8 +55,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
         {
             get
             {
-                byte result = Datas[0];
-                return result;
+                return Datas[0];
             }
             set
             {
@@ -72,8 +71,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
         {
             get
             {
-                var result = (ItemTypeDecrypt)ItemType;
-                return result;
+                return (ItemTypeDecrypt)ItemType;
             }
             set
             {
@@ -89,8 +87,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
         {
             get
             {
-                int num = BitConverter.ToInt32(Datas, 1);
-                return num;
+                return BitConverter.ToInt32(Datas, 1);
             }
             set
             {
@@ -105,8 +102,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
         {
             get
             {
-                byte index = Datas[5];
-                return index;
+                return Datas[5];
             }
 
             set
@@ -122,8 +118,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
         {
             get
             {
-                int num = BitConverter.ToInt32(Datas, 6);
-                return num;
+                return BitConverter.ToInt32(Datas, 6);
             }
             set
             {
@@ -140,8 +135,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
         {
             get
             {
-                byte index = Datas[10];
-                return index;
+                return Datas[10];
             }
             set
             {
@@ -157,8 +151,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
         {
             get
             {
-                byte index = Datas[16];
-                return index;
+                return Datas[16];
             }
             set
             {
@@ -173,8 +166,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
         {
             get
             {
-                var result = (Amplify_optionStyle)amplify_option;
-                return result;
+                return (Amplify_optionStyle)amplify_option;
             }
             set
             {
@@ -188,9 +180,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
         {
             get
             {
-                var index = Datas[50];
-
-                return index;
+                return Datas[50];
             }
 
             set

@@ -48,8 +48,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder.Tradedes
         {
             get
             {
-                int value = (((object[])_fields)[0]).ObjToInt();
-                return value;
+                return (((object[])_fields)[0]).ObjToInt();
             }
         }
 
@@ -78,8 +77,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder.Tradedes
         {
             get
             {
-                int value = (((object[])_fields)[5]).ObjToInt();
-                return value;
+                return (((object[])_fields)[5]).ObjToInt();
             }
         }
 
@@ -88,8 +86,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder.Tradedes
         {
             get
             {
-                string value = (string)((object[])_fields)[9];
-                return value;
+                return (string)((object[])_fields)[9];
             }
         }
 
@@ -98,8 +95,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder.Tradedes
         {
             get
             {
-                string value = (string)((object[])_fields)[10];
-                return value;
+                return (string)((object[])_fields)[10];
             }
         }
 
@@ -108,8 +104,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder.Tradedes
         {
             get
             {
-                string result = AppCore.CurrentGameData?.GetMemoItem(ItemCode);
-                return result;
+                return AppCore.CurrentGameData?.GetMemoItem(ItemCode);
             }
         }
 
@@ -118,8 +113,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder.Tradedes
         {
             get
             {
-                int value = (((object[])_fields)[15]).ObjToInt();
-                return value;
+                return (((object[])_fields)[15]).ObjToInt();
             }
         }
 
@@ -128,8 +122,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder.Tradedes
         {
             get
             {
-                int value = (((object[])_fields)[17]).ObjToInt();
-                return value;
+                return (((object[])_fields)[17]).ObjToInt();
             }
         }
 
@@ -137,8 +130,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder.Tradedes
         {
             get
             {
-                int value = (((object[])_fields)[19]).ObjToInt();
-                return value;
+                return (((object[])_fields)[19]).ObjToInt();
             }
         }
 
@@ -186,8 +178,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder.Tradedes
         {
             get
             {
-                int value = (((object[])_fields)[6]).ObjToInt();
-                return value;
+                return (((object[])_fields)[6]).ObjToInt();
             }
         }
     }
