@@ -8,9 +8,9 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
     {
         internal List<ItemData> ItemDatas { get; set; }
 
-        public void Init(byte[] bytes1, byte[] bytes2)
+        public void Init(byte[] wornBytes, byte[] bagBytes)
         {
-            var dataSplit = StrHelper.SplitAry(bytes1, 61);
+            var dataSplit = StrHelper.SplitAry(wornBytes, 61);
             ItemDatas = new List<ItemData>();
 
             foreach (var item in dataSplit)
@@ -19,7 +19,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
 
             }
 
-            var dataSplit2 = StrHelper.SplitAry(bytes2, 61);
+            var dataSplit2 = StrHelper.SplitAry(bagBytes, 61);
 
             foreach (var item in dataSplit2)
             {
@@ -35,18 +35,18 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
         /// <summary>
         /// 前三格
         /// </summary>
-        public string GetSaveDatasStr1
+        public string GetSaveWornDatasStr
         {
             get
             {
-                return ToHex(GetDatas1());
+                return ToHex(GetWornDatas());
             }
         }
 
         /// <summary>
         /// 前三个
         /// </summary>
-        public byte[] GetDatas1()
+        public byte[] GetWornDatas()
         {
             var byteList = new List<byte>();
 
@@ -70,7 +70,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
         /// <summary>
         /// 第四格起的所有格子
         /// </summary>
-        public byte[] GetDatas2()
+        public byte[] GetBagDatas()
         {
             var byteList = new List<byte>();
            
@@ -86,11 +86,11 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
         /// 取得保存用的Bytes
         /// </summary>
 
-        public string GetSaveDatasStr2
+        public string GetSaveBagDatasStr
         {
             get
             {
-                return ToHex(GetDatas2());
+                return ToHex(GetBagDatas());
             }
         }
 

@@ -391,8 +391,8 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data
 
                 var equipBytes = AddBlobHeader(allEquipSlot);
 
-                var creatureBytes = CreEquipentInventoryData.GetDatas1();
-                var petBytes = CreEquipentInventoryData.GetDatas2();
+                var creatureBytes = CreEquipentInventoryData.GetWornDatas();
+                var petBytes = CreEquipentInventoryData.GetBagDatas();
 
                 var allCreature = this.inventory.creature;
 
