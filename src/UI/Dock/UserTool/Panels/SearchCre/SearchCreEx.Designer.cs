@@ -192,18 +192,15 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 
 		private async Task<List<log_purchase_history>> QueryPurchaseByAccountAsync(SearchUserData userData)
 		{
-			SqlSugarClient sqlSugarClient = this.billingDb;
-			List<log_purchase_history> list = await sqlSugarClient.Queryable<log_purchase_history, accounts, cash_cera_Search, charac_info>((log_purchase_history a, accounts b, cash_cera_Search c, charac_info d) => new JoinQueryInfos(
+			return await this.billingDb.Queryable<log_purchase_history, accounts, cash_cera_Search, charac_info>((log_purchase_history a, accounts b, cash_cera_Search c, charac_info d) => new JoinQueryInfos(
 				JoinType.Left, a.account_id == b.UID.ToString(),
 				JoinType.Left, c.account == a.account_id,
 				JoinType.Left, d.charac_name == a.charac_id)).Where((log_purchase_history a) => a.account_id == userData.UID.ToString()).Select<log_purchase_history>().ToListAsync();
-			return list;
 		}
 
 		private async Task<List<log_purchase_history>> QueryPurchaseByCharacAsync(CharacAllData charData)
 		{
-			SqlSugarClient sqlSugarClient = this.billingDb;
-			List<log_purchase_history> list = await sqlSugarClient.Queryable<log_purchase_history, accounts, cash_cera_Search, charac_info>((log_purchase_history a, accounts b, cash_cera_Search c, charac_info d) => new JoinQueryInfos(
+			List<log_purchase_history> list = await this.billingDb.Queryable<log_purchase_history, accounts, cash_cera_Search, charac_info>((log_purchase_history a, accounts b, cash_cera_Search c, charac_info d) => new JoinQueryInfos(
 				JoinType.Left, a.account_id == b.UID.ToString(),
 				JoinType.Left, c.account == a.account_id,
 				JoinType.Left, d.charac_name == a.charac_id)).Where((log_purchase_history a) => a.charac_id == charData.CharName).Select<log_purchase_history>().ToListAsync();
@@ -217,28 +214,23 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 		private async Task<List<log_purchase_history>> QueryPurchaseByItemAsync(uint itemID)
 		{
 			int shopItemId = (int)itemID;
-			SqlSugarClient sqlSugarClient = this.billingDb;
-			List<log_purchase_history> list = await sqlSugarClient.Queryable<log_purchase_history, accounts, cash_cera_Search, charac_info>((log_purchase_history a, accounts b, cash_cera_Search c, charac_info d) => new JoinQueryInfos(
+			return await this.billingDb.Queryable<log_purchase_history, accounts, cash_cera_Search, charac_info>((log_purchase_history a, accounts b, cash_cera_Search c, charac_info d) => new JoinQueryInfos(
 				JoinType.Left, a.account_id == b.UID.ToString(),
 				JoinType.Left, c.account == a.account_id,
 				JoinType.Left, d.charac_name == a.charac_id)).Where((log_purchase_history a) => a.item_id == shopItemId).Select<log_purchase_history>().ToListAsync();
-			return list;
 		}
 
 		private async Task<List<log_point_history>> QueryPointByAccountAsync(SearchUserData userData)
 		{
-			SqlSugarClient sqlSugarClient = this.billingDb;
-			List<log_point_history> list = await sqlSugarClient.Queryable<log_point_history, accounts, cash_cera_Search, charac_info>((log_point_history a, accounts b, cash_cera_Search c, charac_info d) => new JoinQueryInfos(
+			return await this.billingDb.Queryable<log_point_history, accounts, cash_cera_Search, charac_info>((log_point_history a, accounts b, cash_cera_Search c, charac_info d) => new JoinQueryInfos(
 				JoinType.Left, a.account_id == b.UID.ToString(),
 				JoinType.Left, c.account == a.account_id,
 				JoinType.Left, d.charac_name == a.charac_id)).Where((log_point_history a) => a.account_id == userData.UID.ToString()).Select<log_point_history>().ToListAsync();
-			return list;
 		}
 
 		private async Task<List<log_point_history>> QueryPointByCharacAsync(CharacAllData charData)
 		{
-			SqlSugarClient sqlSugarClient = this.billingDb;
-			List<log_point_history> list = await sqlSugarClient.Queryable<log_point_history, accounts, cash_cera_Search, charac_info>((log_point_history a, accounts b, cash_cera_Search c, charac_info d) => new JoinQueryInfos(
+			List<log_point_history> list = await this.billingDb.Queryable<log_point_history, accounts, cash_cera_Search, charac_info>((log_point_history a, accounts b, cash_cera_Search c, charac_info d) => new JoinQueryInfos(
 				JoinType.Left, a.account_id == b.UID.ToString(),
 				JoinType.Left, c.account == a.account_id,
 				JoinType.Left, d.charac_name == a.charac_id)).Where((log_point_history a) => a.charac_id == charData.CharName).Select<log_point_history>().ToListAsync();
@@ -252,12 +244,10 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 		private async Task<List<log_point_history>> QueryPointByItemAsync(uint itemID)
 		{
 			int shopItemId = (int)itemID;
-			SqlSugarClient sqlSugarClient = this.billingDb;
-			List<log_point_history> list = await sqlSugarClient.Queryable<log_point_history, accounts, cash_cera_Search, charac_info>((log_point_history a, accounts b, cash_cera_Search c, charac_info d) => new JoinQueryInfos(
+			return await this.billingDb.Queryable<log_point_history, accounts, cash_cera_Search, charac_info>((log_point_history a, accounts b, cash_cera_Search c, charac_info d) => new JoinQueryInfos(
 				JoinType.Left, a.account_id == b.UID.ToString(),
 				JoinType.Left, c.account == a.account_id,
 				JoinType.Left, d.charac_name == a.charac_id)).Where((log_point_history a) => a.item_id == shopItemId).Select<log_point_history>().ToListAsync();
-			return list;
 		}
 
 		protected override void Dispose(bool disposing)
