@@ -73,7 +73,6 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt
 			this.Gridex1.ShowColumnHeaders = true;
 			this.Gridex1.ShowSearchPanel = false;
 			this.Gridex1.View.OptionsCustomization.AllowSort = false;
-			GridEx gridex = this.Gridex1;
 			GridColumn[] columns = new GridColumnEx[]
 			{
 				new GridColumnEx
@@ -135,7 +134,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt
 					Visible = true
 				}
 			};
-			gridex.AddColumns(columns);
+			this.Gridex1.AddColumns(columns);
 			this.BarClearRow.ItemClick += this.BarClearRow_ItemClick;
 			this.BarClearPage.ItemClick += this.BarClearPage_ItemClick;
 			this.Gridex1.View.MouseUp += new MouseEventHandler(this.GridView_MouseUp);

@@ -23,7 +23,6 @@ using GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Grid.GridColumns;
 using GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Grid.GridViews;
 using GMTool.Models.DnfSql.taiwan_cain_2nd;
 using GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Data;
-using GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt.Enums;
 
 namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt
 {

@@ -151,10 +151,9 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder
             else
             {
                 List<FileData> list = new List<FileData>();
-                FileInfo[] array = files;
-                for (int i = 0; i < array.Length; i++)
+                for (int i = 0; i < files.Length; i++)
                 {
-                    FileInfo fileInfo = array[i];
+                    FileInfo fileInfo = files[i];
                     list.Add(new FileData
                     {
                         FileName = fileInfo.Name,
