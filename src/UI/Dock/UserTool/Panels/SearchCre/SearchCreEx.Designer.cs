@@ -73,11 +73,11 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 			}
 			else
 			{
-				List<cash_cera_point> list2 = new List<cash_cera_point>();
+				List<cash_cera_point> pointList = new List<cash_cera_point>();
 				switch (this.Search2Type)
 				{
 				case Searcy2Style.全服前20名:
-					list2 = await sqlSugarClient.Queryable<cash_cera_point, accounts>((cash_cera_point a, accounts b) => new JoinQueryInfos(JoinType.Right, a.account == b.UID.ToString())).Select<cash_cera_point>().OrderBy((cash_cera_point a) => a.cera_point, OrderByType.Desc).ToPageListAsync(0, 20);
+					pointList = await sqlSugarClient.Queryable<cash_cera_point, accounts>((cash_cera_point a, accounts b) => new JoinQueryInfos(JoinType.Right, a.account == b.UID.ToString())).Select<cash_cera_point>().OrderBy((cash_cera_point a) => a.cera_point, OrderByType.Desc).ToPageListAsync(0, 20);
 					break;
 				case Searcy2Style.选中账号:
 				{
@@ -87,17 +87,17 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 						AppCore.ShowStatus("", true, null);
 						return;
 					}
-					list2 = await sqlSugarClient.Queryable<cash_cera_point, accounts>((cash_cera_point a, accounts b) => new JoinQueryInfos(JoinType.Right, a.account == b.UID.ToString())).Select<cash_cera_point>().Where((cash_cera_point a) => a.account == pointAccData.UID.ToString()).OrderBy((cash_cera_point a) => a.cera_point, OrderByType.Desc).ToListAsync();
+					pointList = await sqlSugarClient.Queryable<cash_cera_point, accounts>((cash_cera_point a, accounts b) => new JoinQueryInfos(JoinType.Right, a.account == b.UID.ToString())).Select<cash_cera_point>().Where((cash_cera_point a) => a.account == pointAccData.UID.ToString()).OrderBy((cash_cera_point a) => a.cera_point, OrderByType.Desc).ToListAsync();
 					break;
 				}
 				case Searcy2Style.大于等于此金额:
 				{
 					int pointNum = this.textNumber.Text.ObjToInt();
-					list2 = await sqlSugarClient.Queryable<cash_cera_point, accounts>((cash_cera_point a, accounts b) => new JoinQueryInfos(JoinType.Right, a.account == b.UID.ToString())).Select<cash_cera_point>().Where((cash_cera_point a) => a.cera_point >= pointNum).OrderBy((cash_cera_point a) => a.cera_point, OrderByType.Desc).ToListAsync();
+					pointList = await sqlSugarClient.Queryable<cash_cera_point, accounts>((cash_cera_point a, accounts b) => new JoinQueryInfos(JoinType.Right, a.account == b.UID.ToString())).Select<cash_cera_point>().Where((cash_cera_point a) => a.cera_point >= pointNum).OrderBy((cash_cera_point a) => a.cera_point, OrderByType.Desc).ToListAsync();
 					break;
 				}
 				}
-				this.gridEx2.SetDatas(list2);
+				this.gridEx2.SetDatas(pointList);
 			}
 		}
 

@@ -162,9 +162,9 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder.Tradedes
                 {
                     // Only the text before the first hyphen is used. Its first eight characters
                     // become a 4-2-2 date, and field 3 must hold six time digits split 2-2-2.
-                    string text = ((string)_time).Split((string[])_dateSeparators, StringSplitOptions.RemoveEmptyEntries)[0];
-                    string text2 = (string)((object[])_fields)[3];
-                    return $"{text[0]}{text[1]}{text[2]}{text[3]}-{text[4]}{text[5]}-{text[6]}{text[7]} {text2[0]}{text2[1]}:{text2[2]}{text2[3]}:{text2[4]}{text2[5]}";
+                    string date = ((string)_time).Split((string[])_dateSeparators, StringSplitOptions.RemoveEmptyEntries)[0];
+                    string time = (string)((object[])_fields)[3];
+                    return $"{date[0]}{date[1]}{date[2]}{date[3]}-{date[4]}{date[5]}-{date[6]}{date[7]} {time[0]}{time[1]}:{time[2]}{time[3]}:{time[4]}{time[5]}";
                 }
                 catch (Exception)
                 {
