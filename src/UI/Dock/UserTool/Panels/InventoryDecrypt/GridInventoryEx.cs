@@ -140,9 +140,9 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt
 			this.Gridex1.View.MouseUp += new MouseEventHandler(this.GridView_MouseUp);
 		}
 
-		private void GridView_MouseUp(object sender, object e)
+		private void GridView_MouseUp(object sender, MouseEventArgs e)
 		{
-			if (((MouseEventArgs)e).Button == MouseButtons.Right && Control.ModifierKeys == Keys.None)
+			if (e.Button == MouseButtons.Right && Control.ModifierKeys == Keys.None)
 			{
 				Point point = new Point(Cursor.Position.X, Cursor.Position.Y);
 				this.popupMenu1.ShowPopup(point);
