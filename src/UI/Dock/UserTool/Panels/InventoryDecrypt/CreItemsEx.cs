@@ -216,8 +216,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.InventoryDecrypt
 				}
 				else
 				{
-					string text = string.Format("本页物品数：{0}  ", allDatas.Count);
-					result = text;
+					result = string.Format("本页物品数：{0}  ", allDatas.Count);
 				}
 			}
 			catch (Exception ex)
