@@ -43,8 +43,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 		private async Task QueryCeraBalanceAsync()
 		{
 			SqlSugarClient sqlSugarClient = AppCore.NowSql.Db(Database.taiwan_billing, null, true);
-			bool flag = this.Search2Style == CreStyle.点券;
-			if (flag)
+			if (this.Search2Style == CreStyle.点券)
 			{
 				List<cash_cera> list = new List<cash_cera>();
 				switch (this.Search2Type)
@@ -74,11 +73,11 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 			}
 			else
 			{
-				List<cash_cera_point> list2 = new List<cash_cera_point>();
+				List<cash_cera_point> pointList = new List<cash_cera_point>();
 				switch (this.Search2Type)
 				{
 				case CreSearchRange.全服前20名:
-					list2 = await sqlSugarClient.Queryable<cash_cera_point, accounts>((cash_cera_point a, accounts b) => new JoinQueryInfos(JoinType.Right, a.account == b.UID.ToString())).Select<cash_cera_point>().OrderBy((cash_cera_point a) => a.cera_point, OrderByType.Desc).ToPageListAsync(0, 20);
+					pointList = await sqlSugarClient.Queryable<cash_cera_point, accounts>((cash_cera_point a, accounts b) => new JoinQueryInfos(JoinType.Right, a.account == b.UID.ToString())).Select<cash_cera_point>().OrderBy((cash_cera_point a) => a.cera_point, OrderByType.Desc).ToPageListAsync(0, 20);
 					break;
 				case CreSearchRange.选中账号:
 				{
@@ -88,17 +87,17 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 						AppCore.ShowStatus("", true, null);
 						return;
 					}
-					list2 = await sqlSugarClient.Queryable<cash_cera_point, accounts>((cash_cera_point a, accounts b) => new JoinQueryInfos(JoinType.Right, a.account == b.UID.ToString())).Select<cash_cera_point>().Where((cash_cera_point a) => a.account == pointAccData.UID.ToString()).OrderBy((cash_cera_point a) => a.cera_point, OrderByType.Desc).ToListAsync();
+					pointList = await sqlSugarClient.Queryable<cash_cera_point, accounts>((cash_cera_point a, accounts b) => new JoinQueryInfos(JoinType.Right, a.account == b.UID.ToString())).Select<cash_cera_point>().Where((cash_cera_point a) => a.account == pointAccData.UID.ToString()).OrderBy((cash_cera_point a) => a.cera_point, OrderByType.Desc).ToListAsync();
 					break;
 				}
 				case CreSearchRange.大于等于此金额:
 				{
 					int pointNum = this.textNumber.Text.ObjToInt();
-					list2 = await sqlSugarClient.Queryable<cash_cera_point, accounts>((cash_cera_point a, accounts b) => new JoinQueryInfos(JoinType.Right, a.account == b.UID.ToString())).Select<cash_cera_point>().Where((cash_cera_point a) => a.cera_point >= pointNum).OrderBy((cash_cera_point a) => a.cera_point, OrderByType.Desc).ToListAsync();
+					pointList = await sqlSugarClient.Queryable<cash_cera_point, accounts>((cash_cera_point a, accounts b) => new JoinQueryInfos(JoinType.Right, a.account == b.UID.ToString())).Select<cash_cera_point>().Where((cash_cera_point a) => a.cera_point >= pointNum).OrderBy((cash_cera_point a) => a.cera_point, OrderByType.Desc).ToListAsync();
 					break;
 				}
 				}
-				this.gridEx2.SetDatas(list2);
+				this.gridEx2.SetDatas(pointList);
 			}
 		}
 
@@ -122,8 +121,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 			CreStyle nowCreStyle = (CreStyle)this.ComCreStyle.SelectedIndex;
 			this.billingDb = AppCore.NowSql.Db(Database.taiwan_billing, null, true);
 			this.billingDb.Ado.ExecuteCommand("set names latin1");
-			bool flag = nowCreStyle == CreStyle.点券;
-			if (flag)
+			if (nowCreStyle == CreStyle.点券)
 			{
 				List<log_purchase_history> list = new List<log_purchase_history>();
 				switch (searchCharacStyle)
@@ -194,23 +192,19 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 
 		private async Task<List<log_purchase_history>> QueryPurchaseByAccountAsync(SearchUserData userData)
 		{
-			SqlSugarClient sqlSugarClient = this.billingDb;
-			List<log_purchase_history> list = await sqlSugarClient.Queryable<log_purchase_history, accounts, cash_cera_Search, charac_info>((log_purchase_history a, accounts b, cash_cera_Search c, charac_info d) => new JoinQueryInfos(
+			return await this.billingDb.Queryable<log_purchase_history, accounts, cash_cera_Search, charac_info>((log_purchase_history a, accounts b, cash_cera_Search c, charac_info d) => new JoinQueryInfos(
 				JoinType.Left, a.account_id == b.UID.ToString(),
 				JoinType.Left, c.account == a.account_id,
 				JoinType.Left, d.charac_name == a.charac_id)).Where((log_purchase_history a) => a.account_id == userData.UID.ToString()).Select<log_purchase_history>().ToListAsync();
-			return list;
 		}
 
 		private async Task<List<log_purchase_history>> QueryPurchaseByCharacAsync(CharacAllData charData)
 		{
-			SqlSugarClient sqlSugarClient = this.billingDb;
-			List<log_purchase_history> list = await sqlSugarClient.Queryable<log_purchase_history, accounts, cash_cera_Search, charac_info>((log_purchase_history a, accounts b, cash_cera_Search c, charac_info d) => new JoinQueryInfos(
+			List<log_purchase_history> list = await this.billingDb.Queryable<log_purchase_history, accounts, cash_cera_Search, charac_info>((log_purchase_history a, accounts b, cash_cera_Search c, charac_info d) => new JoinQueryInfos(
 				JoinType.Left, a.account_id == b.UID.ToString(),
 				JoinType.Left, c.account == a.account_id,
 				JoinType.Left, d.charac_name == a.charac_id)).Where((log_purchase_history a) => a.charac_id == charData.CharName).Select<log_purchase_history>().ToListAsync();
-			bool flag = list == null || list.Count == 0;
-			if (flag)
+			if (list == null || list.Count == 0)
 			{
 				AppCore.ShowStatus("", false, null);
 			}
@@ -220,33 +214,27 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 		private async Task<List<log_purchase_history>> QueryPurchaseByItemAsync(uint itemID)
 		{
 			int shopItemId = (int)itemID;
-			SqlSugarClient sqlSugarClient = this.billingDb;
-			List<log_purchase_history> list = await sqlSugarClient.Queryable<log_purchase_history, accounts, cash_cera_Search, charac_info>((log_purchase_history a, accounts b, cash_cera_Search c, charac_info d) => new JoinQueryInfos(
+			return await this.billingDb.Queryable<log_purchase_history, accounts, cash_cera_Search, charac_info>((log_purchase_history a, accounts b, cash_cera_Search c, charac_info d) => new JoinQueryInfos(
 				JoinType.Left, a.account_id == b.UID.ToString(),
 				JoinType.Left, c.account == a.account_id,
 				JoinType.Left, d.charac_name == a.charac_id)).Where((log_purchase_history a) => a.item_id == shopItemId).Select<log_purchase_history>().ToListAsync();
-			return list;
 		}
 
 		private async Task<List<log_point_history>> QueryPointByAccountAsync(SearchUserData userData)
 		{
-			SqlSugarClient sqlSugarClient = this.billingDb;
-			List<log_point_history> list = await sqlSugarClient.Queryable<log_point_history, accounts, cash_cera_Search, charac_info>((log_point_history a, accounts b, cash_cera_Search c, charac_info d) => new JoinQueryInfos(
+			return await this.billingDb.Queryable<log_point_history, accounts, cash_cera_Search, charac_info>((log_point_history a, accounts b, cash_cera_Search c, charac_info d) => new JoinQueryInfos(
 				JoinType.Left, a.account_id == b.UID.ToString(),
 				JoinType.Left, c.account == a.account_id,
 				JoinType.Left, d.charac_name == a.charac_id)).Where((log_point_history a) => a.account_id == userData.UID.ToString()).Select<log_point_history>().ToListAsync();
-			return list;
 		}
 
 		private async Task<List<log_point_history>> QueryPointByCharacAsync(CharacAllData charData)
 		{
-			SqlSugarClient sqlSugarClient = this.billingDb;
-			List<log_point_history> list = await sqlSugarClient.Queryable<log_point_history, accounts, cash_cera_Search, charac_info>((log_point_history a, accounts b, cash_cera_Search c, charac_info d) => new JoinQueryInfos(
+			List<log_point_history> list = await this.billingDb.Queryable<log_point_history, accounts, cash_cera_Search, charac_info>((log_point_history a, accounts b, cash_cera_Search c, charac_info d) => new JoinQueryInfos(
 				JoinType.Left, a.account_id == b.UID.ToString(),
 				JoinType.Left, c.account == a.account_id,
 				JoinType.Left, d.charac_name == a.charac_id)).Where((log_point_history a) => a.charac_id == charData.CharName).Select<log_point_history>().ToListAsync();
-			bool flag = list == null || list.Count == 0;
-			if (flag)
+			if (list == null || list.Count == 0)
 			{
 				AppCore.ShowStatus("", false, null);
 			}
@@ -256,18 +244,15 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 		private async Task<List<log_point_history>> QueryPointByItemAsync(uint itemID)
 		{
 			int shopItemId = (int)itemID;
-			SqlSugarClient sqlSugarClient = this.billingDb;
-			List<log_point_history> list = await sqlSugarClient.Queryable<log_point_history, accounts, cash_cera_Search, charac_info>((log_point_history a, accounts b, cash_cera_Search c, charac_info d) => new JoinQueryInfos(
+			return await this.billingDb.Queryable<log_point_history, accounts, cash_cera_Search, charac_info>((log_point_history a, accounts b, cash_cera_Search c, charac_info d) => new JoinQueryInfos(
 				JoinType.Left, a.account_id == b.UID.ToString(),
 				JoinType.Left, c.account == a.account_id,
 				JoinType.Left, d.charac_name == a.charac_id)).Where((log_point_history a) => a.item_id == shopItemId).Select<log_point_history>().ToListAsync();
-			return list;
 		}
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
@@ -285,7 +270,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 			this.progressPanel1 = new ProgressPanel();
 			this.gridEx1 = new GridEx();
 			this.panelControl1 = new PanelControl();
-			this.SimpleButton = new SimpleButton();
+			this.BtnSearch = new SimpleButton();
 			this.TextSelectShopId = new ButtonEdit();
 			this.ComSearchCharacStyle = new ComboBoxEdit();
 			this.ComCreStyle = new ComboBoxEdit();
@@ -368,7 +353,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 			this.gridEx1.Name = "gridEx1";
 			this.gridEx1.Size = new global::System.Drawing.Size(830, 261);
 			this.gridEx1.TabIndex = 1;
-			this.panelControl1.Controls.Add(this.SimpleButton);
+			this.panelControl1.Controls.Add(this.BtnSearch);
 			this.panelControl1.Controls.Add(this.TextSelectShopId);
 			this.panelControl1.Controls.Add(this.ComSearchCharacStyle);
 			this.panelControl1.Controls.Add(this.ComCreStyle);
@@ -377,12 +362,12 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 			this.panelControl1.Name = "panelControl1";
 			this.panelControl1.Size = new global::System.Drawing.Size(830, 40);
 			this.panelControl1.TabIndex = 0;
-			this.SimpleButton.Location = new global::System.Drawing.Point(203, 10);
-			this.SimpleButton.Name = "BtnSearch";
-			this.SimpleButton.Size = new global::System.Drawing.Size(80, 23);
-			this.SimpleButton.TabIndex = 3;
-			this.SimpleButton.Text = "查询";
-			this.SimpleButton.Click += this.SearchButton_Click;
+			this.BtnSearch.Location = new global::System.Drawing.Point(203, 10);
+			this.BtnSearch.Name = "BtnSearch";
+			this.BtnSearch.Size = new global::System.Drawing.Size(80, 23);
+			this.BtnSearch.TabIndex = 3;
+			this.BtnSearch.Text = "查询";
+			this.BtnSearch.Click += this.SearchButton_Click;
 			this.TextSelectShopId.Location = new global::System.Drawing.Point(203, 10);
 			this.TextSelectShopId.Name = "TextSelectShopId";
 			this.TextSelectShopId.Properties.Buttons.AddRange(new EditorButton[]
@@ -541,7 +526,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.SearchCre
 
 		private PanelControl panelControl1;
 
-		private SimpleButton SimpleButton;
+		private SimpleButton BtnSearch;
 
 		private ButtonEdit TextSelectShopId;
 

@@ -48,8 +48,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder.Tradedes
         {
             get
             {
-                int value = (((object[])_fields)[0]).ObjToInt();
-                return value;
+                return (((object[])_fields)[0]).ObjToInt();
             }
         }
 
@@ -78,8 +77,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder.Tradedes
         {
             get
             {
-                int value = (((object[])_fields)[5]).ObjToInt();
-                return value;
+                return (((object[])_fields)[5]).ObjToInt();
             }
         }
 
@@ -88,8 +86,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder.Tradedes
         {
             get
             {
-                string value = (string)((object[])_fields)[9];
-                return value;
+                return (string)((object[])_fields)[9];
             }
         }
 
@@ -98,8 +95,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder.Tradedes
         {
             get
             {
-                string value = (string)((object[])_fields)[10];
-                return value;
+                return (string)((object[])_fields)[10];
             }
         }
 
@@ -108,8 +104,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder.Tradedes
         {
             get
             {
-                string result = AppCore.CurrentGameData?.GetMemoItem(ItemCode);
-                return result;
+                return AppCore.CurrentGameData?.GetMemoItem(ItemCode);
             }
         }
 
@@ -118,8 +113,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder.Tradedes
         {
             get
             {
-                int value = (((object[])_fields)[15]).ObjToInt();
-                return value;
+                return (((object[])_fields)[15]).ObjToInt();
             }
         }
 
@@ -128,8 +122,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder.Tradedes
         {
             get
             {
-                int value = (((object[])_fields)[17]).ObjToInt();
-                return value;
+                return (((object[])_fields)[17]).ObjToInt();
             }
         }
 
@@ -137,8 +130,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder.Tradedes
         {
             get
             {
-                int value = (((object[])_fields)[19]).ObjToInt();
-                return value;
+                return (((object[])_fields)[19]).ObjToInt();
             }
         }
 
@@ -170,9 +162,9 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder.Tradedes
                 {
                     // Only the text before the first hyphen is used. Its first eight characters
                     // become a 4-2-2 date, and field 3 must hold six time digits split 2-2-2.
-                    string text = ((string)_time).Split((string[])_dateSeparators, StringSplitOptions.RemoveEmptyEntries)[0];
-                    string text2 = (string)((object[])_fields)[3];
-                    return $"{text[0]}{text[1]}{text[2]}{text[3]}-{text[4]}{text[5]}-{text[6]}{text[7]} {text2[0]}{text2[1]}:{text2[2]}{text2[3]}:{text2[4]}{text2[5]}";
+                    string date = ((string)_time).Split((string[])_dateSeparators, StringSplitOptions.RemoveEmptyEntries)[0];
+                    string time = (string)((object[])_fields)[3];
+                    return $"{date[0]}{date[1]}{date[2]}{date[3]}-{date[4]}{date[5]}-{date[6]}{date[7]} {time[0]}{time[1]}:{time[2]}{time[3]}:{time[4]}{time[5]}";
                 }
                 catch (Exception)
                 {
@@ -186,8 +178,7 @@ namespace GMTool.UI.Dock.UserTool.Panels.TradeLogFolder.Tradedes
         {
             get
             {
-                int value = (((object[])_fields)[6]).ObjToInt();
-                return value;
+                return (((object[])_fields)[6]).ObjToInt();
             }
         }
     }
