@@ -218,11 +218,15 @@ namespace GMTool.Tests
 		public void MailLogSearchesByRecipientAndItemCodeThenDeletesTheCharactersMail()
 		{
 			CharacAllData charac = Charac("记录");
+			CharacAllData other = Charac("收信");
 			Session.Exec("SET @l = (SELECT IFNULL(MAX(letter_id), 0) FROM taiwan_cain_2nd.letter); INSERT INTO taiwan_cain_2nd.letter (letter_id, charac_no) VALUES (@l + 1, @p0), (@l + 2, @p0);"
-				+ "INSERT INTO taiwan_cain_2nd.postal (receive_charac_no, item_id, letter_id, delete_flag, occ_time) VALUES (@p0, @p1, @l + 1, 0, NOW()), (@p0, @p1, @l + 2, 1, NOW())", charac.charac_no, Item + 4);
+				+ "INSERT INTO taiwan_cain_2nd.postal (receive_charac_no, item_id, letter_id, delete_flag, occ_time) VALUES (@p0, @p1, @l + 1, 0, NOW()), (@p0, @p1, @l + 2, 1, NOW());"
+				+ "INSERT INTO taiwan_cain_2nd.postal (send_charac_no, receive_charac_no, occ_time) VALUES (@p0, @p2, NOW())", charac.charac_no, Item + 4, other.charac_no);
 			SearchPostalLogEx tab = Tab<SearchPostalLogEx>("邮件记录", charac);
 			AppCore.CurrentGameData.ItemDatas[Item + 4] = "记录物品";
 			Assert.Equal(2, Search(tab, "收件人").Count);
+			// 发件人 finds the mail the character sent, with the recipient in the 收件人 column
+			Assert.Equal("收信" + Tag, Assert.Single(Search(tab, "发件人")).charac_name);
 			// 过滤已领取 leaves out the received mail
 			Assert.Single(Search(tab, "收件人", true));
 			// the code box (shown for 指定代码) opens the item picker, where a double-click picks the code

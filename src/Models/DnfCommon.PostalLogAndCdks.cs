@@ -31,7 +31,7 @@ namespace GMTool.Models
 				sqlstr = sqlstr + "SELECT * FROM taiwan_cain_2nd.postal A JOIN taiwan_cain.charac_info B on B.charac_no= A.receive_charac_no WHERE A.receive_charac_no = @keyWord";
 				break;
 			case PostalLogSearchType.发件人:
-				sqlstr = sqlstr + "SELECT * FROM taiwan_cain_2nd.postal A JOIN taiwan_cain.charac_info B on B.charac_no= A.send_charac_no  WHERE A.send_charac_no = @keyWord";
+				sqlstr = sqlstr + "SELECT * FROM taiwan_cain_2nd.postal A JOIN taiwan_cain.charac_info B on B.charac_no= A.receive_charac_no  WHERE A.send_charac_no = @keyWord";
 				break;
 			case PostalLogSearchType.指定代码:
 				sqlstr = sqlstr + "SELECT * FROM taiwan_cain_2nd.postal A JOIN taiwan_cain.charac_info B on B.charac_no= A.receive_charac_no  WHERE A.item_id = @keyWord";
